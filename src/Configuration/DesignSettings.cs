@@ -1,0 +1,36 @@
+using DevExpress.Charts.Native;
+using DevExpress.PivotGrid.PivotGridDesigner.Model;
+using DevExpress.Utils;
+using DevExpress.Utils.Design;
+using DevExpress.Utils.Serializing;
+using DevExpress.XtraCharts.Designer;
+using DevExpress.PivotGrid.PivotGridDesigner;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.ReportGallery;
+using DevExpress.Utils.Serializing.Helpers;
+
+namespace DevExpress.XtraReports.Configuration {
+    public class DesignSettings {
+        static DesignSettings defaultInstance;
+
+        public static DesignSettings Default {
+            get {
+                if(defaultInstance == null)
+                    defaultInstance = new DesignSettings();
+                return defaultInstance;
+            }
+            set { defaultInstance = value; }
+        }
+
+        public bool UseOfficeInspiredRibbonStyle { get; set; }
+
+        public ChartDesignOptions ChartOptions { get; private set; }
+        public PivotGridDesignOptions PivotGridOptions { get; private set; }
+
+        public DesignSettings() {
+            this.ChartOptions = new ChartDesignOptions();
+            this.PivotGridOptions = new PivotGridDesignOptions { ShowLoadXmlDataDesignerTab = true };
+            this.UseOfficeInspiredRibbonStyle = true;
+        }
+    }
+}

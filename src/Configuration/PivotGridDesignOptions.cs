@@ -1,0 +1,7 @@
+namespace DevExpress.XtraReports.Configuration
+{
+    public class PivotGridDesignOptions
+    {
+        public bool ShowLoadXmlDataDesignerTab { get; set; }
+    }
+}

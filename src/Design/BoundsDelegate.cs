@@ -1,0 +1,5 @@
+namespace DevExpress.XtraReports.Design {
+    using System.Drawing;
+
+    public delegate void BoundsDelegate(RectangleF bounds);
+}

@@ -1,0 +1,7 @@
+namespace DevExpress.XtraReports.Design.DragDrop {
+    public enum ControlChangeAction {
+        AssignBinding,
+        AssignExpression,
+        AssignMailMerge
+    }
+}

@@ -1,0 +1,8 @@
+namespace DevExpress.XtraReports.Design.DragDrop {
+    public enum CrossTabChangeAction {
+        None,
+        AssignField,
+        InsertFieldAfterHorz,
+        InsertFieldAfterVert
+    }
+}

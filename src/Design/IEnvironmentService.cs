@@ -1,0 +1,5 @@
+namespace DevExpress.XtraReports.Design {
+    public interface IEnvironmentService {
+        bool IsEndUserDesigner { get; }
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace DevExpress.XtraReports.Design {
+    public interface IIdleService {
+        event EventHandler Idle;
+        void SetEnabled(bool value);
+    }
+}

@@ -1,0 +1,5 @@
+namespace DevExpress.XtraReports.Design {
+    public interface IOutputService {
+        void OutputString(string text);
+    }
+}

@@ -1,0 +1,7 @@
+namespace DevExpress.XtraReports.Design {
+    using DevExpress.XtraReports;
+
+    public interface IScriptSource {
+        ScriptLanguage ScriptLanguage { get; set; }
+    }
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.XtraReports.Design {
+    public delegate void PropertyValueChangedEventHandler(object sender, PropertyValueChangedEventArgs e);
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.XtraReports.Design {
+    public delegate object ServiceResolveEventHandler(object sender, ServiceResolveEventArgs args);
+}

@@ -1,0 +1,10 @@
+namespace DevExpress.XtraReports.Design {
+    using System;
+
+    [Flags]
+    public enum SmartTagState {
+        None = 0,
+        Popup = 1,
+        ContainsMouse = 2,
+    }
+}

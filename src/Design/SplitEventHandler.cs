@@ -1,0 +1,3 @@
+namespace DevExpress.XtraReports.Design {
+    public delegate void SplitEventHandler(object sender, SplitEventArgs e);
+}

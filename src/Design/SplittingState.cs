@@ -1,0 +1,7 @@
+namespace DevExpress.XtraReports.Design {
+    public enum SplittingState {
+        LeftMargin,
+        RightMargin,
+        RightSide
+    }
+}

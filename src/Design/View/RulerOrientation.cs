@@ -1,0 +1,6 @@
+/*
+ * Ruler orientations: Horizontal or Vertical.
+ */
+namespace DevExpress.XtraReports.Design.View {
+	public enum RulerOrientation { Horizontal, Vertical };
+}

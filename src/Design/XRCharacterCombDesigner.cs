@@ -1,0 +1,4 @@
+namespace DevExpress.XtraReports.Design {
+	public class XRCharacterCombDesigner : XRLabelDesigner {
+	}
+}

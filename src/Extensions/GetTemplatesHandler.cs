@@ -1,0 +1,11 @@
+/*
+ * Callback delegate that receives a TemplatesInfo, hidden from editor browsing by
+ * EditorBrowsableState.Never.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.Extensions {
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	[DXHelpExclude(true)]
+	public delegate void GetTemplatesHandler(TemplatesInfo templatesInfo);
+}
