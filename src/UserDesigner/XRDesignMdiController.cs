@@ -8,6 +8,42 @@ using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.Design;
 namespace DevExpress.XtraReports.UserDesigner {
+	/// <summary>
+	/// Opens reports in design panels on its form and keeps the design settings that every panel
+	/// reads as a service.
+	/// </summary>
+	public class XRDesignMdiController : Component, IServiceProvider {
+		readonly ServiceContainer serviceContainer = new ServiceContainer();
+		readonly XRDesignMdiControllerDesignSettings designSettings = new XRDesignMdiControllerDesignSettings();
+		public XRDesignMdiController() {
+			serviceContainer.AddService(typeof(XRDesignMdiControllerDesignSettings), designSettings);
+		}
+		public XRDesignMdiControllerDesignSettings DesignSettings { get { return designSettings; } }
+		public System.Windows.Forms.ContainerControl Form { get; set; }
+		public XRDesignPanel ActiveDesignPanel { get; private set; }
+		public XRDesignPanel OpenReport(XtraReports.UI.XtraReport report) {
+			XRDesignPanel panel = new XRDesignPanel(this) { Dock = System.Windows.Forms.DockStyle.Fill };
+			Form?.Controls.Add(panel);
+			panel.OpenReport(report);
+			if(ActiveDesignPanel != null) {
+				Form?.Controls.Remove(ActiveDesignPanel);
+				ActiveDesignPanel.Dispose();
+			}
+			ActiveDesignPanel = panel;
+			return panel;
+		}
+		public object GetService(Type serviceType) {
+			return serviceContainer.GetService(serviceType);
+		}
+		protected override void Dispose(bool disposing) {
+			if(disposing) {
+				ActiveDesignPanel?.Dispose();
+				ActiveDesignPanel = null;
+				serviceContainer.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
 	[TypeConverter(typeof(ReadOnlyDisplayNameConverter))]
 	[ReadOnlyDisplayName("Design Settings")]
 	public class XRDesignMdiControllerDesignSettings : ISupportFilterCriteriaDisplayStyle {

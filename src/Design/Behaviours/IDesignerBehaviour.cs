@@ -4,8 +4,4 @@ namespace DevExpress.XtraReports.Design.Behaviours {
         void SetDefaultComponentBounds();
         void ProcessGrabHandle();
     }
-
-    public interface IDesignerBehaviourService {
-        IDesignerBehaviour GetBehaviour(XRControlDesigner designer);
-    }
 }

@@ -1,0 +1,13 @@
+/*
+ * The command IDs that one executor handles, grouped for registration with the command handler.
+ */
+using System.ComponentModel.Design;
+
+namespace DevExpress.XtraReports.Design.Commands {
+	public static class CommandGroups {
+		public static readonly CommandID[] LocalizationCommands = new CommandID[] {
+			Commands.LocalizationCommands.Language,
+			Commands.LocalizationCommands.ShowLocalizableProperties
+		};
+	}
+}

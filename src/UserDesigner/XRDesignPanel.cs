@@ -1,0 +1,82 @@
+/*
+ * Panel that designs one report: it hosts a design surface, loads the report into it (the report
+ * as the root component, then its bands and their controls), and shows the root designer's view.
+ * Services are looked up in the surface first and then in the provider the panel was given.
+ */
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.ComponentModel.Design.Serialization;
+using System.Windows.Forms;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.UserDesigner {
+	[ToolboxItem(false)]
+	public class XRDesignPanel : UserControl {
+		readonly IServiceProvider parentProvider;
+		DesignSurface surface;
+		Control view;
+
+		public XRDesignPanel() : this(null) { }
+		public XRDesignPanel(IServiceProvider parentProvider) {
+			this.parentProvider = parentProvider;
+		}
+		public XtraReport Report { get; private set; }
+		public event EventHandler Activated;
+		public event EventHandler Deactivated;
+		public void OpenReport(XtraReport report) {
+			CloseReport();
+			Report = report;
+			surface = parentProvider != null ? new DesignSurface(parentProvider) : new DesignSurface();
+			surface.BeginLoad(new ReportLoader(report));
+			if(!surface.IsLoaded)
+				throw new InvalidOperationException("The report could not be loaded: " + surface.LoadErrors.Count + " error(s)");
+			view = (Control)surface.View;
+			view.Dock = DockStyle.Fill;
+			Controls.Add(view);
+			Activated?.Invoke(this, EventArgs.Empty);
+		}
+		public void CloseReport() {
+			if(surface == null)
+				return;
+			Deactivated?.Invoke(this, EventArgs.Empty);
+			if(view != null)
+				Controls.Remove(view);
+			view = null;
+			surface.Dispose();
+			surface = null;
+			Report = null;
+		}
+		public new object GetService(Type serviceType) {
+			return surface?.GetService(serviceType) ?? parentProvider?.GetService(serviceType);
+		}
+		public T GetService<T>() where T : class {
+			return GetService(typeof(T)) as T;
+		}
+		protected override void Dispose(bool disposing) {
+			if(disposing)
+				CloseReport();
+			base.Dispose(disposing);
+		}
+
+		class ReportLoader : DesignerLoader {
+			readonly XtraReport report;
+			public ReportLoader(XtraReport report) {
+				this.report = report;
+			}
+			public override void BeginLoad(IDesignerLoaderHost host) {
+				host.Container.Add(report, report.Name);
+				foreach(Band band in report.Bands)
+					AddControl(host.Container, band);
+				host.EndLoad(report.GetType().FullName, true, null);
+			}
+			static void AddControl(IContainer container, XRControl control) {
+				container.Add(control, control.Name);
+				foreach(XRControl child in control.Controls)
+					AddControl(container, child);
+			}
+			public override void Dispose() {
+			}
+		}
+	}
+}

@@ -1,0 +1,96 @@
+/*
+ * Stand-in for the reporting engine's report control: a component with a name, a text and bounds
+ * in report units (hundredths of an inch), held in its parent's Controls collection.
+ */
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace DevExpress.XtraReports.UI {
+	[ToolboxItem(false)]
+	public class XRControl : Component {
+		string name;
+		RectangleF boundsF;
+		XRControlCollection controls;
+		public XRControl() {
+			boundsF = new RectangleF(0, 0, DefaultSizeF.Width, DefaultSizeF.Height);
+		}
+		protected virtual SizeF DefaultSizeF { get { return new SizeF(100, 23); } }
+		public string Name {
+			get { return Site != null ? Site.Name : name; }
+			set {
+				name = value;
+				if(Site != null)
+					Site.Name = value;
+			}
+		}
+		public virtual string Text { get; set; } = string.Empty;
+		[Browsable(false)]
+		public XRControl Parent { get; internal set; }
+		[Browsable(false)]
+		public XRControlCollection Controls { get { return controls ?? (controls = new XRControlCollection(this)); } }
+		public RectangleF BoundsF {
+			get { return boundsF; }
+			set { boundsF = value; }
+		}
+		public SizeF SizeF {
+			get { return boundsF.Size; }
+			set { boundsF.Size = value; }
+		}
+		public float LeftF { get { return boundsF.X; } set { boundsF.X = value; } }
+		public float TopF { get { return boundsF.Y; } set { boundsF.Y = value; } }
+		public virtual float WidthF { get { return boundsF.Width; } set { boundsF.Width = value; } }
+		public virtual float HeightF { get { return boundsF.Height; } set { boundsF.Height = value; } }
+		[Browsable(false)]
+		public Band Band {
+			get {
+				for(XRControl control = this; control != null; control = control.Parent)
+					if(control is Band band)
+						return band;
+				return null;
+			}
+		}
+		[Browsable(false)]
+		public XtraReportBase Report {
+			get {
+				for(XRControl control = Parent; control != null; control = control.Parent)
+					if(control is XtraReportBase report)
+						return report;
+				return null;
+			}
+		}
+		[Browsable(false)]
+		public XtraReport RootReport {
+			get {
+				XtraReport root = this as XtraReport;
+				for(XRControl control = Parent; control != null; control = control.Parent)
+					if(control is XtraReport report)
+						root = report;
+				return root;
+			}
+		}
+	}
+	public class XRControlCollection : OwnedCollection<XRControl> {
+		public XRControlCollection(XRControl owner) : base(owner) { }
+	}
+	public class OwnedCollection<T> : Collection<T> where T : XRControl {
+		readonly XRControl owner;
+		public OwnedCollection(XRControl owner) {
+			this.owner = owner;
+		}
+		public void AddRange(T[] items) {
+			foreach(T item in items)
+				Add(item);
+		}
+		protected override void InsertItem(int index, T item) {
+			base.InsertItem(index, item);
+			item.Parent = owner;
+		}
+		protected override void RemoveItem(int index) {
+			this[index].Parent = null;
+			base.RemoveItem(index);
+		}
+	}
+	public class XRLabel : XRControl {
+	}
+}
