@@ -6,7 +6,4 @@ namespace DevExpress.Data {
 		Visual,
 		Text
 	}
-	public interface ISupportFilterCriteriaDisplayStyle {
-		FilterCriteriaDisplayStyle DisplayStyle { get; }
-	}
 }

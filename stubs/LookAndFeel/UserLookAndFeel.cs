@@ -36,8 +36,4 @@ namespace DevExpress.LookAndFeel {
 			StyleChanged?.Invoke(this, EventArgs.Empty);
 		}
 	}
-	public interface ISupportLookAndFeel {
-		bool IgnoreChildren { get; }
-		UserLookAndFeel LookAndFeel { get; }
-	}
 }

@@ -7,11 +7,4 @@ namespace DevExpress.Utils {
 		False,
 		Default
 	}
-	public static class DefaultBooleanExtensions {
-		public static bool ToBoolean(this DefaultBoolean value, bool defaultValue) {
-			if(value == DefaultBoolean.Default)
-				return defaultValue;
-			return value == DefaultBoolean.True;
-		}
-	}
 }

@@ -7,20 +7,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraVerticalGrid {
-	public class VGridControlBase : Control {
-		readonly List<PropertyDescriptor> rows = new List<PropertyDescriptor>();
-		public IList<PropertyDescriptor> Rows { get { return rows; } }
-		protected virtual PropertyDescriptorCollection GetRowProperties() {
-			return PropertyDescriptorCollection.Empty;
-		}
-		public virtual void RetrieveFields() {
-			rows.Clear();
-			foreach(PropertyDescriptor property in GetRowProperties())
-				if(property.IsBrowsable)
-					rows.Add(property);
-			Invalidate();
-		}
-	}
 	public class PropertyGridControl : VGridControlBase {
 		object[] selectedObjects = new object[0];
 		public object SelectedObject {

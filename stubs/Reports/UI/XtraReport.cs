@@ -9,21 +9,6 @@ using System.ComponentModel.Design;
 using DevExpress.XtraReports.Localization;
 
 namespace DevExpress.XtraReports.UI {
-	public class XtraReportBase : Band {
-		BandCollection bands;
-		[Browsable(false)]
-		public BandCollection Bands { get { return bands ?? (bands = new BandCollection(this)); } }
-		public override BandKind BandKind { get { return BandKind.None; } }
-	}
-	public class BandCollection : OwnedCollection<Band> {
-		public BandCollection(XtraReportBase owner) : base(owner) { }
-		public Band GetBandByType(System.Type bandType) {
-			foreach(Band band in this)
-				if(bandType.IsInstanceOfType(band))
-					return band;
-			return null;
-		}
-	}
 	[Designer("DevExpress.XtraReports.Design.ReportDesigner, Designer", typeof(IRootDesigner))]
 	public class XtraReport : XtraReportBase {
 		const string DefaultCulture = "Default";

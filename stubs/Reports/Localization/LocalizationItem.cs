@@ -17,9 +17,4 @@ namespace DevExpress.XtraReports.Localization {
 		public string PropertyName { get; private set; }
 		public string Value { get; set; }
 	}
-	public class LocalizationItemCollection : List<LocalizationItem> {
-		internal LocalizationItem Find(object component, string culture) {
-			return Find(item => item.Component == component && item.Culture == culture);
-		}
-	}
 }

@@ -70,27 +70,4 @@ namespace DevExpress.XtraReports.UI {
 			}
 		}
 	}
-	public class XRControlCollection : OwnedCollection<XRControl> {
-		public XRControlCollection(XRControl owner) : base(owner) { }
-	}
-	public class OwnedCollection<T> : Collection<T> where T : XRControl {
-		readonly XRControl owner;
-		public OwnedCollection(XRControl owner) {
-			this.owner = owner;
-		}
-		public void AddRange(T[] items) {
-			foreach(T item in items)
-				Add(item);
-		}
-		protected override void InsertItem(int index, T item) {
-			base.InsertItem(index, item);
-			item.Parent = owner;
-		}
-		protected override void RemoveItem(int index) {
-			this[index].Parent = null;
-			base.RemoveItem(index);
-		}
-	}
-	public class XRLabel : XRControl {
-	}
 }

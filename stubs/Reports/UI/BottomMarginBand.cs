@@ -1,0 +1,10 @@
+/*
+ * Stand-in for the reporting engine's BottomMargin band.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.UI {
+	public class BottomMarginBand : Band {
+		public override BandKind BandKind { get { return BandKind.BottomMargin; } }
+	}
+}

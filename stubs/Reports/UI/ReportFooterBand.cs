@@ -1,0 +1,10 @@
+/*
+ * Stand-in for the reporting engine's ReportFooter band.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.UI {
+	public class ReportFooterBand : Band {
+		public override BandKind BandKind { get { return BandKind.ReportFooter; } }
+	}
+}

@@ -1,0 +1,10 @@
+/*
+ * Stand-in for the reporting engine's ReportHeader band.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.UI {
+	public class ReportHeaderBand : Band {
+		public override BandKind BandKind { get { return BandKind.ReportHeader; } }
+	}
+}

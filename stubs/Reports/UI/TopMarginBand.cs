@@ -1,0 +1,10 @@
+/*
+ * Stand-in for the reporting engine's TopMargin band.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.UI {
+	public class TopMarginBand : Band {
+		public override BandKind BandKind { get { return BandKind.TopMargin; } }
+	}
+}

@@ -1,0 +1,11 @@
+/*
+ * Stand-in for the reporting engine's label: a control that shows its text.
+ */
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace DevExpress.XtraReports.UI {
+	public class XRLabel : XRControl {
+	}
+}
