@@ -13,7 +13,7 @@ using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
-	public class ReportDesignerBase : ComponentDesigner, IRootDesigner {
+	public partial class ReportDesignerBase : ComponentDesigner, IRootDesigner {
 		protected IDesignerHost fDesignerHost;
 		ILocalizationService localizationService;
 		MenuCommandHandler commandHandler;

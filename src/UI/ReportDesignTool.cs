@@ -7,7 +7,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.XtraReports.UserDesigner;
 
 namespace DevExpress.XtraReports.UI {
-	public class ReportDesignTool : IReportDesignTool {
+	public partial class ReportDesignTool : IReportDesignTool {
 		readonly XtraReport report;
 		IDesignForm designForm;
 

@@ -7,7 +7,7 @@ using System.Linq;
 using DevExpress.XtraBars.Docking;
 
 namespace DevExpress.XtraReports.UserDesigner {
-	public class XRDesignDockManager : DockManager {
+	public partial class XRDesignDockManager : DockManager {
 		public IEnumerable<TypedDesignDockPanel> GetDesignDockPanels() {
 			return Panels.OfType<TypedDesignDockPanel>();
 		}

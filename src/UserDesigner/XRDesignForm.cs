@@ -8,7 +8,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.UserDesigner {
-	public class XRDesignForm : Form, IDesignForm {
+	public partial class XRDesignForm : Form, IDesignForm {
 		readonly XRDesignDockManager dockManager;
 		readonly XRDesignMdiController mdiController;
 		readonly UserLookAndFeel lookAndFeel;

@@ -12,7 +12,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 	/// Opens reports in design panels on its form and keeps the design settings that every panel
 	/// reads as a service.
 	/// </summary>
-	public class XRDesignMdiController : Component, IServiceProvider {
+	public partial class XRDesignMdiController : Component, IServiceProvider {
 		readonly ServiceContainer serviceContainer = new ServiceContainer();
 		readonly XRDesignMdiControllerDesignSettings designSettings = new XRDesignMdiControllerDesignSettings();
 		public XRDesignMdiController() {

@@ -12,7 +12,7 @@ using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.UserDesigner {
 	[ToolboxItem(false)]
-	public class XRDesignPanel : UserControl {
+	public partial class XRDesignPanel : UserControl {
 		readonly IServiceProvider parentProvider;
 		DesignSurface surface;
 		Control view;

@@ -5,7 +5,7 @@
 using System;
 
 namespace DevExpress.LookAndFeel {
-	public class UserLookAndFeel {
+	public partial class UserLookAndFeel {
 		static readonly UserLookAndFeel defaultLookAndFeel = new UserLookAndFeel(null);
 		string skinName = "Default";
 		public static UserLookAndFeel Default { get { return defaultLookAndFeel; } }

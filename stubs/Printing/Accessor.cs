@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraPrinting {
-	public static class Accessor {
+	public static partial class Accessor {
 		public static PropertyDescriptor GetPropertyDescriptor(object component, string propertyName) {
 			return component != null ? TypeDescriptor.GetProperties(component)[propertyName] : null;
 		}

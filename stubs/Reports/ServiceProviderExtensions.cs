@@ -5,7 +5,7 @@
 using System;
 
 namespace DevExpress.XtraReports {
-	public static class ServiceProviderExtensions {
+	public static partial class ServiceProviderExtensions {
 		public static T GetService<T>(this IServiceProvider provider) where T : class {
 			return DevExpress.Data.Utils.ServiceProviderExtensions.GetService<T>(provider);
 		}

@@ -2,7 +2,7 @@
  * Stand-in for the UI-control suite's conversion of its three-state boolean to bool.
  */
 namespace DevExpress.Utils {
-	public static class DefaultBooleanExtensions {
+	public static partial class DefaultBooleanExtensions {
 		public static bool ToBoolean(this DefaultBoolean value, bool defaultValue) {
 			if(value == DefaultBoolean.Default)
 				return defaultValue;

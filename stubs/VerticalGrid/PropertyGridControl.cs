@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraVerticalGrid {
-	public class PropertyGridControl : VGridControlBase {
+	public partial class PropertyGridControl : VGridControlBase {
 		object[] selectedObjects = new object[0];
 		public object SelectedObject {
 			get { return selectedObjects.Length > 0 ? selectedObjects[0] : null; }

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraVerticalGrid {
-	public class VGridControlBase : Control {
+	public partial class VGridControlBase : Control {
 		readonly List<PropertyDescriptor> rows = new List<PropertyDescriptor>();
 		public IList<PropertyDescriptor> Rows { get { return rows; } }
 		protected virtual PropertyDescriptorCollection GetRowProperties() {

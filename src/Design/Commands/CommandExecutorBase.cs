@@ -10,7 +10,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design.Commands {
-	public abstract class CommandExecutorBase : IDisposable {
+	public abstract partial class CommandExecutorBase : IDisposable {
 		protected IDesignerHost designerHost;
 		protected ISelectionService selectionServ;
 		protected IComponentChangeService changeServ;

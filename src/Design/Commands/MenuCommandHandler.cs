@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Design;
 
 namespace DevExpress.XtraReports.Design.Commands {
-	public class MenuCommandHandler : IDisposable {
+	public partial class MenuCommandHandler : IDisposable {
 		readonly IMenuCommandService menuCommandService;
 		readonly List<CommandExecutorBase> executors = new List<CommandExecutorBase>();
 

@@ -5,7 +5,7 @@
 using DevExpress.XtraVerticalGrid;
 
 namespace DevExpress.XtraReports.UserDesigner.Native {
-	public class PropertyGridService : IPropertyGridService {
+	public partial class PropertyGridService : IPropertyGridService {
 		object savedObject;
 		public PropertyGridService(PropertyGridControl propertyGrid) {
 			PropertyGrid = propertyGrid;

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Docking {
-	public class DockManager : Component {
+	public partial class DockManager : Component {
 		readonly List<Control> panels = new List<Control>();
 		public DockManager() { }
 		public DockManager(IContainer container) : this() {

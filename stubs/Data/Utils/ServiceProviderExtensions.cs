@@ -4,7 +4,7 @@
 using System;
 
 namespace DevExpress.Data.Utils {
-	public static class ServiceProviderExtensions {
+	public static partial class ServiceProviderExtensions {
 		public static T GetService<T>(this IServiceProvider provider) where T : class {
 			return provider != null ? provider.GetService(typeof(T)) as T : null;
 		}

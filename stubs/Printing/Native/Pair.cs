@@ -2,7 +2,7 @@
  * Stand-in for the printing library's pair of two values.
  */
 namespace DevExpress.XtraPrinting.Native {
-	public class Pair<TFirst, TSecond> {
+	public partial class Pair<TFirst, TSecond> {
 		public TFirst First { get; set; }
 		public TSecond Second { get; set; }
 		public Pair() { }

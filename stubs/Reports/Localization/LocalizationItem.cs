@@ -5,7 +5,7 @@
 using System.Collections.Generic;
 
 namespace DevExpress.XtraReports.Localization {
-	public class LocalizationItem {
+	public partial class LocalizationItem {
 		public LocalizationItem(object component, string culture, string propertyName, string value) {
 			Component = component;
 			Culture = culture;

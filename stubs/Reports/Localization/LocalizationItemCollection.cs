@@ -4,7 +4,7 @@
 using System.Collections.Generic;
 
 namespace DevExpress.XtraReports.Localization {
-	public class LocalizationItemCollection : List<LocalizationItem> {
+	public partial class LocalizationItemCollection : List<LocalizationItem> {
 		internal LocalizationItem Find(object component, string culture) {
 			return Find(item => item.Component == component && item.Culture == culture);
 		}

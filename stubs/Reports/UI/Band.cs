@@ -5,7 +5,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public abstract class Band : XRControl {
+	public abstract partial class Band : XRControl {
 		protected Band() {
 			HeightF = 100;
 		}

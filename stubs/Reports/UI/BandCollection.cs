@@ -7,7 +7,7 @@ using System.ComponentModel.Design;
 using DevExpress.XtraReports.Localization;
 
 namespace DevExpress.XtraReports.UI {
-	public class BandCollection : OwnedCollection<Band> {
+	public partial class BandCollection : OwnedCollection<Band> {
 		public BandCollection(XtraReportBase owner) : base(owner) { }
 		public Band GetBandByType(System.Type bandType) {
 			foreach(Band band in this)

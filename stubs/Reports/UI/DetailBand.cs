@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public class DetailBand : Band {
+	public partial class DetailBand : Band {
 		public override BandKind BandKind { get { return BandKind.Detail; } }
 	}
 }

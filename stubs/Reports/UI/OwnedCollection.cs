@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 namespace DevExpress.XtraReports.UI {
-	public class OwnedCollection<T> : Collection<T> where T : XRControl {
+	public partial class OwnedCollection<T> : Collection<T> where T : XRControl {
 		readonly XRControl owner;
 		public OwnedCollection(XRControl owner) {
 			this.owner = owner;

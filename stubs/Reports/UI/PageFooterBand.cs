@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public class PageFooterBand : Band {
+	public partial class PageFooterBand : Band {
 		public override BandKind BandKind { get { return BandKind.PageFooter; } }
 	}
 }

@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public class PageHeaderBand : Band {
+	public partial class PageHeaderBand : Band {
 		public override BandKind BandKind { get { return BandKind.PageHeader; } }
 	}
 }

@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public class ReportFooterBand : Band {
+	public partial class ReportFooterBand : Band {
 		public override BandKind BandKind { get { return BandKind.ReportFooter; } }
 	}
 }

@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public class ReportHeaderBand : Band {
+	public partial class ReportHeaderBand : Band {
 		public override BandKind BandKind { get { return BandKind.ReportHeader; } }
 	}
 }

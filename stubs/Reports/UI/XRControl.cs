@@ -8,7 +8,7 @@ using System.Drawing;
 
 namespace DevExpress.XtraReports.UI {
 	[ToolboxItem(false)]
-	public class XRControl : Component {
+	public partial class XRControl : Component {
 		string name;
 		RectangleF boundsF;
 		XRControlCollection controls;

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 namespace DevExpress.XtraReports.UI {
-	public class XRControlCollection : OwnedCollection<XRControl> {
+	public partial class XRControlCollection : OwnedCollection<XRControl> {
 		public XRControlCollection(XRControl owner) : base(owner) { }
 	}
 }

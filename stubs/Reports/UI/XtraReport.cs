@@ -10,7 +10,7 @@ using DevExpress.XtraReports.Localization;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.ReportDesigner, Designer", typeof(IRootDesigner))]
-	public class XtraReport : XtraReportBase {
+	public partial class XtraReport : XtraReportBase {
 		const string DefaultCulture = "Default";
 		readonly LocalizationItemCollection localizationItems = new LocalizationItemCollection();
 		string appliedCulture = DefaultCulture;

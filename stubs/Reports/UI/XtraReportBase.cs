@@ -7,7 +7,7 @@ using System.ComponentModel.Design;
 using DevExpress.XtraReports.Localization;
 
 namespace DevExpress.XtraReports.UI {
-	public class XtraReportBase : Band {
+	public partial class XtraReportBase : Band {
 		BandCollection bands;
 		[Browsable(false)]
 		public BandCollection Bands { get { return bands ?? (bands = new BandCollection(this)); } }
