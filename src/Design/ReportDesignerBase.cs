@@ -40,6 +40,7 @@ namespace DevExpress.XtraReports.Design {
 			fDesignerHost.AddService(typeof(MenuCommandHandler), commandHandler);
 			localizationService = CreateLocalizationService();
 			fDesignerHost.AddService(typeof(ILocalizationService), localizationService);
+			AddDesignServices();
 		}
 		protected virtual ILocalizationService CreateLocalizationService() {
 			return new LocalizationService(fDesignerHost);
@@ -48,6 +49,7 @@ namespace DevExpress.XtraReports.Design {
 		}
 		protected override void Dispose(bool disposing) {
 			if(disposing && fDesignerHost != null) {
+				RemoveDesignServices();
 				fDesignerHost.RemoveService(typeof(ILocalizationService));
 				fDesignerHost.RemoveService(typeof(MenuCommandHandler));
 				commandHandler?.Dispose();
