@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
@@ -41,6 +42,10 @@ namespace Tests {
 				Assert.Equal(DataBindingMode.Bindings, service.Mode);
 				Assert.NotNull(converter.GetProperties(context, label.Summary, null)["Func"]);
 				Assert.Equal("Group, Sum, {0:c}", converter.ConvertTo(context, CultureInfo.InvariantCulture, label.Summary, typeof(string)));
+				label.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", "Text", "[Name]"));
+				Assert.Equal(DataBindingMode.Bindings, service.Mode);
+				service.ResetMode();
+				Assert.Equal(DataBindingMode.Expressions, service.Mode);
 			}
 		}
 		[Fact]
@@ -73,6 +78,54 @@ namespace Tests {
 			}
 			Application.RaiseIdle(EventArgs.Empty);
 			Assert.Equal(1, idles);
+		}
+		[Fact]
+		public void AddTemplateBandAddsTheBandWithItsControlsInOneUndoableStepAndSelectsIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GroupHeaderBand band = new GroupHeaderBand() { Name = "groupHeader" };
+				XRLabel label = new XRLabel() { Name = "groupLabel" };
+				label.DataBindings.Add(new XRBinding("Text", null, "Name"));
+				label.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", "Text", "[Name]"));
+				band.Controls.Add(label);
+				new ControlsHelper(designer.Host).AddTemplateBand(designer.Report, band, null, 2);
+				Assert.Same(band, designer.Report.Bands[BandKind.GroupHeader]);
+				Assert.Same(band, designer.Host.Container.Components["groupHeader"]);
+				Assert.Same(label, designer.Host.Container.Components["groupLabel"]);
+				Assert.Empty(label.DataBindings);
+				Assert.Single(label.ExpressionBindings);
+				Assert.Equal(2, band.Level);
+				Assert.Same(band, designer.Host.GetService<ISelectionService>().PrimarySelection);
+			}
+		}
+		[Fact]
+		public void ReplaceWithTemplateBandSwapsTheBandsControlsAndTakesTheTemplatesProperties() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DetailBand detail = (DetailBand)designer.Report.Bands[BandKind.Detail];
+				DetailBand template = new DetailBand() { Name = "template", HeightF = 40 };
+				XRLabel label = new XRLabel() { Name = "templateLabel" };
+				template.Controls.Add(label);
+				new ControlsHelper(designer.Host).ReplaceWithTemplateBand(detail, template, null);
+				Assert.Equal(new XRControl[] { label }, detail.Controls.ToArray());
+				Assert.Same(detail, label.Parent);
+				Assert.Empty(template.Controls);
+				Assert.Null(designer.Host.Container.Components["label"]);
+				Assert.Same(label, designer.Host.Container.Components["templateLabel"]);
+				Assert.Equal(40, detail.HeightF);
+				Assert.Equal("detail", detail.Name);
+			}
+		}
+		[Fact]
+		public void NewBandIndexAndLevelFollowTheBandOrderAndTheGroupsAlreadyThere() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Report.Bands.Add(new GroupHeaderBand());
+				Assert.Equal(0, ControlsHelper.GetNewBandIndex(designer.Report, new ReportHeaderBand()));
+				Assert.Equal(2, ControlsHelper.GetNewBandIndex(designer.Report, new PageFooterBand()));
+				GroupHeaderBand outer = new GroupHeaderBand();
+				Assert.Equal(0, ControlsHelper.GetNewBandIndex(designer.Report, outer));
+				Assert.Equal(1, outer.Level);
+				Assert.Equal(1, ControlsHelper.GetNewBandLevel(designer.Report, new GroupFooterBand()));
+				Assert.Equal(0, ControlsHelper.GetNewBandLevel(designer.Report, new DetailReportBand()));
+			}
 		}
 	}
 }

@@ -9,13 +9,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Native;
-using DevExpress.XtraReports.Commands;
 using DevExpress.XtraReports.Configuration;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.PivotGrid;
 using DevExpress.XtraReports.UserDesigner;
-using DevExpress.XtraReports.UserDesigner.Commands;
 using DevExpress.XtraReports.UserDesigner.Native;
 
 namespace DevExpress.XtraReports.Design {

@@ -2,9 +2,14 @@
  * The designer services the root designer adds to the host besides the command ones: the report's
  * data-binding mode, the focused-control dispatch and the idle relay. While the designer is open,
  * each idle moment hands the focused control to the dispatch, so the commands follow the panel
- * that has the focus.
+ * that has the focus. The active report, which gets new bands, is the one that holds the selection.
  */
 using System;
+using System.ComponentModel.Design;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel.DesignService;
+using DevExpress.XtraEditors;
+using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
@@ -12,6 +17,16 @@ namespace DevExpress.XtraReports.Design {
 		IdleService idleService;
 		FocusedControlService focusedControlService;
 
+		public XtraReportBase ActiveReport {
+			get {
+				ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
+				XRControl control = selectionService?.PrimarySelection as XRControl;
+				return control as XtraReportBase ?? control?.Report ?? Report;
+			}
+		}
+		public static void ShowMessageOnAddingInLocalizedReport(IDesignerHost host) {
+			XtraMessageBox.Show(DesignLookAndFeelHelper.GetLookAndFeel(host), ReportStringId.UD_LocalizedReportEditingMessage.GetString(), ReportStringId.UD_MsgBoxTitle.GetString(), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+		}
 		void AddDesignServices() {
 			fDesignerHost.AddService(typeof(IDataBindingService), new DataBindingService(Report, DataBindingMode.Expressions));
 			focusedControlService = new FocusedControlService();

@@ -17,10 +17,10 @@ namespace DevExpress.XtraReports.UI {
 		}
 		protected override void InsertItem(int index, T item) {
 			base.InsertItem(index, item);
-			item.Parent = owner;
+			item.SetParent(owner);
 		}
 		protected override void RemoveItem(int index) {
-			this[index].Parent = null;
+			this[index].SetParent(null);
 			base.RemoveItem(index);
 		}
 	}

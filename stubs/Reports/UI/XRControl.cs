@@ -25,8 +25,20 @@ namespace DevExpress.XtraReports.UI {
 			}
 		}
 		public virtual string Text { get; set; } = string.Empty;
+		XRControl parent;
 		[Browsable(false)]
-		public XRControl Parent { get; internal set; }
+		public XRControl Parent {
+			get { return parent; }
+			set {
+				if(parent == value)
+					return;
+				parent?.RemoveChild(this);
+				value?.AddChild(this);
+			}
+		}
+		internal void SetParent(XRControl value) {
+			parent = value;
+		}
 		[Browsable(false)]
 		public XRControlCollection Controls { get { return controls ?? (controls = new XRControlCollection(this)); } }
 		public RectangleF BoundsF {

@@ -1,0 +1,46 @@
+/*
+ * Base designer of report controls: raises component-change notifications for a property by name
+ * or for a control's child collection (a report's bands, another control's controls), and deletes
+ * its control with the controls inside it through the designer host.
+ */
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.ComponentModel.Design;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.Design {
+	public partial class XRControlDesignerBase : XRComponentDesigner {
+		public static void RaiseComponentChanging(IComponentChangeService changeService, IComponent component, string propertyName) {
+			changeService?.OnComponentChanging(component, Accessor.GetPropertyDescriptor(component, propertyName));
+		}
+		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component, PropertyDescriptor property, object oldValue, object newValue) {
+			changeService?.OnComponentChanged(component, property, oldValue, newValue);
+		}
+		public static void RaiseCollectionChanging(XRControl control, IComponentChangeService changeService) {
+			changeService?.OnComponentChanging(control, GetCollectionProperty(control));
+		}
+		public static void RaiseCollectionChanged(XRControl control, IComponentChangeService changeService) {
+			changeService?.OnComponentChanged(control, GetCollectionProperty(control), null, null);
+		}
+		static PropertyDescriptor GetCollectionProperty(XRControl control) {
+			return Accessor.GetPropertyDescriptor(control, control is XtraReportBase ? "Bands" : "Controls");
+		}
+		public void DeleteComponent() {
+			IDesignerHost host = (IDesignerHost)GetService(typeof(IDesignerHost));
+			XRControl control = (XRControl)Component;
+			IComponentChangeService changeService = (IComponentChangeService)GetService(typeof(IComponentChangeService));
+			XRControl parent = control.Parent;
+			if(parent != null) {
+				RaiseCollectionChanging(parent, changeService);
+				control.Parent = null;
+			}
+			List<XRControl> controls = control.AllControls<XRControl>().Where(x => x.Site != null).ToList();
+			controls.Add(control);
+			ControlDestroyer.Destroy(controls, host);
+			if(parent != null)
+				RaiseCollectionChanged(parent, changeService);
+		}
+	}
+}

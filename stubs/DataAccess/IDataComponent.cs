@@ -1,0 +1,9 @@
+/*
+ * Stand-in for the data layer's data source component that a report can hold.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.DataAccess {
+	public interface IDataComponent : IComponent {
+	}
+}

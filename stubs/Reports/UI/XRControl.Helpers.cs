@@ -1,0 +1,27 @@
+/*
+ * Stand-in for the reporting engine's report control: its data bindings and expression bindings,
+ * the collection a child joins or leaves when its Parent changes, and leaving its parent when disposed.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class XRControl {
+		XRBindingCollection dataBindings;
+		ExpressionBindingCollection expressionBindings;
+		[Browsable(false)]
+		public XRBindingCollection DataBindings { get { return dataBindings ?? (dataBindings = new XRBindingCollection()); } }
+		[Browsable(false)]
+		public ExpressionBindingCollection ExpressionBindings { get { return expressionBindings ?? (expressionBindings = new ExpressionBindingCollection()); } }
+		internal virtual void AddChild(XRControl child) {
+			Controls.Add(child);
+		}
+		internal virtual void RemoveChild(XRControl child) {
+			Controls.Remove(child);
+		}
+		protected override void Dispose(bool disposing) {
+			if(disposing)
+				Parent = null;
+			base.Dispose(disposing);
+		}
+	}
+}
