@@ -6,7 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 
 namespace Tests {
@@ -126,6 +128,24 @@ namespace Tests {
 				Assert.Equal(1, ControlsHelper.GetNewBandLevel(designer.Report, new GroupFooterBand()));
 				Assert.Equal(0, ControlsHelper.GetNewBandLevel(designer.Report, new DetailReportBand()));
 			}
+		}
+		[Fact]
+		public void ImageLocatorsFindAnImageUnderEveryNameTheirCallersBuild() {
+			foreach(DesignDockPanelType panelType in new[] { DesignDockPanelType.FieldList, DesignDockPanelType.PropertyGrid, DesignDockPanelType.ReportExplorer, DesignDockPanelType.ToolBox, DesignDockPanelType.GroupAndSort, DesignDockPanelType.ErrorList, DesignDockPanelType.ReportGallery }) {
+				Assert.Equal(16, SvgImageLocator.GetDockPanelImage(panelType).Width);
+				Assert.Equal(new System.Drawing.Size(16, 16), ImageLocator.GetDockPanelImage(panelType).Size);
+			}
+			foreach(ShapeId shape in Enum.GetValues(typeof(ShapeId)))
+				Assert.NotNull(SvgImageLocator.GetShapeImage(shape));
+			foreach(string name in new[] { "NonePickerNode", "ProjectObjectsPickerNode", "InstancePickerNode", "TypePickerNode" })
+				Assert.NotNull(SvgImageLocator.GetDataPickerImage(name));
+			foreach(string name in new[] { "Properties", "FavoriteProperties", "Expressions" })
+				Assert.NotNull(SvgImageLocator.GetPropertyGridImage(name));
+			Assert.NotNull(SvgImageLocator.GetBarDockPanelsListImage());
+			Assert.NotNull(SvgImageLocator.GetMiscImage("None"));
+			Assert.NotNull(SvgImageLocator.GetContextMenuImage("AddToGallery"));
+			Assert.NotNull(XRIcons.DesignForm);
+			Assert.Null(SvgImageLocator.GetMiscImage("NoSuchImage"));
 		}
 	}
 }
