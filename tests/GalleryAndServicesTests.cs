@@ -27,6 +27,13 @@ namespace Tests {
 			public bool OnComponentChanging() { return true; }
 		}
 
+		sealed class WrappedTextDescriptor : WrappedPropertyDescriptor {
+			public WrappedTextDescriptor(PropertyDescriptor descriptor) : base(descriptor) { }
+			public static bool CanWrap(ISite site) { return CanWrapProperty(site); }
+			public override object GetValue(object component) { return OldPropertyDescriptor.GetValue(component); }
+			public override void SetValue(object component, object value) { OldPropertyDescriptor.SetValue(component, value); }
+		}
+
 		[Fact]
 		public void DataBindingModeServiceDecidesHowTheSummaryConverterShowsTheSummary() {
 			using(OpenDesigner designer = new OpenDesigner()) {
@@ -146,6 +153,16 @@ namespace Tests {
 			Assert.NotNull(SvgImageLocator.GetContextMenuImage("AddToGallery"));
 			Assert.NotNull(XRIcons.DesignForm);
 			Assert.Null(SvgImageLocator.GetMiscImage("NoSuchImage"));
+		}
+		[Fact]
+		public void WrappedPropertiesAreMadeOnlyForSitedComponentsOfALoadedDesigner() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				WrappedTextDescriptor descriptor = new WrappedTextDescriptor(TypeDescriptor.GetProperties(designer.Label)["Text"]);
+				Assert.Equal(typeof(string), descriptor.PropertyType);
+				Assert.Equal("Hello", descriptor.GetValue(designer.Label));
+				Assert.True(WrappedTextDescriptor.CanWrap(designer.Label.Site));
+				Assert.False(WrappedTextDescriptor.CanWrap(new XRLabel().Site));
+			}
 		}
 	}
 }

@@ -2,7 +2,8 @@
  * The designer services the root designer adds to the host besides the command ones: the report's
  * data-binding mode, the focused-control dispatch and the idle relay. While the designer is open,
  * each idle moment hands the focused control to the dispatch, so the commands follow the panel
- * that has the focus. The active report, which gets new bands, is the one that holds the selection.
+ * that has the focus. The active report, which gets new bands, is the one that holds the selection,
+ * and the host tells whether it is still loading.
  */
 using System;
 using System.ComponentModel.Design;
@@ -23,6 +24,10 @@ namespace DevExpress.XtraReports.Design {
 				XRControl control = selectionService?.PrimarySelection as XRControl;
 				return control as XtraReportBase ?? control?.Report ?? Report;
 			}
+		}
+		public static bool HostIsLoading(IServiceProvider provider) {
+			IDesignerHost host = provider.GetService(typeof(IDesignerHost)) as IDesignerHost;
+			return host != null && host.Loading;
 		}
 		public static void ShowMessageOnAddingInLocalizedReport(IDesignerHost host) {
 			XtraMessageBox.Show(DesignLookAndFeelHelper.GetLookAndFeel(host), ReportStringId.UD_LocalizedReportEditingMessage.GetString(), ReportStringId.UD_MsgBoxTitle.GetString(), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
