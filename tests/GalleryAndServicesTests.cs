@@ -164,5 +164,16 @@ namespace Tests {
 				Assert.False(WrappedTextDescriptor.CanWrap(new XRLabel().Site));
 			}
 		}
+		[Fact]
+		public void BrowserPanelCreatesItsBrowserOnFirstUseOnly() {
+			using(BrowserControl panel = new BrowserControl()) {
+				panel.ClearHtmlBrowser();
+				Assert.Empty(panel.Controls);
+				DevExpress.XtraReports.Design.WebBrowser browser = panel.WebBrowser;
+				Assert.Same(browser, panel.Controls[0]);
+				Assert.Equal(DockStyle.Fill, browser.Dock);
+				Assert.Same(browser, panel.WebBrowser);
+			}
+		}
 	}
 }
