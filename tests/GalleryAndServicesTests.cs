@@ -6,6 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
+using DevExpress.Utils.Layout;
+using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
@@ -173,6 +175,23 @@ namespace Tests {
 				Assert.Same(browser, panel.Controls[0]);
 				Assert.Equal(DockStyle.Fill, browser.Dock);
 				Assert.Same(browser, panel.WebBrowser);
+			}
+		}
+		[Fact]
+		public void ColumnsBestWidthWidensEveryColumnOnlyWhenOneIsNarrowerThanTheWidestCaption() {
+			using(TablePanel panel = new TablePanel()) {
+				panel.Columns.AddRange(new[] { new TablePanelColumn() { Width = 10 }, new TablePanelColumn() { Width = 500 } });
+				BaseControl shortCaption = new BaseControl() { Text = "A" };
+				BaseControl longCaption = new BaseControl() { Text = "A much longer caption" };
+				panel.Controls.AddRange(new Control[] { shortCaption, longCaption });
+				panel.SetColumn(longCaption, 1);
+				int bestWidth = new[] { shortCaption, longCaption }.GetColumnBestWidth();
+				Assert.True(bestWidth > shortCaption.CalcBestSize().Width);
+				panel.SetColumnsBestWidth(shortCaption, longCaption);
+				Assert.Equal(new float[] { bestWidth, bestWidth }, panel.Columns.Select(x => x.Width));
+				panel.Columns[0].Width = panel.Columns[1].Width = bestWidth + 5;
+				panel.SetColumnsBestWidth(shortCaption, longCaption);
+				Assert.Equal(bestWidth + 5, panel.Columns[0].Width);
 			}
 		}
 	}

@@ -22,12 +22,12 @@ namespace DevExpress.XtraReports.Design {
             int scaledWidth = ScaleUtils.DeScaleHorizontal(bestWidth, ((IXtraLayoutPanel)panel).ScaleFactorSz.Width);
             SetBestWidth(controls.Select(control => panel.ColumnOf(control)), scaledWidth);
         }
-        public static int GetColumnBestWidth(params BaseControl[] controls) {
+        public static int GetColumnBestWidth(this BaseControl[] controls) {
             // Each width includes the control's horizontal margin, and an empty controls array
             // makes Max throw InvalidOperationException.
             return controls.Max(control => control.CalcBestSize().Width + control.Margin.Horizontal);
         }
-        public static void SetBestWidth(IEnumerable<TablePanelColumn> columns, int bestWidth) {
+        public static void SetBestWidth(this IEnumerable<TablePanelColumn> columns, int bestWidth) {
             // If any column is narrower, every column takes bestWidth, so a wider one shrinks:
             // widths 80 and 120 with bestWidth 100 both become 100.
             if(columns.Any(x => x.Width < bestWidth)) {
