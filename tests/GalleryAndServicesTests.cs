@@ -36,6 +36,17 @@ namespace Tests {
 			public override void SetValue(object component, object value) { OldPropertyDescriptor.SetValue(component, value); }
 		}
 
+		sealed class ReportWithTray : XtraReport {
+			public readonly Component tray = new Component();
+			readonly Component hiddenTray = new Component();
+			readonly XRLabel spareLabel = new XRLabel();
+			public Component HiddenTray { get { return hiddenTray; } }
+		}
+
+		sealed class KeepingInheritanceHelper : InheritanceHelperService {
+			protected override bool FilterXRComponents { get { return false; } }
+		}
+
 		[Fact]
 		public void DataBindingModeServiceDecidesHowTheSummaryConverterShowsTheSummary() {
 			using(OpenDesigner designer = new OpenDesigner()) {
@@ -192,6 +203,35 @@ namespace Tests {
 				panel.Columns[0].Width = panel.Columns[1].Width = bestWidth + 5;
 				panel.SetColumnsBestWidth(shortCaption, longCaption);
 				Assert.Equal(bestWidth + 5, panel.Columns[0].Width);
+			}
+		}
+		[Fact]
+		public void OpeningAReportAddsTheComponentsItsClassDeclaresAsInheritedButNotItsReportControls() {
+			ReportWithTray report = new ReportWithTray() { Name = "report" };
+			report.Bands.Add(new DetailBand() { Name = "detail" });
+			using(ReportDesignTool tool = new ReportDesignTool(report)) {
+				tool.ShowDesigner();
+				IDesignerHost host = tool.DesignForm.DesignMdiController.ActiveDesignPanel.GetService<IDesignerHost>();
+				Assert.Same(report.tray, host.Container.Components["tray"]);
+				Assert.Same(report.HiddenTray, host.Container.Components["hiddenTray"]);
+				Assert.Null(host.Container.Components["spareLabel"]);
+				Assert.Equal(InheritanceAttribute.Inherited, TypeDescriptor.GetAttributes(report.tray)[typeof(InheritanceAttribute)]);
+				Assert.Equal(InheritanceAttribute.InheritedReadOnly, TypeDescriptor.GetAttributes(report.HiddenTray)[typeof(InheritanceAttribute)]);
+				Assert.False(LockService.GetInstance(host).CanDeleteComponents(new[] { report.tray }));
+			}
+		}
+		[Fact]
+		public void WithoutTheReportComponentFilterInheritedReportControlsJoinTooButNotTheReportsOwnParts() {
+			ReportWithTray report = new ReportWithTray();
+			DetailBand detail = new DetailBand();
+			report.Bands.Add(detail);
+			detail.Controls.Add(new XRLabel());
+			using(Container container = new Container())
+			using(KeepingInheritanceHelper helper = new KeepingInheritanceHelper()) {
+				helper.AddInheritedComponents(detail.Controls[0], container);
+				Assert.Empty(container.Components);
+				helper.AddInheritedComponents(report, container);
+				Assert.Equal(new[] { "hiddenTray", "spareLabel", "tray" }, container.Components.Cast<IComponent>().Select(x => x.Site.Name).OrderBy(x => x));
 			}
 		}
 	}

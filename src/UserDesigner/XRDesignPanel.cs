@@ -1,6 +1,7 @@
 /*
  * Panel that designs one report: it hosts a design surface, loads the report into it (the report
- * as the root component, then its bands and their controls), and shows the root designer's view.
+ * as the root component, then its bands and their controls, then the other components its class
+ * declares), and shows the root designer's view.
  * Services are looked up in the surface first and then in the provider the panel was given.
  */
 using System;
@@ -68,6 +69,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 				host.Container.Add(report, report.Name);
 				foreach(Band band in report.Bands)
 					AddControl(host.Container, band);
+				using(Design.InheritanceHelperService inheritanceHelper = new Design.InheritanceHelperService())
+					inheritanceHelper.AddInheritedComponents(report, host.Container);
 				host.EndLoad(report.GetType().FullName, true, null);
 			}
 			static void AddControl(IContainer container, XRControl control) {
