@@ -1,6 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel.Design;
+using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,6 +12,7 @@ using DevExpress.XtraReports.Design;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting.Shape.Native;
+using DevExpress.XtraReports.Serialization;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using Xunit;
@@ -45,6 +49,37 @@ namespace Tests {
 
 		sealed class KeepingInheritanceHelper : InheritanceHelperService {
 			protected override bool FilterXRComponents { get { return false; } }
+		}
+
+		sealed class HandlerNames : IEventBindingService {
+			readonly Dictionary<string, string> names = new Dictionary<string, string>();
+			sealed class HandlerNameProperty : PropertyDescriptor {
+				readonly HandlerNames owner;
+				public HandlerNameProperty(HandlerNames owner, EventDescriptor e) : base(e.Name, null) { this.owner = owner; }
+				public override Type ComponentType { get { return typeof(object); } }
+				public override bool IsReadOnly { get { return false; } }
+				public override Type PropertyType { get { return typeof(string); } }
+				public override bool CanResetValue(object component) { return false; }
+				public override void ResetValue(object component) { }
+				public override bool ShouldSerializeValue(object component) { return false; }
+				public override object GetValue(object component) {
+					string name;
+					return owner.names.TryGetValue(component.GetHashCode() + Name, out name) ? name : null;
+				}
+				public override void SetValue(object component, object value) { owner.names[component.GetHashCode() + Name] = (string)value; }
+			}
+			public PropertyDescriptor GetEventProperty(EventDescriptor e) { return new HandlerNameProperty(this, e); }
+			public string CreateUniqueMethodName(IComponent component, EventDescriptor e) { throw new NotSupportedException(); }
+			public ICollection GetCompatibleMethods(EventDescriptor e) { throw new NotSupportedException(); }
+			public EventDescriptor GetEvent(PropertyDescriptor property) { throw new NotSupportedException(); }
+			public PropertyDescriptorCollection GetEventProperties(EventDescriptorCollection events) { throw new NotSupportedException(); }
+			public bool ShowCode() { return false; }
+			public bool ShowCode(int lineNumber) { return false; }
+			public bool ShowCode(IComponent component, EventDescriptor e) { return false; }
+		}
+		sealed class Output : IOutputService {
+			public readonly List<string> Strings = new List<string>();
+			public void OutputString(string text) { Strings.Add(text); }
 		}
 
 		[Fact]
@@ -233,6 +268,30 @@ namespace Tests {
 				helper.AddInheritedComponents(report, container);
 				Assert.Equal(new[] { "hiddenTray", "spareLabel", "tray" }, container.Components.Cast<IComponent>().Select(x => x.Site.Name).OrderBy(x => x));
 			}
+		}
+		[Fact]
+		public void EventProviderAppliesStoredHandlerBindingsOnceAndReadsThemBack() {
+			XRLabel label = new XRLabel();
+			IDesignEventProvider provider = new DesignEventProvider(new HandlerNames());
+			Assert.Empty(provider.GetEventHandlers(label));
+			provider.SetEventHadlers(new[] { new HandlerBinding(label, new[] {
+				new EventHandlerInfo() { EventName = "Disposed", MethodName = "label_Disposed" },
+				new EventHandlerInfo() { EventName = "NoSuchEvent", MethodName = "label_NoSuchEvent" } }) });
+			((DesignEventProvider)provider).ApplyEventBindings();
+			EventHandlerInfo handler = provider.GetEventHandlers(label).Single();
+			Assert.Equal("Disposed", handler.EventName);
+			Assert.Equal("label_Disposed", handler.MethodName);
+			Assert.Empty(((IDesignEventProvider)new DesignEventProvider(null)).GetEventHandlers(label));
+		}
+		[Fact]
+		public void TraceListenerWritesEachAcceptedEventAsOneLineToTheOutputPane() {
+			Output output = new Output();
+			DesignTraceListener listener = new DesignTraceListener(output, "designer");
+			listener.TraceData(new TraceEventCache(), "report", TraceEventType.Warning, 1, "check the data source");
+			Assert.Equal(new[] { "Warning: ", "check the data source\r\n" }, output.Strings);
+			listener.Filter = new EventTypeFilter(SourceLevels.Error);
+			listener.TraceData(new TraceEventCache(), "report", TraceEventType.Warning, 2, "dropped");
+			Assert.Equal(2, output.Strings.Count);
 		}
 	}
 }
