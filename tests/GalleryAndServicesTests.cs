@@ -293,5 +293,20 @@ namespace Tests {
 			listener.TraceData(new TraceEventCache(), "report", TraceEventType.Warning, 2, "dropped");
 			Assert.Equal(2, output.Strings.Count);
 		}
+		[Fact]
+		public void TypeDescriptorContextReportsEditsOfItsPropertyToTheDesigner() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				PropertyDescriptor text = TypeDescriptor.GetProperties(designer.Label)["Text"];
+				TypeDescriptorContext context = new TypeDescriptorContext(designer.Host, text, designer.Label);
+				List<string> changes = new List<string>();
+				IComponentChangeService changeService = designer.Host.GetService<IComponentChangeService>();
+				changeService.ComponentChanging += (s, e) => changes.Add("changing " + e.Member.Name);
+				changeService.ComponentChanged += (s, e) => changes.Add("changed " + e.Member.Name);
+				Assert.True(context.OnComponentChanging());
+				context.OnComponentChanged();
+				Assert.Equal(new[] { "changing Text", "changed Text" }, changes);
+				Assert.Same(designer.Host.GetService<ISelectionService>(), context.GetService(typeof(ISelectionService)));
+			}
+		}
 	}
 }
