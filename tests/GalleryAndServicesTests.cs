@@ -200,6 +200,9 @@ namespace Tests {
 			Assert.NotNull(SvgImageLocator.GetMiscImage("None"));
 			Assert.NotNull(SvgImageLocator.GetContextMenuImage("AddToGallery"));
 			Assert.NotNull(XRIcons.DesignForm);
+			Assert.Equal(Enum.GetValues(typeof(CodeCompletionIconId)).Length, XRBitmaps.CodeCompletionIcons.Images.Count);
+			Assert.Same(XRBitmaps.CodeCompletionIcons, XRBitmaps.CodeCompletionIcons);
+			Assert.Equal(new System.Drawing.Size(16, 16), XRBitmaps.Validate.Size);
 			Assert.Null(SvgImageLocator.GetMiscImage("NoSuchImage"));
 		}
 		[Fact]
