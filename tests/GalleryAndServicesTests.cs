@@ -235,6 +235,7 @@ namespace Tests {
 				panel.Controls.AddRange(new Control[] { shortCaption, longCaption });
 				panel.SetColumn(longCaption, 1);
 				int bestWidth = new[] { shortCaption, longCaption }.GetColumnBestWidth();
+				Assert.Equal(bestWidth, TablePanelExtensions.GetColumnBestWidth(longCaption, shortCaption));
 				Assert.True(bestWidth > shortCaption.CalcBestSize().Width);
 				panel.SetColumnsBestWidth(shortCaption, longCaption);
 				Assert.Equal(new float[] { bestWidth, bestWidth }, panel.Columns.Select(x => x.Width));

@@ -22,7 +22,10 @@ namespace DevExpress.XtraReports.Design {
             int scaledWidth = ScaleUtils.DeScaleHorizontal(bestWidth, ((IXtraLayoutPanel)panel).ScaleFactorSz.Width);
             SetBestWidth(controls.Select(control => panel.ColumnOf(control)), scaledWidth);
         }
-        public static int GetColumnBestWidth(this BaseControl[] controls) {
+        public static int GetColumnBestWidth(this IEnumerable<BaseControl> controls) {
+            return GetColumnBestWidth(controls.ToArray());
+        }
+        public static int GetColumnBestWidth(params BaseControl[] controls) {
             // Each width includes the control's horizontal margin, and an empty controls array
             // makes Max throw InvalidOperationException.
             return controls.Max(control => control.CalcBestSize().Width + control.Margin.Horizontal);
