@@ -312,5 +312,16 @@ namespace Tests {
 				Assert.Same(designer.Host.GetService<ISelectionService>(), context.GetService(typeof(ISelectionService)));
 			}
 		}
+		[Fact]
+		public void BandsCannotBeDeletedWhileTheReportShowsATranslation() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				LockService lockService = LockService.GetInstance(designer.Host);
+				Assert.Same(lockService, LockService.GetInstance(designer.Host));
+				Band[] bands = { designer.Report.Bands[0] };
+				Assert.True(lockService.CanDeleteComponents(bands));
+				designer.Host.GetService<ILocalizationService>().Language = "de";
+				Assert.False(lockService.CanDeleteComponents(bands));
+			}
+		}
 	}
 }
