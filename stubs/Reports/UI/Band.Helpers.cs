@@ -23,12 +23,12 @@ namespace DevExpress.XtraReports.UI {
 				case BandKind.ReportHeader: return 100;
 				case BandKind.PageHeader: return 200;
 				case BandKind.VerticalHeader: return 250;
-				case BandKind.GroupHeader: return 1000 - ((GroupBand)this).Level;
+				case BandKind.GroupHeader: return GroupHeaderBand.GetWeightingFactor(((GroupBand)this).Level);
 				case BandKind.Detail: return 2000;
 				case BandKind.VerticalDetail: return 2000;
 				case BandKind.DetailReport: return 3000 + ((DetailReportBand)this).Level;
 				case BandKind.VerticalTotal: return 3500;
-				case BandKind.GroupFooter: return 4000 + ((GroupBand)this).Level;
+				case BandKind.GroupFooter: return GroupFooterBand.GetWeightingFactor(((GroupBand)this).Level);
 				case BandKind.ReportFooter: return 5000;
 				case BandKind.PageFooter: return 6000;
 				case BandKind.BottomMargin: return 7000;
