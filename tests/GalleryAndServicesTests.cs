@@ -137,7 +137,7 @@ namespace Tests {
 			Assert.Equal(1, idles);
 		}
 		[Fact]
-		public void AddTemplateBandAddsTheBandWithItsControlsInOneUndoableStepAndSelectsIt() {
+		public void AddTemplateBandAddsTheBandWithItsControlsAndSelectsIt() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				GroupHeaderBand band = new GroupHeaderBand() { Name = "groupHeader" };
 				XRLabel label = new XRLabel() { Name = "groupLabel" };
