@@ -17,7 +17,7 @@ namespace DevExpress.XtraReports.Design {
 		protected IDesignerHost fDesignerHost;
 		ILocalizationService localizationService;
 		MenuCommandHandler commandHandler;
-		ReportView view;
+		ReportFrame view;
 
 		public XtraReport Report { get { return Component as XtraReport; } }
 		public string XRLanguage {
@@ -61,66 +61,7 @@ namespace DevExpress.XtraReports.Design {
 		object IRootDesigner.GetView(ViewTechnology technology) {
 			if(technology != ViewTechnology.Default)
 				throw new ArgumentException("Not a supported view technology", nameof(technology));
-			return view ?? (view = new ReportView(this));
-		}
-
-		class ReportView : ScrollableControl {
-			const int CaptionHeight = 20;
-			const float PixelsPerReportUnit = 0.96f;
-			readonly ReportDesignerBase designer;
-			readonly IComponentChangeService changeService;
-			public ReportView(ReportDesignerBase designer) {
-				this.designer = designer;
-				BackColor = SystemColors.AppWorkspace;
-				AutoScroll = true;
-				DoubleBuffered = true;
-				changeService = designer.fDesignerHost.GetService<IComponentChangeService>();
-				if(changeService != null)
-					changeService.ComponentChanged += OnComponentChanged;
-				UpdateScrollSize();
-			}
-			void OnComponentChanged(object sender, ComponentChangedEventArgs e) {
-				UpdateScrollSize();
-				Invalidate();
-			}
-			void UpdateScrollSize() {
-				XtraReport report = designer.Report;
-				float height = 0;
-				foreach(Band band in report.Bands)
-					height += CaptionHeight + band.HeightF * PixelsPerReportUnit;
-				AutoScrollMinSize = new Size(ToPixels(report.PageWidth) + 20, (int)height + 20);
-			}
-			static int ToPixels(float value) {
-				return (int)Math.Round(value * PixelsPerReportUnit);
-			}
-			protected override void OnPaint(PaintEventArgs e) {
-				base.OnPaint(e);
-				XtraReport report = designer.Report;
-				int width = ToPixels(report.PageWidth);
-				int top = AutoScrollPosition.Y + 10;
-				int left = AutoScrollPosition.X + 10;
-				foreach(Band band in report.Bands) {
-					Rectangle caption = new Rectangle(left, top, width, CaptionHeight);
-					e.Graphics.FillRectangle(SystemBrushes.Control, caption);
-					e.Graphics.DrawRectangle(SystemPens.ControlDark, caption);
-					TextRenderer.DrawText(e.Graphics, band.BandKind + " [" + band.Name + "]", Font, caption, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-					top += CaptionHeight;
-					Rectangle area = new Rectangle(left, top, width, ToPixels(band.HeightF));
-					e.Graphics.FillRectangle(Brushes.White, area);
-					e.Graphics.DrawRectangle(SystemPens.ControlDark, area);
-					foreach(XRControl control in band.Controls) {
-						Rectangle bounds = new Rectangle(left + ToPixels(control.LeftF), top + ToPixels(control.TopF), ToPixels(control.WidthF), ToPixels(control.HeightF));
-						e.Graphics.DrawRectangle(Pens.Gray, bounds);
-						TextRenderer.DrawText(e.Graphics, control.Text, Font, bounds, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-					}
-					top += area.Height;
-				}
-			}
-			protected override void Dispose(bool disposing) {
-				if(disposing && changeService != null)
-					changeService.ComponentChanged -= OnComponentChanged;
-				base.Dispose(disposing);
-			}
+			return view ?? (view = CreateReportFrame());
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using DevExpress.XtraPrinting.Control;
 using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Design.View;

@@ -1,0 +1,241 @@
+/*
+ * The scrolling panel of the report's design view. It paints the bands under their captions with
+ * their controls, the selection and the drag feedback; a click selects the control under the
+ * pointer, dragging selected controls starts a drag of them, drags over the panel go to the
+ * handler the IDragDropService gives, and a band's height or width follows the pointer while it
+ * is being sized.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design.View;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.Design {
+	[ToolboxItem(false)]
+	public partial class FramePanel : ScrollableControl {
+		readonly ReportFrame frame;
+		readonly IDesignerHost host;
+		IDragHandler dragHandler;
+		XRControl mouseDownControl;
+		Point mouseDownPoint;
+		BandViewInfo sizingViewInfo;
+		bool sizingWidth;
+		Point sizingPoint;
+
+		public FramePanel(ReportFrame frame, IDesignerHost host) {
+			this.frame = frame;
+			this.host = host;
+			BackColor = SystemColors.AppWorkspace;
+			AutoScroll = true;
+			DoubleBuffered = true;
+			AllowDrop = true;
+		}
+		public RectangleF BandBounds {
+			get {
+				BandViewInfo[] viewInfos = frame.BandViewInfos;
+				if(viewInfos.Length == 0)
+					return RectangleF.Empty;
+				return RectangleF.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds);
+			}
+		}
+		ISelectionService SelectionService { get { return host.GetService(typeof(ISelectionService)) as ISelectionService; } }
+		CapturePaintService CapturePaintService { get { return host.GetService(typeof(CapturePaintService)) as CapturePaintService; } }
+		protected override void OnScroll(ScrollEventArgs se) {
+			base.OnScroll(se);
+			frame.InvalidateViewInfo();
+		}
+		protected override void OnMouseWheel(MouseEventArgs e) {
+			base.OnMouseWheel(e);
+			frame.InvalidateViewInfo();
+		}
+		protected override void OnMouseDown(MouseEventArgs e) {
+			base.OnMouseDown(e);
+			Focus();
+			if(e.Button != MouseButtons.Left)
+				return;
+			mouseDownPoint = e.Location;
+			mouseDownControl = frame.GetControlByScreenPoint(PointToScreen(e.Location));
+			ISelectionService selectionService = SelectionService;
+			if(selectionService == null)
+				return;
+			if(mouseDownControl == null) {
+				selectionService.SetSelectedComponents(new object[] { host.RootComponent }, SelectionTypes.Replace);
+				return;
+			}
+			if((ModifierKeys & Keys.Control) == Keys.Control)
+				selectionService.SetSelectedComponents(new object[] { mouseDownControl }, SelectionTypes.Toggle);
+			else if(!selectionService.GetComponentSelected(mouseDownControl))
+				selectionService.SetSelectedComponents(new object[] { mouseDownControl }, SelectionTypes.Replace);
+			else
+				selectionService.SetSelectedComponents(new object[] { mouseDownControl }, SelectionTypes.Primary);
+		}
+		protected override void OnMouseMove(MouseEventArgs e) {
+			base.OnMouseMove(e);
+			if(sizingViewInfo != null) {
+				sizingPoint = e.Location;
+				Invalidate();
+				return;
+			}
+			if(e.Button != MouseButtons.Left || mouseDownControl == null || mouseDownControl is Band)
+				return;
+			Size dragSize = SystemInformation.DragSize;
+			if(Math.Abs(e.X - mouseDownPoint.X) <= dragSize.Width / 2 && Math.Abs(e.Y - mouseDownPoint.Y) <= dragSize.Height / 2)
+				return;
+			DragDataObject data = CreateDragDataObject(mouseDownControl, PointToScreen(mouseDownPoint));
+			mouseDownControl = null;
+			if(data != null)
+				DoDragDrop(new DataObject(data), DragDropEffects.Copy | DragDropEffects.Move);
+		}
+		protected override void OnMouseUp(MouseEventArgs e) {
+			base.OnMouseUp(e);
+			mouseDownControl = null;
+			if(sizingViewInfo != null)
+				EndSizing(e.Location);
+		}
+		protected override void OnMouseCaptureChanged(EventArgs e) {
+			base.OnMouseCaptureChanged(e);
+			if(sizingViewInfo != null && !Capture) {
+				sizingViewInfo = null;
+				Invalidate();
+			}
+		}
+		internal DragDataObject CreateDragDataObject(XRControl primaryControl, Point screenStart) {
+			List<XRControl> controls = new List<XRControl>() { primaryControl };
+			ISelectionService selectionService = SelectionService;
+			if(selectionService != null)
+				foreach(object component in selectionService.GetSelectedComponents())
+					if(component is XRControl control && !(control is Band) && control != primaryControl && LockService.GetInstance(host).CanChangeComponent(control))
+						controls.Add(control);
+			if(!LockService.GetInstance(host).CanChangeComponent(primaryControl))
+				return null;
+			RectangleF primaryBounds = frame.GetControlScreenBounds(primaryControl);
+			RectangleF[] rects = new RectangleF[controls.Count];
+			for(int i = 0; i < rects.Length; i++) {
+				RectangleF bounds = frame.GetControlScreenBounds(controls[i]);
+				bounds.Offset(-primaryBounds.X, -primaryBounds.Y);
+				rects[i] = bounds;
+			}
+			PointF startOffset = new PointF(screenStart.X - primaryBounds.X, screenStart.Y - primaryBounds.Y);
+			return new DragDataObject(controls.ToArray(), primaryControl, rects, startOffset);
+		}
+		internal void StartSizing(BandViewInfo viewInfo, bool width) {
+			sizingViewInfo = viewInfo;
+			sizingWidth = width;
+			sizingPoint = PointToClient(MousePosition);
+			Capture = true;
+		}
+		void EndSizing(Point pt) {
+			BandViewInfo viewInfo = sizingViewInfo;
+			sizingViewInfo = null;
+			Capture = false;
+			BandDesigner designer = host.GetDesigner(viewInfo.Band) as BandDesigner;
+			ZoomService zoom = ZoomService.GetInstance(host);
+			if(designer != null) {
+				if(sizingWidth)
+					designer.SetBandWidth(Math.Max(0, zoom.FromScaledPixels(pt.X - viewInfo.BandBounds.Left, viewInfo.Band.Dpi)));
+				else
+					designer.SetBandHeight(Math.Max(0, zoom.FromScaledPixels(pt.Y - viewInfo.BandBounds.Top, viewInfo.Band.Dpi)));
+			}
+			frame.InvalidateViewInfo();
+		}
+		protected override void OnDragEnter(DragEventArgs drgevent) {
+			base.OnDragEnter(drgevent);
+			IDragDropService service = host.GetService(typeof(IDragDropService)) as IDragDropService;
+			dragHandler = service?.GetDragHandler(drgevent.Data);
+			if(dragHandler != null)
+				dragHandler.HandleDragEnter(this, drgevent);
+			else
+				drgevent.Effect = DragDropEffects.None;
+		}
+		protected override void OnDragOver(DragEventArgs drgevent) {
+			base.OnDragOver(drgevent);
+			if(dragHandler != null)
+				dragHandler.HandleDragOver(this, drgevent);
+			else
+				drgevent.Effect = DragDropEffects.None;
+		}
+		protected override void OnDragDrop(DragEventArgs drgevent) {
+			base.OnDragDrop(drgevent);
+			IDragHandler handler = dragHandler;
+			dragHandler = null;
+			handler?.HandleDragDrop(this, drgevent);
+			frame.InvalidateViewInfo();
+		}
+		protected override void OnDragLeave(EventArgs e) {
+			base.OnDragLeave(e);
+			IDragHandler handler = dragHandler;
+			dragHandler = null;
+			handler?.HandleDragLeave(this, e);
+		}
+		protected override void OnGiveFeedback(GiveFeedbackEventArgs gfbevent) {
+			base.OnGiveFeedback(gfbevent);
+			dragHandler?.HandleGiveFeedback(this, gfbevent);
+		}
+		protected override void OnPaint(PaintEventArgs e) {
+			base.OnPaint(e);
+			Graphics graphics = e.Graphics;
+			ISelectionService selectionService = SelectionService;
+			foreach(BandViewInfo viewInfo in frame.BandViewInfos) {
+				Rectangle caption = Rectangle.Round(viewInfo.CaptionBounds);
+				graphics.FillRectangle(SystemBrushes.Control, caption);
+				graphics.DrawRectangle(SystemPens.ControlDark, caption);
+				IDesignFrame designFrame = host.GetDesigner(viewInfo.Band) as IDesignFrame;
+				string text = designFrame != null ? designFrame.Text : viewInfo.Band.Name;
+				TextRenderer.DrawText(graphics, (viewInfo.Expanded ? "- " : "+ ") + text, Font, caption, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				if(selectionService != null && selectionService.GetComponentSelected(viewInfo.Band))
+					DrawSelection(graphics, viewInfo.CaptionBounds);
+				if(!viewInfo.Expanded)
+					continue;
+				Rectangle area = Rectangle.Round(viewInfo.BandBounds);
+				graphics.FillRectangle(Brushes.White, area);
+				graphics.DrawRectangle(SystemPens.ControlDark, area);
+				DrawControls(graphics, viewInfo.Band, viewInfo, selectionService);
+			}
+			DrawCapture(graphics);
+			if(sizingViewInfo != null) {
+				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot }) {
+					if(sizingWidth)
+						graphics.DrawLine(pen, sizingPoint.X, 0, sizingPoint.X, Height);
+					else
+						graphics.DrawLine(pen, 0, sizingPoint.Y, Width, sizingPoint.Y);
+				}
+			}
+		}
+		void DrawControls(Graphics graphics, XRControl parent, BandViewInfo viewInfo, ISelectionService selectionService) {
+			foreach(XRControl control in parent.Controls) {
+				RectangleF bounds = frame.GetControlClientBounds(control, viewInfo);
+				Rectangle rect = Rectangle.Round(bounds);
+				graphics.DrawRectangle(Pens.Gray, rect);
+				TextRenderer.DrawText(graphics, control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				DrawControls(graphics, control, viewInfo, selectionService);
+				if(selectionService != null && selectionService.GetComponentSelected(control))
+					DrawSelection(graphics, bounds);
+			}
+		}
+		static void DrawSelection(Graphics graphics, RectangleF bounds) {
+			Rectangle rect = Rectangle.Round(bounds);
+			using(Pen pen = new Pen(SystemColors.Highlight) { DashStyle = DashStyle.Dash })
+				graphics.DrawRectangle(pen, rect);
+			foreach(Point pt in new[] { rect.Location, new Point(rect.Right, rect.Top), new Point(rect.Left, rect.Bottom), new Point(rect.Right, rect.Bottom) })
+				graphics.FillRectangle(SystemBrushes.Highlight, pt.X - 2, pt.Y - 2, 5, 5);
+		}
+		void DrawCapture(Graphics graphics) {
+			CapturePaintService service = CapturePaintService;
+			if(service == null)
+				return;
+			if(service.ActionInfo != null)
+				using(Pen pen = new Pen(SystemColors.Highlight, 2))
+					graphics.DrawRectangle(pen, Rectangle.Round(service.ActionInfo.Rect));
+			if(service.DragRects != null)
+				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot })
+					foreach(RectangleF rect in service.DragRects)
+						graphics.DrawRectangle(pen, Rectangle.Round(rect));
+		}
+	}
+}

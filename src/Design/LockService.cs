@@ -1,0 +1,31 @@
+/*
+ * Tells whether the designer may change a component: a control locked in the designer, or placed
+ * in a locked container, stays as it is.
+ */
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.Design {
+	public class LockService {
+		public static LockService GetInstance(System.IServiceProvider servProvider) {
+			LockService service = servProvider.GetService(typeof(LockService)) as LockService;
+			if(service == null) {
+				service = new LockService();
+				IServiceContainer container = servProvider.GetService(typeof(IServiceContainer)) as IServiceContainer;
+				if(container != null)
+					container.AddService(typeof(LockService), service);
+			}
+			return service;
+		}
+		public bool CanChangeComponent(IComponent component) {
+			XRControl control = component as XRControl;
+			return control == null || !control.ActualLockedInUserDesigner;
+		}
+		public bool CanChangeControlParent(XRControl control, XRControl newParent) {
+			if(!CanChangeComponent(control) || !CanChangeComponent(newParent))
+				return false;
+			return control.Parent == newParent || control.Parent == null || CanChangeComponent(control.Parent);
+		}
+	}
+}

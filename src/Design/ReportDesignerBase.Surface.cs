@@ -1,0 +1,47 @@
+/*
+ * The root designer's design view: the report frame that shows the bands, and the services the
+ * view and its drag handlers look up (band view infos, drag and drop, capture painting, zoom and
+ * lock), added to the host when the view is created. The view is laid out again and repainted
+ * when a component, the selection, the zoom or the capture painting changes.
+ */
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Linq;
+
+namespace DevExpress.XtraReports.Design {
+	public partial class ReportDesignerBase {
+		public ReportFrame ReportFrame { get { return view; } }
+		ReportFrame CreateReportFrame() {
+			ReportFrame frame = new ReportFrame(fDesignerHost);
+			fDesignerHost.AddService(typeof(IBandViewInfoService), frame);
+			fDesignerHost.AddService(typeof(IDragDropService), new DragDropService(fDesignerHost));
+			CapturePaintService capturePaintService = new CapturePaintService();
+			fDesignerHost.AddService(typeof(CapturePaintService), capturePaintService);
+			capturePaintService.Changed += (s, e) => frame.Invalidate();
+			ZoomService.GetInstance(fDesignerHost).ZoomChanged += (s, e) => frame.InvalidateViewInfo();
+			LockService.GetInstance(fDesignerHost);
+			IComponentChangeService changeService = fDesignerHost.GetService<IComponentChangeService>();
+			if(changeService != null) {
+				changeService.ComponentChanged += (s, e) => frame.InvalidateViewInfo();
+				changeService.ComponentAdded += (s, e) => frame.InvalidateViewInfo();
+				changeService.ComponentRemoved += (s, e) => frame.InvalidateViewInfo();
+			}
+			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
+			if(selectionService != null)
+				selectionService.SelectionChanged += (s, e) => frame.Invalidate();
+			frame.InvalidateViewInfo();
+			return frame;
+		}
+		public object[] GetSelectedComponents() {
+			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
+			return selectionService != null ? selectionService.GetSelectedComponents().Cast<object>().ToArray() : new object[0];
+		}
+		public void SelectComponents(ICollection components) {
+			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
+			if(selectionService != null)
+				selectionService.SetSelectedComponents(components, SelectionTypes.Replace);
+		}
+	}
+}

@@ -1,0 +1,34 @@
+/*
+ * Stand-in for the reporting engine's report control, the parts the design surface reads: the
+ * control's designer, its units, whether it takes a child, and layout suspension.
+ */
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.XtraReports.UI {
+	[Designer("DevExpress.XtraReports.Design.XRControlDesigner, Designer", typeof(IDesigner))]
+	public partial class XRControl {
+		int layoutSuspended;
+		[Browsable(false)]
+		public virtual float Dpi { get { return GraphicsDpi.HundredthsOfAnInch; } }
+		[Browsable(false)]
+		public bool IsLayoutSuspended { get { return layoutSuspended > 0; } }
+		public virtual bool CanAddComponent(IComponent component) {
+			XRControl control = component as XRControl;
+			if(control == null || control == this || control is Band)
+				return false;
+			for(XRControl parent = this; parent != null; parent = parent.Parent)
+				if(parent == control)
+					return false;
+			return true;
+		}
+		public void SuspendLayout() {
+			layoutSuspended++;
+		}
+		public void ResumeLayout() {
+			if(layoutSuspended > 0)
+				layoutSuspended--;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+/*
+ * Stand-in for the reporting engine's report, the parts the design surface reads: snapping mode
+ * and grid size.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class XtraReport {
+		public SnappingMode SnappingMode { get; set; } = SnappingMode.SnapToGrid;
+		public float SnapGridSize { get; set; } = 12.5f;
+	}
+}
