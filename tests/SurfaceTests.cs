@@ -30,6 +30,53 @@ namespace Tests {
 			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
 		}
 
+		static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
+			Send(view, method, new MouseEventArgs(button, 1, (int)clientPoint.X, (int)clientPoint.Y, 0));
+		}
+		static void MouseDrag(Control view, PointF from, PointF to) {
+			Mouse(view, "OnMouseMove", MouseButtons.None, from);
+			Mouse(view, "OnMouseDown", MouseButtons.Left, from);
+			Mouse(view, "OnMouseMove", MouseButtons.Left, to);
+			Mouse(view, "OnMouseUp", MouseButtons.Left, to);
+		}
+
+		[Fact]
+		public void DraggingABandsBottomEdgeChangesItsHeight() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				RectangleF bandBounds = service.GetViewInfoByBand(detail).BandBounds;
+				MouseDrag(service.View, new PointF(bandBounds.X + 200, bandBounds.Bottom), new PointF(bandBounds.X + 200, bandBounds.Bottom + 48));
+				Assert.Equal(150, detail.HeightF, 3);
+				Assert.Equal(144, service.GetViewInfoByBand(detail).BandBounds.Height, 3);
+			}
+		}
+		[Fact]
+		public void ClickingTheCaptionButtonCollapsesAndExpandsTheBand() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				RectangleF button = service.GetViewInfoByBand(detail).ButtonBounds;
+				PointF center = new PointF(button.X + button.Width / 2, button.Y + button.Height / 2);
+				MouseDrag(service.View, center, center);
+				Assert.False(detail.Expanded);
+				Assert.Equal(0, service.GetViewInfoByBand(detail).BandBounds.Height);
+				MouseDrag(service.View, center, center);
+				Assert.True(detail.Expanded);
+			}
+		}
+		[Fact]
+		public void RubberBandFromAnEmptyBandAreaSelectsTheControlsItTouches() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				ISelectionService selection = designer.Panel.GetService<ISelectionService>();
+				PointF empty = ClientPointIn(service, designer.Label.Band, 150, 60);
+				MouseDrag(service.View, empty, ClientPointIn(service, designer.Label.Band, 50, 10));
+				Assert.Equal(new object[] { designer.Label }, selection.GetSelectedComponents());
+				MouseDrag(service.View, empty, ClientPointIn(service, designer.Label.Band, 140, 50));
+				Assert.Equal(new object[] { designer.Label.Band }, selection.GetSelectedComponents());
+			}
+		}
 		[Fact]
 		public void DraggingASelectedControlMovesItToTheSnappedDropPointInOneTransaction() {
 			using(OpenDesigner designer = new OpenDesigner()) {

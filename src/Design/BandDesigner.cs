@@ -7,6 +7,7 @@ using System.ComponentModel.Design;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
+	[MouseTarget(typeof(MouseTargets.BandMouseTarget))]
 	public class BandDesigner : XRControlDesigner, IDesignFrame {
 		public Band Band { get { return (Band)Component; } }
 		public override bool CanHaveChildren { get { return true; } }

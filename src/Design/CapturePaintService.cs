@@ -20,6 +20,7 @@ namespace DevExpress.XtraReports.Design {
 			get { return dragBounds; }
 			set { dragBounds = value; OnChanged(); }
 		}
+		public bool IsRunning { get { return !dragBounds.IsEmpty || dragRects != null; } }
 		public PointF StartPos { get { return dragBounds.Location; } }
 		public ActionInfo ActionInfo {
 			get { return actionInfo; }

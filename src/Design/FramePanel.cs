@@ -1,9 +1,9 @@
 /*
  * The scrolling panel of the report's design view. It paints the bands under their captions with
- * their controls, the selection and the drag feedback; a click selects the control under the
- * pointer, dragging selected controls starts a drag of them, drags over the panel go to the
- * handler the IDragDropService gives, and a band's height or width follows the pointer while it
- * is being sized.
+ * their controls, the selection and the drag feedback. Mouse events go to the mouse target of the
+ * control under the pointer (of a band near its bottom edge); a drag from an empty band area
+ * selects the controls its rectangle touches; drags over the panel go to the handler the
+ * IDragDropService gives; a band's height or width follows the pointer while it is being sized.
  */
 using System;
 using System.Collections;
@@ -13,6 +13,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using DevExpress.XtraReports.Design.MouseTargets;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
 
@@ -22,8 +23,9 @@ namespace DevExpress.XtraReports.Design {
 		readonly ReportFrame frame;
 		readonly IDesignerHost host;
 		IDragHandler dragHandler;
-		XRControl mouseDownControl;
-		Point mouseDownPoint;
+		IMouseTarget mouseDownTarget;
+		IMouseTarget hoverTarget;
+		Point? rubberBandStart;
 		BandViewInfo sizingViewInfo;
 		bool sizingWidth;
 		Point sizingPoint;
@@ -54,26 +56,36 @@ namespace DevExpress.XtraReports.Design {
 			base.OnMouseWheel(e);
 			frame.InvalidateViewInfo();
 		}
+		IMouseTarget GetMouseTarget(Point pt, out BandViewInfo viewInfo) {
+			viewInfo = null;
+			IMouseTargetService service = host.GetService(typeof(IMouseTargetService)) as IMouseTargetService;
+			if(service == null)
+				return null;
+			foreach(BandViewInfo info in frame.BandViewInfos) {
+				if(info.Expanded && RectangleF.Inflate(info.BottomSideHitTestBounds, 0, 1).Contains(pt)) {
+					viewInfo = info;
+					return service.GetMouseTarget(info.Band);
+				}
+			}
+			XRControl control = frame.GetControlByScreenPoint(PointToScreen(pt));
+			if(control == null)
+				return null;
+			viewInfo = frame.GetViewInfoByBand(control.Band);
+			return service.GetMouseTarget(control);
+		}
 		protected override void OnMouseDown(MouseEventArgs e) {
 			base.OnMouseDown(e);
 			Focus();
-			if(e.Button != MouseButtons.Left)
-				return;
-			mouseDownPoint = e.Location;
-			mouseDownControl = frame.GetControlByScreenPoint(PointToScreen(e.Location));
-			ISelectionService selectionService = SelectionService;
-			if(selectionService == null)
-				return;
-			if(mouseDownControl == null) {
-				selectionService.SetSelectedComponents(new object[] { host.RootComponent }, SelectionTypes.Replace);
+			BandViewInfo viewInfo;
+			mouseDownTarget = GetMouseTarget(e.Location, out viewInfo);
+			if(mouseDownTarget == null) {
+				if(e.Button == MouseButtons.Left)
+					SelectionService?.SetSelectedComponents(new object[] { host.RootComponent }, SelectionTypes.Replace);
 				return;
 			}
-			if((ModifierKeys & Keys.Control) == Keys.Control)
-				selectionService.SetSelectedComponents(new object[] { mouseDownControl }, SelectionTypes.Toggle);
-			else if(!selectionService.GetComponentSelected(mouseDownControl))
-				selectionService.SetSelectedComponents(new object[] { mouseDownControl }, SelectionTypes.Replace);
-			else
-				selectionService.SetSelectedComponents(new object[] { mouseDownControl }, SelectionTypes.Primary);
+			mouseDownTarget.HandleMouseDown(this, new BandMouseEventArgs(e.Button, e.Location, viewInfo));
+			if(sizingViewInfo == null && e.Button == MouseButtons.Left && mouseDownTarget is MouseTargetBase target && target.XRControl is Band && XRControlDesignerBase.CursorEquals(Cursors.Default) && !viewInfo.CaptionBounds.Contains(e.Location))
+				rubberBandStart = e.Location;
 		}
 		protected override void OnMouseMove(MouseEventArgs e) {
 			base.OnMouseMove(e);
@@ -82,28 +94,58 @@ namespace DevExpress.XtraReports.Design {
 				Invalidate();
 				return;
 			}
-			if(e.Button != MouseButtons.Left || mouseDownControl == null || mouseDownControl is Band)
+			if(rubberBandStart != null) {
+				Point start = rubberBandStart.Value;
+				Rectangle rect = Rectangle.FromLTRB(Math.Min(start.X, e.X), Math.Min(start.Y, e.Y), Math.Max(start.X, e.X), Math.Max(start.Y, e.Y));
+				CapturePaintService.DragBounds = RectangleToScreen(rect);
 				return;
-			Size dragSize = SystemInformation.DragSize;
-			if(Math.Abs(e.X - mouseDownPoint.X) <= dragSize.Width / 2 && Math.Abs(e.Y - mouseDownPoint.Y) <= dragSize.Height / 2)
-				return;
-			DragDataObject data = CreateDragDataObject(mouseDownControl, PointToScreen(mouseDownPoint));
-			mouseDownControl = null;
-			if(data != null)
-				DoDragDrop(new DataObject(data), DragDropEffects.Copy | DragDropEffects.Move);
+			}
+			BandViewInfo viewInfo;
+			IMouseTarget target = e.Button != MouseButtons.None && mouseDownTarget != null ? mouseDownTarget : GetMouseTarget(e.Location, out viewInfo);
+			viewInfo = target is MouseTargetBase targetBase ? frame.GetViewInfoByBand(targetBase.XRControl.Band) : null;
+			if(hoverTarget != null && hoverTarget != target)
+				hoverTarget.HandleMouseLeave(this, EventArgs.Empty);
+			hoverTarget = target;
+			if(target != null)
+				target.HandleMouseMove(this, new BandMouseEventArgs(e.Button, e.Location, viewInfo));
+			else
+				Cursor = Cursors.Default;
 		}
 		protected override void OnMouseUp(MouseEventArgs e) {
 			base.OnMouseUp(e);
-			mouseDownControl = null;
-			if(sizingViewInfo != null)
+			IMouseTarget target = mouseDownTarget;
+			mouseDownTarget = null;
+			if(sizingViewInfo != null) {
 				EndSizing(e.Location);
+				return;
+			}
+			if(rubberBandStart != null) {
+				rubberBandStart = null;
+				RectangleF bounds = CapturePaintService.DragBounds;
+				CapturePaintService.DragBounds = RectangleF.Empty;
+				if(!bounds.IsEmpty)
+					target.CommitSelection(bounds, ((MouseTargetBase)target).XRControl);
+				return;
+			}
+			if(target != null)
+				target.HandleMouseUp(this, new BandMouseEventArgs(e.Button, e.Location, target is MouseTargetBase targetBase ? frame.GetViewInfoByBand(targetBase.XRControl.Band) : null));
+		}
+		protected override void OnMouseDoubleClick(MouseEventArgs e) {
+			base.OnMouseDoubleClick(e);
+			BandViewInfo viewInfo;
+			IMouseTarget target = GetMouseTarget(e.Location, out viewInfo);
+			if(target != null)
+				target.HandleDoubleClick(this, new BandMouseEventArgs(e.Button, e.Location, viewInfo));
+		}
+		protected override void OnMouseLeave(EventArgs e) {
+			base.OnMouseLeave(e);
+			hoverTarget?.HandleMouseLeave(this, e);
+			hoverTarget = null;
 		}
 		protected override void OnMouseCaptureChanged(EventArgs e) {
 			base.OnMouseCaptureChanged(e);
-			if(sizingViewInfo != null && !Capture) {
-				sizingViewInfo = null;
-				Invalidate();
-			}
+			if(sizingViewInfo != null && !Capture)
+				CancelSizing();
 		}
 		internal DragDataObject CreateDragDataObject(XRControl primaryControl, Point screenStart) {
 			List<XRControl> controls = new List<XRControl>() { primaryControl };
@@ -124,15 +166,28 @@ namespace DevExpress.XtraReports.Design {
 			PointF startOffset = new PointF(screenStart.X - primaryBounds.X, screenStart.Y - primaryBounds.Y);
 			return new DragDataObject(controls.ToArray(), primaryControl, rects, startOffset);
 		}
+		SplitService SplitService { get { return host.GetService(typeof(SplitService)) as SplitService; } }
 		internal void StartSizing(BandViewInfo viewInfo, bool width) {
 			sizingViewInfo = viewInfo;
 			sizingWidth = width;
 			sizingPoint = PointToClient(MousePosition);
+			SplitService splitService = SplitService;
+			if(splitService != null) {
+				splitService.IsRunning = true;
+				splitService.IsVerticalSplitting = width;
+			}
 			Capture = true;
+		}
+		void CancelSizing() {
+			sizingViewInfo = null;
+			SplitService splitService = SplitService;
+			if(splitService != null)
+				splitService.IsRunning = false;
+			Invalidate();
 		}
 		void EndSizing(Point pt) {
 			BandViewInfo viewInfo = sizingViewInfo;
-			sizingViewInfo = null;
+			CancelSizing();
 			Capture = false;
 			BandDesigner designer = host.GetDesigner(viewInfo.Band) as BandDesigner;
 			ZoomService zoom = ZoomService.GetInstance(host);
@@ -236,6 +291,9 @@ namespace DevExpress.XtraReports.Design {
 				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot })
 					foreach(RectangleF rect in service.DragRects)
 						graphics.DrawRectangle(pen, Rectangle.Round(rect));
+			if(rubberBandStart != null && !service.DragBounds.IsEmpty)
+				using(Pen pen = new Pen(SystemColors.Highlight) { DashStyle = DashStyle.Dot })
+					graphics.DrawRectangle(pen, RectangleToClient(Rectangle.Round(service.DragBounds)));
 		}
 	}
 }

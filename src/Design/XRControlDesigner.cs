@@ -8,6 +8,7 @@ using System.Drawing;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
+	[MouseTarget(typeof(MouseTargets.ControlMouseTarget))]
 	public class XRControlDesigner : XRControlDesignerBase {
 		public static bool IsControlRotatable(XRControl control, IDesignerHost host) {
 			return TypeDescriptor.GetProperties(control)["Angle"] != null;

@@ -1,16 +1,21 @@
 /*
  * Base of the designers of report controls and bands: the designed control, whether it takes
- * child controls, and the component-change notifications that make an edit undoable and repaint
+ * child controls, whether it is locked, the cursor the view shows, and the component-change notifications that make an edit undoable and repaint
  * the view.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public class XRControlDesignerBase : XRComponentDesigner {
 		public XRControl XRControl { get { return Component as XRControl; } }
 		public virtual bool CanHaveChildren { get { return false; } }
+		public bool Locked { get { return XRControl.ActualLockedInUserDesigner; } }
+		public static bool CursorEquals(Cursor cursor) {
+			return Cursor.Current == cursor;
+		}
 		public static void RaiseComponentChanging(IComponentChangeService changeService, IComponent component, string propName) {
 			if(changeService != null)
 				changeService.OnComponentChanging(component, GetProperty(component, propName));

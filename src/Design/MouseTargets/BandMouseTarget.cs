@@ -16,8 +16,6 @@ using DevExpress.XtraReports.Design.View;
 using System.ComponentModel;
 using System.Linq;
 using System.Drawing.Design;
-using DevExpress.XtraReports.Design.Adorners;
-using DevExpress.XtraReports.Services;
 
 namespace DevExpress.XtraReports.Design.MouseTargets {
 	class BandMouseTarget : MouseTargetBase {

@@ -14,10 +14,7 @@ using System.ComponentModel.Design;
 using System.ComponentModel;
 using System.Linq;
 using DevExpress.Data.Utils;
-using DevExpress.XtraReports.Services;
-using DevExpress.XtraReports.Design.Native;
 using DevExpress.XtraPrinting.Native;
-using DevExpress.XtraReports.Design.Adorners;
 using DevExpress.XtraReports.Design.View;
 
 namespace DevExpress.XtraReports.Design.MouseTargets {

@@ -1,6 +1,7 @@
 /*
  * Stand-in for the reporting engine's report control, the parts the design surface reads: the
- * control's designer, its units, whether it takes a child, and layout suspension.
+ * control's designer, its units, whether it takes a child, layout suspension, disposal and the
+ * control a selection stands for.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -10,6 +11,15 @@ namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRControlDesigner, Designer", typeof(IDesigner))]
 	public partial class XRControl {
 		int layoutSuspended;
+		bool isDisposed;
+		[Browsable(false)]
+		public bool IsDisposed { get { return isDisposed; } }
+		[Browsable(false)]
+		public virtual XRControl RealControl { get { return this; } }
+		protected override void Dispose(bool disposing) {
+			isDisposed = true;
+			base.Dispose(disposing);
+		}
 		[Browsable(false)]
 		public virtual float Dpi { get { return GraphicsDpi.HundredthsOfAnInch; } }
 		[Browsable(false)]

@@ -1,0 +1,40 @@
+/*
+ * Finds the mouse target of a report control: the class named by the MouseTarget attribute of the
+ * control's designer, made once per control.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Reflection;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.Design.MouseTargets {
+	public class MouseTargetService : IMouseTargetService {
+		readonly IDesignerHost host;
+		readonly Dictionary<IComponent, IMouseTarget> targets = new Dictionary<IComponent, IMouseTarget>();
+		public MouseTargetService(IDesignerHost host) {
+			this.host = host;
+		}
+		public IMouseTarget GetMouseTarget(XRControl control) {
+			return control != null ? GetMouseTarget(host.GetDesigner(control)) : null;
+		}
+		public IMouseTarget GetMouseTarget(IDesigner designer) {
+			XRControl control = designer?.Component as XRControl;
+			if(control == null)
+				return null;
+			IMouseTarget target;
+			if(targets.TryGetValue(control, out target) && !target.IsDisposed)
+				return target;
+			MouseTargetAttribute attribute = (MouseTargetAttribute)Attribute.GetCustomAttribute(designer.GetType(), typeof(MouseTargetAttribute), true);
+			if(attribute == null)
+				return null;
+			target = (IMouseTarget)Activator.CreateInstance(attribute.MouseTargetType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { control, host }, null);
+			targets[control] = target;
+			return target;
+		}
+		public SelectionItemBase CreateSelectionItem(XRControl control) {
+			return null;
+		}
+	}
+}
