@@ -78,6 +78,24 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void DraggingTheCornerGripOfASelectedControlResizesItInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				Mouse(view, "OnMouseDown", MouseButtons.Left, ClientPointIn(service, designer.Label, 10, 10));
+				Mouse(view, "OnMouseUp", MouseButtons.Left, ClientPointIn(service, designer.Label, 10, 10));
+				List<string> transactions = new List<string>();
+				designer.Host.TransactionOpened += (s, e) => transactions.Add(designer.Host.TransactionDescription);
+				RectangleF bounds = service.GetControlClientBounds(designer.Label);
+				PointF corner = new PointF(bounds.Right, bounds.Bottom);
+				Mouse(view, "OnMouseMove", MouseButtons.None, corner);
+				Assert.Equal(Cursors.SizeNWSE, view.Cursor);
+				MouseDrag(view, corner, new PointF(corner.X + 48, corner.Y + 24));
+				Assert.Equal(new RectangleF(0, 0, 150, 50), designer.Label.BoundsF);
+				Assert.Equal(new[] { "Resize label" }, transactions);
+			}
+		}
+		[Fact]
 		public void DraggingASelectedControlMovesItToTheSnappedDropPointInOneTransaction() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				IBandViewInfoService service = ViewService(designer);

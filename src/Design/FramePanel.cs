@@ -13,6 +13,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using DevExpress.XtraReports.Design.Adapters;
 using DevExpress.XtraReports.Design.MouseTargets;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
@@ -26,6 +27,7 @@ namespace DevExpress.XtraReports.Design {
 		IMouseTarget mouseDownTarget;
 		IMouseTarget hoverTarget;
 		Point? rubberBandStart;
+		SelectionItemBase[] selectionItems;
 		BandViewInfo sizingViewInfo;
 		bool sizingWidth;
 		Point sizingPoint;
@@ -61,6 +63,13 @@ namespace DevExpress.XtraReports.Design {
 			IMouseTargetService service = host.GetService(typeof(IMouseTargetService)) as IMouseTargetService;
 			if(service == null)
 				return null;
+			foreach(SelectionItemBase item in GetSelectionItems()) {
+				IMouseTarget itemTarget = item as IMouseTarget;
+				if(itemTarget != null && itemTarget.ContainsPoint(pt, null)) {
+					viewInfo = frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
+					return itemTarget;
+				}
+			}
 			foreach(BandViewInfo info in frame.BandViewInfos) {
 				if(info.Expanded && RectangleF.Inflate(info.BottomSideHitTestBounds, 0, 1).Contains(pt)) {
 					viewInfo = info;
@@ -72,6 +81,29 @@ namespace DevExpress.XtraReports.Design {
 				return null;
 			viewInfo = frame.GetViewInfoByBand(control.Band);
 			return service.GetMouseTarget(control);
+		}
+		BandViewInfo GetViewInfo(IMouseTarget target, Point pt) {
+			if(target is MouseTargetBase targetBase)
+				return frame.GetViewInfoByBand(targetBase.XRControl.Band);
+			return frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
+		}
+		SelectionItemBase[] GetSelectionItems() {
+			if(selectionItems != null)
+				return selectionItems;
+			List<SelectionItemBase> items = new List<SelectionItemBase>();
+			IMouseTargetService service = host.GetService(typeof(IMouseTargetService)) as IMouseTargetService;
+			ISelectionService selectionService = SelectionService;
+			if(service != null && selectionService != null)
+				foreach(object component in selectionService.GetSelectedComponents()) {
+					XRControl control = component as XRControl;
+					SelectionItemBase item = control != null && frame.GetViewInfoByBand(control.Band) != null ? service.CreateSelectionItem(control) : null;
+					if(item != null)
+						items.Add(item);
+				}
+			return selectionItems = items.ToArray();
+		}
+		internal void ResetSelectionItems() {
+			selectionItems = null;
 		}
 		protected override void OnMouseDown(MouseEventArgs e) {
 			base.OnMouseDown(e);
@@ -102,7 +134,7 @@ namespace DevExpress.XtraReports.Design {
 			}
 			BandViewInfo viewInfo;
 			IMouseTarget target = e.Button != MouseButtons.None && mouseDownTarget != null ? mouseDownTarget : GetMouseTarget(e.Location, out viewInfo);
-			viewInfo = target is MouseTargetBase targetBase ? frame.GetViewInfoByBand(targetBase.XRControl.Band) : null;
+			viewInfo = GetViewInfo(target, e.Location);
 			if(hoverTarget != null && hoverTarget != target)
 				hoverTarget.HandleMouseLeave(this, EventArgs.Empty);
 			hoverTarget = target;
@@ -128,7 +160,7 @@ namespace DevExpress.XtraReports.Design {
 				return;
 			}
 			if(target != null)
-				target.HandleMouseUp(this, new BandMouseEventArgs(e.Button, e.Location, target is MouseTargetBase targetBase ? frame.GetViewInfoByBand(targetBase.XRControl.Band) : null));
+				target.HandleMouseUp(this, new BandMouseEventArgs(e.Button, e.Location, GetViewInfo(target, e.Location)));
 		}
 		protected override void OnMouseDoubleClick(MouseEventArgs e) {
 			base.OnMouseDoubleClick(e);
@@ -191,11 +223,12 @@ namespace DevExpress.XtraReports.Design {
 			Capture = false;
 			BandDesigner designer = host.GetDesigner(viewInfo.Band) as BandDesigner;
 			ZoomService zoom = ZoomService.GetInstance(host);
-			if(designer != null) {
-				if(sizingWidth)
-					designer.SetBandWidth(Math.Max(0, zoom.FromScaledPixels(pt.X - viewInfo.BandBounds.Left, viewInfo.Band.Dpi)));
-				else
-					designer.SetBandHeight(Math.Max(0, zoom.FromScaledPixels(pt.Y - viewInfo.BandBounds.Top, viewInfo.Band.Dpi)));
+			if(sizingWidth) {
+				designer?.SetBandWidth(Math.Max(0, zoom.FromScaledPixels(pt.X - viewInfo.BandBounds.Left, viewInfo.Band.Dpi)));
+			} else {
+				RectangleF bounds = viewInfo.BandBounds;
+				bounds.Height = Math.Max(0, pt.Y - bounds.Top);
+				BoundsAdapterService.GetAdapter(viewInfo.Band, host)?.SetScreenBounds(frame.ClientToScreen(bounds));
 			}
 			frame.InvalidateViewInfo();
 		}
@@ -250,8 +283,10 @@ namespace DevExpress.XtraReports.Design {
 				Rectangle area = Rectangle.Round(viewInfo.BandBounds);
 				graphics.FillRectangle(Brushes.White, area);
 				graphics.DrawRectangle(SystemPens.ControlDark, area);
-				DrawControls(graphics, viewInfo.Band, viewInfo, selectionService);
+				DrawControls(graphics, viewInfo.Band, viewInfo);
 			}
+			foreach(SelectionItemBase item in GetSelectionItems())
+				item.Draw(graphics);
 			DrawCapture(graphics);
 			if(sizingViewInfo != null) {
 				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot }) {
@@ -262,23 +297,18 @@ namespace DevExpress.XtraReports.Design {
 				}
 			}
 		}
-		void DrawControls(Graphics graphics, XRControl parent, BandViewInfo viewInfo, ISelectionService selectionService) {
+		void DrawControls(Graphics graphics, XRControl parent, BandViewInfo viewInfo) {
 			foreach(XRControl control in parent.Controls) {
 				RectangleF bounds = frame.GetControlClientBounds(control, viewInfo);
 				Rectangle rect = Rectangle.Round(bounds);
 				graphics.DrawRectangle(Pens.Gray, rect);
 				TextRenderer.DrawText(graphics, control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-				DrawControls(graphics, control, viewInfo, selectionService);
-				if(selectionService != null && selectionService.GetComponentSelected(control))
-					DrawSelection(graphics, bounds);
+				DrawControls(graphics, control, viewInfo);
 			}
 		}
 		static void DrawSelection(Graphics graphics, RectangleF bounds) {
-			Rectangle rect = Rectangle.Round(bounds);
 			using(Pen pen = new Pen(SystemColors.Highlight) { DashStyle = DashStyle.Dash })
-				graphics.DrawRectangle(pen, rect);
-			foreach(Point pt in new[] { rect.Location, new Point(rect.Right, rect.Top), new Point(rect.Left, rect.Bottom), new Point(rect.Right, rect.Bottom) })
-				graphics.FillRectangle(SystemBrushes.Highlight, pt.X - 2, pt.Y - 2, 5, 5);
+				graphics.DrawRectangle(pen, Rectangle.Round(bounds));
 		}
 		void DrawCapture(Graphics graphics) {
 			CapturePaintService service = CapturePaintService;

@@ -1,15 +1,16 @@
 /*
  * The root designer's design view: the report frame that shows the bands, and the services the
- * view and its drag handlers look up (band view infos, mouse targets, splitting, drag and drop,
- * capture painting, zoom and lock), added to the host when the view is created. The view is laid
- * out again and repainted when a component, the selection, the zoom or the capture painting
- * changes.
+ * view and its drag handlers look up (band view infos, mouse targets, bounds adapters, splitting,
+ * drag and drop, capture painting, zoom and lock), added to the host when the view is created.
+ * The view is laid out again and repainted when a component, the selection, the zoom or the
+ * capture painting changes.
  */
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Linq;
+using DevExpress.XtraReports.Design.Adapters;
 using DevExpress.XtraReports.Design.MouseTargets;
 
 namespace DevExpress.XtraReports.Design {
@@ -21,6 +22,7 @@ namespace DevExpress.XtraReports.Design {
 			fDesignerHost.AddService(typeof(IDragDropService), new DragDropService(fDesignerHost));
 			fDesignerHost.AddService(typeof(IMouseTargetService), new MouseTargetService(fDesignerHost));
 			fDesignerHost.AddService(typeof(SplitService), new SplitService());
+			fDesignerHost.AddService(typeof(IBoundsAdapterService), new BoundsAdapterService(fDesignerHost));
 			CapturePaintService capturePaintService = new CapturePaintService();
 			fDesignerHost.AddService(typeof(CapturePaintService), capturePaintService);
 			capturePaintService.Changed += (s, e) => frame.Invalidate();
@@ -34,7 +36,7 @@ namespace DevExpress.XtraReports.Design {
 			}
 			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
 			if(selectionService != null)
-				selectionService.SelectionChanged += (s, e) => frame.Invalidate();
+				selectionService.SelectionChanged += (s, e) => frame.InvalidateViewInfo();
 			frame.InvalidateViewInfo();
 			return frame;
 		}

@@ -139,6 +139,7 @@ namespace DevExpress.XtraReports.Design {
 		}
 		public void InvalidateViewInfo() {
 			viewInfos = null;
+			framePanel.ResetSelectionItems();
 			framePanel.AutoScrollMinSize = GetContentSize();
 			framePanel.Invalidate();
 		}

@@ -1,6 +1,6 @@
 /*
  * Finds the mouse target of a report control: the class named by the MouseTarget attribute of the
- * control's designer, made once per control.
+ * control's designer, made once per control; and makes the selection mark of a selected control.
  */
 using System;
 using System.Collections.Generic;
@@ -34,7 +34,14 @@ namespace DevExpress.XtraReports.Design.MouseTargets {
 			return target;
 		}
 		public SelectionItemBase CreateSelectionItem(XRControl control) {
-			return null;
+			XRControlDesigner designer = host.GetDesigner(control) as XRControlDesigner;
+			if(designer == null || control is Band)
+				return null;
+			ISelectionService selectionService = host.GetService(typeof(ISelectionService)) as ISelectionService;
+			bool primary = selectionService != null && selectionService.PrimarySelection == control;
+			if(control is XRCrossBandControl)
+				return new CrossBandSelectionItem(control, designer, primary);
+			return new ControlSelectionItem(control, designer, primary);
 		}
 	}
 }

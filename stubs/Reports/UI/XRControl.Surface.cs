@@ -1,10 +1,11 @@
 /*
  * Stand-in for the reporting engine's report control, the parts the design surface reads: the
- * control's designer, its units, whether it takes a child, layout suspension, disposal and the
- * control a selection stands for.
+ * control's designer, its units, whether it takes a child, layout suspension, disposal, the
+ * control a selection stands for, and a band's coordinates seen from the control.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing;
 using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.UI {
@@ -32,6 +33,11 @@ namespace DevExpress.XtraReports.UI {
 				if(parent == control)
 					return false;
 			return true;
+		}
+		public RectangleF RectangleFFromBand(RectangleF rect) {
+			for(XRControl control = this; control != null && !(control is Band); control = control.Parent)
+				rect.Offset(-control.LeftF, -control.TopF);
+			return rect;
 		}
 		public void SuspendLayout() {
 			layoutSuspended++;
