@@ -8,7 +8,7 @@ using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	[MouseTarget(typeof(MouseTargets.BandMouseTarget))]
-	public class BandDesigner : XRControlDesigner, IDesignFrame {
+	public partial class BandDesigner : XRControlDesigner, IDesignFrame {
 		public Band Band { get { return (Band)Component; } }
 		public override bool CanHaveChildren { get { return true; } }
 		public bool Expanded {
@@ -17,7 +17,7 @@ namespace DevExpress.XtraReports.Design {
 				RaiseComponentChanging(ChangeService, Band, nameof(Band.Expanded));
 				bool oldValue = Band.Expanded;
 				Band.Expanded = value;
-				RaiseComponentChanged(ChangeService, Band, nameof(Band.Expanded), oldValue, value);
+				RaiseComponentChanged(ChangeService, Band, TypeDescriptor.GetProperties(Band)[nameof(Band.Expanded)], oldValue, value);
 			}
 		}
 		public void SetBandHeight(float height) {

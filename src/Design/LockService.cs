@@ -7,14 +7,12 @@ using System.ComponentModel.Design;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
-	public class LockService {
-		public static LockService GetInstance(System.IServiceProvider servProvider) {
-			LockService service = servProvider.GetService(typeof(LockService)) as LockService;
+	public partial class LockService {
+		public static LockService GetInstance(IDesignerHost host) {
+			LockService service = host.GetService(typeof(LockService)) as LockService;
 			if(service == null) {
 				service = new LockService();
-				IServiceContainer container = servProvider.GetService(typeof(IServiceContainer)) as IServiceContainer;
-				if(container != null)
-					container.AddService(typeof(LockService), service);
+				host.AddService(typeof(LockService), service);
 			}
 			return service;
 		}

@@ -51,7 +51,7 @@ namespace DevExpress.XtraReports.Design {
 			return grips;
 		}
 		int GetGripIndex(Point pt) {
-			if(!LockService.GetInstance(fDesigner.Component.Site).CanChangeComponent(fControl))
+			if(!LockService.GetInstance((IDesignerHost)GetService(typeof(IDesignerHost))).CanChangeComponent(fControl))
 				return -1;
 			RectangleF[] grips = GetGrips();
 			for(int i = 0; i < grips.Length; i++)

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 
 namespace DevExpress.XtraReports.Design {
-	public class XRComponentDesigner : ComponentDesigner {
+	public partial class XRComponentDesigner : ComponentDesigner {
 		protected IDesignerHost fDesignerHost;
 		public override void Initialize(IComponent component) {
 			base.Initialize(component);

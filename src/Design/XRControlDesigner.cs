@@ -9,7 +9,7 @@ using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	[MouseTarget(typeof(MouseTargets.ControlMouseTarget))]
-	public class XRControlDesigner : XRControlDesignerBase {
+	public partial class XRControlDesigner : XRControlDesignerBase {
 		public static bool IsControlRotatable(XRControl control, IDesignerHost host) {
 			return TypeDescriptor.GetProperties(control)["Angle"] != null;
 		}
@@ -19,7 +19,7 @@ namespace DevExpress.XtraReports.Design {
 			RaiseComponentChanging(ChangeService, XRControl, nameof(XRControl.BoundsF));
 			RectangleF oldBounds = XRControl.BoundsF;
 			XRControl.BoundsF = rect;
-			RaiseComponentChanged(ChangeService, XRControl, nameof(XRControl.BoundsF), oldBounds, rect);
+			RaiseComponentChanged(ChangeService, XRControl, TypeDescriptor.GetProperties(XRControl)[nameof(XRControl.BoundsF)], oldBounds, rect);
 		}
 		public void MoveControl(XRControl parent, RectangleF screenRect) {
 			RectangleF bounds = BandViewSvc.ScreenToControl(screenRect, parent);
@@ -29,8 +29,8 @@ namespace DevExpress.XtraReports.Design {
 				RaiseComponentChanging(ChangeService, parent, nameof(XRControl.Controls));
 				oldParent.Controls.Remove(XRControl);
 				parent.Controls.Add(XRControl);
-				RaiseComponentChanged(ChangeService, oldParent, nameof(XRControl.Controls), null, null);
-				RaiseComponentChanged(ChangeService, parent, nameof(XRControl.Controls), null, null);
+				RaiseComponentChanged(ChangeService, oldParent, TypeDescriptor.GetProperties(oldParent)[nameof(XRControl.Controls)], null, null);
+				RaiseComponentChanged(ChangeService, parent, TypeDescriptor.GetProperties(parent)[nameof(XRControl.Controls)], null, null);
 			}
 			SetBounds(bounds);
 		}

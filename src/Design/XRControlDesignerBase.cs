@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
-	public class XRControlDesignerBase : XRComponentDesigner {
+	public partial class XRControlDesignerBase : XRComponentDesigner {
 		public XRControl XRControl { get { return Component as XRControl; } }
 		public virtual bool CanHaveChildren { get { return false; } }
 		public bool Locked { get { return XRControl.ActualLockedInUserDesigner; } }
@@ -20,15 +20,15 @@ namespace DevExpress.XtraReports.Design {
 			if(changeService != null)
 				changeService.OnComponentChanging(component, GetProperty(component, propName));
 		}
-		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component, string propName, object oldValue, object newValue) {
+		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component, PropertyDescriptor property, object oldValue, object newValue) {
 			if(changeService != null)
-				changeService.OnComponentChanged(component, GetProperty(component, propName), oldValue, newValue);
+				changeService.OnComponentChanged(component, property, oldValue, newValue);
 		}
 		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component) {
 			if(changeService != null)
 				changeService.OnComponentChanged(component, null, null, null);
 		}
-		static PropertyDescriptor GetProperty(IComponent component, string propName) {
+		protected static PropertyDescriptor GetProperty(IComponent component, string propName) {
 			return string.IsNullOrEmpty(propName) ? null : TypeDescriptor.GetProperties(component)[propName];
 		}
 	}

@@ -4,6 +4,7 @@
  * grows or shrinks by the change.
  */
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraReports.UI;
 
@@ -47,7 +48,7 @@ namespace DevExpress.XtraReports.Design.Adapters {
 				XRControlDesignerBase.RaiseComponentChanging(changeService, cell, nameof(XRTableCell.Weight));
 				double oldWeight = cell.Weight;
 				cell.Weight = widths[i];
-				XRControlDesignerBase.RaiseComponentChanged(changeService, cell, nameof(XRTableCell.Weight), oldWeight, cell.Weight);
+				XRControlDesignerBase.RaiseComponentChanged(changeService, cell, TypeDescriptor.GetProperties(cell)[nameof(XRTableCell.Weight)], oldWeight, cell.Weight);
 			}
 		}
 	}
