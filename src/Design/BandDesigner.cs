@@ -23,11 +23,8 @@ namespace DevExpress.XtraReports.Design {
 		public void SetBandHeight(float height) {
 			SetBandSize(nameof(Band.HeightF), height);
 		}
-		public void SetBandWidth(float width) {
-			SetBandSize(nameof(Band.WidthF), width);
-		}
 		void SetBandSize(string propName, float value) {
-			DesignerTransaction transaction = fDesignerHost.CreateTransaction(propName == nameof(Band.HeightF) ? "Change height" : "Change width");
+			DesignerTransaction transaction = fDesignerHost.CreateTransaction("Change height");
 			try {
 				PropertyDescriptor property = TypeDescriptor.GetProperties(Band)[propName];
 				property.SetValue(Band, value);

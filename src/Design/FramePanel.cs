@@ -3,7 +3,7 @@
  * their controls, the selection and the drag feedback. Mouse events go to the mouse target of the
  * control under the pointer (of a band near its bottom edge); a drag from an empty band area
  * selects the controls its rectangle touches; drags over the panel go to the handler the
- * IDragDropService gives; a band's height or width follows the pointer while it is being sized.
+ * IDragDropService gives; a band's height follows the pointer while it is being sized.
  */
 using System;
 using System.Collections;
@@ -29,7 +29,6 @@ namespace DevExpress.XtraReports.Design {
 		Point? rubberBandStart;
 		SelectionItemBase[] selectionItems;
 		BandViewInfo sizingViewInfo;
-		bool sizingWidth;
 		Point sizingPoint;
 
 		public FramePanel(ReportFrame frame, IDesignerHost host) {
@@ -40,13 +39,16 @@ namespace DevExpress.XtraReports.Design {
 			DoubleBuffered = true;
 			AllowDrop = true;
 		}
-		public RectangleF BandBounds {
+		public Rectangle BandBounds {
 			get {
 				BandViewInfo[] viewInfos = frame.BandViewInfos;
 				if(viewInfos.Length == 0)
-					return RectangleF.Empty;
-				return RectangleF.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds);
+					return Rectangle.Empty;
+				return Rectangle.Round(RectangleF.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds));
 			}
+		}
+		public RectangleF ClientToScreen(RectangleF rect) {
+			return frame.ClientToScreen(rect);
 		}
 		ISelectionService SelectionService { get { return host.GetService(typeof(ISelectionService)) as ISelectionService; } }
 		CapturePaintService CapturePaintService { get { return host.GetService(typeof(CapturePaintService)) as CapturePaintService; } }
@@ -199,14 +201,13 @@ namespace DevExpress.XtraReports.Design {
 			return new DragDataObject(controls.ToArray(), primaryControl, rects, startOffset);
 		}
 		SplitService SplitService { get { return host.GetService(typeof(SplitService)) as SplitService; } }
-		internal void StartSizing(BandViewInfo viewInfo, bool width) {
+		internal void StartSizing(BandViewInfo viewInfo) {
 			sizingViewInfo = viewInfo;
-			sizingWidth = width;
 			sizingPoint = PointToClient(MousePosition);
 			SplitService splitService = SplitService;
 			if(splitService != null) {
 				splitService.IsRunning = true;
-				splitService.IsVerticalSplitting = width;
+				splitService.IsVerticalSplitting = false;
 			}
 			Capture = true;
 		}
@@ -221,15 +222,9 @@ namespace DevExpress.XtraReports.Design {
 			BandViewInfo viewInfo = sizingViewInfo;
 			CancelSizing();
 			Capture = false;
-			BandDesigner designer = host.GetDesigner(viewInfo.Band) as BandDesigner;
-			ZoomService zoom = ZoomService.GetInstance(host);
-			if(sizingWidth) {
-				designer?.SetBandWidth(Math.Max(0, zoom.FromScaledPixels(pt.X - viewInfo.BandBounds.Left, viewInfo.Band.Dpi)));
-			} else {
-				RectangleF bounds = viewInfo.BandBounds;
-				bounds.Height = Math.Max(0, pt.Y - bounds.Top);
-				BoundsAdapterService.GetAdapter(viewInfo.Band, host)?.SetScreenBounds(frame.ClientToScreen(bounds));
-			}
+			RectangleF bounds = viewInfo.BandBounds;
+			bounds.Height = Math.Max(0, pt.Y - bounds.Top);
+			BoundsAdapterService.GetAdapter(viewInfo.Band, host)?.SetScreenBounds(frame.ClientToScreen(bounds));
 			frame.InvalidateViewInfo();
 		}
 		protected override void OnDragEnter(DragEventArgs drgevent) {
@@ -289,12 +284,8 @@ namespace DevExpress.XtraReports.Design {
 				item.Draw(graphics);
 			DrawCapture(graphics);
 			if(sizingViewInfo != null) {
-				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot }) {
-					if(sizingWidth)
-						graphics.DrawLine(pen, sizingPoint.X, 0, sizingPoint.X, Height);
-					else
-						graphics.DrawLine(pen, 0, sizingPoint.Y, Width, sizingPoint.Y);
-				}
+				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot })
+					graphics.DrawLine(pen, 0, sizingPoint.Y, Width, sizingPoint.Y);
 			}
 		}
 		void DrawControls(Graphics graphics, XRControl parent, BandViewInfo viewInfo) {

@@ -1,8 +1,8 @@
 /*
- * Design view of a report: lays the report's bands out one under another, each under a caption,
- * at the zoom of the ZoomService, and converts between screen pixels, the view's client pixels
- * and the report units of any control. The panel inside it paints the bands and takes the mouse
- * and the drags.
+ * Design view of a report: lays the report's bands out one under another, each under a caption and
+ * between the page margins, at the zoom of the ZoomService, and converts between screen pixels,
+ * the view's client pixels and the report units of any control. The panel inside it paints the
+ * bands and takes the mouse and the drags; the rulers above and beside it follow the layout.
  */
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,9 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
+using DevExpress.XtraReports.Design.Ruler;
 using DevExpress.XtraReports.Design.Snapping;
+using DevExpress.XtraReports.Design.Splitting;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
 
@@ -22,16 +24,39 @@ namespace DevExpress.XtraReports.Design {
 		internal const int Indent = 10;
 		readonly IDesignerHost host;
 		readonly FramePanel framePanel;
+		readonly HRuler hRuler;
+		readonly VRuler vRuler;
 		BandViewInfo[] viewInfos;
 
 		public ReportFrame(IDesignerHost host) {
 			this.host = host;
 			framePanel = new FramePanel(this, host) { Dock = DockStyle.Fill };
+			vRuler = new VRuler(this) { Dock = DockStyle.Left };
+			hRuler = new HRuler(this) { Dock = DockStyle.Top };
 			Controls.Add(framePanel);
+			Controls.Add(vRuler);
+			Controls.Add(hRuler);
 		}
 		public XtraReport Report { get { return host.RootComponent as XtraReport; } }
 		public FramePanel FramePanel { get { return framePanel; } }
-		ZoomService Zoom { get { return ZoomService.GetInstance(host); } }
+		public Control ScrollPanel { get { return framePanel; } }
+		public HRuler HRuler { get { return hRuler; } }
+		public VRuler VRuler { get { return vRuler; } }
+		internal IDesignerHost Host { get { return host; } }
+		internal ZoomService Zoom { get { return ZoomService.GetInstance(host); } }
+		internal SplitService SplitService { get { return host.GetService(typeof(SplitService)) as SplitService; } }
+		public void UpdateHRuler() {
+			XtraReport report = Report;
+			Point scroll = framePanel.AutoScrollPosition;
+			hRuler.SetSection(framePanel.Left + Indent + scroll.X, (int)Math.Round(Zoom.ToScaledPixels(report.PageWidth, report.Dpi)));
+			hRuler.LeftMargin = (int)Math.Round(Zoom.ToScaledPixels(report.Margins.Left, report.Dpi));
+			hRuler.RightMargin = (int)Math.Round(Zoom.ToScaledPixels(report.Margins.Right, report.Dpi));
+			hRuler.Invalidate();
+		}
+		public void UpdateVRuler() {
+			vRuler.SetSections(BandViewInfos, framePanel.Top - vRuler.Top);
+			vRuler.Invalidate();
+		}
 		public Control View { get { return framePanel; } }
 		public BandViewInfo[] ViewInfos { get { return BandViewInfos; } }
 		public BandViewInfo[] BandViewInfos { get { return viewInfos ?? (viewInfos = CalculateViewInfos()); } }
@@ -42,11 +67,13 @@ namespace DevExpress.XtraReports.Design {
 			float left = Indent + scroll.X;
 			float top = Indent + scroll.Y;
 			float width = Zoom.ToScaledPixels(report.PageWidth, report.Dpi);
+			float leftMargin = Zoom.ToScaledPixels(report.Margins.Left, report.Dpi);
+			float bandWidth = Math.Max(0, width - leftMargin - Zoom.ToScaledPixels(report.Margins.Right, report.Dpi));
 			foreach(Band band in report.Bands) {
 				RectangleF caption = new RectangleF(left, top, width, CaptionHeight);
 				top += CaptionHeight;
 				float height = band.Expanded ? Zoom.ToScaledPixels(band.HeightF, band.Dpi) : 0;
-				result.Add(new BandViewInfo(band, caption, new RectangleF(left, top, width, height)));
+				result.Add(new BandViewInfo(band, caption, new RectangleF(left + leftMargin, top, bandWidth, height)));
 				top += height;
 			}
 			return result.ToArray();
@@ -129,10 +156,10 @@ namespace DevExpress.XtraReports.Design {
 			return null;
 		}
 		public void StartBandHeightChanging(BandViewInfo viewInfo) {
-			framePanel.StartSizing(viewInfo, false);
+			framePanel.StartSizing(viewInfo);
 		}
 		public void StartWidthChanging(BandViewInfo viewInfo) {
-			framePanel.StartSizing(viewInfo, true);
+			SplitService?.Start(new VertBandLogic(this, Zoom, viewInfo), framePanel, true);
 		}
 		public PointF SnapBandPoint(PointF basePoint, Band band, XRControl primaryControl, XRControl[] controls) {
 			return SnappingHelper.SnapRectLocation(basePoint, band, primaryControl, controls, host);
@@ -142,6 +169,8 @@ namespace DevExpress.XtraReports.Design {
 			framePanel.ResetSelectionItems();
 			framePanel.AutoScrollMinSize = GetContentSize();
 			framePanel.Invalidate();
+			UpdateHRuler();
+			UpdateVRuler();
 		}
 		public new void Invalidate() {
 			framePanel.Invalidate();

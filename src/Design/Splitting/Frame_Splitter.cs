@@ -10,7 +10,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.Design.Ruler;
-using WsRuler = DevExpress.XtraReports.Design.Ruler.Ruler;
 using System.Drawing.Design;
 using System.Drawing.Printing;
 using System.Windows.Forms.Design;

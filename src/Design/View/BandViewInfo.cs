@@ -19,6 +19,8 @@ namespace DevExpress.XtraReports.Design.View {
 		public Band Band { get; }
 		public RectangleF CaptionBounds { get; }
 		public RectangleF BandBounds { get; }
+		public RectangleF BandBoundsF { get { return BandBounds; } }
+		public bool RightToLeftLayout { get { return false; } }
 		public RectangleF Bounds { get { return RectangleF.Union(CaptionBounds, BandBounds); } }
 		public bool Expanded { get { return Band.Expanded; } }
 		public RectangleF ButtonBounds { get { return new RectangleF(CaptionBounds.X + 4, CaptionBounds.Y + (CaptionBounds.Height - ButtonSize) / 2, ButtonSize, ButtonSize); } }

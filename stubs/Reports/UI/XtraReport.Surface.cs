@@ -1,12 +1,14 @@
 /*
  * Stand-in for the reporting engine's report, the parts the design surface reads: snapping mode
- * and grid size.
+ * and grid size, and the page margins in report units.
  */
 using System.ComponentModel;
+using System.Drawing.Printing;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
 		public SnappingMode SnappingMode { get; set; } = SnappingMode.SnapToGrid;
 		public float SnapGridSize { get; set; } = 12.5f;
+		public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
 	}
 }
