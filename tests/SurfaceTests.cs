@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Ruler;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
 using Xunit;
@@ -93,6 +94,85 @@ namespace Tests {
 				MouseDrag(view, corner, new PointF(corner.X + 48, corner.Y + 24));
 				Assert.Equal(new RectangleF(0, 0, 150, 50), designer.Label.BoundsF);
 				Assert.Equal(new[] { "Resize label" }, transactions);
+			}
+		}
+		static ReportFrame Frame(OpenDesigner designer) {
+			return (ReportFrame)ViewService(designer);
+		}
+		static int RulerCenter(Control ruler) {
+			return ruler.Height / 2;
+		}
+
+		[Fact]
+		public void DraggingTheLeftMarginOnTheRulerPreviewsThenChangesTheMarginAndTheBandLayout() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportFrame frame = Frame(designer);
+				HRuler ruler = frame.HRuler;
+				float bandLeft = frame.GetViewInfoByBand(designer.Label.Band).BandBounds.Left;
+				int marginX = ruler.Sections[0].MarkingBounds.Left + ruler.LeftMargin;
+				Mouse(ruler, "OnMouseDown", MouseButtons.Left, new PointF(marginX, RulerCenter(ruler)));
+				Mouse(ruler, "OnMouseMove", MouseButtons.Left, new PointF(marginX + 48, RulerCenter(ruler)));
+				Assert.Equal(144, ruler.LeftMargin);
+				Assert.Equal(100, designer.Report.Margins.Left);
+				Mouse(ruler, "OnMouseUp", MouseButtons.Left, new PointF(marginX + 48, RulerCenter(ruler)));
+				Assert.Equal(150, designer.Report.Margins.Left);
+				Assert.Equal(bandLeft + 48, frame.GetViewInfoByBand(designer.Label.Band).BandBounds.Left, 3);
+			}
+		}
+		[Fact]
+		public void ARightMarginDragThatLosesTheMouseIsCancelled() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				HRuler ruler = Frame(designer).HRuler;
+				int marginX = ruler.Sections[0].MarkingBounds.Right - ruler.RightMargin;
+				Mouse(ruler, "OnMouseDown", MouseButtons.Left, new PointF(marginX, RulerCenter(ruler)));
+				Mouse(ruler, "OnMouseMove", MouseButtons.Left, new PointF(marginX - 48, RulerCenter(ruler)));
+				Assert.Equal(144, ruler.RightMargin);
+				ruler.Capture = false;
+				Send(ruler, "OnMouseCaptureChanged", EventArgs.Empty);
+				Assert.Equal(96, ruler.RightMargin);
+				Assert.Equal(RulerState.None, ruler.State);
+				Assert.Equal(100, designer.Report.Margins.Right);
+			}
+		}
+		[Fact]
+		public void DraggingThePagesEdgeOnTheRulerChangesThePageWidth() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				HRuler ruler = Frame(designer).HRuler;
+				int pageEnd = ruler.Sections[0].MarkingBounds.Right;
+				Mouse(ruler, "OnMouseDown", MouseButtons.Left, new PointF(pageEnd, RulerCenter(ruler)));
+				Mouse(ruler, "OnMouseMove", MouseButtons.Left, new PointF(pageEnd + 96, RulerCenter(ruler)));
+				Mouse(ruler, "OnMouseUp", MouseButtons.Left, new PointF(pageEnd + 96, RulerCenter(ruler)));
+				Assert.Equal(950, designer.Report.PageWidth);
+			}
+		}
+		[Fact]
+		public void DraggingABandsSectionOnTheVerticalRulerChangesTheBandsHeightInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				VRuler ruler = Frame(designer).VRuler;
+				List<string> transactions = new List<string>();
+				designer.Host.TransactionOpened += (s, e) => transactions.Add(designer.Host.TransactionDescription);
+				int bottom = ruler.GetMarkingBounds(0).Bottom;
+				Mouse(ruler, "OnMouseDown", MouseButtons.Left, new PointF(5, bottom));
+				Mouse(ruler, "OnMouseMove", MouseButtons.Left, new PointF(5, bottom + 48));
+				Assert.Equal(144, ruler.GetMarkingBounds(0).Height);
+				Mouse(ruler, "OnMouseUp", MouseButtons.Left, new PointF(5, bottom + 48));
+				Assert.Equal(150, designer.Label.Band.HeightF, 3);
+				Assert.Equal(new[] { "Change height" }, transactions);
+			}
+		}
+		[Fact]
+		public void TheHorizontalRulerCountsFromTheLeftMarginWithATickEveryEighthInch() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				HRuler ruler = Frame(designer).HRuler;
+				int marginX = ruler.Sections[0].MarkingBounds.Left + ruler.LeftMargin;
+				using(Bitmap bitmap = new Bitmap(ruler.Width, ruler.Height)) {
+					ruler.DrawToBitmap(bitmap, new Rectangle(0, 0, ruler.Width, ruler.Height));
+					int y = RulerCenter(ruler) + 2;
+					Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(marginX + 48, y).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(marginX + 47, y).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(marginX + 12, y).ToArgb());
+					Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(marginX + 12, RulerCenter(ruler)).ToArgb());
+				}
 			}
 		}
 		[Fact]
