@@ -1,10 +1,13 @@
 /*
- * Tells whether components may be deleted: not while the report shows a translation, and never
- * those inherited from a base report. One instance serves each designer host.
+ * Tells whether the designer may change or delete components: a control locked in the designer,
+ * or placed in a locked container, stays as it is; nothing is deleted while the report shows a
+ * translation, and never a component inherited from a base report. One instance serves each
+ * designer host.
  */
 using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public partial class LockService {
@@ -30,6 +33,15 @@ namespace DevExpress.XtraReports.Design {
 					return false;
 			}
 			return true;
+		}
+		public bool CanChangeComponent(IComponent component) {
+			XRControl control = component as XRControl;
+			return control == null || !control.ActualLockedInUserDesigner;
+		}
+		public bool CanChangeControlParent(XRControl control, XRControl newParent) {
+			if(!CanChangeComponent(control) || !CanChangeComponent(newParent))
+				return false;
+			return control.Parent == newParent || control.Parent == null || CanChangeComponent(control.Parent);
 		}
 	}
 }

@@ -1,22 +1,37 @@
 /*
- * Base designer of report controls: raises component-change notifications for a property by name
- * or for a control's child collection (a report's bands, another control's controls), and deletes
- * its control with the controls inside it through the designer host.
+ * Base of the designers of report controls and bands: the designed control, whether it takes
+ * child controls, whether it is locked, the cursor the view shows, the component-change
+ * notifications for a property by name or for a control's child collection (a report's bands,
+ * another control's controls) that make an edit undoable and repaint the view, and deleting its
+ * control with the controls inside it through the designer host.
  */
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Linq;
 using System.ComponentModel.Design;
+using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public partial class XRControlDesignerBase : XRComponentDesigner {
-		public static void RaiseComponentChanging(IComponentChangeService changeService, IComponent component, string propertyName) {
-			changeService?.OnComponentChanging(component, Accessor.GetPropertyDescriptor(component, propertyName));
+		public XRControl XRControl { get { return Component as XRControl; } }
+		public virtual bool CanHaveChildren { get { return false; } }
+		public bool Locked { get { return XRControl.ActualLockedInUserDesigner; } }
+		public static bool CursorEquals(Cursor cursor) {
+			return Cursor.Current == cursor;
+		}
+		public static void RaiseComponentChanging(IComponentChangeService changeService, IComponent component, string propName) {
+			changeService?.OnComponentChanging(component, GetProperty(component, propName));
 		}
 		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component, PropertyDescriptor property, object oldValue, object newValue) {
 			changeService?.OnComponentChanged(component, property, oldValue, newValue);
+		}
+		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component) {
+			changeService?.OnComponentChanged(component, null, null, null);
+		}
+		protected static PropertyDescriptor GetProperty(IComponent component, string propName) {
+			return string.IsNullOrEmpty(propName) ? null : TypeDescriptor.GetProperties(component)[propName];
 		}
 		public static void RaiseCollectionChanging(XRControl control, IComponentChangeService changeService) {
 			changeService?.OnComponentChanging(control, GetCollectionProperty(control));

@@ -3,10 +3,10 @@
  * id, the id of the folder that holds it (none for a root folder), the name shown, its kind and
  * the stored components.
  */
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
+using System;
 
 namespace DevExpress.XtraReports.ReportGallery {
 	[Serializable]

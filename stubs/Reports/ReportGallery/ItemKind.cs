@@ -8,7 +8,12 @@ using System.Collections.Generic;
 namespace DevExpress.XtraReports.ReportGallery {
 	public static partial class ItemKind {
 		const string ContainerSuffix = "Container";
-		public static readonly string[] Items = { "Report", "Band", "Control", "Style", "Component" };
+		public const string Report = "Report";
+		public const string Control = "Control";
+		public const string Component = "Component";
+		public const string Style = "Style";
+		public const string Band = "Band";
+		public static readonly string[] Items = { Report, Band, Control, Style, Component };
 		public static readonly string[] Containers = { "ReportContainer", "BandContainer", "ControlContainer", "StyleContainer", "ComponentContainer" };
 		public static bool TryGetContainerKind(string kind, out string containerKind) {
 			containerKind = null;

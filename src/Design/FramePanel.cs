@@ -1,0 +1,320 @@
+/*
+ * The scrolling panel of the report's design view. It paints the bands under their captions with
+ * their controls, the selection and the drag feedback. Mouse events go to the mouse target of the
+ * control under the pointer (of a band near its bottom edge); a drag from an empty band area
+ * selects the controls its rectangle touches; drags over the panel go to the handler the
+ * IDragDropService gives; a band's height follows the pointer while it is being sized.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design.Adapters;
+using DevExpress.XtraReports.Design.MouseTargets;
+using DevExpress.XtraReports.Design.View;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.Design {
+	[ToolboxItem(false)]
+	public partial class FramePanel : ScrollableControl {
+		readonly ReportFrame frame;
+		readonly IDesignerHost host;
+		IDragHandler dragHandler;
+		IMouseTarget mouseDownTarget;
+		IMouseTarget hoverTarget;
+		Point? rubberBandStart;
+		SelectionItemBase[] selectionItems;
+		BandViewInfo sizingViewInfo;
+		Point sizingPoint;
+
+		public FramePanel(ReportFrame frame, IDesignerHost host) {
+			this.frame = frame;
+			this.host = host;
+			BackColor = SystemColors.AppWorkspace;
+			AutoScroll = true;
+			DoubleBuffered = true;
+			AllowDrop = true;
+		}
+		public Rectangle BandBounds {
+			get {
+				BandViewInfo[] viewInfos = frame.BandViewInfos;
+				if(viewInfos.Length == 0)
+					return Rectangle.Empty;
+				return Rectangle.Round(RectangleF.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds));
+			}
+		}
+		public RectangleF ClientToScreen(RectangleF rect) {
+			return frame.ClientToScreen(rect);
+		}
+		ISelectionService SelectionService { get { return host.GetService(typeof(ISelectionService)) as ISelectionService; } }
+		CapturePaintService CapturePaintService { get { return host.GetService(typeof(CapturePaintService)) as CapturePaintService; } }
+		protected override void OnScroll(ScrollEventArgs se) {
+			base.OnScroll(se);
+			frame.InvalidateViewInfo();
+		}
+		protected override void OnMouseWheel(MouseEventArgs e) {
+			base.OnMouseWheel(e);
+			frame.InvalidateViewInfo();
+		}
+		IMouseTarget GetMouseTarget(Point pt, out BandViewInfo viewInfo) {
+			viewInfo = null;
+			IMouseTargetService service = host.GetService(typeof(IMouseTargetService)) as IMouseTargetService;
+			if(service == null)
+				return null;
+			foreach(SelectionItemBase item in GetSelectionItems()) {
+				IMouseTarget itemTarget = item as IMouseTarget;
+				if(itemTarget != null && itemTarget.ContainsPoint(pt, null)) {
+					viewInfo = frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
+					return itemTarget;
+				}
+			}
+			foreach(BandViewInfo info in frame.BandViewInfos) {
+				if(info.Expanded && RectangleF.Inflate(info.BottomSideHitTestBounds, 0, 1).Contains(pt)) {
+					viewInfo = info;
+					return service.GetMouseTarget(info.Band);
+				}
+			}
+			XRControl control = frame.GetControlByScreenPoint(PointToScreen(pt));
+			if(control == null)
+				return null;
+			viewInfo = frame.GetViewInfoByBand(control.Band);
+			return service.GetMouseTarget(control);
+		}
+		BandViewInfo GetViewInfo(IMouseTarget target, Point pt) {
+			if(target is MouseTargetBase targetBase)
+				return frame.GetViewInfoByBand(targetBase.XRControl.Band);
+			return frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
+		}
+		SelectionItemBase[] GetSelectionItems() {
+			if(selectionItems != null)
+				return selectionItems;
+			List<SelectionItemBase> items = new List<SelectionItemBase>();
+			IMouseTargetService service = host.GetService(typeof(IMouseTargetService)) as IMouseTargetService;
+			ISelectionService selectionService = SelectionService;
+			if(service != null && selectionService != null)
+				foreach(object component in selectionService.GetSelectedComponents()) {
+					XRControl control = component as XRControl;
+					SelectionItemBase item = control != null && frame.GetViewInfoByBand(control.Band) != null ? service.CreateSelectionItem(control) : null;
+					if(item != null)
+						items.Add(item);
+				}
+			return selectionItems = items.ToArray();
+		}
+		internal void ResetSelectionItems() {
+			selectionItems = null;
+		}
+		protected override void OnMouseDown(MouseEventArgs e) {
+			base.OnMouseDown(e);
+			Focus();
+			BandViewInfo viewInfo;
+			mouseDownTarget = GetMouseTarget(e.Location, out viewInfo);
+			if(mouseDownTarget == null) {
+				if(e.Button == MouseButtons.Left)
+					SelectionService?.SetSelectedComponents(new object[] { host.RootComponent }, SelectionTypes.Replace);
+				return;
+			}
+			mouseDownTarget.HandleMouseDown(this, new BandMouseEventArgs(e.Button, e.Location, viewInfo));
+			if(sizingViewInfo == null && e.Button == MouseButtons.Left && mouseDownTarget is MouseTargetBase target && target.XRControl is Band && XRControlDesignerBase.CursorEquals(Cursors.Default) && !viewInfo.CaptionBounds.Contains(e.Location))
+				rubberBandStart = e.Location;
+		}
+		protected override void OnMouseMove(MouseEventArgs e) {
+			base.OnMouseMove(e);
+			if(sizingViewInfo != null) {
+				sizingPoint = e.Location;
+				Invalidate();
+				return;
+			}
+			if(rubberBandStart != null) {
+				Point start = rubberBandStart.Value;
+				Rectangle rect = Rectangle.FromLTRB(Math.Min(start.X, e.X), Math.Min(start.Y, e.Y), Math.Max(start.X, e.X), Math.Max(start.Y, e.Y));
+				CapturePaintService.DragBounds = RectangleToScreen(rect);
+				return;
+			}
+			BandViewInfo viewInfo;
+			IMouseTarget target = e.Button != MouseButtons.None && mouseDownTarget != null ? mouseDownTarget : GetMouseTarget(e.Location, out viewInfo);
+			viewInfo = GetViewInfo(target, e.Location);
+			if(hoverTarget != null && hoverTarget != target)
+				hoverTarget.HandleMouseLeave(this, EventArgs.Empty);
+			hoverTarget = target;
+			if(target != null)
+				target.HandleMouseMove(this, new BandMouseEventArgs(e.Button, e.Location, viewInfo));
+			else
+				Cursor = Cursors.Default;
+		}
+		protected override void OnMouseUp(MouseEventArgs e) {
+			base.OnMouseUp(e);
+			IMouseTarget target = mouseDownTarget;
+			mouseDownTarget = null;
+			if(sizingViewInfo != null) {
+				EndSizing(e.Location);
+				return;
+			}
+			if(rubberBandStart != null) {
+				rubberBandStart = null;
+				RectangleF bounds = CapturePaintService.DragBounds;
+				CapturePaintService.DragBounds = RectangleF.Empty;
+				if(!bounds.IsEmpty)
+					target.CommitSelection(bounds, ((MouseTargetBase)target).XRControl);
+				return;
+			}
+			if(target != null)
+				target.HandleMouseUp(this, new BandMouseEventArgs(e.Button, e.Location, GetViewInfo(target, e.Location)));
+		}
+		protected override void OnMouseDoubleClick(MouseEventArgs e) {
+			base.OnMouseDoubleClick(e);
+			BandViewInfo viewInfo;
+			IMouseTarget target = GetMouseTarget(e.Location, out viewInfo);
+			if(target != null)
+				target.HandleDoubleClick(this, new BandMouseEventArgs(e.Button, e.Location, viewInfo));
+		}
+		protected override void OnMouseLeave(EventArgs e) {
+			base.OnMouseLeave(e);
+			hoverTarget?.HandleMouseLeave(this, e);
+			hoverTarget = null;
+		}
+		protected override void OnMouseCaptureChanged(EventArgs e) {
+			base.OnMouseCaptureChanged(e);
+			if(sizingViewInfo != null && !Capture)
+				CancelSizing();
+		}
+		internal DragDataObject CreateDragDataObject(XRControl primaryControl, Point screenStart) {
+			List<XRControl> controls = new List<XRControl>() { primaryControl };
+			ISelectionService selectionService = SelectionService;
+			if(selectionService != null)
+				foreach(object component in selectionService.GetSelectedComponents())
+					if(component is XRControl control && !(control is Band) && control != primaryControl && LockService.GetInstance(host).CanChangeComponent(control))
+						controls.Add(control);
+			if(!LockService.GetInstance(host).CanChangeComponent(primaryControl))
+				return null;
+			RectangleF primaryBounds = frame.GetControlScreenBounds(primaryControl);
+			RectangleF[] rects = new RectangleF[controls.Count];
+			for(int i = 0; i < rects.Length; i++) {
+				RectangleF bounds = frame.GetControlScreenBounds(controls[i]);
+				bounds.Offset(-primaryBounds.X, -primaryBounds.Y);
+				rects[i] = bounds;
+			}
+			PointF startOffset = new PointF(screenStart.X - primaryBounds.X, screenStart.Y - primaryBounds.Y);
+			return new DragDataObject(controls.ToArray(), primaryControl, rects, startOffset);
+		}
+		SplitService SplitService { get { return host.GetService(typeof(SplitService)) as SplitService; } }
+		internal void StartSizing(BandViewInfo viewInfo) {
+			sizingViewInfo = viewInfo;
+			sizingPoint = PointToClient(MousePosition);
+			SplitService splitService = SplitService;
+			if(splitService != null) {
+				splitService.IsRunning = true;
+				splitService.IsVerticalSplitting = false;
+			}
+			Capture = true;
+		}
+		void CancelSizing() {
+			sizingViewInfo = null;
+			SplitService splitService = SplitService;
+			if(splitService != null)
+				splitService.IsRunning = false;
+			Invalidate();
+		}
+		void EndSizing(Point pt) {
+			BandViewInfo viewInfo = sizingViewInfo;
+			CancelSizing();
+			Capture = false;
+			RectangleF bounds = viewInfo.BandBounds;
+			bounds.Height = Math.Max(0, pt.Y - bounds.Top);
+			BoundsAdapterService.GetAdapter(viewInfo.Band, host)?.SetScreenBounds(frame.ClientToScreen(bounds));
+			frame.InvalidateViewInfo();
+		}
+		protected override void OnDragEnter(DragEventArgs drgevent) {
+			base.OnDragEnter(drgevent);
+			IDragDropService service = host.GetService(typeof(IDragDropService)) as IDragDropService;
+			dragHandler = service?.GetDragHandler(drgevent.Data);
+			if(dragHandler != null)
+				dragHandler.HandleDragEnter(this, drgevent);
+			else
+				drgevent.Effect = DragDropEffects.None;
+		}
+		protected override void OnDragOver(DragEventArgs drgevent) {
+			base.OnDragOver(drgevent);
+			if(dragHandler != null)
+				dragHandler.HandleDragOver(this, drgevent);
+			else
+				drgevent.Effect = DragDropEffects.None;
+		}
+		protected override void OnDragDrop(DragEventArgs drgevent) {
+			base.OnDragDrop(drgevent);
+			IDragHandler handler = dragHandler;
+			dragHandler = null;
+			handler?.HandleDragDrop(this, drgevent);
+			frame.InvalidateViewInfo();
+		}
+		protected override void OnDragLeave(EventArgs e) {
+			base.OnDragLeave(e);
+			IDragHandler handler = dragHandler;
+			dragHandler = null;
+			handler?.HandleDragLeave(this, e);
+		}
+		protected override void OnGiveFeedback(GiveFeedbackEventArgs gfbevent) {
+			base.OnGiveFeedback(gfbevent);
+			dragHandler?.HandleGiveFeedback(this, gfbevent);
+		}
+		protected override void OnPaint(PaintEventArgs e) {
+			base.OnPaint(e);
+			Graphics graphics = e.Graphics;
+			ISelectionService selectionService = SelectionService;
+			foreach(BandViewInfo viewInfo in frame.BandViewInfos) {
+				Rectangle caption = Rectangle.Round(viewInfo.CaptionBounds);
+				graphics.FillRectangle(SystemBrushes.Control, caption);
+				graphics.DrawRectangle(SystemPens.ControlDark, caption);
+				IDesignFrame designFrame = host.GetDesigner(viewInfo.Band) as IDesignFrame;
+				string text = designFrame != null ? designFrame.Text : viewInfo.Band.Name;
+				TextRenderer.DrawText(graphics, (viewInfo.Expanded ? "- " : "+ ") + text, Font, caption, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				if(selectionService != null && selectionService.GetComponentSelected(viewInfo.Band))
+					DrawSelection(graphics, viewInfo.CaptionBounds);
+				if(!viewInfo.Expanded)
+					continue;
+				Rectangle area = Rectangle.Round(viewInfo.BandBounds);
+				graphics.FillRectangle(Brushes.White, area);
+				graphics.DrawRectangle(SystemPens.ControlDark, area);
+				DrawControls(graphics, viewInfo.Band, viewInfo);
+			}
+			foreach(SelectionItemBase item in GetSelectionItems())
+				item.Draw(graphics);
+			DrawCapture(graphics);
+			if(sizingViewInfo != null) {
+				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot })
+					graphics.DrawLine(pen, 0, sizingPoint.Y, Width, sizingPoint.Y);
+			}
+		}
+		void DrawControls(Graphics graphics, XRControl parent, BandViewInfo viewInfo) {
+			foreach(XRControl control in parent.Controls) {
+				RectangleF bounds = frame.GetControlClientBounds(control, viewInfo);
+				Rectangle rect = Rectangle.Round(bounds);
+				graphics.DrawRectangle(Pens.Gray, rect);
+				TextRenderer.DrawText(graphics, control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				DrawControls(graphics, control, viewInfo);
+			}
+		}
+		static void DrawSelection(Graphics graphics, RectangleF bounds) {
+			using(Pen pen = new Pen(SystemColors.Highlight) { DashStyle = DashStyle.Dash })
+				graphics.DrawRectangle(pen, Rectangle.Round(bounds));
+		}
+		void DrawCapture(Graphics graphics) {
+			CapturePaintService service = CapturePaintService;
+			if(service == null)
+				return;
+			if(service.ActionInfo != null)
+				using(Pen pen = new Pen(SystemColors.Highlight, 2))
+					graphics.DrawRectangle(pen, Rectangle.Round(service.ActionInfo.Rect));
+			if(service.DragRects != null)
+				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot })
+					foreach(RectangleF rect in service.DragRects)
+						graphics.DrawRectangle(pen, Rectangle.Round(rect));
+			if(rubberBandStart != null && !service.DragBounds.IsEmpty)
+				using(Pen pen = new Pen(SystemColors.Highlight) { DashStyle = DashStyle.Dot })
+					graphics.DrawRectangle(pen, RectangleToClient(Rectangle.Round(service.DragBounds)));
+		}
+	}
+}

@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Ruler;
+using DevExpress.XtraReports.Design.View;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	public class SurfaceTests {
+		static void Send(Control view, string method, EventArgs e) {
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		static IBandViewInfoService ViewService(OpenDesigner designer) {
+			Application.DoEvents();
+			return designer.Panel.GetService<IBandViewInfoService>();
+		}
+		static PointF ClientPointIn(IBandViewInfoService service, XRControl control, float dx, float dy) {
+			RectangleF bounds = service.GetControlClientBounds(control);
+			return new PointF(bounds.X + dx, bounds.Y + dy);
+		}
+		static void Drag(Control view, IDataObject data, Point screenPoint) {
+			Send(view, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Send(view, "OnDragOver", over);
+			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
+		}
+
+		static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
+			Send(view, method, new MouseEventArgs(button, 1, (int)clientPoint.X, (int)clientPoint.Y, 0));
+		}
+		static void MouseDrag(Control view, PointF from, PointF to) {
+			Mouse(view, "OnMouseMove", MouseButtons.None, from);
+			Mouse(view, "OnMouseDown", MouseButtons.Left, from);
+			Mouse(view, "OnMouseMove", MouseButtons.Left, to);
+			Mouse(view, "OnMouseUp", MouseButtons.Left, to);
+		}
+
+		[Fact]
+		public void DraggingABandsBottomEdgeChangesItsHeight() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				RectangleF bandBounds = service.GetViewInfoByBand(detail).BandBounds;
+				MouseDrag(service.View, new PointF(bandBounds.X + 200, bandBounds.Bottom), new PointF(bandBounds.X + 200, bandBounds.Bottom + 48));
+				Assert.Equal(150, detail.HeightF, 3);
+				Assert.Equal(144, service.GetViewInfoByBand(detail).BandBounds.Height, 3);
+			}
+		}
+		[Fact]
+		public void ClickingTheCaptionButtonCollapsesAndExpandsTheBand() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				RectangleF button = service.GetViewInfoByBand(detail).ButtonBounds;
+				PointF center = new PointF(button.X + button.Width / 2, button.Y + button.Height / 2);
+				MouseDrag(service.View, center, center);
+				Assert.False(detail.Expanded);
+				Assert.Equal(0, service.GetViewInfoByBand(detail).BandBounds.Height);
+				MouseDrag(service.View, center, center);
+				Assert.True(detail.Expanded);
+			}
+		}
+		[Fact]
+		public void RubberBandFromAnEmptyBandAreaSelectsTheControlsItTouches() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				ISelectionService selection = designer.Panel.GetService<ISelectionService>();
+				PointF empty = ClientPointIn(service, designer.Label.Band, 150, 60);
+				MouseDrag(service.View, empty, ClientPointIn(service, designer.Label.Band, 50, 10));
+				Assert.Equal(new object[] { designer.Label }, selection.GetSelectedComponents());
+				MouseDrag(service.View, empty, ClientPointIn(service, designer.Label.Band, 140, 50));
+				Assert.Equal(new object[] { designer.Label.Band }, selection.GetSelectedComponents());
+			}
+		}
+		[Fact]
+		public void DraggingTheCornerGripOfASelectedControlResizesItInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				Mouse(view, "OnMouseDown", MouseButtons.Left, ClientPointIn(service, designer.Label, 10, 10));
+				Mouse(view, "OnMouseUp", MouseButtons.Left, ClientPointIn(service, designer.Label, 10, 10));
+				List<string> transactions = new List<string>();
+				designer.Host.TransactionOpened += (s, e) => transactions.Add(designer.Host.TransactionDescription);
+				RectangleF bounds = service.GetControlClientBounds(designer.Label);
+				PointF corner = new PointF(bounds.Right, bounds.Bottom);
+				Mouse(view, "OnMouseMove", MouseButtons.None, corner);
+				Assert.Equal(Cursors.SizeNWSE, view.Cursor);
+				MouseDrag(view, corner, new PointF(corner.X + 48, corner.Y + 24));
+				Assert.Equal(new RectangleF(0, 0, 150, 50), designer.Label.BoundsF);
+				Assert.Equal(new[] { "Resize label" }, transactions);
+			}
+		}
+		static ReportFrame Frame(OpenDesigner designer) {
+			return (ReportFrame)ViewService(designer);
+		}
+		static int RulerCenter(Control ruler) {
+			return ruler.Height / 2;
+		}
+
+		[Fact]
+		public void DraggingTheLeftMarginOnTheRulerPreviewsThenChangesTheMarginAndTheBandLayout() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportFrame frame = Frame(designer);
+				HRuler ruler = frame.HRuler;
+				float bandLeft = frame.GetViewInfoByBand(designer.Label.Band).BandBounds.Left;
+				int marginX = ruler.Sections[0].MarkingBounds.Left + ruler.LeftMargin;
+				Mouse(ruler, "OnMouseDown", MouseButtons.Left, new PointF(marginX, RulerCenter(ruler)));
+				Mouse(ruler, "OnMouseMove", MouseButtons.Left, new PointF(marginX + 48, RulerCenter(ruler)));
+				Assert.Equal(144, ruler.LeftMargin);
+				Assert.Equal(100, designer.Report.Margins.Left);
+				Mouse(ruler, "OnMouseUp", MouseButtons.Left, new PointF(marginX + 48, RulerCenter(ruler)));
+				Assert.Equal(150, designer.Report.Margins.Left);
+				Assert.Equal(bandLeft + 48, frame.GetViewInfoByBand(designer.Label.Band).BandBounds.Left, 3);
+			}
+		}
+		[Fact]
+		public void ARightMarginDragThatLosesTheMouseIsCancelled() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				HRuler ruler = Frame(designer).HRuler;
+				int marginX = ruler.Sections[0].MarkingBounds.Right - ruler.RightMargin;
+				Mouse(ruler, "OnMouseDown", MouseButtons.Left, new PointF(marginX, RulerCenter(ruler)));
+				Mouse(ruler, "OnMouseMove", MouseButtons.Left, new PointF(marginX - 48, RulerCenter(ruler)));
+				Assert.Equal(144, ruler.RightMargin);
+				ruler.Capture = false;
+				Send(ruler, "OnMouseCaptureChanged", EventArgs.Empty);
+				Assert.Equal(96, ruler.RightMargin);
+				Assert.Equal(RulerState.None, ruler.State);
+				Assert.Equal(100, designer.Report.Margins.Right);
+			}
+		}
+		[Fact]
+		public void DraggingThePagesEdgeOnTheRulerChangesThePageWidth() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				HRuler ruler = Frame(designer).HRuler;
+				int pageEnd = ruler.Sections[0].MarkingBounds.Right;
+				Mouse(ruler, "OnMouseDown", MouseButtons.Left, new PointF(pageEnd, RulerCenter(ruler)));
+				Mouse(ruler, "OnMouseMove", MouseButtons.Left, new PointF(pageEnd + 96, RulerCenter(ruler)));
+				Mouse(ruler, "OnMouseUp", MouseButtons.Left, new PointF(pageEnd + 96, RulerCenter(ruler)));
+				Assert.Equal(950, designer.Report.PageWidth);
+			}
+		}
+		[Fact]
+		public void DraggingABandsSectionOnTheVerticalRulerChangesTheBandsHeightInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				VRuler ruler = Frame(designer).VRuler;
+				List<string> transactions = new List<string>();
+				designer.Host.TransactionOpened += (s, e) => transactions.Add(designer.Host.TransactionDescription);
+				int bottom = ruler.GetMarkingBounds(0).Bottom;
+				Mouse(ruler, "OnMouseDown", MouseButtons.Left, new PointF(5, bottom));
+				Mouse(ruler, "OnMouseMove", MouseButtons.Left, new PointF(5, bottom + 48));
+				Assert.Equal(144, ruler.GetMarkingBounds(0).Height);
+				Mouse(ruler, "OnMouseUp", MouseButtons.Left, new PointF(5, bottom + 48));
+				Assert.Equal(150, designer.Label.Band.HeightF, 3);
+				Assert.Equal(new[] { "Change height" }, transactions);
+			}
+		}
+		[Fact]
+		public void TheHorizontalRulerCountsFromTheLeftMarginWithATickEveryEighthInch() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				HRuler ruler = Frame(designer).HRuler;
+				int marginX = ruler.Sections[0].MarkingBounds.Left + ruler.LeftMargin;
+				using(Bitmap bitmap = new Bitmap(ruler.Width, ruler.Height)) {
+					ruler.DrawToBitmap(bitmap, new Rectangle(0, 0, ruler.Width, ruler.Height));
+					int y = RulerCenter(ruler) + 2;
+					Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(marginX + 48, y).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(marginX + 47, y).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(marginX + 12, y).ToArgb());
+					Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(marginX + 12, RulerCenter(ruler)).ToArgb());
+				}
+			}
+		}
+		[Fact]
+		public void DraggingASelectedControlMovesItToTheSnappedDropPointInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				List<string> transactions = new List<string>();
+				designer.Host.TransactionOpened += (s, e) => transactions.Add(designer.Host.TransactionDescription);
+				Point start = Point.Round(ClientPointIn(service, designer.Label, 10, 10));
+				Send(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, start.X, start.Y, 0));
+				Assert.Same(designer.Label, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+				DragDataObject data = ((FramePanel)view).CreateDragDataObject(designer.Label, view.PointToScreen(start));
+				Drag(view, new DataObject(data), view.PointToScreen(new Point(start.X + 100, start.Y + 50)));
+				Assert.Equal(new RectangleF(100, 50, 100, 25), designer.Label.BoundsF);
+				Assert.Equal(new[] { "Move label" }, transactions);
+			}
+		}
+	}
+}
