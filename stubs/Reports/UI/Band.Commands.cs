@@ -1,17 +1,14 @@
 /*
  * Stand-in for the reporting engine's band members the commands use: whether the band shows
- * expanded in the designer, its sub-bands, and the band with every band nested in it.
+ * expanded in the designer and the band with every band nested in it.
  */
 using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
 	public abstract partial class Band {
-		SubBandCollection subBands;
 		[DefaultValue(true)]
 		public bool Expanded { get; set; } = true;
-		[Browsable(false)]
-		public SubBandCollection SubBands { get { return subBands ?? (subBands = new SubBandCollection(this)); } }
 		public IEnumerable<Band> EnumBandsRecursive() {
 			yield return this;
 			XtraReportBase report = this as XtraReportBase;

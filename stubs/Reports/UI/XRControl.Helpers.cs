@@ -1,6 +1,6 @@
 /*
  * Stand-in for the reporting engine's report control: its data bindings and expression bindings,
- * the collection a child joins or leaves when its Parent changes, and leaving its parent when disposed.
+ * the collection a child joins or leaves when its Parent changes.
  */
 using System.ComponentModel;
 
@@ -17,11 +17,6 @@ namespace DevExpress.XtraReports.UI {
 		}
 		internal virtual void RemoveChild(XRControl child) {
 			Controls.Remove(child);
-		}
-		protected override void Dispose(bool disposing) {
-			if(disposing)
-				Parent = null;
-			base.Dispose(disposing);
 		}
 	}
 }
