@@ -12,6 +12,7 @@ using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.UserDesigner.Native;
 namespace DevExpress.XtraReports.Design {
 	public class ReportDesigner : ReportDesignerBase {
+		public override bool IsEUD { get { return true; } }
 		protected override ILocalizationService CreateLocalizationService() {
 			return new EUDLocalizationService(fDesignerHost);
 		}

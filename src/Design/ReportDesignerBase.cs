@@ -33,7 +33,7 @@ namespace DevExpress.XtraReports.Design {
 		protected virtual void AddServices() {
 			IMenuCommandService menuCommandService = fDesignerHost.GetService<IMenuCommandService>();
 			if(menuCommandService == null) {
-				menuCommandService = new MenuCommandService(fDesignerHost);
+				menuCommandService = new ReportMenuCommandService(fDesignerHost);
 				fDesignerHost.AddService(typeof(IMenuCommandService), menuCommandService);
 			}
 			commandHandler = new MenuCommandHandler(menuCommandService);
@@ -43,8 +43,6 @@ namespace DevExpress.XtraReports.Design {
 		}
 		protected virtual ILocalizationService CreateLocalizationService() {
 			return new LocalizationService(fDesignerHost);
-		}
-		protected virtual void ActivateMenuCommands() {
 		}
 		protected override void Dispose(bool disposing) {
 			if(disposing && fDesignerHost != null) {

@@ -9,5 +9,14 @@ namespace DevExpress.XtraReports.Design.Commands {
 			Commands.LocalizationCommands.Language,
 			Commands.LocalizationCommands.ShowLocalizableProperties
 		};
+		public static readonly CommandID[] FieldDropCommands = new CommandID[] {
+			BandCommands.BindFieldToXRLabel,
+			BandCommands.BindFieldToXRPictureBox,
+			BandCommands.BindFieldToXRRichText,
+			BandCommands.BindFieldToXRCheckBox,
+			BandCommands.BindFieldToXRBarCode,
+			BandCommands.BindFieldToXRZipCode,
+			BandCommands.BindFieldsToXRTable
+		};
 	}
 }
