@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.ComponentModel.Design;
+using DevExpress.XtraPrinting.BarCode.Native;
+using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Localization;
@@ -9,6 +13,17 @@ namespace Tests {
 	public class CommandTests {
 		static MenuCommand FindCommand(OpenDesigner designer, CommandID id) {
 			return designer.Panel.GetService<IMenuCommandService>().FindCommand(id);
+		}
+		static T AddControl<T>(OpenDesigner designer, T control) where T : XRControl {
+			designer.Label.Parent.Controls.Add(control);
+			designer.Host.Container.Add(control);
+			return control;
+		}
+		static void Select(OpenDesigner designer, params object[] components) {
+			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
+		}
+		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
+			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
 		}
 		[Fact]
 		public void DesignPanelRunsAReportCommandWithItsArguments() {
@@ -43,6 +58,33 @@ namespace Tests {
 				Assert.True(command.Enabled);
 				command.Invoke();
 				Assert.True(command.Checked);
+			}
+		}
+			[Fact]
+		public void BarCodeCommandsToggleTheSelectedBarCodesInOneTransactionAndReportTheirState() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRBarCode barCode = AddControl(designer, new XRBarCode());
+				List<string> changes = new List<string>();
+				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (sender, e) => changes.Add(e.Member.Name + (designer.Host.InTransaction ? " in transaction" : ""));
+				Select(designer, barCode);
+				MenuCommand showText = FindCommand(designer, BarCodeCommands.ShowText);
+				Assert.True(showText.Checked);
+				showText.Invoke();
+				Assert.False(barCode.ShowText);
+				Assert.False(showText.Checked);
+				Assert.Equal(new[] { "ShowText in transaction" }, changes);
+				Invoke(designer, BarCodeCommands.Symbology, BarCodeSymbology.QRCode);
+				Assert.Equal(BarCodeSymbology.QRCode, barCode.Symbology.SymbologyCode);
+			}
+		}
+		[Fact]
+		public void ControlCommandsLeaveControlsLockedInTheEndUserDesignerAlone() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRBarCode barCode = AddControl(designer, new XRBarCode());
+				designer.Label.Parent.LockedInUserDesigner = true;
+				Select(designer, barCode);
+				Invoke(designer, BarCodeCommands.AutoModule);
+				Assert.False(barCode.AutoModule);
 			}
 		}
 	}

@@ -18,6 +18,7 @@ namespace DevExpress.XtraReports.Design {
 			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
 			if(selectionService != null)
 				selectionService.SelectionChanged += (sender, e) => commandHandler.UpdateCommandStatus();
+			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		void AddControlCommandExecutor(CommandExecutorBase executor, params CommandID[] commandIDs) {
 			commandHandler.AddCommandExecutor(executor, (sender, e) => UpdateControlCommandStatus(executor, (MenuCommand)sender), true, commandIDs);

@@ -10,7 +10,6 @@ using System.ComponentModel.Design;
 using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
-using DevExpress.Office.History;
 namespace DevExpress.XtraReports.Design.Commands
 {
 	public abstract class ComponentCommandExecutor : CommandExecutorBase
