@@ -87,5 +87,28 @@ namespace Tests {
 				Assert.False(barCode.AutoModule);
 			}
 		}
+			[Fact]
+		public void BandCommandsCollapseAndExpandEveryBandButMarginsAndTheSelectedOne() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band detail = designer.Label.Band;
+				PageHeaderBand header = new PageHeaderBand();
+				TopMarginBand margin = new TopMarginBand();
+				SubBand subBand = new SubBand();
+				designer.Report.Bands.Add(header);
+				designer.Report.Bands.Add(margin);
+				detail.SubBands.Add(subBand);
+				Select(designer, detail);
+				MenuCommand collapseAllButSelected = FindCommand(designer, BandCommands.CollapseAllButSelected);
+				Assert.True(collapseAllButSelected.Enabled);
+				collapseAllButSelected.Invoke();
+				Assert.Equal(new[] { true, false, true }, new[] { detail.Expanded, header.Expanded, margin.Expanded });
+				designer.Panel.ExecCommand(ReportCommand.BandCollapseAll);
+				Assert.Equal(new[] { false, false, true, false }, new[] { detail.Expanded, header.Expanded, margin.Expanded, subBand.Expanded });
+				Select(designer, designer.Report);
+				Assert.False(collapseAllButSelected.Supported);
+				designer.Panel.ExecCommand(ReportCommand.BandExpandAll);
+				Assert.True(detail.Expanded && header.Expanded && subBand.Expanded);
+			}
+		}
 	}
 }

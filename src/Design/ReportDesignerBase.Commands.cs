@@ -18,6 +18,8 @@ namespace DevExpress.XtraReports.Design {
 			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
 			if(selectionService != null)
 				selectionService.SelectionChanged += (sender, e) => commandHandler.UpdateCommandStatus();
+			ExpandCollapseBandsCommandExecutor expandCollapseExecutor = new ExpandCollapseBandsCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(expandCollapseExecutor, expandCollapseExecutor.OnStatus, true, BandCommands.ExpandAll, BandCommands.CollapseAll, BandCommands.CollapseAllButSelected);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		void AddControlCommandExecutor(CommandExecutorBase executor, params CommandID[] commandIDs) {

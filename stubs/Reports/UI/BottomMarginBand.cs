@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class BottomMarginBand : Band {
+	public partial class BottomMarginBand : MarginBand {
 		public override BandKind BandKind { get { return BandKind.BottomMargin; } }
 	}
 }

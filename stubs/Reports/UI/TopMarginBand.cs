@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class TopMarginBand : Band {
+	public partial class TopMarginBand : MarginBand {
 		public override BandKind BandKind { get { return BandKind.TopMargin; } }
 	}
 }
