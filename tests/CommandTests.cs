@@ -1,6 +1,13 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System;
+using System.Drawing;
+using System.Linq;
+using DevExpress.XtraCharts;
+using DevExpress.XtraGauges.Core.Customization;
+using DevExpress.XtraGauges.Core.Model;
+using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.BarCode.Native;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Design;
@@ -24,6 +31,23 @@ namespace Tests {
 		}
 		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
 			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
+		}
+		static XRTable AddTable(OpenDesigner designer, int rows, int columns) {
+			XRTable table = AddControl(designer, new XRTable() { BoundsF = new RectangleF(0, 50, 300, 90) });
+			for(int i = 0; i < rows; i++) {
+				XRTableRow row = new XRTableRow();
+				table.Rows.Add(row);
+				designer.Host.Container.Add(row);
+				for(int j = 0; j < columns; j++) {
+					XRTableCell cell = new XRTableCell() { Text = i + "," + j };
+					row.Cells.Add(cell);
+					designer.Host.Container.Add(cell);
+				}
+			}
+			return table;
+		}
+		static object[] Selection(OpenDesigner designer) {
+			return designer.Panel.GetService<ISelectionService>().GetSelectedComponents().Cast<object>().ToArray();
 		}
 		[Fact]
 		public void DesignPanelRunsAReportCommandWithItsArguments() {
@@ -108,6 +132,85 @@ namespace Tests {
 				Assert.False(collapseAllButSelected.Supported);
 				designer.Panel.ExecCommand(ReportCommand.BandExpandAll);
 				Assert.True(detail.Expanded && header.Expanded && subBand.Expanded);
+			}
+		}
+			[Fact]
+		public void LabelCharacterCombAndGaugeCommandsChangeTheSelectedControl() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Select(designer, designer.Label);
+				MenuCommand wordWrap = FindCommand(designer, LabelCommands.WordWrap);
+				Assert.True(wordWrap.Checked);
+				wordWrap.Invoke();
+				Assert.False(designer.Label.WordWrap);
+				Assert.False(wordWrap.Checked);
+				XRCharacterComb comb = AddControl(designer, new XRCharacterComb());
+				Select(designer, comb);
+				designer.Panel.ExecCommand(ReportCommand.CharacterCombCellWidth, new object[] { 40f });
+				Invoke(designer, CharacterCombCommands.CellAutoHeight);
+				Assert.Equal(40f, comb.CellWidth);
+				Assert.Equal(SizeMode.AutoHeight, comb.CellSizeMode);
+				Assert.True(FindCommand(designer, CharacterCombCommands.CellAutoHeight).Checked);
+				XRGauge gauge = AddControl(designer, new XRGauge());
+				Select(designer, gauge);
+				Invoke(designer, GaugeCommands.ViewThemeDark);
+				designer.Panel.ExecCommand(ReportCommand.GaugeViewTypeStyle, new object[] { Tuple.Create(DashboardGaugeType.Linear, DashboardGaugeStyle.Vertical) });
+				Assert.Equal(new object[] { DashboardGaugeTheme.Dark, DashboardGaugeType.Linear, DashboardGaugeStyle.Vertical }, new object[] { gauge.ViewTheme, gauge.ViewType, gauge.ViewStyle });
+			}
+		}
+		[Fact]
+		public void ChartCommandsAddSeriesAndAnnotationsAndSetTheAppearance() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRChart chart = AddControl(designer, new XRChart());
+				Select(designer, chart);
+				designer.Panel.ExecCommand(ReportCommand.ChartAddSeriesViewLine, new object[] { ViewType.Line });
+				Invoke(designer, ChartCommands.AddTextAnnotation);
+				designer.Panel.ExecCommand(ReportCommand.ChartAppearanceName, new object[] { Tuple.Create("Dark", 3) });
+				Assert.Equal(ViewType.Line, chart.Series.Single().View);
+				Assert.Single(chart.Annotations);
+				Assert.Equal("Dark", chart.AppearanceName);
+				Assert.Equal(3, chart.PaletteBaseColorNumber);
+				Select(designer, designer.Label);
+				Assert.False(FindCommand(designer, ChartCommands.AddTextAnnotation).Enabled);
+			}
+		}
+		[Fact]
+		public void ConvertToTableMakesOneCellPerSelectedLabelLeftToRight() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRLabel second = AddControl(designer, new XRLabel() { Text = "World", BoundsF = new RectangleF(100, 0, 50, 25) });
+				MenuCommand convert = FindCommand(designer, LabelCommands.ConvertToTable);
+				Select(designer, second);
+				Assert.False(convert.Enabled);
+				Select(designer, second, designer.Label);
+				Assert.True(convert.Enabled);
+				convert.Invoke();
+				XRTable table = Assert.IsType<XRTable>(Selection(designer).Single());
+				Assert.Equal(new[] { "Hello", "World" }, table.Rows.FirstRow.Cells.Select(cell => cell.Text));
+				Assert.Equal(new RectangleF(0, 0, 150, 25), table.BoundsF);
+				Assert.Same(table, designer.Report.Bands[0].Controls.Single());
+				Assert.Null(designer.Label.Site);
+				Assert.NotNull(table.Rows.FirstRow.Cells[1].Site);
+			}
+		}
+		[Fact]
+		public void TableCommandsSelectRowsAndColumnsAndDistributeThem() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRTable table = AddTable(designer, 3, 2);
+				table.Rows[0].Weight = 2;
+				Select(designer, table.Rows[1].Cells[1]);
+				Invoke(designer, TableCommands.SelectColumn);
+				Assert.Equal(new object[] { table.Rows[0].Cells[1], table.Rows[1].Cells[1], table.Rows[2].Cells[1] }, Selection(designer));
+				Invoke(designer, TableCommands.SelectRow);
+				Assert.Equal(table.Rows.Cast<object>(), Selection(designer));
+				Invoke(designer, TableCommands.DistributeRowsEvenly);
+				Assert.All(table.Rows, row => Assert.Equal(30f, row.HeightF, 3));
+				Assert.Equal(90f, table.HeightF);
+				table.Rows[0].Cells[0].Weight = 3;
+				Select(designer, table.Rows[0].Cells[0], table.Rows[0].Cells[1]);
+				Invoke(designer, TableCommands.DistributeColumnsEvenly);
+				Assert.Equal(150f, table.Rows[0].Cells[0].WidthF, 3);
+				Invoke(designer, TableCommands.ConvertToLabels);
+				Assert.Equal(6, Selection(designer).OfType<XRLabel>().Count());
+				Assert.Null(table.Parent);
 			}
 		}
 	}

@@ -6,7 +6,9 @@
  */
 using System;
 using System.ComponentModel.Design;
+using System.Linq;
 using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
@@ -20,7 +22,34 @@ namespace DevExpress.XtraReports.Design {
 				selectionService.SelectionChanged += (sender, e) => commandHandler.UpdateCommandStatus();
 			ExpandCollapseBandsCommandExecutor expandCollapseExecutor = new ExpandCollapseBandsCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(expandCollapseExecutor, expandCollapseExecutor.OnStatus, true, BandCommands.ExpandAll, BandCommands.CollapseAll, BandCommands.CollapseAllButSelected);
+			LabelsConvertToTableCommandExecutor convertToTableExecutor = new LabelsConvertToTableCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(convertToTableExecutor, OnConvertToTableStatus, true, LabelCommands.ConvertToTable);
+			ChartCommandExecutor chartExecutor = new ChartCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(chartExecutor, chartExecutor.OnCommandStatus, true, ChartCommands.RunDesigner, ChartCommands.AddDataSource, ChartCommands.Load, ChartCommands.Save,
+				ChartCommands.AddSeriesViewArea, ChartCommands.AddSeriesViewBar, ChartCommands.AddSeriesViewLine, ChartCommands.AddSeriesViewOther, ChartCommands.AddSeriesViewPieAndDoughnut,
+				ChartCommands.AddSeriesViewRadarAndPolar, ChartCommands.AddSeriesViewRange, ChartCommands.EditSeries, ChartCommands.RemoveSeries, ChartCommands.AddTextAnnotation,
+				ChartCommands.AddImageAnnotation, ChartCommands.EditAnnotations, ChartCommands.RemoveAnnotation, ChartCommands.AppearanceName, ChartCommands.PaletteName, ChartCommands.EditPalettes);
+			AddControlCommandExecutor(new LabelCommandExecutor(fDesignerHost), LabelCommands.AutoWidth, LabelCommands.WordWrap, LabelCommands.CanShrink, LabelCommands.CanGrow);
+			AddControlCommandExecutor(new CharacterCombCommandExecutor(fDesignerHost), CharacterCombCommands.CellWidth, CharacterCombCommands.CellHeight, CharacterCombCommands.CellAutoWidth,
+				CharacterCombCommands.CellAutoHeight, CharacterCombCommands.CellHorizontalSpacing, CharacterCombCommands.CellVerticalSpacing);
+			AddControlCommandExecutor(new GaugeCommandExecutor(fDesignerHost), GaugeCommands.ViewThemeLight, GaugeCommands.ViewThemeDark, GaugeCommands.ViewTypeStyle);
+			commandHandler.AddCommandExecutor(new TableCommonCommandExecutor(fDesignerHost), OnTableCommandStatus, true, TableCommands.DeleteTable, TableCommands.SelectTable,
+				TableCommands.SelectRow, TableCommands.SelectColumn, TableCommands.ConvertToLabels);
+			commandHandler.AddCommandExecutor(new DistributeTableCommandExecutor(fDesignerHost), OnTableCommandStatus, true, TableCommands.DistributeRowsEvenly, TableCommands.DistributeColumnsEvenly);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
+		}
+		void OnConvertToTableStatus(object sender, EventArgs e) {
+			MenuCommand command = (MenuCommand)sender;
+			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
+			XRLabel[] labels = selectionService != null ? selectionService.GetSelectedComponents().OfType<XRLabel>().ToArray() : new XRLabel[0];
+			command.Supported = true;
+			command.Enabled = LabelsConvertToTableCommandExecutor.CanConvert(labels, LockService.GetInstance(fDesignerHost));
+		}
+		void OnTableCommandStatus(object sender, EventArgs e) {
+			MenuCommand command = (MenuCommand)sender;
+			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
+			command.Supported = true;
+			command.Enabled = selectionService != null && selectionService.GetSelectedComponents().Cast<object>().Any(item => TableHelper.GetTable(item) != null);
 		}
 		void AddControlCommandExecutor(CommandExecutorBase executor, params CommandID[] commandIDs) {
 			commandHandler.AddCommandExecutor(executor, (sender, e) => UpdateControlCommandStatus(executor, (MenuCommand)sender), true, commandIDs);

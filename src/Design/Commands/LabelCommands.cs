@@ -1,5 +1,6 @@
 /*
- * Command IDs of the label toggles: auto width, word wrap, can shrink and can grow.
+ * Command IDs of the label commands: the auto width, word wrap, can shrink and can grow toggles,
+ * and converting labels to a table.
  */
 using System;
 using System.ComponentModel.Design;
@@ -12,5 +13,6 @@ namespace DevExpress.XtraReports.Design.Commands {
 		public static readonly CommandID WordWrap = new CommandID(commandSet, ++i);
 		public static readonly CommandID CanShrink = new CommandID(commandSet, ++i);
 		public static readonly CommandID CanGrow = new CommandID(commandSet, ++i);
+		public static readonly CommandID ConvertToTable = new CommandID(commandSet, ++i);
 	}
 }

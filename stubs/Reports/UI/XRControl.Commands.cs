@@ -1,13 +1,21 @@
 /*
- * Stand-in for the reporting engine's lock of a control in the end-user designer: a control is
- * locked when it or one of its parents is.
+ * Stand-in for the reporting engine's control settings the commands read and change: whether the
+ * control grows or shrinks to its content, and its lock in the end-user designer (a control is
+ * locked when it or one of its parents is). A disposed control leaves its parent.
  */
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRControl {
 		public bool LockedInUserDesigner { get; set; }
+		public bool CanGrow { get; set; } = true;
+		public bool CanShrink { get; set; }
 		[Browsable(false)]
+		protected override void Dispose(bool disposing) {
+			if(disposing && Parent != null)
+				Parent.Controls.Remove(this);
+			base.Dispose(disposing);
+		}
 		public bool ActualLockedInUserDesigner { get { return LockedInUserDesigner || Parent != null && Parent.ActualLockedInUserDesigner; } }
 	}
 }

@@ -1,10 +1,10 @@
 /*
- * Stand-in for the reporting engine's service lookup that asks for one service type and hands the
- * result back as another it implements.
+ * Stand-in for the UI suite's design-time service lookup that asks for one service type and hands
+ * the result back as another it implements.
  */
 using System;
 
-namespace DevExpress.XtraReports {
+namespace DevExpress.Utils.Design {
 	public static partial class ServiceProviderExtensions {
 		public static TResult GetService<TService, TResult>(this IServiceProvider provider) where TResult : class {
 			return provider != null ? provider.GetService(typeof(TService)) as TResult : null;

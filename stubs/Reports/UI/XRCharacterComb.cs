@@ -1,0 +1,15 @@
+/*
+ * Stand-in for the reporting engine's character comb: a label drawn one character a cell, with
+ * the cells' size, automatic sizing and spacing.
+ */
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class XRCharacterComb : XRLabel {
+		public float CellWidth { get; set; } = 25;
+		public float CellHeight { get; set; } = 25;
+		public SizeMode CellSizeMode { get; set; }
+		public float CellHorizontalSpacing { get; set; }
+		public float CellVerticalSpacing { get; set; }
+	}
+}
