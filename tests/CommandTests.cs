@@ -9,6 +9,8 @@ using DevExpress.XtraGauges.Core.Customization;
 using DevExpress.XtraGauges.Core.Model;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.BarCode.Native;
+using DevExpress.XtraPrinting.Shape.Native;
+using DevExpress.Sparkline;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
@@ -155,6 +157,26 @@ namespace Tests {
 				Invoke(designer, GaugeCommands.ViewThemeDark);
 				designer.Panel.ExecCommand(ReportCommand.GaugeViewTypeStyle, new object[] { Tuple.Create(DashboardGaugeType.Linear, DashboardGaugeStyle.Vertical) });
 				Assert.Equal(new object[] { DashboardGaugeTheme.Dark, DashboardGaugeType.Linear, DashboardGaugeStyle.Vertical }, new object[] { gauge.ViewTheme, gauge.ViewType, gauge.ViewStyle });
+			}
+		}
+		[Fact]
+		public void ShapeAndSparklineCommandsChangeOnlyWhenEverySelectedControlIsOne() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRShape shape = AddControl(designer, new XRShape());
+				((RotatedShape)shape.Shape).Angle = 45;
+				XRSparkline sparkline = AddControl(designer, new XRSparkline());
+				Select(designer, shape);
+				MenuCommand stretch = FindCommand(designer, ShapeCommands.Stretch);
+				stretch.Invoke();
+				Assert.True(shape.Stretch && stretch.Checked);
+				designer.Panel.ExecCommand(ReportCommand.ShapeType, new object[] { ShapeId.Star });
+				Assert.Equal(ShapeId.Star, shape.Shape.ShapeId);
+				Assert.Equal(45, ((RotatedShape)shape.Shape).Angle);
+				Select(designer, sparkline, shape);
+				Assert.False(stretch.Enabled);
+				Select(designer, sparkline);
+				designer.Panel.ExecCommand(ReportCommand.SparklineView, new object[] { SparklineViewType.Bar });
+				Assert.Equal(SparklineViewType.Bar, sparkline.View.Type);
 			}
 		}
 		[Fact]

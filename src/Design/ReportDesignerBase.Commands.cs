@@ -36,6 +36,10 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(new TableCommonCommandExecutor(fDesignerHost), OnTableCommandStatus, true, TableCommands.DeleteTable, TableCommands.SelectTable,
 				TableCommands.SelectRow, TableCommands.SelectColumn, TableCommands.ConvertToLabels);
 			commandHandler.AddCommandExecutor(new DistributeTableCommandExecutor(fDesignerHost), OnTableCommandStatus, true, TableCommands.DistributeRowsEvenly, TableCommands.DistributeColumnsEvenly);
+			ShapeCommandExecutor shapeExecutor = new ShapeCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(shapeExecutor, shapeExecutor.OnCommandStatus, true, ShapeCommands.Stretch, ShapeCommands.Type);
+			SparklineCommandExecutor sparklineExecutor = new SparklineCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(sparklineExecutor, sparklineExecutor.OnCommandStatus, true, SparklineCommands.View, SparklineCommands.AddDataSource);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		void OnConvertToTableStatus(object sender, EventArgs e) {

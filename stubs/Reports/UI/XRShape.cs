@@ -1,0 +1,15 @@
+/*
+ * Stand-in for the reporting engine's shape control: the shape it draws and whether the shape
+ * stretches to the control's bounds.
+ */
+using System.ComponentModel;
+using DevExpress.XtraPrinting.Shape;
+using DevExpress.XtraPrinting.Shape.Native;
+
+namespace DevExpress.XtraReports.UI {
+	[Designer("DevExpress.XtraReports.Design.XRShapeDesigner, Designer")]
+	public partial class XRShape : XRControl {
+		public ShapeBase Shape { get; set; } = ShapeFactory.Create(ShapeId.Ellipse);
+		public bool Stretch { get; set; }
+	}
+}
