@@ -11,6 +11,10 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.BarCode.Native;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.Sparkline;
+using DevExpress.Utils.Frames;
+using DevExpress.XtraPrinting.Native;
+using System.Drawing.Printing;
+using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
@@ -50,6 +54,19 @@ namespace Tests {
 		}
 		static object[] Selection(OpenDesigner designer) {
 			return designer.Panel.GetService<ISelectionService>().GetSelectedComponents().Cast<object>().ToArray();
+		}
+		// Accepts the first modal dialog of type T once it shows, after letting the test fill it in.
+		static void AcceptDialog<T>(Action<T> fill) where T : Form {
+			Timer timer = new Timer() { Interval = 50 };
+			timer.Tick += (sender, e) => {
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+				if(form == null || !form.Visible)
+					return;
+				timer.Dispose();
+				fill(form);
+				form.DialogResult = DialogResult.OK;
+			};
+			timer.Start();
 		}
 		[Fact]
 		public void DesignPanelRunsAReportCommandWithItsArguments() {
@@ -233,6 +250,31 @@ namespace Tests {
 				Invoke(designer, TableCommands.ConvertToLabels);
 				Assert.Equal(6, Selection(designer).OfType<XRLabel>().Count());
 				Assert.Null(table.Parent);
+			}
+		}
+			[Fact]
+		public void PageSetupAppliesPaperKindOrientationAndMarginsFromTheDialog() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				AcceptDialog<PageSetupEditorForm>(form => {
+					form.PaperSize = PageSizeInfo.CreatePaperSizeCollection(false).Single(size => size.Kind == PaperKind.A4);
+					form.Landscape = true;
+					form.MarginsF = new MarginsF(50, 60, 70, 80);
+				});
+				designer.Panel.ExecCommand(ReportCommand.PageSetup);
+				Assert.Equal(PaperKind.A4, designer.Report.PaperKind);
+				Assert.True(designer.Report.Landscape);
+				Assert.Equal(new Size(1169, 827), designer.Report.PageSize);
+				Assert.Equal(new Margins(50, 60, 70, 80), designer.Report.Margins);
+			}
+		}
+		[Fact]
+		public void PageMarginsArriveAt100DpiAndAreSetInTheReportsUnits() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Report.ReportUnit = ReportUnit.TenthsOfAMillimeter;
+				designer.Panel.ExecCommand(ReportCommand.PageMargins, new object[] { new Margins(100, 100, 50, 50) });
+				Assert.Equal(new Margins(254, 254, 127, 127), designer.Report.Margins);
+				designer.Panel.ExecCommand(ReportCommand.PageOrientation, new object[] { PageOrientation.Landscape });
+				Assert.True(designer.Report.Landscape);
 			}
 		}
 	}

@@ -40,6 +40,8 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(shapeExecutor, shapeExecutor.OnCommandStatus, true, ShapeCommands.Stretch, ShapeCommands.Type);
 			SparklineCommandExecutor sparklineExecutor = new SparklineCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(sparklineExecutor, sparklineExecutor.OnCommandStatus, true, SparklineCommands.View, SparklineCommands.AddDataSource);
+			commandHandler.AddCommandExecutor(new PageCommandExecutor(fDesignerHost), null, true, PageCommands.PaperKind, PageCommands.Orientation, PageCommands.Margins);
+			commandHandler.AddCommandExecutor(new PageSetupCommandExecutor(fDesignerHost), null, true, PageCommands.PageSetup);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		void OnConvertToTableStatus(object sender, EventArgs e) {

@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using DevExpress.Utils.Frames;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors;
-using DevExpress.XtraReports.Local;
 using System.ComponentModel.Design;
 using DevExpress.Utils.Design;
 using DevExpress.XtraReports.Design;
@@ -23,11 +22,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraReports.Design.View;
-using DevExpress.XtraReports.Design.Parameters;
-using DevExpress.XtraReports.Design.Resources;
-using DevExpress.XtraReports.Design.FieldListModel;
 using System.ComponentModel;
-using DevExpress.XtraReports.ExpressionEditor;
 using System.Collections;
 namespace DevExpress.XtraReports.Design.Commands
 {

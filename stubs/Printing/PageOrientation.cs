@@ -1,0 +1,10 @@
+/*
+ * Stand-in for the printing library's page orientations.
+ */
+namespace DevExpress.XtraPrinting {
+	public enum PageOrientation {
+		Default,
+		Portrait,
+		Landscape
+	}
+}
