@@ -277,5 +277,43 @@ namespace Tests {
 				Assert.True(designer.Report.Landscape);
 			}
 		}
+			[Fact]
+		public void ReportExplorerAddsAssignsSelectsAndPurgesStyles() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Invoke(designer, ReportExplorerCommands.AddStyle);
+				XRControlStyle style = Assert.IsType<XRControlStyle>(Selection(designer).Single());
+				style.BackColor = Color.Red;
+				Invoke(designer, ReportExplorerCommands.CloneStyle);
+				Assert.Equal(2, designer.Report.StyleSheet.Count);
+				Assert.NotNull(designer.Report.StyleSheet[1].Site);
+				Invoke(designer, ReportExplorerCommands.AssignStyleToXRControl, designer.Label, new XRControlStyle() { BackColor = Color.Red });
+				Assert.Equal(style.Name, designer.Label.StyleName);
+				Assert.Equal(2, designer.Report.StyleSheet.Count);
+				Invoke(designer, ReportExplorerCommands.AssignStyleToXRControl, designer.Label, new XRControlStyle() { Name = "blue", BackColor = Color.Blue });
+				Assert.Equal("blue", designer.Label.StyleName);
+				Select(designer, designer.Report.StyleSheet[2]);
+				Invoke(designer, ReportExplorerCommands.SelectControlsWithStyle);
+				Assert.Equal(new object[] { designer.Label }, Selection(designer));
+				Invoke(designer, ReportExplorerCommands.PurgeStyles);
+				Assert.Equal(new[] { "blue" }, designer.Report.StyleSheet.Select(item => item.Name));
+				Assert.Null(style.Site);
+			}
+		}
+		[Fact]
+		public void ReportExplorerAddsAssignsSelectsAndPurgesFormattingRules() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Invoke(designer, ReportExplorerCommands.AddFormattingRule);
+				FormattingRule rule = Assert.IsType<FormattingRule>(Selection(designer).Single());
+				Invoke(designer, ReportExplorerCommands.CloneFormattingRule);
+				Invoke(designer, ReportExplorerCommands.AssignRuleToXRControl, designer.Label, rule);
+				Invoke(designer, ReportExplorerCommands.AssignRuleToXRControl, designer.Label, rule);
+				Assert.Equal(new[] { rule }, designer.Label.FormattingRules);
+				Select(designer, rule);
+				Invoke(designer, ReportExplorerCommands.SelectControlsWithFormattingRule);
+				Assert.Equal(new object[] { designer.Label }, Selection(designer));
+				Invoke(designer, ReportExplorerCommands.PurgeFormattingRules);
+				Assert.Equal(new[] { rule }, designer.Report.FormattingRuleSheet);
+			}
+		}
 	}
 }

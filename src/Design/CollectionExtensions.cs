@@ -1,8 +1,12 @@
 /*
- * Small queries the commands make of their lists: whether every item of a list passes a test.
+ * Small queries the commands make of their lists: whether every item of a list passes a test,
+ * and the names of a list of styles.
  */
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public static class CollectionExtensions {
@@ -11,6 +15,9 @@ namespace DevExpress.XtraReports.Design {
 				if(!match(item))
 					return false;
 			return true;
+		}
+		public static string[] GetNames(this List<XRControlStyle> styles) {
+			return styles.Select(style => style.Name).ToArray();
 		}
 	}
 }

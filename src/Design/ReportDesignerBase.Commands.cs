@@ -42,6 +42,12 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(sparklineExecutor, sparklineExecutor.OnCommandStatus, true, SparklineCommands.View, SparklineCommands.AddDataSource);
 			commandHandler.AddCommandExecutor(new PageCommandExecutor(fDesignerHost), null, true, PageCommands.PaperKind, PageCommands.Orientation, PageCommands.Margins);
 			commandHandler.AddCommandExecutor(new PageSetupCommandExecutor(fDesignerHost), null, true, PageCommands.PageSetup);
+			commandHandler.AddCommandExecutor(new ReportExplorerCommandExecutor(fDesignerHost), null, true, ReportExplorerCommands.AddStyle, ReportExplorerCommands.DeleteStyle,
+				ReportExplorerCommands.EditStyles, ReportExplorerCommands.CloneStyle, ReportExplorerCommands.PurgeStyles, ReportExplorerCommands.ClearStyles,
+				ReportExplorerCommands.SelectControlsWithStyle, ReportExplorerCommands.AddFormattingRule, ReportExplorerCommands.DeleteFormattingRule,
+				ReportExplorerCommands.EditFormattingRules, ReportExplorerCommands.CloneFormattingRule, ReportExplorerCommands.PurgeFormattingRules,
+				ReportExplorerCommands.ClearFormattingRules, ReportExplorerCommands.SelectControlsWithFormattingRule, ReportExplorerCommands.AddDataSource,
+				ReportExplorerCommands.AssignStyleToXRControl, ReportExplorerCommands.AssignRuleToXRControl);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		void OnConvertToTableStatus(object sender, EventArgs e) {
