@@ -315,5 +315,13 @@ namespace Tests {
 				Assert.Equal(new[] { rule }, designer.Report.FormattingRuleSheet);
 			}
 		}
+			[Fact]
+		public void EditStylesOpensTheStyleSheetDialogOfTheReport() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				AcceptDialog<StyleSheetEditorForm>(form => form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First(button => button.Text == "Add").PerformClick());
+				Invoke(designer, UICommands.EditStyles);
+				Assert.NotNull(designer.Report.StyleSheet.Single().Site);
+			}
+		}
 	}
 }

@@ -9,13 +9,7 @@ using System.ComponentModel.Design;
 using DevExpress.Utils.Design;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraPrinting.Native;
-using DevExpress.XtraRichEdit.Commands;
-using DevExpress.Office.History;
 using DevExpress.XtraReports.Design.Commands;
-using DevExpress.XtraReports.Design.Parameters;
-using DevExpress.XtraReports.Design.Resources;
-using DevExpress.XtraReports.Design.FieldListModel;
-using DevExpress.XtraReports.ExpressionEditor;
 using DevExpress.XtraReports.Design.View;
 namespace DevExpress.XtraReports.Design.Commands
 {
