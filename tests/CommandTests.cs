@@ -323,5 +323,15 @@ namespace Tests {
 				Assert.NotNull(designer.Report.StyleSheet.Single().Site);
 			}
 		}
+			[Fact]
+		public void NavigateToControlIsOfferedForAControlButNotForTheReport() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				MenuCommand navigate = FindCommand(designer, UICommands.NavigateToControl);
+				Select(designer, designer.Label);
+				Assert.True(navigate.Enabled);
+				Select(designer, designer.Report);
+				Assert.False(navigate.Enabled);
+			}
+		}
 	}
 }

@@ -49,6 +49,8 @@ namespace DevExpress.XtraReports.Design {
 				ReportExplorerCommands.ClearFormattingRules, ReportExplorerCommands.SelectControlsWithFormattingRule, ReportExplorerCommands.AddDataSource,
 				ReportExplorerCommands.AssignStyleToXRControl, ReportExplorerCommands.AssignRuleToXRControl);
 			commandHandler.AddCommandExecutor(new EditStylesCommandExecutor(fDesignerHost), null, true, UICommands.EditStyles);
+			NavigateToControlCommandExecutor navigateExecutor = new NavigateToControlCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(navigateExecutor, navigateExecutor.OnStatus, true, UICommands.NavigateToControl);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		void OnConvertToTableStatus(object sender, EventArgs e) {
