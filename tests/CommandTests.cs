@@ -333,5 +333,26 @@ namespace Tests {
 				Assert.False(navigate.Enabled);
 			}
 		}
+			[Fact]
+		public void InsertBandCommandsAddABandOfTheirKindOnceAndReorderMovesItPastItsLike() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Invoke(designer, BandCommands.InsertPageHeaderBand);
+				PageHeaderBand header = Assert.IsType<PageHeaderBand>(Selection(designer).Single());
+				Assert.NotNull(header.Site);
+				Assert.False(FindCommand(designer, BandCommands.InsertPageHeaderBand).Enabled);
+				Invoke(designer, BandCommands.InsertPageHeaderBand);
+				Invoke(designer, BandCommands.InsertGroupHeaderBand);
+				GroupHeaderBand first = (GroupHeaderBand)Selection(designer).Single();
+				Invoke(designer, BandCommands.InsertGroupHeaderBand);
+				GroupHeaderBand second = (GroupHeaderBand)Selection(designer).Single();
+				second.Level = 1;
+				Invoke(designer, ReorderBandsCommands.MoveUp);
+				Assert.Equal(new Band[] { designer.Label.Band, header, second, first }, designer.Report.Bands);
+				Assert.Equal(new[] { 1, 0 }, new[] { first.Level, second.Level });
+				Select(designer, designer.Label.Band);
+				Invoke(designer, BandCommands.InsertSubBand);
+				Assert.Same(Selection(designer).Single(), designer.Label.Band.SubBands.Single());
+			}
+		}
 	}
 }

@@ -51,6 +51,12 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(new EditStylesCommandExecutor(fDesignerHost), null, true, UICommands.EditStyles);
 			NavigateToControlCommandExecutor navigateExecutor = new NavigateToControlCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(navigateExecutor, navigateExecutor.OnStatus, true, UICommands.NavigateToControl);
+			InsertBandCommandExecutor insertBandExecutor = new InsertBandCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(insertBandExecutor, insertBandExecutor.OnStatus, true, BandCommands.InsertTopMarginBand, BandCommands.InsertBottomMarginBand,
+				BandCommands.InsertReportHeaderBand, BandCommands.InsertReportFooterBand, BandCommands.InsertPageHeaderBand, BandCommands.InsertPageFooterBand,
+				BandCommands.InsertGroupHeaderBand, BandCommands.InsertGroupFooterBand, BandCommands.InsertDetailBand, BandCommands.InsertDetailReportBand,
+				BandCommands.InsertSubBand, BandCommands.InsertVerticalDetailBand, BandCommands.InsertVerticalHeaderBand, BandCommands.InsertVerticalTotalBand);
+			commandHandler.AddCommandExecutor(new ReorderBandsCommandExecutor(fDesignerHost), null, true, ReorderBandsCommands.MoveUp, ReorderBandsCommands.MoveDown);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		void OnConvertToTableStatus(object sender, EventArgs e) {
