@@ -11,6 +11,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.BarCode.Native;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.Sparkline;
+using DevExpress.Data.Browsing;
 using DevExpress.Utils.Frames;
 using DevExpress.XtraPrinting.Native;
 using System.Drawing.Printing;
@@ -352,6 +353,28 @@ namespace Tests {
 				Select(designer, designer.Label.Band);
 				Invoke(designer, BandCommands.InsertSubBand);
 				Assert.Same(Selection(designer).Single(), designer.Label.Band.SubBands.Single());
+			}
+		}
+			[Fact]
+		public void DroppedFieldsBecomeBoundControlsDirectlyOrThroughTheDropMenu() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band detail = designer.Label.Band;
+				DataInfo[] fields = { new DataInfo(null, "Name", "Name"), new DataInfo(null, "Price", "Price") };
+				Invoke(designer, BandCommands.BindFieldToXRLabel, new PointF(10, 20), new[] { fields[1] }, detail);
+				XRLabel label = Assert.IsType<XRLabel>(Selection(designer).Single());
+				Assert.Equal("[Price]", label.ExpressionBindings.Single().Expression);
+				Assert.Equal(new PointF(10, 20), label.BoundsF.Location);
+				Assert.Same(detail, label.Parent);
+				IDictionaryService dictionary = designer.Panel.GetService<IDictionaryService>();
+				dictionary.SetValue("DataInfos", fields);
+				dictionary.SetValue("TargetControl", detail);
+				ReportMenuCommandService menuService = (ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>();
+				menuService.ShowContextMenu(MenuCommandServiceCommands.FieldDropMenu, 0, 40);
+				menuService.ContextMenu.Items.Cast<ToolStripItem>().Single(item => item.Text == "Table with Field Names").PerformClick();
+				menuService.ContextMenu.Close();
+				XRTable table = Assert.IsType<XRTable>(Selection(designer).Single());
+				Assert.Equal(new[] { "Name", "Price" }, table.Rows.FirstRow.Cells.Select(cell => cell.Text));
+				Assert.NotNull(table.Rows.FirstRow.Cells[1].Site);
 			}
 		}
 	}

@@ -1,8 +1,9 @@
 /*
  * Registers the designer's command executors with the command handler, each with its status
- * handler, and refreshes the commands' status when the selection changes. Executors of commands
- * that act on the selected controls get a status that enables them while any control is
- * selected and checks them by the primary selection's state.
+ * handler, gives the host the dictionary the field drop menu reads its fields from, and refreshes
+ * the commands' status when the selection changes. Executors of commands that act on the selected
+ * controls get a status that enables them while any control is selected and checks them by the
+ * primary selection's state.
  */
 using System;
 using System.ComponentModel.Design;
@@ -17,6 +18,8 @@ namespace DevExpress.XtraReports.Design {
 		protected virtual void ActivateMenuCommands() {
 			if(commandHandler == null)
 				return;
+			if(fDesignerHost.GetService<IDictionaryService>() == null)
+				fDesignerHost.AddService(typeof(IDictionaryService), new DictionaryService());
 			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
 			if(selectionService != null)
 				selectionService.SelectionChanged += (sender, e) => commandHandler.UpdateCommandStatus();
@@ -57,6 +60,8 @@ namespace DevExpress.XtraReports.Design {
 				BandCommands.InsertGroupHeaderBand, BandCommands.InsertGroupFooterBand, BandCommands.InsertDetailBand, BandCommands.InsertDetailReportBand,
 				BandCommands.InsertSubBand, BandCommands.InsertVerticalDetailBand, BandCommands.InsertVerticalHeaderBand, BandCommands.InsertVerticalTotalBand);
 			commandHandler.AddCommandExecutor(new ReorderBandsCommandExecutor(fDesignerHost), null, true, ReorderBandsCommands.MoveUp, ReorderBandsCommands.MoveDown);
+			commandHandler.AddCommandExecutor(new BindFieldCommandExecutor(fDesignerHost), null, true, BandCommands.BindFieldToXRLabel, BandCommands.BindFieldToXRCheckBox,
+				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		void OnConvertToTableStatus(object sender, EventArgs e) {

@@ -1,8 +1,8 @@
 /*
- * Stand-in for the reporting engine's control settings the commands read and change: whether the
- * control grows or shrinks to its content, and its lock in the end-user designer (a control is
- * locked when it or one of its parents is). A disposed control leaves its parent. Its designer is
- * the project's control designer.
+ * Stand-in for the reporting engine's control settings the commands read and change: its
+ * expression bindings, whether the control grows or shrinks to its content, and its lock in the
+ * end-user designer (a control is locked when it or one of its parents is). A disposed control
+ * leaves its parent. Its designer is the project's control designer.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -10,6 +10,9 @@ using System.ComponentModel.Design;
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRControlDesigner, Designer", typeof(IDesigner))]
 	public partial class XRControl {
+		ExpressionBindingCollection expressionBindings;
+		[Browsable(false)]
+		public ExpressionBindingCollection ExpressionBindings { get { return expressionBindings ?? (expressionBindings = new ExpressionBindingCollection()); } }
 		public bool LockedInUserDesigner { get; set; }
 		public bool CanGrow { get; set; } = true;
 		public bool CanShrink { get; set; }

@@ -1,0 +1,16 @@
+/*
+ * Stand-in for the data layer's description of a field dragged from the field list: the data
+ * source, the member path within it and the name shown for it.
+ */
+namespace DevExpress.Data.Browsing {
+	public partial class DataInfo {
+		public DataInfo(object source, string member, string displayName) {
+			Source = source;
+			Member = member;
+			DisplayName = displayName;
+		}
+		public object Source { get; }
+		public string Member { get; }
+		public string DisplayName { get; }
+	}
+}
