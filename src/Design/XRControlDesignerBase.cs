@@ -27,6 +27,9 @@ namespace DevExpress.XtraReports.Design {
 		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component, PropertyDescriptor property, object oldValue, object newValue) {
 			changeService?.OnComponentChanged(component, property, oldValue, newValue);
 		}
+		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component, string propName, object oldValue, object newValue) {
+			changeService?.OnComponentChanged(component, GetProperty(component, propName), oldValue, newValue);
+		}
 		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component) {
 			changeService?.OnComponentChanged(component, null, null, null);
 		}

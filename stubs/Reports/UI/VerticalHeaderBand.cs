@@ -2,7 +2,7 @@
  * Stand-in for the reporting engine's VerticalHeader band.
  */
 namespace DevExpress.XtraReports.UI {
-	public partial class VerticalHeaderBand : Band {
+	public partial class VerticalHeaderBand : VerticalBand {
 		public override BandKind BandKind { get { return BandKind.VerticalHeader; } }
 	}
 }
