@@ -1,6 +1,6 @@
 /*
- * Change notifications the commands raise through the control designers: before and after a
- * control's child collection changes, and for one property of many components at once.
+ * Change notifications the commands raise through the control designers: for one property of many
+ * components at once.
  */
 using System.Collections;
 using System.ComponentModel;
@@ -9,12 +9,6 @@ using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public partial class XRControlDesignerBase {
-		public static void RaiseCollectionChanging(XRControl control, IComponentChangeService changeService) {
-			RaiseComponentChanging(changeService, control, "Controls");
-		}
-		public static void RaiseCollectionChanged(XRControl control, IComponentChangeService changeService) {
-			RaiseComponentChanged(changeService, control, "Controls", null, null);
-		}
 		public static void RaiseComponentsChanging(IComponentChangeService changeService, IEnumerable components, params string[] propNames) {
 			foreach(IComponent component in components)
 				foreach(string propName in propNames)

@@ -8,9 +8,6 @@ using System.Linq;
 
 namespace DevExpress.XtraReports.UI {
 	public abstract partial class Band {
-		SubBandCollection subBands;
-		[Browsable(false)]
-		public SubBandCollection SubBands { get { return subBands ?? (subBands = new SubBandCollection(this)); } }
 		[Browsable(false)]
 		public bool HasSubBands { get { return subBands != null && subBands.Count > 0; } }
 		[Browsable(false)]

@@ -16,12 +16,6 @@ namespace DevExpress.XtraReports.UI {
 		public bool LockedInUserDesigner { get; set; }
 		public bool CanGrow { get; set; } = true;
 		public bool CanShrink { get; set; }
-		[Browsable(false)]
-		protected override void Dispose(bool disposing) {
-			if(disposing && Parent != null)
-				Parent.Controls.Remove(this);
-			base.Dispose(disposing);
-		}
 		public bool ActualLockedInUserDesigner { get { return LockedInUserDesigner || Parent != null && Parent.ActualLockedInUserDesigner; } }
 	}
 }

@@ -7,11 +7,8 @@ using System.ComponentModel;
 namespace DevExpress.XtraReports.UI {
 	public partial class XRControl {
 		XRBindingCollection dataBindings;
-		ExpressionBindingCollection expressionBindings;
 		[Browsable(false)]
 		public XRBindingCollection DataBindings { get { return dataBindings ?? (dataBindings = new XRBindingCollection()); } }
-		[Browsable(false)]
-		public ExpressionBindingCollection ExpressionBindings { get { return expressionBindings ?? (expressionBindings = new ExpressionBindingCollection()); } }
 		internal virtual void AddChild(XRControl child) {
 			Controls.Add(child);
 		}

@@ -9,6 +9,5 @@ namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
 		public SnappingMode SnappingMode { get; set; } = SnappingMode.SnapToGrid;
 		public float SnapGridSize { get; set; } = 12.5f;
-		public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
 	}
 }
