@@ -1,0 +1,92 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing.Design;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	// Opens a property's editor the way the property grid does: the editor named by the property,
+	// a context on the component, and an editor service that drives the dialog or drop-down shown.
+	sealed class GridEditorService : ITypeDescriptorContext, IWindowsFormsEditorService {
+		readonly IServiceProvider host;
+		readonly object component;
+		readonly PropertyDescriptor property;
+		public Func<Form, DialogResult> Dialog;
+		public Action<Control> DropDown;
+		public GridEditorService(OpenDesigner designer, object component, string propertyName) {
+			host = designer.Host;
+			this.component = component;
+			property = TypeDescriptor.GetProperties(component)[propertyName];
+		}
+		public UITypeEditor Editor { get { return (UITypeEditor)property.GetEditor(typeof(UITypeEditor)); } }
+		public object Edit() {
+			return Edit(property.GetValue(component));
+		}
+		public object Edit(object value) {
+			return Editor.EditValue(this, this, value);
+		}
+		public IContainer Container { get { return ((IDesignerHost)host.GetService(typeof(IDesignerHost))).Container; } }
+		public object Instance { get { return component; } }
+		public PropertyDescriptor PropertyDescriptor { get { return property; } }
+		public void OnComponentChanged() {
+			((IComponentChangeService)GetService(typeof(IComponentChangeService))).OnComponentChanged(component, property, null, null);
+		}
+		public bool OnComponentChanging() {
+			((IComponentChangeService)GetService(typeof(IComponentChangeService))).OnComponentChanging(component, property);
+			return true;
+		}
+		public object GetService(Type serviceType) {
+			return serviceType == typeof(IWindowsFormsEditorService) ? this : host.GetService(serviceType);
+		}
+		public void CloseDropDown() {
+		}
+		void IWindowsFormsEditorService.DropDownControl(Control control) {
+			DropDown(control);
+		}
+		DialogResult IWindowsFormsEditorService.ShowDialog(Form dialog) {
+			dialog.Show();
+			try {
+				return Dialog(dialog);
+			} finally {
+				dialog.Hide();
+			}
+		}
+		public static void Click(Control owner, string name) {
+			((Button)owner.Controls.Find(name, true).Single()).PerformClick();
+		}
+	}
+
+	public class EditorTests {
+		[Fact]
+		public void SubBandsEditorAddsASubBandOnOkAndDropsItOnCancel() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band detail = designer.Report.Bands[0];
+				GridEditorService grid = new GridEditorService(designer, detail, "SubBands");
+				Assert.IsType<SubBandCollectionEditor>(grid.Editor);
+				grid.Dialog = form => {
+					Assert.Equal("Sub-Band Collection Editor", form.Text);
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.OK;
+				};
+				Assert.Same(detail.SubBands, grid.Edit());
+				SubBand subBand = Assert.Single(detail.SubBands);
+				Assert.Contains(subBand, designer.Host.Container.Components.Cast<IComponent>());
+				Assert.Same(detail, subBand.Parent);
+				grid.Dialog = form => {
+					GridEditorService.Click(form, "removeButton");
+					GridEditorService.Click(form, "addButton");
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.Cancel;
+				};
+				grid.Edit();
+				Assert.Same(subBand, Assert.Single(detail.SubBands));
+				Assert.Equal(1, designer.Host.Container.Components.OfType<SubBand>().Count());
+			}
+		}
+	}
+}
