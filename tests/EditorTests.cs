@@ -88,5 +88,39 @@ namespace Tests {
 				Assert.Equal(1, designer.Host.Container.Components.OfType<SubBand>().Count());
 			}
 		}
+		[Fact]
+		public void ControlParametersEditorNamesEachNewParameterAfterTheNamesInUse() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab" };
+				crossTab.Parameters.Add(new XRControlParameter() { Name = "xrControlParameter1" });
+				designer.Report.Bands[0].Controls.Add(crossTab);
+				designer.Host.Container.Add(crossTab, crossTab.Name);
+				GridEditorService grid = new GridEditorService(designer, crossTab, "Parameters");
+				grid.Dialog = form => {
+					GridEditorService.Click(form, "addButton");
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				Assert.Equal(new[] { "xrControlParameter1", "xrControlParameter2", "xrControlParameter3" }, crossTab.Parameters.Select(p => p.Name));
+			}
+		}
+		[Fact]
+		public void ParameterBindingsEditorShowsItsOwnDialogAndKeepsTheAddedBinding() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRSubreport subreport = new XRSubreport() { Name = "subreport" };
+				designer.Report.Bands[0].Controls.Add(subreport);
+				designer.Host.Container.Add(subreport, subreport.Name);
+				GridEditorService grid = new GridEditorService(designer, subreport, "ParameterBindings");
+				grid.Dialog = form => {
+					Assert.IsType<ParameterBindingCollectionEditorForm>(form);
+					Assert.Equal("Parameter Binding Collection Editor", form.Text);
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				Assert.Single(subreport.ParameterBindings);
+			}
+		}
 	}
 }

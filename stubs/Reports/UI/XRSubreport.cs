@@ -1,0 +1,14 @@
+/*
+ * Stand-in for the reporting engine's subreport control: a control that prints another report,
+ * with the bindings that pass values to that report's parameters.
+ */
+using System.ComponentModel;
+using System.Drawing.Design;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class XRSubreport : XRControl {
+		readonly ParameterBindingCollection parameterBindings = new ParameterBindingCollection();
+		[Editor("DevExpress.XtraReports.Design.ParameterBindingCollectionEditor, Designer", typeof(UITypeEditor))]
+		public ParameterBindingCollection ParameterBindings { get { return parameterBindings; } }
+	}
+}
