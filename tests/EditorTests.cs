@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
 using Xunit;
 
 namespace Tests {
@@ -120,6 +121,30 @@ namespace Tests {
 				};
 				grid.Edit();
 				Assert.Single(subreport.ParameterBindings);
+			}
+		}
+		[Fact]
+		public void CrossTabFieldsEditorEditsACopyAndWritesItBackOnlyOnOk() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab" };
+				crossTab.RowFields.Add(new CrossTabRowField() { FieldName = "Country" });
+				designer.Report.Bands[0].Controls.Add(crossTab);
+				designer.Host.Container.Add(crossTab, crossTab.Name);
+				GridEditorService grid = new GridEditorService(designer, crossTab, "RowFields");
+				grid.Dialog = form => {
+					GridEditorService.Click(form, "addButton");
+					Assert.Single(crossTab.RowFields);
+					return DialogResult.Cancel;
+				};
+				grid.Edit();
+				Assert.Equal("Country", Assert.Single(crossTab.RowFields).FieldName);
+				grid.Dialog = form => {
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				Assert.Equal(2, crossTab.RowFields.Count);
+				Assert.Empty(crossTab.DataFields);
 			}
 		}
 	}
