@@ -147,5 +147,21 @@ namespace Tests {
 				Assert.Empty(crossTab.DataFields);
 			}
 		}
+		[Fact]
+		public void CalculatedFieldsEditorCreatesTheFieldInTheDesignerAndSelectsIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService grid = new GridEditorService(designer, designer.Report, "CalculatedFields");
+				ISelectionService selection = (ISelectionService)designer.Host.GetService(typeof(ISelectionService));
+				grid.Dialog = form => {
+					Assert.IsType<CalculatedFieldCollectionEditorForm>(form);
+					GridEditorService.Click(form, "addButton");
+					Assert.Same(designer.Report.CalculatedFields[0], selection.PrimarySelection);
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				CalculatedField field = Assert.Single(designer.Report.CalculatedFields);
+				Assert.Contains(field, designer.Host.Container.Components.Cast<IComponent>());
+			}
+		}
 	}
 }

@@ -8,7 +8,6 @@ using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraPrinting;
 using DevExpress.Data.Design;
 using DevExpress.Data.Browsing.Design;
-using DevExpress.XtraReports.Design.FilterString;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.Utils.UI;
 using DevExpress.XtraTreeList.Nodes;

@@ -1,0 +1,12 @@
+/*
+ * Stand-in for the UI suite's tree list node: a row of a tree list, with the id that is its
+ * index in the list's data source.
+ */
+namespace DevExpress.XtraTreeList.Nodes {
+	public partial class TreeListNode {
+		public TreeListNode(int id) {
+			Id = id;
+		}
+		public int Id { get; }
+	}
+}
