@@ -163,5 +163,53 @@ namespace Tests {
 				Assert.Contains(field, designer.Host.Container.Components.Cast<IComponent>());
 			}
 		}
+		static GroupHeaderBand AddGroupHeader(OpenDesigner designer, string fieldName) {
+			System.Data.DataSet dataSet = new System.Data.DataSet("Shop");
+			System.Data.DataTable products = dataSet.Tables.Add("Products");
+			products.Columns.Add("Name", typeof(string));
+			products.Columns.Add("Price", typeof(decimal));
+			designer.Report.DataSource = dataSet;
+			designer.Report.DataMember = "Products";
+			GroupHeaderBand groupHeader = new GroupHeaderBand() { Name = "groupHeader" };
+			groupHeader.GroupFields.Add(new GroupField() { FieldName = fieldName });
+			designer.Report.Bands.Add(groupHeader);
+			designer.Host.Container.Add(groupHeader, groupHeader.Name);
+			((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).SetSelectedComponents(new[] { groupHeader });
+			return groupHeader;
+		}
+		[Fact]
+		public void GroupFieldsEditorListsEachFieldByIndexAndFieldName() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GroupHeaderBand groupHeader = AddGroupHeader(designer, "Name");
+				GridEditorService grid = new GridEditorService(designer, groupHeader, "GroupFields");
+				grid.Dialog = form => {
+					GridEditorService.Click(form, "addButton");
+					ListBox items = (ListBox)form.Controls.Find("itemList", true).Single();
+					Assert.Equal(new[] { "0 - Name", "1" }, items.Items.Cast<string>());
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				Assert.Equal(2, groupHeader.GroupFields.Count);
+			}
+		}
+		[Fact]
+		public void FieldNameEditorPicksAFieldOfTheReportsDataMember() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GroupField groupField = AddGroupHeader(designer, "Name").GroupFields[0];
+				GridEditorService grid = new GridEditorService(designer, groupField, "FieldName");
+				Assert.IsType<FieldNameEditor>(grid.Editor);
+				grid.DropDown = picker => {
+					using(Form host = new Form()) {
+						host.Controls.Add(picker);
+						host.Show();
+						TreeView tree = (TreeView)picker.Controls.Find("treeView", true).Single();
+						Assert.Equal("Products.Name", tree.SelectedNode.Name);
+						tree.SelectedNode = tree.Nodes.Find("Products.Price", true).Single();
+						host.Controls.Remove(picker);
+					}
+				};
+				Assert.Equal("Price", grid.Edit());
+			}
+		}
 	}
 }

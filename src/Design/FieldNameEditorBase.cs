@@ -8,10 +8,7 @@ using DevExpress.Data.Browsing.Design;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraReports.Services;
 using DevExpress.XtraReports.Design;
-using DevExpress.DataAccess.DataSourceWizard.Services;
-using DevExpress.DataAccess.Design;
 
 namespace DevExpress.XtraReports.Design {
 	using System.Windows.Forms;
@@ -53,7 +50,7 @@ namespace DevExpress.XtraReports.Design {
 	public class CrossTabFieldNameEditor : FieldNameEditorBase {
 		protected override Pair<object, string> GetDataInfo(IServiceProvider provider, ITypeDescriptorContext context) {
 			ISelectionService isel = provider.GetService<ISelectionService>();
-			XRCrossTab crossTab = isel.PrimarySelection is CrossTab.XRCrossTabCell ? ((CrossTab.XRCrossTabCell)isel.PrimarySelection).CrossTab : isel.PrimarySelection as XRCrossTab;
+			XRCrossTab crossTab = isel.PrimarySelection is UI.CrossTab.XRCrossTabCell ? ((UI.CrossTab.XRCrossTabCell)isel.PrimarySelection).CrossTab : isel.PrimarySelection as XRCrossTab;
 			if(crossTab == null) return new Pair<object, string>();
 			return new Pair<object, string>(crossTab.DataSource, crossTab.DataMember);
 		}

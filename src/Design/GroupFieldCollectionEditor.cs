@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Data.Design;
 using DevExpress.Utils.Design;
-using DevExpress.Utils.Extensions;
 using DevExpress.Utils.UI;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.Native;
