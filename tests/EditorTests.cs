@@ -211,5 +211,24 @@ namespace Tests {
 				Assert.Equal("Price", grid.Edit());
 			}
 		}
+		[Fact]
+		public void ReportDataMemberEditorPicksAListOfTheDataSource() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				AddGroupHeader(designer, "Name");
+				designer.Report.DataMember = string.Empty;
+				GridEditorService grid = new GridEditorService(designer, designer.Report, "DataMember");
+				grid.DropDown = control => {
+					using(Form host = new Form()) {
+						host.Controls.Add(control);
+						host.Show();
+						ListBox members = (ListBox)control;
+						Assert.Equal(new[] { "Products" }, members.Items.Cast<string>());
+						members.SelectedIndex = 0;
+						host.Controls.Remove(control);
+					}
+				};
+				Assert.Equal("Products", grid.Edit());
+			}
+		}
 	}
 }
