@@ -230,5 +230,22 @@ namespace Tests {
 				Assert.Equal("Products", grid.Edit());
 			}
 		}
+		[Fact]
+		public void FormatStringEditorReturnsThePickedStandardFormatOnOk() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService grid = new GridEditorService(designer, designer.Label, "TextFormatString");
+				grid.Dialog = form => {
+					((ListBox)form.Controls.Find("formatList", true).Single()).SelectedItem = "{0:n2}";
+					Assert.Equal("1,234.50", form.Controls.Find("previewLabel", true).Single().Text.Split('\n')[0].Trim());
+					return DialogResult.OK;
+				};
+				Assert.Equal("{0:n2}", grid.Edit());
+				grid.Dialog = form => {
+					((TextBox)form.Controls.Find("patternBox", true).Single()).Text = "{0:c2}";
+					return DialogResult.Cancel;
+				};
+				Assert.Equal("{0:n2}", grid.Edit("{0:n2}"));
+			}
+		}
 	}
 }
