@@ -6,6 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.CrossTab;
 using Xunit;
@@ -245,6 +247,24 @@ namespace Tests {
 					return DialogResult.Cancel;
 				};
 				Assert.Equal("{0:n2}", grid.Edit("{0:n2}"));
+			}
+		}
+		[Fact]
+		public void LocalizationEditorAppliesTheEditedTranslationOnOk() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Report.LocalizationItems.Add(new LocalizationItem(designer.Label, "de", "Text", "Hallo"));
+				designer.Panel.GetService<IMenuCommandService>().FindCommand(LocalizationCommands.Language).Invoke("de");
+				GridEditorService grid = new GridEditorService(designer, designer.Report, "LocalizationItems");
+				grid.Dialog = form => {
+					Assert.Equal("de", ((ComboBox)form.Controls.Find("languageBox", true).Single()).SelectedItem);
+					DataGridView rows = (DataGridView)form.Controls.Find("grid", true).Single();
+					Assert.Equal("label", Assert.Single(rows.Rows.Cast<DataGridViewRow>()).Cells["Component"].Value);
+					rows.Rows[0].Cells["Value"].Value = "Servus";
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				Assert.Equal("Servus", designer.Label.Text);
+				Assert.Equal("Servus", designer.Report.LocalizationItems.Single(item => item.Culture == "de").Value);
 			}
 		}
 	}

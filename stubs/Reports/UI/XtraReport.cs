@@ -1,7 +1,8 @@
 /*
  * Stand-in for the reporting engine's report: a component holding its bands and its translations.
  * Its root designer is the project's ReportDesigner, named the way the engine names it, so a
- * designer host that loads a report creates it.
+ * designer host that loads a report creates it; its translations are edited by the project's
+ * localization editor.
  */
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,6 +17,7 @@ namespace DevExpress.XtraReports.UI {
 		string appliedCulture = DefaultCulture;
 		public float PageWidth { get; set; } = 850;
 		[Browsable(false)]
+		[Editor("DevExpress.XtraReports.Design.LocalizationEditor, Designer", typeof(System.Drawing.Design.UITypeEditor))]
 		public LocalizationItemCollection LocalizationItems { get { return localizationItems; } }
 		public bool IsLocalized() {
 			return appliedCulture != DefaultCulture;
