@@ -267,5 +267,26 @@ namespace Tests {
 				Assert.Equal("Servus", designer.Report.LocalizationItems.Single(item => item.Culture == "de").Value);
 			}
 		}
+		[Fact]
+		public void GroupSortingSummaryEditorWritesTheDialogsChoiceIntoTheSummaryOnOk() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GroupHeaderBand groupHeader = AddGroupHeader(designer, "Name");
+				XRGroupSortingSummary summary = groupHeader.SortingSummary;
+				GridEditorService grid = new GridEditorService(designer, groupHeader, "SortingSummary");
+				grid.Dialog = form => {
+					ComboBox fields = (ComboBox)form.Controls.Find("fieldBox", true).Single();
+					Assert.Equal(new[] { "Name", "Price" }, fields.Items.Cast<string>());
+					fields.Text = "Price";
+					((CheckBox)form.Controls.Find("enabledBox", true).Single()).Checked = true;
+					((ComboBox)form.Controls.Find("sortOrderBox", true).Single()).SelectedItem = XRColumnSortOrder.Descending;
+					return DialogResult.OK;
+				};
+				Assert.Same(summary, grid.Edit());
+				Assert.True(summary.Enabled);
+				Assert.Equal("Price", summary.FieldName);
+				Assert.Equal(XRColumnSortOrder.Descending, summary.SortOrder);
+				Assert.Equal(SummaryFunc.Sum, summary.Function);
+			}
+		}
 	}
 }
