@@ -14,7 +14,8 @@ using Xunit;
 
 namespace Tests {
 	// Opens a property's editor the way the property grid does: the editor named by the property,
-	// a context on the component, and an editor service that drives the dialog or drop-down shown.
+	// a context on the component, and an editor service that drives the dialog or drop-down shown;
+	// a dialog driven to OK has its OK button clicked.
 	sealed class GridEditorService : ITypeDescriptorContext, IWindowsFormsEditorService {
 		readonly IServiceProvider host;
 		readonly object component;
@@ -54,7 +55,11 @@ namespace Tests {
 		DialogResult IWindowsFormsEditorService.ShowDialog(Form dialog) {
 			dialog.Show();
 			try {
-				return Dialog(dialog);
+				DialogResult result = Dialog(dialog);
+				Control[] okButtons = dialog.Controls.Find("okButton", true);
+				if(result == DialogResult.OK && okButtons.Length == 1)
+					((Button)okButtons[0]).PerformClick();
+				return result;
 			} finally {
 				dialog.Hide();
 			}
@@ -286,6 +291,19 @@ namespace Tests {
 				Assert.Equal("Price", summary.FieldName);
 				Assert.Equal(XRColumnSortOrder.Descending, summary.SortOrder);
 				Assert.Equal(SummaryFunc.Sum, summary.Function);
+			}
+		}
+		[Fact]
+		public void PdfPasswordEditorKeepsTheOptionsAndTheirNewPasswordsOnOk() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DevExpress.XtraPrinting.PdfExportOptions pdf = designer.Report.ExportOptions.Pdf;
+				GridEditorService grid = new GridEditorService(designer, pdf, "PasswordSecurityOptions");
+				grid.Dialog = form => {
+					form.Controls.Find("openPasswordBox", true).Single().Text = "secret";
+					return DialogResult.OK;
+				};
+				Assert.Same(pdf.PasswordSecurityOptions, grid.Edit());
+				Assert.Equal("secret", pdf.PasswordSecurityOptions.OpenPassword);
 			}
 		}
 	}
