@@ -306,5 +306,23 @@ namespace Tests {
 				Assert.Equal("secret", pdf.PasswordSecurityOptions.OpenPassword);
 			}
 		}
+		[Fact]
+		public void WatermarkEditorCopiesTheEditedWatermarkIntoTheReportsOne() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DevExpress.XtraPrinting.Drawing.Watermark watermark = designer.Report.Watermark;
+				int changes = 0;
+				((IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService))).ComponentChanged += (s, e) => changes++;
+				GridEditorService grid = new GridEditorService(designer, designer.Report, "Watermark");
+				grid.Dialog = form => {
+					form.Controls.Find("textBox", true).Single().Text = "Draft";
+					return DialogResult.OK;
+				};
+				Assert.Same(watermark, grid.Edit());
+				Assert.Equal("Draft", watermark.Text);
+				Assert.Equal(1, changes);
+				grid.Edit();
+				Assert.Equal(1, changes);
+			}
+		}
 	}
 }
