@@ -16,7 +16,7 @@ namespace Tests {
 	// Opens a property's editor the way the property grid does: the editor named by the property,
 	// a context on the component, and an editor service that drives the dialog or drop-down shown;
 	// a dialog driven to OK has its OK button clicked.
-	sealed class GridEditorService : ITypeDescriptorContext, IWindowsFormsEditorService {
+	sealed class GridEditorService : ITypeDescriptorContext, IWindowsFormsEditorService, IUIService {
 		readonly IServiceProvider host;
 		readonly object component;
 		readonly PropertyDescriptor property;
@@ -64,6 +64,26 @@ namespace Tests {
 				dialog.Hide();
 			}
 		}
+		// Dialogs shown through the host's UI service are driven the same way.
+		public GridEditorService ServeHostDialogs() {
+			((IServiceContainer)host.GetService(typeof(IServiceContainer))).AddService(typeof(IUIService), this);
+			return this;
+		}
+		DialogResult IUIService.ShowDialog(Form form) {
+			return ((IWindowsFormsEditorService)this).ShowDialog(form);
+		}
+		System.Collections.IDictionary IUIService.Styles { get { return new System.Collections.Hashtable(); } }
+		bool IUIService.CanShowComponentEditor(object component) { return false; }
+		IWin32Window IUIService.GetDialogOwnerWindow() { return null; }
+		void IUIService.SetUIDirty() { }
+		bool IUIService.ShowComponentEditor(object component, IWin32Window parent) { return false; }
+		void IUIService.ShowError(string message) { throw new InvalidOperationException(message); }
+		void IUIService.ShowError(Exception ex) { throw ex; }
+		void IUIService.ShowError(Exception ex, string message) { throw new InvalidOperationException(message, ex); }
+		void IUIService.ShowMessage(string message) { }
+		void IUIService.ShowMessage(string message, string caption) { }
+		DialogResult IUIService.ShowMessage(string message, string caption, MessageBoxButtons buttons) { return DialogResult.OK; }
+		bool IUIService.ShowToolWindow(Guid toolWindow) { return false; }
 		public static void Click(Control owner, string name) {
 			((Button)owner.Controls.Find(name, true).Single()).PerformClick();
 		}
@@ -322,6 +342,43 @@ namespace Tests {
 				Assert.Equal(1, changes);
 				grid.Edit();
 				Assert.Equal(1, changes);
+			}
+		}
+		[Fact]
+		public void FormattingRulesEditorGivesTheControlTheRulesMovedToItsListOnOk() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				FormattingRule rule = new FormattingRule() { Name = "highlight" };
+				designer.Report.FormattingRuleSheet.Add(rule);
+				GridEditorService grid = new GridEditorService(designer, designer.Label, "FormattingRules").ServeHostDialogs();
+				grid.Dialog = form => {
+					((ListBox)form.Controls.Find("availableList", true).Single()).SelectedItem = rule;
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.Cancel;
+				};
+				grid.Edit();
+				Assert.Empty(designer.Label.FormattingRules);
+				grid.Dialog = form => {
+					((ListBox)form.Controls.Find("availableList", true).Single()).SelectedItem = rule;
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.OK;
+				};
+				Assert.Same(designer.Label.FormattingRules, grid.Edit());
+				Assert.Same(rule, Assert.Single(designer.Label.FormattingRules));
+			}
+		}
+		[Fact]
+		public void RuleSheetAndStyleSheetEditorsAddAComponentToTheDesignerAndTheSheet() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				foreach(string property in new[] { "FormattingRuleSheet", "StyleSheet" }) {
+					GridEditorService grid = new GridEditorService(designer, designer.Report, property);
+					grid.Dialog = form => {
+						GridEditorService.Click(form, "addButton");
+						return DialogResult.OK;
+					};
+					grid.Edit();
+				}
+				Assert.Contains(Assert.Single(designer.Report.FormattingRuleSheet), designer.Host.Container.Components.Cast<IComponent>());
+				Assert.Contains(Assert.Single(designer.Report.StyleSheet), designer.Host.Container.Components.Cast<IComponent>());
 			}
 		}
 	}

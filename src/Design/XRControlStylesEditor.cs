@@ -10,9 +10,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraPrinting.Design;
 using DevExpress.XtraPrinting.Native;
-using DevExpress.Utils.Internal;
 using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.Design {

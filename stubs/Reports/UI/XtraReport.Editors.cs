@@ -1,6 +1,7 @@
 /*
- * Stand-in for the reporting engine's report: its calculated fields, edited in the designer by
- * the project's calculated field collection editor.
+ * Stand-in for the reporting engine's report: its calculated fields, formatting rule sheet and
+ * style sheet, edited in the designer by the project's calculated field, rule sheet and style
+ * sheet editors.
  */
 using System.ComponentModel;
 using System.Drawing.Design;
@@ -10,5 +11,11 @@ namespace DevExpress.XtraReports.UI {
 		readonly CalculatedFieldCollection calculatedFields = new CalculatedFieldCollection();
 		[Editor("DevExpress.XtraReports.Design.CalculatedFieldCollectionEditor, Designer", typeof(UITypeEditor))]
 		public CalculatedFieldCollection CalculatedFields { get { return calculatedFields; } }
+		readonly FormattingRuleSheet formattingRuleSheet = new FormattingRuleSheet();
+		[Editor("DevExpress.XtraReports.Design.FormattingRuleSheetEditor, Designer", typeof(UITypeEditor))]
+		public FormattingRuleSheet FormattingRuleSheet { get { return formattingRuleSheet; } }
+		readonly XRControlStyleSheet styleSheet = new XRControlStyleSheet();
+		[Editor("DevExpress.XtraReports.Design.XRControlStylesEditor, Designer", typeof(UITypeEditor))]
+		public XRControlStyleSheet StyleSheet { get { return styleSheet; } }
 	}
 }

@@ -1,0 +1,18 @@
+/*
+ * Shows a modal dialog for the designer: through the designer's UI service when the given
+ * provider has one, else on its own.
+ */
+using System;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+
+namespace DevExpress.XtraReports.Design {
+	public static class DialogRunner {
+		public static DialogResult ShowDialog(Form form, IServiceProvider provider) {
+			IUIService uiService = provider != null ? provider.GetService(typeof(IUIService)) as IUIService : null;
+			if(uiService != null)
+				return uiService.ShowDialog(form);
+			return form.ShowDialog();
+		}
+	}
+}
