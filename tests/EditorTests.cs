@@ -381,5 +381,39 @@ namespace Tests {
 				Assert.Contains(Assert.Single(designer.Report.StyleSheet), designer.Host.Container.Components.Cast<IComponent>());
 			}
 		}
+		sealed class StorageTool : DevExpress.XtraReports.Native.IReportStorageToolInteractive {
+			public string GetNewUrl() { return "new.repx"; }
+			public string SetNewData(XtraReport report, string defaultUrl) { return defaultUrl; }
+			public string[] GetStandardUrls(ITypeDescriptorContext context) { return new[] { "a.repx", "b.repx" }; }
+			public bool GetStandardUrlsSupported(ITypeDescriptorContext context) { return true; }
+		}
+		[Fact]
+		public void ReportUrlEditorPicksAStandardUrlAndNoneGivesAnEmptyUrl() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRSubreport subreport = new XRSubreport() { Name = "subreport" };
+				designer.Report.Bands[0].Controls.Add(subreport);
+				designer.Host.Container.Add(subreport, subreport.Name);
+				DevExpress.XtraReports.Native.ReportStorageServiceInteractive.RegisterTool(new StorageTool());
+				try {
+					GridEditorService grid = new GridEditorService(designer, subreport, "ReportSourceUrl");
+					string pick = "b.repx";
+					grid.DropDown = control => {
+						using(Form host = new Form()) {
+							host.Controls.Add(control);
+							host.Show();
+							ListBox picker = (ListBox)control;
+							Assert.Equal(new[] { "(none)", "a.repx", "b.repx" }, picker.Items.Cast<string>());
+							picker.SelectedItem = pick;
+							host.Controls.Remove(control);
+						}
+					};
+					Assert.Equal("b.repx", grid.Edit("a.repx"));
+					pick = "(none)";
+					Assert.Equal(string.Empty, grid.Edit("a.repx"));
+				} finally {
+					DevExpress.XtraReports.Native.ReportStorageServiceInteractive.RegisterTool(null);
+				}
+			}
+		}
 	}
 }

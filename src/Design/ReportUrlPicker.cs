@@ -4,7 +4,6 @@
  */
 namespace DevExpress.XtraReports.Design {
 	using System.Windows.Forms;
-	using DevExpress.Design.TypePickEditor;
 	using DevExpress.XtraReports.UI;
 
 	public class ReportUrlPicker : PickerBase {
