@@ -8,9 +8,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.Utils;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
