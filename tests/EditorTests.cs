@@ -84,6 +84,23 @@ namespace Tests {
 		void IUIService.ShowMessage(string message, string caption) { }
 		DialogResult IUIService.ShowMessage(string message, string caption, MessageBoxButtons buttons) { return DialogResult.OK; }
 		bool IUIService.ShowToolWindow(Guid toolWindow) { return false; }
+		// A dialog the editor shows with ShowDialog itself is driven once its modal loop idles: OK
+		// clicks its OK button, any other result closes it with that result.
+		public static void DriveModal<T>(Func<T, DialogResult> drive) where T : Form {
+			EventHandler idle = null;
+			idle = (s, e) => {
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if(form == null)
+					return;
+				Application.Idle -= idle;
+				DialogResult result = drive(form);
+				if(result == DialogResult.OK)
+					Click(form, "okButton");
+				else
+					form.DialogResult = result;
+			};
+			Application.Idle += idle;
+		}
 		public static void Click(Control owner, string name) {
 			((Button)owner.Controls.Find(name, true).Single()).PerformClick();
 		}
@@ -413,6 +430,25 @@ namespace Tests {
 				} finally {
 					DevExpress.XtraReports.Native.ReportStorageServiceInteractive.RegisterTool(null);
 				}
+			}
+		}
+		[Fact]
+		public void LookUpValuesEditorWritesTheTypedRowsBackOnOk() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DevExpress.XtraReports.Parameters.Parameter parameter = new DevExpress.XtraReports.Parameters.Parameter() { Type = typeof(int) };
+				DevExpress.XtraReports.Parameters.StaticListLookUpSettings settings = new DevExpress.XtraReports.Parameters.StaticListLookUpSettings();
+				parameter.LookUpSettings = settings;
+				designer.Host.Container.Add(parameter, "parameter");
+				GridEditorService grid = new GridEditorService(designer, settings, "LookUpValues");
+				GridEditorService.DriveModal<LookUpValuesEditorForm>(form => {
+					DataGridView rows = (DataGridView)form.Controls.Find("grid", true).Single();
+					rows.Rows.Add("7", "Seven");
+					return DialogResult.OK;
+				});
+				Assert.Same(settings.LookUpValues, grid.Edit());
+				DevExpress.XtraReports.Parameters.LookUpValue value = Assert.Single(settings.LookUpValues);
+				Assert.Equal(7, value.Value);
+				Assert.Equal("Seven", value.Description);
 			}
 		}
 	}

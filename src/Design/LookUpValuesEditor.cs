@@ -14,7 +14,6 @@ using System.ComponentModel.Design;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.Design;
 using DevExpress.LookAndFeel;
-using DevExpress.XtraReports.Designer;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.Native;
 using DevExpress.LookAndFeel.DesignService;

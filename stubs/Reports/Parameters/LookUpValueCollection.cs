@@ -1,0 +1,9 @@
+/*
+ * Stand-in for the reporting engine's list of a parameter's look-up values.
+ */
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraReports.Parameters {
+	public partial class LookUpValueCollection : Collection<LookUpValue> {
+	}
+}
