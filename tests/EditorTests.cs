@@ -451,5 +451,25 @@ namespace Tests {
 				Assert.Equal("Seven", value.Description);
 			}
 		}
+		[Fact]
+		public void ParametersEditorAddsANamedParameterOnOkAndDropsItOnCancel() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService grid = new GridEditorService(designer, designer.Report, "Parameters");
+				GridEditorService.DriveModal<DevExpress.XtraReports.Design.ParameterEditor.ReportParameterCollectionEditorForm>(form => {
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.Cancel;
+				});
+				grid.Edit();
+				Assert.Empty(designer.Report.Parameters);
+				Assert.Empty(designer.Host.Container.Components.OfType<DevExpress.XtraReports.Parameters.Parameter>());
+				GridEditorService.DriveModal<DevExpress.XtraReports.Design.ParameterEditor.ReportParameterCollectionEditorForm>(form => {
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.OK;
+				});
+				grid.Edit();
+				Assert.Equal("parameter1", Assert.Single(designer.Report.Parameters).Name);
+				Assert.Same(designer.Report.Parameters[0], designer.Host.Container.Components["parameter1"]);
+			}
+		}
 	}
 }
