@@ -85,17 +85,18 @@ namespace Tests {
 		DialogResult IUIService.ShowMessage(string message, string caption, MessageBoxButtons buttons) { return DialogResult.OK; }
 		bool IUIService.ShowToolWindow(Guid toolWindow) { return false; }
 		// A dialog the editor shows with ShowDialog itself is driven once its modal loop idles: OK
-		// clicks its OK button, any other result closes it with that result.
-		public static void DriveModal<T>(Func<T, DialogResult> drive) where T : Form {
+		// clicks its OK button where it has one, any other result closes it with that result.
+		public static void DriveModal<T>(Func<T, DialogResult> drive, Func<T, bool> match = null) where T : Form {
 			EventHandler idle = null;
 			idle = (s, e) => {
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
 				if(form == null)
 					return;
 				Application.Idle -= idle;
 				DialogResult result = drive(form);
-				if(result == DialogResult.OK)
-					Click(form, "okButton");
+				Control[] okButtons = form.Controls.Find("okButton", true);
+				if(result == DialogResult.OK && okButtons.Length == 1)
+					((Button)okButtons[0]).PerformClick();
 				else
 					form.DialogResult = result;
 			};
@@ -469,6 +470,28 @@ namespace Tests {
 				grid.Edit();
 				Assert.Equal("parameter1", Assert.Single(designer.Report.Parameters).Name);
 				Assert.Same(designer.Report.Parameters[0], designer.Host.Container.Components["parameter1"]);
+			}
+		}
+		[Fact]
+		public void FontEditorReturnsTheFontDialogsFontOnOk() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService grid = new GridEditorService(designer, designer.Label, "Font");
+				System.Drawing.Font font = new System.Drawing.Font("Arial", 12, System.Drawing.FontStyle.Bold);
+				Form designForm = (Form)designer.Tool.DesignForm;
+				GridEditorService.DriveModal<Form>(form => {
+					Descendants(form).OfType<Button>().First(button => button.Text == "OK").PerformClick();
+					return DialogResult.OK;
+				}, form => form != designForm);
+				System.Drawing.Font result = Assert.IsType<System.Drawing.Font>(grid.Edit(font));
+				Assert.Equal(font.Size, result.Size);
+				Assert.Equal(font.Style, result.Style);
+			}
+		}
+		static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) {
+			foreach(Control child in parent.Controls) {
+				yield return child;
+				foreach(Control descendant in Descendants(child))
+					yield return descendant;
 			}
 		}
 	}

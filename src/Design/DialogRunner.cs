@@ -1,6 +1,6 @@
 /*
- * Shows a modal dialog for the designer: through the designer's UI service when the given
- * provider has one, else on its own.
+ * Shows a modal dialog for the designer: a form through the designer's UI service when the given
+ * provider has one, else on its own; a common dialog on its own.
  */
 using System;
 using System.Windows.Forms;
@@ -13,6 +13,9 @@ namespace DevExpress.XtraReports.Design {
 			if(uiService != null)
 				return uiService.ShowDialog(form);
 			return form.ShowDialog();
+		}
+		public static DialogResult ShowDialog(CommonDialog dialog) {
+			return dialog.ShowDialog();
 		}
 	}
 }
