@@ -494,5 +494,19 @@ namespace Tests {
 					yield return descendant;
 			}
 		}
+		[Fact]
+		public void ImageAlignmentEditorPicksAPositionAndIsOffForAStretchedImage() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRPictureBox pictureBox = new XRPictureBox() { Name = "pictureBox" };
+				designer.Report.Bands[0].Controls.Add(pictureBox);
+				designer.Host.Container.Add(pictureBox, pictureBox.Name);
+				GridEditorService grid = new GridEditorService(designer, pictureBox, "ImageAlignment");
+				Assert.Equal(UITypeEditorEditStyle.DropDown, grid.Editor.GetEditStyle(grid));
+				grid.DropDown = control => GridEditorService.Click(control, "BottomRight");
+				Assert.Equal(DevExpress.XtraPrinting.ImageAlignment.BottomRight, grid.Edit());
+				pictureBox.Sizing = DevExpress.XtraPrinting.ImageSizeMode.StretchImage;
+				Assert.Equal(UITypeEditorEditStyle.None, grid.Editor.GetEditStyle(grid));
+			}
+		}
 	}
 }
