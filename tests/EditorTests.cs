@@ -508,5 +508,21 @@ namespace Tests {
 				Assert.Equal(UITypeEditorEditStyle.None, grid.Editor.GetEditStyle(grid));
 			}
 		}
+		[Fact]
+		public void ImageItemEditorPaintsTheItemsImageInsideAFrame() {
+			using(System.Drawing.Bitmap red = new System.Drawing.Bitmap(4, 4))
+			using(System.Drawing.Bitmap canvas = new System.Drawing.Bitmap(20, 20))
+			using(System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(canvas)) {
+				using(System.Drawing.Graphics redGraphics = System.Drawing.Graphics.FromImage(red))
+					redGraphics.Clear(System.Drawing.Color.Red);
+				graphics.Clear(System.Drawing.Color.White);
+				var item = new DevExpress.XtraPrinting.Drawing.ImageItem("image1", new DevExpress.XtraPrinting.Drawing.ImageSource(red));
+				UITypeEditor editor = (UITypeEditor)TypeDescriptor.GetEditor(item, typeof(UITypeEditor));
+				Assert.True(editor.GetPaintValueSupported(null));
+				editor.PaintValue(new PaintValueEventArgs(null, item, graphics, new System.Drawing.Rectangle(0, 0, 20, 20)));
+				Assert.Equal(System.Drawing.Color.Red.ToArgb(), canvas.GetPixel(10, 10).ToArgb());
+				Assert.NotEqual(System.Drawing.Color.White.ToArgb(), canvas.GetPixel(0, 10).ToArgb());
+			}
+		}
 	}
 }

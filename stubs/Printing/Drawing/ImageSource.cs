@@ -1,0 +1,16 @@
+/*
+ * Stand-in for the printing library's image source: an image a report shows.
+ */
+using System.Drawing;
+
+namespace DevExpress.XtraPrinting.Drawing {
+	public partial class ImageSource {
+		public ImageSource(Image image) {
+			Image = image;
+		}
+		public Image Image { get; }
+		public static bool IsNullOrEmpty(ImageSource imageSource) {
+			return imageSource == null || imageSource.Image == null;
+		}
+	}
+}
