@@ -9,6 +9,7 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraReports.Design;
+using DevExpress.DataAccess.Design;
 
 namespace DevExpress.XtraReports.Design {
 	using System.Windows.Forms;
