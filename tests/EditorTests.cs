@@ -524,5 +524,23 @@ namespace Tests {
 				Assert.NotEqual(System.Drawing.Color.White.ToArgb(), canvas.GetPixel(0, 10).ToArgb());
 			}
 		}
+		[Fact]
+		public void StyleColorEditorPaintsAColorTheStyleDoesNotSetAsEmpty() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(System.Drawing.Bitmap canvas = new System.Drawing.Bitmap(20, 20))
+			using(System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(canvas)) {
+				XRControlStyle style = new XRControlStyle();
+				designer.Report.StyleSheet.Add(style);
+				designer.Host.Container.Add(style, "style1");
+				GridEditorService grid = new GridEditorService(designer, style, "BackColor");
+				Assert.IsType<XrControlStyleColorEditor>(grid.Editor);
+				graphics.Clear(System.Drawing.Color.White);
+				grid.Editor.PaintValue(new PaintValueEventArgs(grid, System.Drawing.Color.Red, graphics, new System.Drawing.Rectangle(0, 0, 20, 20)));
+				Assert.Equal(System.Drawing.Color.White.ToArgb(), canvas.GetPixel(10, 10).ToArgb());
+				style.BackColor = System.Drawing.Color.Red;
+				grid.Editor.PaintValue(new PaintValueEventArgs(grid, System.Drawing.Color.Red, graphics, new System.Drawing.Rectangle(0, 0, 20, 20)));
+				Assert.Equal(System.Drawing.Color.Red.ToArgb(), canvas.GetPixel(10, 10).ToArgb());
+			}
+		}
 	}
 }

@@ -1,12 +1,19 @@
 /*
- * Stand-in for the reporting engine's control style: a named set of colors controls can use.
+ * Stand-in for the reporting engine's control style: a named set of colors controls can use. A
+ * color counts as set once assigned, until it is reset; the colors are edited in the designer by
+ * the project's style color editor.
  */
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRControlStyle : Component {
+		const string ColorEditor = "DevExpress.XtraReports.Design.XrControlStyleColorEditor, Designer";
 		string name;
+		Color backColor = Color.Empty;
+		Color foreColor = Color.Empty;
+		Color borderColor = Color.Empty;
 		public string Name {
 			get { return Site != null ? Site.Name : name; }
 			set {
@@ -15,7 +22,29 @@ namespace DevExpress.XtraReports.UI {
 					Site.Name = value;
 			}
 		}
-		public Color BackColor { get; set; } = Color.Empty;
-		public Color ForeColor { get; set; } = Color.Empty;
+		[Editor(ColorEditor, typeof(UITypeEditor))]
+		public Color BackColor { get { return backColor; } set { backColor = value; IsSetBackColor = true; } }
+		[Editor(ColorEditor, typeof(UITypeEditor))]
+		public Color ForeColor { get { return foreColor; } set { foreColor = value; IsSetForeColor = true; } }
+		[Editor(ColorEditor, typeof(UITypeEditor))]
+		public Color BorderColor { get { return borderColor; } set { borderColor = value; IsSetBorderColor = true; } }
+		[Browsable(false)]
+		public bool IsSetBackColor { get; private set; }
+		[Browsable(false)]
+		public bool IsSetForeColor { get; private set; }
+		[Browsable(false)]
+		public bool IsSetBorderColor { get; private set; }
+		public void ResetBackColor() {
+			backColor = Color.Empty;
+			IsSetBackColor = false;
+		}
+		public void ResetForeColor() {
+			foreColor = Color.Empty;
+			IsSetForeColor = false;
+		}
+		public void ResetBorderColor() {
+			borderColor = Color.Empty;
+			IsSetBorderColor = false;
+		}
 	}
 }
