@@ -542,5 +542,23 @@ namespace Tests {
 				Assert.Equal(System.Drawing.Color.Red.ToArgb(), canvas.GetPixel(10, 10).ToArgb());
 			}
 		}
+		[Fact]
+		public void GlyphStyleEditorReturnsTheStyleChosenWithEnter() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRCheckBox checkBox = new XRCheckBox() { Name = "checkBox" };
+				designer.Report.Bands[0].Controls.Add(checkBox);
+				designer.Host.Container.Add(checkBox, checkBox.Name);
+				GridEditorService grid = new GridEditorService(designer, checkBox, "GlyphStyle");
+				Assert.Equal(UITypeEditorEditStyle.DropDown, grid.Editor.GetEditStyle(grid));
+				grid.DropDown = control => {
+					DevExpress.XtraEditors.ImageListBoxControl picker = (DevExpress.XtraEditors.ImageListBoxControl)control;
+					Assert.Equal(DevExpress.XtraPrinting.GlyphStyle.StandardBox1, ((DevExpress.XtraEditors.Controls.ImageListBoxItem)picker.SelectedItem).Value);
+					picker.SelectedItem = DevExpress.XtraPrinting.GlyphStyle.Circle;
+					typeof(Control).GetMethod("OnPreviewKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(picker, new object[] { new PreviewKeyDownEventArgs(Keys.Return) });
+				};
+				Assert.Equal(DevExpress.XtraPrinting.GlyphStyle.Circle, grid.Edit());
+			}
+		}
 	}
 }
