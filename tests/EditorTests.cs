@@ -560,5 +560,25 @@ namespace Tests {
 				Assert.Equal(DevExpress.XtraPrinting.GlyphStyle.Circle, grid.Edit());
 			}
 		}
+		[Fact]
+		public void EditorNameEditorReturnsTheEditorChosenOnItsCategoryTab() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				EditOptions options = designer.Label.EditOptions;
+				GridEditorService grid = new GridEditorService(designer, options, "EditorName");
+				Assert.Equal(UITypeEditorEditStyle.None, grid.Editor.GetEditStyle(grid));
+				options.Enabled = true;
+				Assert.Equal(UITypeEditorEditStyle.DropDown, grid.Editor.GetEditStyle(grid));
+				grid.DropDown = control => {
+					TabControl tabs = Descendants(control).OfType<TabControl>().Single();
+					TabPage numeric = tabs.TabPages.Cast<TabPage>().Single(page => page.Text == "Numeric");
+					tabs.SelectedTab = numeric;
+					ListBox editors = Descendants(numeric).OfType<ListBox>().Single();
+					editors.SelectedIndex = 1;
+					typeof(Control).GetMethod("OnPreviewKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(editors, new object[] { new PreviewKeyDownEventArgs(Keys.Return) });
+				};
+				Assert.Equal("Decimal", grid.Edit("Text"));
+			}
+		}
 	}
 }

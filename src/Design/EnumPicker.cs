@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
