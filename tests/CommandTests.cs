@@ -319,7 +319,7 @@ namespace Tests {
 			[Fact]
 		public void EditStylesOpensTheStyleSheetDialogOfTheReport() {
 			using(OpenDesigner designer = new OpenDesigner()) {
-				AcceptDialog<StyleSheetEditorForm>(form => form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First(button => button.Text == "Add").PerformClick());
+				AcceptDialog<StyleSheetEditorForm>(form => ((Button)form.Controls.Find("addButton", true).Single()).PerformClick());
 				Invoke(designer, UICommands.EditStyles);
 				Assert.NotNull(designer.Report.StyleSheet.Single().Site);
 			}

@@ -2,9 +2,9 @@
  * Shows a modal dialog for the designer: owned by the given window, or by the designer's dialog
  * owner when a service provider is given, through the designer's UI service when it has one.
  */
-using System;
-using System.Windows.Forms;
 using System.Windows.Forms.Design;
+using System.Windows.Forms;
+using System;
 
 namespace DevExpress.XtraReports.Design {
 	public static class DialogRunner {

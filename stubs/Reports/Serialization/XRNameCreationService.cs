@@ -1,6 +1,6 @@
 /*
- * Stand-in for the reporting engine's naming of new components: the type's name, less its "XR"
- * prefix and starting in lower case, followed by the first number no existing name uses.
+ * Stand-in for the reporting engine's naming of new components: the type's name with its leading
+ * capitals lowered (XRLabel gives xrLabel), followed by the lowest number no given name has yet.
  */
 using System;
 using System.Collections.Generic;
@@ -13,14 +13,17 @@ namespace DevExpress.XtraReports.Serialization {
 			return CreateNameByType(components.Cast<IComponent>().Where(x => x.Site != null).Select(x => x.Site.Name), type);
 		}
 		public static string CreateNameByType(IEnumerable<string> names, Type type) {
-			string baseName = type.Name.StartsWith("XR") && type.Name.Length > 2 ? type.Name.Substring(2) : type.Name;
-			baseName = char.ToLowerInvariant(baseName[0]) + baseName.Substring(1);
-			HashSet<string> used = new HashSet<string>(names, StringComparer.OrdinalIgnoreCase);
-			for(int i = 1; ; i++) {
-				string name = baseName + i;
-				if(!used.Contains(name))
-					return name;
-			}
+			HashSet<string> used = new HashSet<string>(names.Where(name => name != null), StringComparer.OrdinalIgnoreCase);
+			string typeName = type.Name;
+			int upper = 0;
+			while(upper < typeName.Length && char.IsUpper(typeName[upper]))
+				upper++;
+			if(upper > 1 && upper < typeName.Length)
+				upper--;
+			string prefix = typeName.Substring(0, Math.Max(upper, 1)).ToLowerInvariant() + typeName.Substring(Math.Max(upper, 1));
+			for(int i = 1; ; i++)
+				if(!used.Contains(prefix + i))
+					return prefix + i;
 		}
 	}
 }

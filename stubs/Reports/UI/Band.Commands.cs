@@ -4,13 +4,14 @@
  */
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
 	public abstract partial class Band {
 		SubBandCollection subBands;
 		[DefaultValue(true)]
 		public bool Expanded { get; set; } = true;
-		[Browsable(false)]
+		[Editor("DevExpress.XtraReports.Design.SubBandCollectionEditor, Designer", typeof(UITypeEditor))]
 		public SubBandCollection SubBands { get { return subBands ?? (subBands = new SubBandCollection(this)); } }
 		public IEnumerable<Band> EnumBandsRecursive() {
 			yield return this;

@@ -6,8 +6,9 @@ namespace DevExpress.XtraReports.UI {
 		Sum,
 		Avg,
 		Count,
-		Min,
 		Max,
+		Min,
+		Median,
 		WeightedAvg
 	}
 }

@@ -9,12 +9,8 @@ using System.Linq;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
-		readonly XRControlStyleSheet styleSheet = new XRControlStyleSheet();
-		readonly FormattingRuleSheet formattingRuleSheet = new FormattingRuleSheet();
-		public XRControlStyleSheet StyleSheet { get { return styleSheet; } }
 		[Browsable(false)]
 		public IEnumerable<XRControlStyle> StyleContainer { get { return styleSheet; } }
-		public FormattingRuleSheet FormattingRuleSheet { get { return formattingRuleSheet; } }
 		public IEnumerable<T> AllControls<T>() where T : XRControl {
 			return AllControls().OfType<T>();
 		}
