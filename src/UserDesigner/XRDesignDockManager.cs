@@ -17,7 +17,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 					panel.Visible = visible;
 		}
 	}
-	public abstract class TypedDesignDockPanel : System.Windows.Forms.Panel {
+	public abstract partial class TypedDesignDockPanel : DockPanel {
 		protected internal abstract DesignDockPanelType PanelType { get; }
 	}
 }

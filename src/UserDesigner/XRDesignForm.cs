@@ -18,6 +18,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			Size = new System.Drawing.Size(1000, 750);
 			lookAndFeel = new UserLookAndFeel(this);
 			dockManager = new XRDesignDockManager() { Form = this };
+			dockManager.CreateDesignDockPanels();
 			mdiController = new XRDesignMdiController() { Form = this };
 		}
 		public XRDesignDockManager DesignDockManager { get { return dockManager; } }
@@ -33,7 +34,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 		public void OpenReport(XtraReport report, UserLookAndFeel lookAndFeel) {
 			if(lookAndFeel != null)
 				this.lookAndFeel.ParentLookAndFeel = lookAndFeel;
-			mdiController.OpenReport(report);
+			dockManager.XRDesignPanel = mdiController.OpenReport(report);
 		}
 		protected override void Dispose(bool disposing) {
 			if(disposing) {

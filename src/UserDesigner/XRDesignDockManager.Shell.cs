@@ -1,0 +1,26 @@
+/*
+ * The dock manager creates the designer's tool windows on its form and hands each the design
+ * panel the form is showing.
+ */
+using DevExpress.XtraBars.Docking;
+
+namespace DevExpress.XtraReports.UserDesigner {
+	public partial class XRDesignDockManager {
+		XRDesignPanel xrDesignPanel;
+		public XRDesignPanel XRDesignPanel {
+			get { return xrDesignPanel; }
+			set {
+				xrDesignPanel = value;
+				foreach(TypedDesignDockPanel panel in GetDesignDockPanels())
+					panel.XRDesignPanel = value;
+			}
+		}
+		public void CreateDesignDockPanels() {
+			new ReportExplorerDockPanel(this, DockingStyle.Right);
+			new GroupAndSortDockPanel(this, DockingStyle.Bottom);
+			new ErrorListDockPanel(this, DockingStyle.Bottom);
+			foreach(TypedDesignDockPanel panel in GetDesignDockPanels())
+				panel.XRDesignPanel = xrDesignPanel;
+		}
+	}
+}

@@ -1,0 +1,143 @@
+/*
+ * The report explorer: a tree of the report in the attached design panel (the report, its bands,
+ * their controls). Choosing a node selects its component in the designer, and the node of the
+ * designer's primary selection is chosen in turn; the tree follows components added, removed and
+ * renamed.
+ */
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Windows.Forms;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.UserDesigner {
+	[ToolboxItem(false)]
+	public class XRDesignReportExplorer : TreeView, IDesignControl {
+		XRDesignPanel xrDesignPanel;
+		ISelectionService selectionService;
+		IComponentChangeService changeService;
+		bool updatingSelection;
+		public XRDesignReportExplorer() {
+			HideSelection = false;
+		}
+		[DefaultValue(null)]
+		public XRDesignPanel XRDesignPanel {
+			get { return xrDesignPanel; }
+			set {
+				if(xrDesignPanel == value)
+					return;
+				if(xrDesignPanel != null) {
+					xrDesignPanel.Activated -= OnPanelActivated;
+					xrDesignPanel.Deactivated -= OnPanelDeactivated;
+				}
+				Unbind();
+				xrDesignPanel = value;
+				if(xrDesignPanel != null) {
+					xrDesignPanel.Activated += OnPanelActivated;
+					xrDesignPanel.Deactivated += OnPanelDeactivated;
+				}
+				Bind();
+			}
+		}
+		void OnPanelActivated(object sender, EventArgs e) {
+			Bind();
+		}
+		void OnPanelDeactivated(object sender, EventArgs e) {
+			Unbind();
+		}
+		void Bind() {
+			Unbind();
+			if(xrDesignPanel == null || xrDesignPanel.Report == null)
+				return;
+			selectionService = xrDesignPanel.GetService<ISelectionService>();
+			changeService = xrDesignPanel.GetService<IComponentChangeService>();
+			if(selectionService != null)
+				selectionService.SelectionChanged += OnSelectionChanged;
+			if(changeService != null) {
+				changeService.ComponentAdded += OnComponentListChanged;
+				changeService.ComponentRemoved += OnComponentListChanged;
+				changeService.ComponentRename += OnComponentRename;
+			}
+			FillNodes();
+		}
+		void Unbind() {
+			if(selectionService != null)
+				selectionService.SelectionChanged -= OnSelectionChanged;
+			if(changeService != null) {
+				changeService.ComponentAdded -= OnComponentListChanged;
+				changeService.ComponentRemoved -= OnComponentListChanged;
+				changeService.ComponentRename -= OnComponentRename;
+			}
+			selectionService = null;
+			changeService = null;
+			Nodes.Clear();
+		}
+		void OnComponentListChanged(object sender, ComponentEventArgs e) {
+			FillNodes();
+		}
+		void OnComponentRename(object sender, ComponentRenameEventArgs e) {
+			TreeNode node = FindNode(Nodes, e.Component);
+			if(node != null)
+				node.Text = e.NewName;
+		}
+		void FillNodes() {
+			BeginUpdate();
+			try {
+				Nodes.Clear();
+				if(xrDesignPanel != null && xrDesignPanel.Report != null)
+					Nodes.Add(CreateNode(xrDesignPanel.Report));
+				ExpandAll();
+			} finally {
+				EndUpdate();
+			}
+			OnSelectionChanged(this, EventArgs.Empty);
+		}
+		static TreeNode CreateNode(XRControl control) {
+			TreeNode node = new TreeNode(control.Name) { Tag = control };
+			IEnumerable children = control is XtraReportBase report ? (IEnumerable)report.Bands : control.Controls;
+			foreach(XRControl child in children)
+				node.Nodes.Add(CreateNode(child));
+			return node;
+		}
+		static TreeNode FindNode(TreeNodeCollection nodes, object component) {
+			foreach(TreeNode node in nodes) {
+				if(node.Tag == component)
+					return node;
+				TreeNode found = FindNode(node.Nodes, component);
+				if(found != null)
+					return found;
+			}
+			return null;
+		}
+		void OnSelectionChanged(object sender, EventArgs e) {
+			if(selectionService == null || updatingSelection)
+				return;
+			TreeNode node = FindNode(Nodes, selectionService.PrimarySelection);
+			if(node != null && node != SelectedNode) {
+				updatingSelection = true;
+				try {
+					SelectedNode = node;
+				} finally {
+					updatingSelection = false;
+				}
+			}
+		}
+		protected override void OnAfterSelect(TreeViewEventArgs e) {
+			base.OnAfterSelect(e);
+			if(updatingSelection || selectionService == null || e.Node == null || e.Node.Tag == null)
+				return;
+			updatingSelection = true;
+			try {
+				selectionService.SetSelectedComponents(new object[] { e.Node.Tag }, SelectionTypes.Replace);
+			} finally {
+				updatingSelection = false;
+			}
+		}
+		protected override void Dispose(bool disposing) {
+			if(disposing)
+				XRDesignPanel = null;
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,20 @@
+/*
+ * Stand-in for the grid library's grid control: a data grid showing the rows of its data source
+ * through its main view.
+ */
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid {
+	public partial class GridControl : DataGridView {
+		public GridControl() {
+			AutoGenerateColumns = false;
+			AllowUserToAddRows = false;
+			AllowUserToDeleteRows = false;
+			ReadOnly = true;
+			SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			RowHeadersVisible = false;
+		}
+		public GridView MainView { get; internal set; }
+	}
+}

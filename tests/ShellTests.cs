@@ -1,0 +1,77 @@
+using System.ComponentModel.Design;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Security;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
+using Xunit;
+
+namespace Tests {
+	public class ShellTests {
+		static T DockPanel<T>(OpenDesigner designer) where T : TypedDesignDockPanel {
+			return designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<T>().Single();
+		}
+		[Fact]
+		public void DesignFormDocksToolWindowsThatFollowTheOpenReport() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRDesignDockManager dockManager = designer.Tool.DesignForm.DesignDockManager;
+				Assert.Equal(DesignDockPanelType.ReportExplorer | DesignDockPanelType.GroupAndSort | DesignDockPanelType.ErrorList,
+					dockManager.GetDesignDockPanels().Aggregate(DesignDockPanelType.None, (all, panel) => all | panel.PanelType));
+				Assert.All(dockManager.GetDesignDockPanels(), panel => {
+					Assert.Same(designer.Panel, panel.XRDesignPanel);
+					Assert.True(panel.Visible);
+				});
+				Assert.Equal("Report Explorer Dock Panel", DockPanel<ReportExplorerDockPanel>(designer).Text);
+			}
+		}
+		[Fact]
+		public void HiddenPanelsOverloadHidesJustThosePanels() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Tool.ShowDesigner(null, DesignDockPanelType.ReportExplorer | DesignDockPanelType.ErrorList);
+				Assert.False(DockPanel<ReportExplorerDockPanel>(designer).Visible);
+				Assert.False(DockPanel<ErrorListDockPanel>(designer).Visible);
+				Assert.True(DockPanel<GroupAndSortDockPanel>(designer).Visible);
+				designer.Tool.DesignForm.SetWindowVisibility(DesignDockPanelType.All, true);
+				Assert.True(DockPanel<ErrorListDockPanel>(designer).Visible);
+			}
+		}
+		[Fact]
+		public void ErrorListPanelIsEnabledOnlyWhileScriptsAreAllowed() {
+			try {
+				ScriptPermissionManager.ScriptsAreDisabled = true;
+				using(OpenDesigner designer = new OpenDesigner())
+					Assert.False(DockPanel<ErrorListDockPanel>(designer).Enabled);
+			} finally {
+				ScriptPermissionManager.ScriptsAreDisabled = false;
+			}
+			using(OpenDesigner designer = new OpenDesigner())
+				Assert.True(DockPanel<ErrorListDockPanel>(designer).Enabled);
+		}
+		[Fact]
+		public void ReportExplorerShowsTheReportTreeAndSyncsTheSelection() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRDesignReportExplorer explorer = DockPanel<ReportExplorerDockPanel>(designer).Controls.OfType<XRDesignReportExplorer>().Single();
+				TreeNode reportNode = explorer.Nodes.Cast<TreeNode>().Single();
+				Assert.Same(designer.Report, reportNode.Tag);
+				TreeNode labelNode = reportNode.Nodes[0].Nodes[0];
+				Assert.Equal("label", labelNode.Text);
+				ISelectionService selection = designer.Panel.GetService<ISelectionService>();
+				explorer.SelectedNode = labelNode;
+				Assert.Same(designer.Label, selection.PrimarySelection);
+				selection.SetSelectedComponents(new object[] { designer.Report });
+				Assert.Same(reportNode, explorer.SelectedNode);
+			}
+		}
+		[Fact]
+		public void GroupAndSortListsTheGroupHeaderBandsAsTheyAreAdded() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRDesignGroupAndSort groupAndSort = DockPanel<GroupAndSortDockPanel>(designer).Controls.OfType<XRDesignGroupAndSort>().Single();
+				Assert.Empty(groupAndSort.Items);
+				GroupHeaderBand group = new GroupHeaderBand() { Name = "group" };
+				designer.Report.Bands.Add(group);
+				designer.Host.Container.Add(group, "group");
+				Assert.Same(group, groupAndSort.Items.Cast<object>().Single());
+			}
+		}
+	}
+}
