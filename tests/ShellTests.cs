@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.Security;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
+using DevExpress.XtraReports.UserDesigner.Native;
 using Xunit;
 
 namespace Tests {
@@ -15,7 +16,7 @@ namespace Tests {
 		public void DesignFormDocksToolWindowsThatFollowTheOpenReport() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				XRDesignDockManager dockManager = designer.Tool.DesignForm.DesignDockManager;
-				Assert.Equal(DesignDockPanelType.ReportExplorer | DesignDockPanelType.GroupAndSort | DesignDockPanelType.ErrorList,
+				Assert.Equal(DesignDockPanelType.PropertyGrid | DesignDockPanelType.ReportExplorer | DesignDockPanelType.GroupAndSort | DesignDockPanelType.ErrorList,
 					dockManager.GetDesignDockPanels().Aggregate(DesignDockPanelType.None, (all, panel) => all | panel.PanelType));
 				Assert.All(dockManager.GetDesignDockPanels(), panel => {
 					Assert.Same(designer.Panel, panel.XRDesignPanel);
@@ -71,6 +72,20 @@ namespace Tests {
 				designer.Report.Bands.Add(group);
 				designer.Host.Container.Add(group, "group");
 				Assert.Same(group, groupAndSort.Items.Cast<object>().Single());
+			}
+		}
+		[Fact]
+		public void PropertyGridShowsTheSelectedComponentsAndServesThePanel() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRDesignPropertyGrid grid = DockPanel<PropertyGridDockPanel>(designer).Controls.OfType<XRDesignPropertyGrid>().Single();
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label });
+				Assert.Equal(new object[] { designer.Label }, grid.PropertyGrid.SelectedObjects);
+				Assert.Contains(grid.PropertyGrid.PropertyGridControl.Rows, row => row.Name == "Text");
+				IPropertyGridService service = designer.Panel.GetService<IPropertyGridService>();
+				Assert.Same(designer.Label, service.SelectedObject);
+				designer.Tool.DesignForm.OpenReport(new XtraReport() { Name = "other" });
+				Assert.Empty(grid.PropertyGrid.SelectedObjects.OfType<XRLabel>());
+				Assert.NotSame(service, designer.Panel.GetService<IPropertyGridService>());
 			}
 		}
 	}
