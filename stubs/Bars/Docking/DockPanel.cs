@@ -1,13 +1,20 @@
 /*
  * Stand-in for the docking library's dock panel: a captioned panel that a dock manager holds and
- * docks on the manager's form at the side its docking style names.
+ * docks on the manager's form at the side its docking style names, with its text in a caption bar
+ * above its content.
  */
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Docking {
 	public partial class DockPanel : Panel {
-		public DockPanel() { }
-		public DockPanel(DockManager dockManager, DockingStyle dock) {
+		const int CaptionHeight = 20;
+		public DockPanel() {
+			Padding = new Padding(0, CaptionHeight, 0, 0);
+			Size = new Size(250, 200);
+		}
+		public DockPanel(DockManager dockManager, DockingStyle dock) : this() {
 			DockingStyle = dock;
 			dockManager?.AddPanel(this);
 		}
@@ -20,6 +27,16 @@ namespace DevExpress.XtraBars.Docking {
 			}
 		}
 		DockingStyle dockingStyle = DockingStyle.Float;
+		protected override void OnTextChanged(EventArgs e) {
+			base.OnTextChanged(e);
+			Invalidate();
+		}
+		protected override void OnPaint(PaintEventArgs e) {
+			base.OnPaint(e);
+			Rectangle caption = new Rectangle(0, 0, Width, CaptionHeight);
+			e.Graphics.FillRectangle(SystemBrushes.ActiveCaption, caption);
+			TextRenderer.DrawText(e.Graphics, Text, Font, caption, SystemColors.ActiveCaptionText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+		}
 		static DockStyle ToDockStyle(DockingStyle style) {
 			switch(style) {
 				case DockingStyle.Top: return DockStyle.Top;

@@ -1,0 +1,34 @@
+/*
+ * Stand-in for the vertical grid library's base grid: each row is drawn as its caption beside the
+ * value of the first selected object.
+ */
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraVerticalGrid {
+	public partial class VGridControlBase {
+		const int RowHeight = 18;
+		protected virtual object GetRowSource() {
+			return null;
+		}
+		protected override void OnPaint(PaintEventArgs e) {
+			base.OnPaint(e);
+			object source = GetRowSource();
+			int captionWidth = Width / 2;
+			for(int i = 0; i < rows.Count; i++) {
+				Rectangle row = new Rectangle(0, i * RowHeight, Width, RowHeight);
+				string value;
+				try {
+					value = source != null ? rows[i].Converter.ConvertToString(rows[i].GetValue(source)) : string.Empty;
+				} catch {
+					value = string.Empty;
+				}
+				TextRenderer.DrawText(e.Graphics, rows[i].DisplayName, Font, new Rectangle(row.X + 2, row.Y, captionWidth - 2, row.Height), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+				TextRenderer.DrawText(e.Graphics, value, Font, new Rectangle(captionWidth + 2, row.Y, Width - captionWidth - 2, row.Height), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+				e.Graphics.DrawLine(SystemPens.ControlLight, 0, row.Bottom - 1, Width, row.Bottom - 1);
+			}
+			e.Graphics.DrawLine(SystemPens.ControlLight, captionWidth, 0, captionWidth, rows.Count * RowHeight);
+		}
+	}
+}
