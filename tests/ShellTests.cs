@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraReports.Security;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
@@ -87,6 +89,68 @@ namespace Tests {
 				Assert.Empty(grid.PropertyGrid.SelectedObjects.OfType<XRLabel>());
 				Assert.NotSame(service, designer.Panel.GetService<IPropertyGridService>());
 			}
+		}
+		sealed class RecordingHandler : ICommandHandler {
+			public readonly List<ReportCommand> Handled = new List<ReportCommand>();
+			public void HandleCommand(ReportCommand command, object[] args) {
+				Handled.Add(command);
+			}
+			public bool CanHandleCommand(ReportCommand command, ref bool useNextHandler) {
+				return command != ReportCommand.Paste;
+			}
+		}
+		[Fact]
+		public void RibbonDesignerBuildsItsPagesAndSendsItemClicksToThePanel() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Tool.ShowRibbonDesigner(null, DesignDockPanelType.ErrorList);
+				XRDesignRibbonForm form = (XRDesignRibbonForm)designer.Tool.RibbonDesignForm;
+				XRDesignPanel panel = form.DesignMdiController.ActiveDesignPanel;
+				Assert.Same(designer.Report, panel.Report);
+				Assert.Same(panel, form.RibbonController.XRDesignPanel);
+				Assert.False(form.DesignDockManager.GetDesignDockPanels().OfType<ErrorListDockPanel>().Single().Visible);
+				Assert.Equal(new[] { "Home", "Layout", "Page", "View", "Scripts" }, form.RibbonControl.Pages.Select(page => page.Text));
+				RibbonPage viewPage = form.RibbonControl.Pages.OfType<XRViewRibbonPage>().Single();
+				Assert.Equal(new[] { XRDesignRibbonPageGroupKind.Localization, XRDesignRibbonPageGroupKind.Bands }, viewPage.Groups.Cast<XRDesignRibbonPageGroup>().Select(group => group.Kind).ToArray());
+				Assert.NotNull(viewPage.Groups[0].ImageOptions.DefaultSvgImage);
+				RecordingHandler handler = new RecordingHandler();
+				panel.AddCommandHandler(handler);
+				foreach(ReportCommand command in new[] { ReportCommand.Copy, ReportCommand.Paste })
+					form.RibbonControl.Items.OfType<CommandBarItem>().First(item => item.Command == command).PerformClick();
+				Assert.Equal(new[] { ReportCommand.Copy }, handler.Handled.ToArray());
+			}
+		}
+		[Fact]
+		public void ContextualCategoryShowsWhileAControlOfItsKindIsSelected() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Tool.ShowRibbonDesigner();
+				XRDesignRibbonForm form = (XRDesignRibbonForm)designer.Tool.RibbonDesignForm;
+				ISelectionService selection = form.DesignMdiController.ActiveDesignPanel.GetService<ISelectionService>();
+				RibbonPageCategory labelCategory = form.RibbonControl.PageCategories.OfType<XRLabelRibbonPageCategory>().Single();
+				selection.SetSelectedComponents(new object[] { designer.Label });
+				Assert.True(labelCategory.Visible);
+				Assert.False(form.RibbonControl.PageCategories.OfType<XRChartRibbonPageCategory>().Single().Visible);
+				Assert.Contains(labelCategory.Pages[0], form.RibbonControl.VisiblePages);
+				selection.SetSelectedComponents(new object[] { designer.Report });
+				Assert.False(labelCategory.Visible);
+			}
+		}
+		[Fact]
+		public void RibbonSavedWithoutLocalizationAndBandsGroupsIsUpdatedOnce() {
+			RibbonControl ribbon = new RibbonControl();
+			XRViewRibbonPage viewPage = new XRViewRibbonPage();
+			viewPage.Groups.Add(new XRDesignRibbonPageGroup() { Kind = XRDesignRibbonPageGroupKind.Show });
+			viewPage.Groups.Add(new XRDesignRibbonPageGroup() { Kind = XRDesignRibbonPageGroupKind.Zoom });
+			ribbon.Pages.Add(viewPage);
+			using(XRDesignRibbonController controller = new XRDesignRibbonController() { RibbonControl = ribbon }) {
+				Assert.Equal(new[] { XRDesignRibbonPageGroupKind.Show, XRDesignRibbonPageGroupKind.Bands, XRDesignRibbonPageGroupKind.Localization, XRDesignRibbonPageGroupKind.Zoom },
+					viewPage.Groups.Cast<XRDesignRibbonPageGroup>().Select(group => group.Kind).ToArray());
+				Assert.Equal("Localization", viewPage.Groups[2].Text);
+			}
+			int itemCount = ribbon.Items.Count;
+			using(XRDesignRibbonController controller = new XRDesignRibbonController() { RibbonControl = ribbon })
+				Assert.Equal(itemCount, ribbon.Items.Count);
+			Assert.Equal(4, viewPage.Groups.Count);
+			ribbon.Dispose();
 		}
 	}
 }

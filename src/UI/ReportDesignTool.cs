@@ -1,6 +1,7 @@
 /*
- * Opens the designer on the report it was given. The design form is created on first use and again
- * after it was closed; the dialog forms return when the user closes the designer.
+ * Opens the designer on the report it was given. The design form (and the ribbon design form) is
+ * created on first use and again after it was closed; the dialog forms return when the user closes
+ * the designer.
  */
 using System;
 using DevExpress.LookAndFeel;
@@ -50,7 +51,7 @@ namespace DevExpress.XtraReports.UI {
 			ShowRibbonDesigner(lookAndFeel, DesignDockPanelType.None);
 		}
 		public void ShowRibbonDesigner(UserLookAndFeel lookAndFeel, DesignDockPanelType hiddenPanels) {
-			throw new NotSupportedException("The ribbon design form is not in this build yet.");
+			OpenReport(RibbonDesignForm, lookAndFeel, hiddenPanels).Show();
 		}
 		public void ShowRibbonDesignerDialog() {
 			ShowRibbonDesignerDialog(null);
@@ -59,7 +60,7 @@ namespace DevExpress.XtraReports.UI {
 			ShowRibbonDesignerDialog(lookAndFeel, DesignDockPanelType.None);
 		}
 		public void ShowRibbonDesignerDialog(UserLookAndFeel lookAndFeel, DesignDockPanelType hiddenPanels) {
-			throw new NotSupportedException("The ribbon design form is not in this build yet.");
+			OpenReport(RibbonDesignForm, lookAndFeel, hiddenPanels).ShowDialog();
 		}
 		IDesignForm OpenReport(IDesignForm form, UserLookAndFeel lookAndFeel, DesignDockPanelType hiddenPanels) {
 			form.OpenReport(report, lookAndFeel);
@@ -70,6 +71,7 @@ namespace DevExpress.XtraReports.UI {
 			if(designForm != null && !designForm.IsDisposed)
 				designForm.Dispose();
 			designForm = null;
+			DisposeRibbonDesignForm();
 		}
 	}
 }
