@@ -1,7 +1,9 @@
 /*
  * Stand-in for the docking library's dock manager: adding a panel docks it on the manager's form,
- * and the panels keep the form's edges when other controls fill the rest.
+ * and the panels keep the form's edges when other controls fill the rest, inside the bars docked at
+ * the form's top and bottom.
  */
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Docking {
@@ -25,6 +27,9 @@ namespace DevExpress.XtraBars.Docking {
 			foreach(Control panel in panels)
 				if(panel.Parent == hookedForm)
 					panel.SendToBack();
+			foreach(Control control in hookedForm.Controls.Cast<Control>().ToList())
+				if(!panels.Contains(control) && (control.Dock == DockStyle.Top || control.Dock == DockStyle.Bottom))
+					control.SendToBack();
 		}
 	}
 }
