@@ -1,7 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.Threading;
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraReports.Security;
 using DevExpress.XtraReports.UI;
@@ -151,6 +157,59 @@ namespace Tests {
 				Assert.Equal(itemCount, ribbon.Items.Count);
 			Assert.Equal(4, viewPage.Groups.Count);
 			ribbon.Dispose();
+		}
+		[Fact]
+		public void FormLayoutRestoresTheDockPanelsAsSaved() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRDesignForm form = (XRDesignForm)designer.Tool.DesignForm;
+				DesignFormLayout layout = new DesignFormLayout(form);
+				form.SetWindowVisibility(DesignDockPanelType.GroupAndSort, false);
+				layout.SaveFormLayout();
+				Assert.Contains("Group And Sort Dock Panel", layout.DockManagerLayout);
+				form.SetWindowVisibility(DesignDockPanelType.All, true);
+				layout.RestoreFormLayout();
+				Assert.False(DockPanel<GroupAndSortDockPanel>(designer).Visible);
+				Assert.True(DockPanel<ReportExplorerDockPanel>(designer).Visible);
+			}
+		}
+		[Fact]
+		public void DefaultReportFollowsTheUsersReportSettings() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRDesignMdiController controller = designer.Tool.DesignForm.DesignMdiController;
+				controller.ReportSettings.Landscape = true;
+				controller.ReportSettings.Margins = new Margins(30, 30, 40, 60);
+				ReportTypeService service = (ReportTypeService)controller.GetService(typeof(ReportTypeService));
+				XtraReport report = service.GetDefaultReport();
+				Assert.True(report.Landscape);
+				Assert.Equal(40, report.Bands[BandKind.TopMargin].HeightF);
+				Assert.Equal(60, report.Bands[BandKind.BottomMargin].HeightF);
+				Assert.False(report.IsUpdating);
+				Assert.Same(typeof(XtraReport), service.GetType(typeof(XtraReport)));
+				Assert.Throws<ArgumentOutOfRangeException>(() => service.GetType(typeof(string)));
+			}
+		}
+		[Fact]
+		public void BarProviderHidesTheItemLinksOfABar() {
+			Bar bar = new Bar();
+			TypeDescriptor.AddProvider(new NonserializedBarProvider(bar), bar);
+			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(bar);
+			Assert.Null(properties["ItemLinks"]);
+			Assert.NotNull(properties["BarName"]);
+		}
+		[Fact]
+		public void ScriptsItemShowsTheSuffixOnlyOnNonEnglishUIs() {
+			CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+			try {
+				Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+				ScriptsComboBoxItem item = ScriptsComboBoxItem.Create(new XRScriptsBase(), "OnBeforePrint");
+				Assert.Equal("OnBeforePrint   (Before Print)", item.ToString());
+				Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+				ScriptsComboBoxItem english = ScriptsComboBoxItem.Create(new XRScriptsBase(), "OnBeforePrint");
+				Assert.Equal("OnBeforePrint", english.ToString());
+				Assert.Equal(item, english);
+			} finally {
+				Thread.CurrentThread.CurrentUICulture = culture;
+			}
 		}
 	}
 }

@@ -17,6 +17,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 		readonly XRDesignMdiControllerDesignSettings designSettings = new XRDesignMdiControllerDesignSettings();
 		public XRDesignMdiController() {
 			serviceContainer.AddService(typeof(XRDesignMdiControllerDesignSettings), designSettings);
+			serviceContainer.AddService(typeof(ReportTypeService), new Native.ReportSettings.DefaultReportTypeService(reportSettings));
 		}
 		public XRDesignMdiControllerDesignSettings DesignSettings { get { return designSettings; } }
 		public System.Windows.Forms.ContainerControl Form { get; set; }

@@ -1,0 +1,15 @@
+/*
+ * Stand-in for the reporting engine's collection of bands: the first band of a kind, or null.
+ */
+namespace DevExpress.XtraReports.UI {
+	public partial class BandCollection {
+		public Band this[BandKind kind] {
+			get {
+				foreach(Band band in this)
+					if(band.BandKind == kind)
+						return band;
+				return null;
+			}
+		}
+	}
+}
