@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Security;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
@@ -210,6 +211,17 @@ namespace Tests {
 			} finally {
 				Thread.CurrentThread.CurrentUICulture = culture;
 			}
+		}
+		[Fact]
+		public void IconStorageGivesTheToolboxIconOfAControlTypeOncePerSize() {
+			IconStorage storage = new IconStorage();
+			IconImage svg = storage.GetIconImage(typeof(XRLabel), ImageSize.Size16);
+			Assert.True(svg.IsSvg);
+			Assert.Contains("<svg", svg.SvgImage.Document);
+			Assert.Same(svg, storage.GetIconImage(typeof(XRLabel), ImageSize.Size16));
+			IconImage bitmap = new IconStorage().GetIconImage(typeof(XRLabel), ImageSize.Size24, false);
+			Assert.False(bitmap.IsSvg);
+			Assert.Equal(24, bitmap.Image.Width);
 		}
 	}
 }
