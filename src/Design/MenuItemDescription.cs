@@ -1,0 +1,7 @@
+/*
+ * One item of a designer context menu.
+ */
+namespace DevExpress.XtraReports.Design {
+	public class MenuItemDescription {
+	}
+}

@@ -1,0 +1,7 @@
+/*
+ * The answer a template provider gives to a data request.
+ */
+namespace DevExpress.XtraReports.Extensions {
+	public class ResponseInfo {
+	}
+}

@@ -1,0 +1,8 @@
+/*
+ * Stand-in for the reporting engine's subreport control: a control showing another report.
+ */
+namespace DevExpress.XtraReports.UI {
+	public partial class XRSubreport : XRControl {
+		public XtraReport ReportSource { get; set; }
+	}
+}
