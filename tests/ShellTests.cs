@@ -8,6 +8,9 @@ using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraCharts.Design;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Security;
@@ -222,6 +225,23 @@ namespace Tests {
 			IconImage bitmap = new IconStorage().GetIconImage(typeof(XRLabel), ImageSize.Size24, false);
 			Assert.False(bitmap.IsSvg);
 			Assert.Equal(24, bitmap.Image.Width);
+		}
+		[Fact]
+		public void PropertyGridKeepsOneDateEditorPerDateType() {
+			using(PropertyGridEditorCollection editors = new PropertyGridEditorCollection()) {
+				RepositoryItem dateEditor = editors.GetRepositoryItem(typeof(DateTime));
+				Assert.IsType<RepositoryItemDateEdit>(dateEditor);
+				Assert.Same(dateEditor, editors.GetRepositoryItem(typeof(DateTime)));
+				Assert.IsType<RepositoryItemDateRangeEdit>(editors.GetRepositoryItem(typeof(Range<DateTime>)));
+				Assert.Null(editors.GetRepositoryItem(typeof(string)));
+			}
+		}
+		[Fact]
+		public void ComponentItemShowsTheNameAndTypeOfTheComponentOrOfTheChartElement() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Assert.Equal("label   XRLabel", new ComponentComboBoxItem(designer.Label).ToString());
+				Assert.Equal("Series 1   String", new ComponentComboBoxItem(new FakeComponent("Series 1")).ToString());
+			}
 		}
 	}
 }
