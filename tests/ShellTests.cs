@@ -1,15 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.Threading;
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils.Svg;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts.Design;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraReports.Design;
@@ -241,6 +244,22 @@ namespace Tests {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Assert.Equal("label   XRLabel", new ComponentComboBoxItem(designer.Label).ToString());
 				Assert.Equal("Series 1   String", new ComponentComboBoxItem(new FakeComponent("Series 1")).ToString());
+			}
+		}
+		[Fact]
+		public void ImageStoragesGiveTheIconsOfReportObjectsBandsMenusAndShapes() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				int labelIndex = ReportObjectImageStorage.GetImageIndex(designer.Label);
+				int boundIndex = ReportObjectImageStorage.GetImageIndex(designer.Label, true);
+				Assert.Equal(labelIndex, ReportObjectImageStorage.GetImageIndex(typeof(XRLabel)));
+				Assert.NotEqual(labelIndex, boundIndex);
+				Assert.IsType<SvgImage>(ReportObjectImageStorage.ImageCollection[boundIndex]);
+				Assert.Equal(new Size(16, 16), SurfaceImageStorage.GetBandImage(typeof(DetailBand), false).Size);
+				Assert.Same(SurfaceImageStorage.GetBandImage(typeof(XtraReport), true), SurfaceImageStorage.GetBandImage(typeof(XtraReport), false));
+				Assert.True(ContextMenuImageStorage.GetImage("Cut").IsSvg);
+				Assert.Same(ContextMenuImageStorage.GetImage("ViewCode"), ContextMenuImageStorage.GetImage("ViewCode"));
+				Assert.Throws<ArgumentException>(() => ContextMenuImageStorage.GetImage("NoSuchImage"));
+				Assert.Equal(Enum.GetValues(typeof(ShapeId)).Length, ShapeImageStorage.SvgImageCollection.Count);
 			}
 		}
 	}

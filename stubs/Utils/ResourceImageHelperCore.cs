@@ -1,7 +1,9 @@
 /*
  * Stand-in for the UI-control suite's loader of images embedded in an assembly: a bitmap or a
- * vector image by its full resource name, or null when the assembly holds no such resource.
+ * vector image by its full resource name (or its name beside a type), or null when the assembly
+ * holds no such resource.
  */
+using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -16,6 +18,9 @@ namespace DevExpress.Utils {
 			using(stream)
 			using(Image image = Image.FromStream(stream))
 				return new Bitmap(image);
+		}
+		public static SvgImage CreateSvgImageFromResources(string name, Type type) {
+			return CreateSvgImageFromResources(type.Namespace + "." + name, type.Assembly);
 		}
 		public static SvgImage CreateSvgImageFromResources(string name, Assembly assembly) {
 			Stream stream = assembly.GetManifestResourceStream(name);

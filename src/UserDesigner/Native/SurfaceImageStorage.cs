@@ -5,7 +5,6 @@ using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
 using DevExpress.Utils.Controls;
 using DevExpress.XtraReports.Native;
-using DevExpress.XtraReports.Native.Tools.FieldList;
 using DevExpress.XtraPrinting.Native;
 using DevExpress.Utils;
 using DevExpress.Utils.Svg;

@@ -1,0 +1,16 @@
+/*
+ * Stand-in for the printing library's kinds of shapes.
+ */
+namespace DevExpress.XtraPrinting.Shape.Native {
+	public enum ShapeId {
+		Rectangle,
+		Ellipse,
+		Line,
+		Arrow,
+		Polygon,
+		Star,
+		Cross,
+		Bracket,
+		Brace
+	}
+}

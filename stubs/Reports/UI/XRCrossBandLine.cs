@@ -1,0 +1,7 @@
+/*
+ * Stand-in for the reporting engine's line drawn across bands.
+ */
+namespace DevExpress.XtraReports.UI {
+	public partial class XRCrossBandLine : XRControl {
+	}
+}

@@ -1,0 +1,7 @@
+/*
+ * Stand-in for the reporting engine's panel control holding other controls.
+ */
+namespace DevExpress.XtraReports.UI {
+	public partial class XRPanel : XRControl {
+	}
+}
