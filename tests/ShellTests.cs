@@ -16,6 +16,7 @@ using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Localization.Native;
 using DevExpress.XtraReports.Security;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
@@ -260,6 +261,23 @@ namespace Tests {
 				Assert.Same(ContextMenuImageStorage.GetImage("ViewCode"), ContextMenuImageStorage.GetImage("ViewCode"));
 				Assert.Throws<ArgumentException>(() => ContextMenuImageStorage.GetImage("NoSuchImage"));
 				Assert.Equal(Enum.GetValues(typeof(ShapeId)).Length, ShapeImageStorage.SvgImageCollection.Count);
+			}
+		}
+		[Fact]
+		public void LanguagePickerShowsThePanelsLanguageAndSendsTheChosenOne() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				CommandBarEditItem item = new CommandBarEditItem(ReportCommand.Language) { Edit = new RepositoryItemLookUpEdit() };
+				LocalizationLanguageItemLogic logic = new LocalizationLanguageItemLogic(item);
+				logic.Init();
+				Assert.Contains((IList<CultureItem>)((RepositoryItemLookUpEdit)item.Edit).DataSource, culture => culture.Name == "de-DE");
+				logic.UpdateDesignPanel(designer.Panel);
+				designer.Panel.OpenReport(designer.Report);
+				Assert.Equal(designer.Panel.GetService<ILocalizationService>().Language, item.EditValue);
+				RecordingHandler handler = new RecordingHandler();
+				designer.Panel.AddCommandHandler(handler);
+				item.EditValue = "de-DE";
+				Assert.Equal(new[] { ReportCommand.Language }, handler.Handled.ToArray());
+				logic.Dispose();
 			}
 		}
 	}
