@@ -15,6 +15,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraBars.Ribbon.Gallery;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Localization.Native;
 using DevExpress.XtraReports.Security;
@@ -106,8 +107,10 @@ namespace Tests {
 		}
 		sealed class RecordingHandler : ICommandHandler {
 			public readonly List<ReportCommand> Handled = new List<ReportCommand>();
+			public readonly List<object[]> Args = new List<object[]>();
 			public void HandleCommand(ReportCommand command, object[] args) {
 				Handled.Add(command);
+				Args.Add(args);
 			}
 			public bool CanHandleCommand(ReportCommand command, ref bool useNextHandler) {
 				return command != ReportCommand.Paste;
@@ -277,6 +280,48 @@ namespace Tests {
 				designer.Panel.AddCommandHandler(handler);
 				item.EditValue = "de-DE";
 				Assert.Equal(new[] { ReportCommand.Language }, handler.Handled.ToArray());
+				logic.Dispose();
+			}
+		}
+		[Fact]
+		public void PaperSizeGalleryChecksTheReportsPaperAndRunsThePageCommands() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				CommandBarItem item = new CommandBarItem(ReportCommand.PageSize);
+				PageSizeItemLogic logic = new PageSizeItemLogic(item, new RibbonControl());
+				logic.Init();
+				GalleryDropDown dropDown = logic.GalleryDropDown;
+				List<GalleryItem> items = dropDown.Gallery.Groups[0].Items;
+				Assert.Equal(8, items.Count);
+				Assert.Equal("8.5\" x 11\"", items[0].Description);
+				designer.Report.ReportUnit = ReportUnit.TenthsOfAMillimeter;
+				designer.Report.PaperKind = PaperKind.A4;
+				logic.UpdateDesignPanel(designer.Panel);
+				designer.Panel.OpenReport(designer.Report);
+				Assert.EndsWith(" mm", items[0].Description);
+				item.PerformClick();
+				Assert.Equal(new object[] { PaperKind.A4 }, items.Where(i => i.Checked).Select(i => i.Tag).ToArray());
+				RecordingHandler handler = new RecordingHandler();
+				designer.Panel.AddCommandHandler(handler);
+				dropDown.Gallery.PerformItemClick(items[2]);
+				dropDown.ItemLinks.Single().PerformClick();
+				Assert.Equal(new[] { ReportCommand.PageSize, ReportCommand.PageSetup }, handler.Handled.ToArray());
+				Assert.Equal(PaperKind.Legal, handler.Args[0][0]);
+				logic.Dispose();
+			}
+		}
+		[Fact]
+		public void MarginsGalleryOffersFourMarginsAndCustomMargins() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				PageMarginsItemLogic logic = new PageMarginsItemLogic(new CommandBarItem(ReportCommand.PageMargins), new RibbonControl());
+				logic.Init();
+				GalleryDropDown dropDown = logic.GalleryDropDown;
+				Assert.Equal(new[] { "Normal", "Narrow", "Moderate", "Wide" }, dropDown.Gallery.Groups[0].Items.Select(i => i.Caption).ToArray());
+				Assert.Equal("Top: 0.5\" Bottom: 0.5\" Left: 0.5\" Right: 0.5\"", dropDown.Gallery.Groups[0].Items[1].Description);
+				logic.UpdateDesignPanel(designer.Panel);
+				RecordingHandler handler = new RecordingHandler();
+				designer.Panel.AddCommandHandler(handler);
+				dropDown.ItemLinks.Single().PerformClick();
+				Assert.Equal(new[] { ReportCommand.PageSetup }, handler.Handled.ToArray());
 				logic.Dispose();
 			}
 		}

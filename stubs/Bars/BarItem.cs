@@ -1,5 +1,5 @@
 /*
- * Stand-in for the bars library's command item: a caption, an enabled and visible state and a
+ * Stand-in for the bars library's command item: a caption, an enabled state, a paint style and a
  * click event that PerformClick raises.
  */
 using System;
@@ -10,6 +10,7 @@ namespace DevExpress.XtraBars {
 		public string Caption { get; set; } = string.Empty;
 		public string Name { get; set; } = string.Empty;
 		public bool Enabled { get; set; } = true;
+		public BarItemPaintStyle PaintStyle { get; set; }
 		public event ItemClickEventHandler ItemClick;
 		public void PerformClick() {
 			if(Enabled)

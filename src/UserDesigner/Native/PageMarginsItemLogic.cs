@@ -17,7 +17,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.Gallery;
-using DevExpress.XtraReports.Native.UserDesigner;
 using DevExpress.XtraReports.Localization;
 
 namespace DevExpress.XtraReports.UserDesigner.Native {

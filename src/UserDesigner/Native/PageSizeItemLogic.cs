@@ -17,7 +17,6 @@ using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.Localization;
 using DevExpress.DocumentView;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Native.UserDesigner;
 
 namespace DevExpress.XtraReports.UserDesigner.Native {
     class PageSizeItemLogic : GallerySubItemLogic {
