@@ -2,8 +2,8 @@
  * Stand-in for the reporting engine's bar code control: its symbology, whether the module width
  * follows the control's width, and whether the text shows under the bars.
  */
-using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraPrinting.BarCode.Native;
+using DevExpress.XtraPrinting.BarCode;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRBarCode : XRControl {

@@ -7,8 +7,8 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Native;
+using DevExpress.XtraCharts;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRChartDesigner, Designer")]

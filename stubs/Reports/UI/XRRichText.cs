@@ -2,8 +2,8 @@
  * Stand-in for the reporting engine's rich-text control: a control holding RTF or HTML content,
  * loaded from a string or from an .rtf or .html file.
  */
-using System;
 using System.IO;
+using System;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRRichText : XRControl {

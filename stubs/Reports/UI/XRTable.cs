@@ -3,8 +3,8 @@
  * Between BeginInit and EndInit the rows keep the heights they had, so weights can be rewritten
  * one by one. A table converts to plain labels placed where its cells were.
  */
-using System.Collections;
 using System.Collections.Generic;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 
