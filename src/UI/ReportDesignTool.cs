@@ -1,7 +1,7 @@
 /*
  * Opens the designer on the report it was given. The design form (and the ribbon design form) is
  * created on first use and again after it was closed; the dialog forms return when the user closes
- * the designer.
+ * the designer. A report is designed in one form at a time: showing one form closes the other.
  */
 using System;
 using DevExpress.LookAndFeel;
@@ -63,6 +63,9 @@ namespace DevExpress.XtraReports.UI {
 			OpenReport(RibbonDesignForm, lookAndFeel, hiddenPanels).ShowDialog();
 		}
 		IDesignForm OpenReport(IDesignForm form, UserLookAndFeel lookAndFeel, DesignDockPanelType hiddenPanels) {
+			IDesignForm otherForm = form == designForm ? ribbonDesignForm : designForm;
+			if(otherForm != null && !otherForm.IsDisposed)
+				otherForm.Dispose();
 			form.OpenReport(report, lookAndFeel);
 			form.SetWindowVisibility(hiddenPanels, false);
 			return form;

@@ -23,13 +23,13 @@ namespace DevExpress.XtraReports.UserDesigner {
 		public System.Windows.Forms.ContainerControl Form { get; set; }
 		public XRDesignPanel ActiveDesignPanel { get; private set; }
 		public XRDesignPanel OpenReport(XtraReports.UI.XtraReport report) {
-			XRDesignPanel panel = new XRDesignPanel(this) { Dock = System.Windows.Forms.DockStyle.Fill };
-			Form?.Controls.Add(panel);
-			panel.OpenReport(report);
 			if(ActiveDesignPanel != null) {
 				Form?.Controls.Remove(ActiveDesignPanel);
 				ActiveDesignPanel.Dispose();
 			}
+			XRDesignPanel panel = new XRDesignPanel(this) { Dock = System.Windows.Forms.DockStyle.Fill };
+			Form?.Controls.Add(panel);
+			panel.OpenReport(report);
 			ActiveDesignPanel = panel;
 			return panel;
 		}

@@ -75,10 +75,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			{ ReportCommand.VertSpaceIncrease, StandardCommands.VertSpaceIncrease },
 			{ ReportCommand.VertSpaceMakeEqual, StandardCommands.VertSpaceMakeEqual },
 		};
-		public void ExecCommand(ReportCommand command) {
-			ExecCommand(command, new object[0]);
-		}
-		public void ExecCommand(ReportCommand command, object[] args) {
+		void InvokeMenuCommand(ReportCommand command, object[] args) {
 			CommandID commandID;
 			IMenuCommandServiceEx menuCommandService = GetService(typeof(IMenuCommandService)) as IMenuCommandServiceEx;
 			if(commandIDs.TryGetValue(command, out commandID) && menuCommandService != null)

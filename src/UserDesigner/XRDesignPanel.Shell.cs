@@ -1,7 +1,8 @@
 /*
  * The design panel is the service provider of the tools attached to it: they read the designer's
  * services through it. A report command sent to the panel goes to its command handlers, the last
- * added first, until one handles it and asks for no further handler.
+ * added first, until one handles it and asks for no further handler, and
+ * then to the designer's menu command of that report command.
  */
 using System;
 using System.Collections.Generic;
@@ -27,6 +28,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 						return;
 				}
 			}
+			InvokeMenuCommand(command, args);
 		}
 	}
 }

@@ -6,12 +6,7 @@ using System.Drawing;
 
 namespace DevExpress.Utils {
 	public partial class ImageCollection {
-		readonly List<Image> images = new List<Image>();
 		public DefaultBoolean IsDpiAware { get; set; }
-		public List<Image> Images { get { return images; } }
-		public void AddImage(Image image) {
-			images.Add(image);
-		}
 		public void Clear() {
 			images.Clear();
 		}

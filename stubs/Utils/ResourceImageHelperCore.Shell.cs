@@ -19,9 +19,6 @@ namespace DevExpress.Utils {
 			using(Image image = Image.FromStream(stream))
 				return new Bitmap(image);
 		}
-		public static SvgImage CreateSvgImageFromResources(string name, Type type) {
-			return CreateSvgImageFromResources(type.Namespace + "." + name, type.Assembly);
-		}
 		public static SvgImage CreateSvgImageFromResources(string name, Assembly assembly) {
 			Stream stream = assembly.GetManifestResourceStream(name);
 			return stream == null ? null : SvgImage.FromStream(stream);

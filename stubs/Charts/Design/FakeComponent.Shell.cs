@@ -9,6 +9,5 @@ namespace DevExpress.XtraCharts.Design {
 		public FakeComponent(object obj) {
 			Object = obj;
 		}
-		public object Object { get; private set; }
 	}
 }

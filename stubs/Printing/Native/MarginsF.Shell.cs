@@ -5,15 +5,5 @@ using System.Drawing.Printing;
 
 namespace DevExpress.XtraPrinting.Native {
 	public partial class MarginsF {
-		public MarginsF(Margins margins) {
-			Left = margins.Left;
-			Right = margins.Right;
-			Top = margins.Top;
-			Bottom = margins.Bottom;
-		}
-		public float Left { get; set; }
-		public float Right { get; set; }
-		public float Top { get; set; }
-		public float Bottom { get; set; }
 	}
 }

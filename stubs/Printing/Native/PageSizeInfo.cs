@@ -9,11 +9,13 @@ namespace DevExpress.XtraPrinting.Native {
 	public static partial class PageSizeInfo {
 		static readonly Dictionary<PaperKind, Size> sizes = new Dictionary<PaperKind, Size>() {
 			{ PaperKind.Letter, new Size(850, 1100) },
+			{ PaperKind.Tabloid, new Size(1100, 1700) },
 			{ PaperKind.Legal, new Size(850, 1400) },
 			{ PaperKind.Executive, new Size(725, 1050) },
 			{ PaperKind.A3, new Size(1169, 1654) },
 			{ PaperKind.A4, new Size(827, 1169) },
-			{ PaperKind.A5, new Size(583, 827) }
+			{ PaperKind.A5, new Size(583, 827) },
+			{ PaperKind.A6, new Size(413, 583) }
 		};
 		public static Size GetPageSize(PaperKind paperKind) {
 			Size size;

@@ -3,13 +3,5 @@
  */
 namespace DevExpress.XtraReports.UI {
 	public partial class BandCollection {
-		public Band this[BandKind kind] {
-			get {
-				foreach(Band band in this)
-					if(band.BandKind == kind)
-						return band;
-				return null;
-			}
-		}
 	}
 }

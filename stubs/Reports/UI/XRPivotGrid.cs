@@ -1,7 +1,13 @@
 /*
- * Stand-in for the reporting engine's pivot grid control.
+ * Stand-in for the reporting engine's pivot grid control: a control with its pivot fields.
  */
+using System.ComponentModel;
+using DevExpress.XtraReports.UI.PivotGrid;
+
 namespace DevExpress.XtraReports.UI {
 	public partial class XRPivotGrid : XRControl {
+		readonly XRPivotGridFieldCollection fields = new XRPivotGridFieldCollection();
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public XRPivotGridFieldCollection Fields { get { return fields; } }
 	}
 }

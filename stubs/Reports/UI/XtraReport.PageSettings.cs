@@ -8,12 +8,7 @@ using System.Drawing.Printing;
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
 		int updateCount;
-		public ReportUnit ReportUnit { get; set; }
-		public PaperKind PaperKind { get; set; } = PaperKind.Letter;
-		public float PageHeight { get; set; } = 1100;
 		public bool RollPaper { get; set; }
-		public bool Landscape { get; set; }
-		public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
 		public bool IsUpdating { get { return updateCount > 0; } }
 		public void BeginUpdate() {
 			updateCount++;
