@@ -2,7 +2,7 @@
  * Stand-in for the reporting engine's control settings the commands read and change: its
  * expression bindings, whether the control grows or shrinks to its content, and its lock in the
  * end-user designer (a control is locked when it or one of its parents is). A disposed control
- * leaves its parent. Its designer is the project's control designer.
+ * leaves its parent. Snap lines align it. Its designer is the project's control designer.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -13,6 +13,8 @@ namespace DevExpress.XtraReports.UI {
 		ExpressionBindingCollection expressionBindings;
 		[Browsable(false)]
 		public ExpressionBindingCollection ExpressionBindings { get { return expressionBindings ?? (expressionBindings = new ExpressionBindingCollection()); } }
+		[Browsable(false)]
+		public virtual bool SupportSnapLines { get { return true; } }
 		public bool LockedInUserDesigner { get; set; }
 		public bool CanGrow { get; set; } = true;
 		public bool CanShrink { get; set; }

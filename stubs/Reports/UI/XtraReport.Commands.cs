@@ -1,7 +1,7 @@
 /*
  * Stand-in for the reporting engine's page settings of a report: the unit and its dots per inch,
  * the paper kind that sets the page size, the orientation that swaps width and height, and the
- * margins, all in report units.
+ * margins, all in report units; and how controls snap while they move.
  */
 using System.ComponentModel;
 using System.Drawing;
@@ -15,6 +15,7 @@ namespace DevExpress.XtraReports.UI {
 		PaperKind paperKind = PaperKind.Letter;
 		bool landscape;
 		public ReportUnit ReportUnit { get; set; }
+		public SnappingMode SnappingMode { get; set; } = SnappingMode.SnapLines;
 		[Browsable(false)]
 		public float Dpi { get { return ReportUnit == ReportUnit.TenthsOfAMillimeter ? 254f : ReportUnit == ReportUnit.Pixels ? 96f : 100f; } }
 		public float PageHeight { get { return pageHeight; } set { pageHeight = value; } }
