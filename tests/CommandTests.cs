@@ -12,6 +12,7 @@ using DevExpress.XtraPrinting.BarCode.Native;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.Sparkline;
 using DevExpress.Data.Browsing;
+using DevExpress.XtraReports.UI.CrossTab;
 using DevExpress.Utils.Frames;
 using DevExpress.XtraPrinting.Native;
 using System.Drawing.Printing;
@@ -375,6 +376,25 @@ namespace Tests {
 				XRTable table = Assert.IsType<XRTable>(Selection(designer).Single());
 				Assert.Equal(new[] { "Name", "Price" }, table.Rows.FirstRow.Cells.Select(cell => cell.Text));
 				Assert.NotNull(table.Rows.FirstRow.Cells[1].Site);
+			}
+		}
+			[Fact]
+		public void CrossTabCellDeletionRemovesTheFieldsBehindCellsOfOneKind() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRCrossTab crossTab = AddControl(designer, new XRCrossTab());
+				CrossTabDataField price = new CrossTabDataField() { FieldName = "Price" }, count = new CrossTabDataField() { FieldName = "Count" };
+				CrossTabRowField product = new CrossTabRowField() { FieldName = "Product" };
+				crossTab.DataFields.Add(price);
+				crossTab.DataFields.Add(count);
+				crossTab.RowFields.Add(product);
+				XRCrossTabCell priceCell = new XRCrossTabCell() { Field = price }, countCell = new XRCrossTabCell() { Field = count }, productCell = new XRCrossTabCell() { Field = product };
+				crossTab.Controls.AddRange(new XRControl[] { priceCell, countCell, productCell });
+				CrossTabCommandHelper helper = new CrossTabCommandHelper(priceCell);
+				Assert.False(helper.CanDeleteCells(new[] { priceCell, productCell }));
+				Assert.True(helper.CanDeleteCells(new[] { priceCell, countCell }));
+				Assert.True(helper.DeleteCells(new[] { priceCell }));
+				Assert.Equal(new[] { count }, crossTab.DataFields);
+				Assert.Equal(new[] { product }, crossTab.RowFields);
 			}
 		}
 	}
