@@ -74,8 +74,12 @@ namespace Tests {
 		public void DesignPanelRunsAReportCommandWithItsArguments() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				designer.Report.LocalizationItems.Add(new LocalizationItem(designer.Label, "de", "Text", "Hallo"));
+				List<string> changes = new List<string>();
+				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (sender, e) => changes.Add(e.Component + "." + e.Member?.Name);
 				designer.Panel.ExecCommand(ReportCommand.Language, new object[] { "de" });
 				Assert.Equal("Hallo", designer.Label.Text);
+				Assert.Equal(new[] { designer.Report + ".XRLanguage" }, changes);
+				Assert.Equal("de", TypeDescriptor.GetProperties(designer.Report)["XRLanguage"].GetValue(designer.Report));
 				designer.Panel.ExecCommand(ReportCommand.Language);
 				Assert.Equal("Hello", designer.Label.Text);
 			}

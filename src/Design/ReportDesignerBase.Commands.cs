@@ -3,9 +3,12 @@
  * handler, gives the host the dictionary the field drop menu reads its fields from, and refreshes
  * the commands' status when the selection changes. Executors of commands that act on the selected
  * controls get a status that enables them while any control is selected and checks them by the
- * primary selection's state.
+ * primary selection's state. The report's language, kept by this designer, shows on the report
+ * as its XRLanguage property.
  */
 using System;
+using System.Collections;
+using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Linq;
 using DevExpress.XtraReports.Design.Commands;
@@ -63,6 +66,10 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(new BindFieldCommandExecutor(fDesignerHost), null, true, BandCommands.BindFieldToXRLabel, BandCommands.BindFieldToXRCheckBox,
 				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
+		}
+		protected override void PreFilterProperties(IDictionary properties) {
+			base.PreFilterProperties(properties);
+			properties["XRLanguage"] = TypeDescriptor.CreateProperty(typeof(ReportDesignerBase), "XRLanguage", typeof(string));
 		}
 		void OnConvertToTableStatus(object sender, EventArgs e) {
 			MenuCommand command = (MenuCommand)sender;
