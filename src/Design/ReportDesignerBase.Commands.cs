@@ -65,8 +65,10 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(new ReorderBandsCommandExecutor(fDesignerHost), null, true, ReorderBandsCommands.MoveUp, ReorderBandsCommands.MoveDown);
 			commandHandler.AddCommandExecutor(new BindFieldCommandExecutor(fDesignerHost), null, true, BandCommands.BindFieldToXRLabel, BandCommands.BindFieldToXRCheckBox,
 				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
+			AddFavoritePropertiesCommand();
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
+		partial void AddFavoritePropertiesCommand();
 		protected override void PreFilterProperties(IDictionary properties) {
 			base.PreFilterProperties(properties);
 			properties["XRLanguage"] = TypeDescriptor.CreateProperty(typeof(ReportDesignerBase), "XRLanguage", typeof(string));
