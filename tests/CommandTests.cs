@@ -256,6 +256,11 @@ namespace Tests {
 				Invoke(designer, TableCommands.ConvertToLabels);
 				Assert.Equal(6, Selection(designer).OfType<XRLabel>().Count());
 				Assert.Null(table.Parent);
+				XRTable other = AddTable(designer, 1, 2);
+				Select(designer, other.Rows[0].Cells[1]);
+				Invoke(designer, TableCommands.DeleteTable);
+				Assert.Null(other.Parent);
+				Assert.Null(other.Rows[0].Cells[1].Site);
 			}
 		}
 			[Fact]
@@ -303,6 +308,10 @@ namespace Tests {
 				Invoke(designer, ReportExplorerCommands.PurgeStyles);
 				Assert.Equal(new[] { "blue" }, designer.Report.StyleSheet.Select(item => item.Name));
 				Assert.Null(style.Site);
+				Select(designer, designer.Report.StyleSheet[0]);
+				Invoke(designer, ReportExplorerCommands.DeleteStyle);
+				Assert.Empty(designer.Report.StyleSheet);
+				Assert.Equal(string.Empty, designer.Label.StyleName);
 			}
 		}
 		[Fact]
@@ -319,6 +328,10 @@ namespace Tests {
 				Assert.Equal(new object[] { designer.Label }, Selection(designer));
 				Invoke(designer, ReportExplorerCommands.PurgeFormattingRules);
 				Assert.Equal(new[] { rule }, designer.Report.FormattingRuleSheet);
+				Select(designer, rule);
+				Invoke(designer, ReportExplorerCommands.DeleteFormattingRule);
+				Assert.Empty(designer.Report.FormattingRuleSheet);
+				Assert.Empty(designer.Label.FormattingRules);
 			}
 		}
 			[Fact]
@@ -399,6 +412,21 @@ namespace Tests {
 				Assert.True(helper.DeleteCells(new[] { priceCell }));
 				Assert.Equal(new[] { count }, crossTab.DataFields);
 				Assert.Equal(new[] { product }, crossTab.RowFields);
+			}
+		}
+			[Fact]
+		public void DeleteLeavesTheReportAndLockedControlsAndSelectsTheParent() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRLabel locked = AddControl(designer, new XRLabel() { LockedInUserDesigner = true });
+				Band detail = locked.Band;
+				MenuCommand delete = FindCommand(designer, StandardCommands.Delete);
+				Select(designer, designer.Report, locked);
+				Assert.False(delete.Enabled);
+				Select(designer, designer.Label, locked);
+				delete.Invoke();
+				Assert.Equal(new XRControl[] { locked }, detail.Controls);
+				Assert.Null(designer.Label.Site);
+				Assert.Equal(new object[] { detail }, Selection(designer));
 			}
 		}
 	}

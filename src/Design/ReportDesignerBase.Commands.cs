@@ -65,6 +65,8 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(new ReorderBandsCommandExecutor(fDesignerHost), null, true, ReorderBandsCommands.MoveUp, ReorderBandsCommands.MoveDown);
 			commandHandler.AddCommandExecutor(new BindFieldCommandExecutor(fDesignerHost), null, true, BandCommands.BindFieldToXRLabel, BandCommands.BindFieldToXRCheckBox,
 				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
+			DeleteCommandExecutor deleteExecutor = new DeleteCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
 			AddFavoritePropertiesCommand();
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}

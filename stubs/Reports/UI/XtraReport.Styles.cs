@@ -9,22 +9,22 @@ using System.Linq;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
-		readonly XRControlStyleSheet styleSheet = new XRControlStyleSheet();
-		readonly FormattingRuleSheet formattingRuleSheet = new FormattingRuleSheet();
-		public XRControlStyleSheet StyleSheet { get { return styleSheet; } }
+		XRControlStyleSheet styleSheet;
+		FormattingRuleSheet formattingRuleSheet;
+		public XRControlStyleSheet StyleSheet { get { return styleSheet ?? (styleSheet = new XRControlStyleSheet(this)); } }
 		[Browsable(false)]
-		public IEnumerable<XRControlStyle> StyleContainer { get { return styleSheet; } }
-		public FormattingRuleSheet FormattingRuleSheet { get { return formattingRuleSheet; } }
+		public IEnumerable<XRControlStyle> StyleContainer { get { return StyleSheet; } }
+		public FormattingRuleSheet FormattingRuleSheet { get { return formattingRuleSheet ?? (formattingRuleSheet = new FormattingRuleSheet(this)); } }
 		public IEnumerable<T> AllControls<T>() where T : XRControl {
 			return AllControls().OfType<T>();
 		}
 		public IEnumerable<XRControlStyle> GetUnusedStyles() {
 			HashSet<string> used = new HashSet<string>(AllControls().SelectMany(control => control.AllStyleNames));
-			return styleSheet.Where(style => !used.Contains(style.Name)).ToList();
+			return StyleSheet.Where(style => !used.Contains(style.Name)).ToList();
 		}
 		public IEnumerable<FormattingRule> GetUnusedRules() {
 			HashSet<FormattingRule> used = new HashSet<FormattingRule>(AllControls().SelectMany(control => control.FormattingRules));
-			return formattingRuleSheet.Where(rule => !used.Contains(rule)).ToList();
+			return FormattingRuleSheet.Where(rule => !used.Contains(rule)).ToList();
 		}
 	}
 }

@@ -1,0 +1,53 @@
+/*
+ * Deletes the selected components that may be deleted, with the controls they hold, as one
+ * undoable change: each leaves its parent's collection and the designer's container. The parent
+ * of the first deleted control is selected afterwards, or the report.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Linq;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.Design.Commands {
+	public class DeleteCommandExecutor : CommandExecutorBase {
+		public DeleteCommandExecutor(IDesignerHost designerHost) : base(designerHost) {
+		}
+		IEnumerable<IComponent> DeletableComponents {
+			get {
+				LockService lockService = LockService.GetInstance(designerHost);
+				return selectionServ.GetSelectedComponents().OfType<IComponent>().Where(component => component != designerHost.RootComponent && lockService.CanDeleteComponent(component));
+			}
+		}
+		public void OnStatus(object sender, EventArgs e) {
+			MenuCommand command = (MenuCommand)sender;
+			command.Supported = true;
+			command.Enabled = DeletableComponents.Any();
+		}
+		public override void ExecCommand(CommandID cmdID) {
+			IComponent[] components = DeletableComponents.ToArray();
+			if(components.Length == 0)
+				return;
+			object nextSelection = components.OfType<XRControl>().Select(control => control.Parent).FirstOrDefault(parent => parent != null && !components.Contains(parent)) ?? designerHost.RootComponent;
+			new TransactionHelper(designerHost).PerformInTransaction(string.Format("Delete {0} components", components.Length), () => {
+				foreach(IComponent component in components)
+					Delete(component);
+			});
+			selectionServ.SetSelectedComponents(new object[] { nextSelection }, SelectionTypes.Replace);
+		}
+		void Delete(IComponent component) {
+			XRControl control = component as XRControl;
+			XRControl parent = control != null ? control.Parent : null;
+			if(parent != null)
+				XRControlDesignerBase.RaiseCollectionChanging(parent, changeServ);
+			if(control != null)
+				foreach(XRControl child in control.Controls.ToArray())
+					Delete(child);
+			if(component.Site != null)
+				designerHost.DestroyComponent(component);
+			if(parent != null)
+				XRControlDesignerBase.RaiseCollectionChanged(parent, changeServ);
+		}
+	}
+}
