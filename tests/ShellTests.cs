@@ -22,6 +22,7 @@ using DevExpress.XtraReports.Security;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.UserDesigner.Native;
+using DevExpress.XtraReports.UserDesigner.Native.PropertyGrid;
 using Xunit;
 
 namespace Tests {
@@ -324,6 +325,12 @@ namespace Tests {
 				Assert.Equal(new[] { ReportCommand.PageSetup }, handler.Handled.ToArray());
 				logic.Dispose();
 			}
+		}
+		[Fact]
+		public void ComponentLogicGoesToTheControlParameterOrFallbackHandler() {
+			Func<IComponent, string> route = component => ComponentLogicSelector.Switch(component, control => "control", parameter => "parameter", other => "other");
+			Assert.Equal(new[] { "control", "parameter", "other" }, new IComponent[] { new XRLabel(), new Parameter(), new Component() }.Select(route).ToArray());
+			Assert.Null(ComponentLogicSelector.Switch<string>(new Component(), control => "control", parameter => "parameter"));
 		}
 	}
 }
