@@ -20,6 +20,7 @@ using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Localization.Native;
 using DevExpress.XtraReports.Security;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserConfiguration;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.UserDesigner.Native;
 using DevExpress.XtraReports.UserDesigner.Native.PropertyGrid;
@@ -331,6 +332,14 @@ namespace Tests {
 			Func<IComponent, string> route = component => ComponentLogicSelector.Switch(component, control => "control", parameter => "parameter", other => "other");
 			Assert.Equal(new[] { "control", "parameter", "other" }, new IComponent[] { new XRLabel(), new Parameter(), new Component() }.Select(route).ToArray());
 			Assert.Null(ComponentLogicSelector.Switch<string>(new Component(), control => "control", parameter => "parameter"));
+		}
+		[Fact]
+		public void UserSettingsKeepTypedValuesForEveryDesignerOfTheProgram() {
+			new UserSettingsService().SetPropertyValue("PropertyGrid", "ShowFavorites", true);
+			object value;
+			Assert.True(new UserSettingsService().TryGetPropertyValue("PropertyGrid", "ShowFavorites", out value));
+			Assert.True((bool)value);
+			Assert.False(new UserSettingsService().TryGetPropertyValue("PropertyGrid", "NoSuchSetting", out value));
 		}
 	}
 }
