@@ -15,7 +15,7 @@ namespace DevExpress.XtraReports.UI {
 		PaperKind paperKind = PaperKind.Letter;
 		bool landscape;
 		public ReportUnit ReportUnit { get; set; }
-		public SnappingMode SnappingMode { get; set; } = SnappingMode.SnapLines;
+		public SnappingMode SnappingMode { get; set; } = SnappingMode.SnapToGrid;
 		[Browsable(false)]
 		public float Dpi { get { return ReportUnit == ReportUnit.TenthsOfAMillimeter ? 254f : ReportUnit == ReportUnit.Pixels ? 96f : 100f; } }
 		public float PageHeight { get { return pageHeight; } set { pageHeight = value; } }

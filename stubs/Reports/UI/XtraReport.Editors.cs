@@ -9,12 +9,16 @@ using System.Drawing.Design;
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
 		readonly CalculatedFieldCollection calculatedFields = new CalculatedFieldCollection();
+		public XtraReport() {
+			formattingRuleSheet = new FormattingRuleSheet(this);
+			styleSheet = new XRControlStyleSheet(this);
+		}
 		[Editor("DevExpress.XtraReports.Design.CalculatedFieldCollectionEditor, Designer", typeof(UITypeEditor))]
 		public CalculatedFieldCollection CalculatedFields { get { return calculatedFields; } }
-		readonly FormattingRuleSheet formattingRuleSheet = new FormattingRuleSheet();
+		readonly FormattingRuleSheet formattingRuleSheet;
 		[Editor("DevExpress.XtraReports.Design.FormattingRuleSheetEditor, Designer", typeof(UITypeEditor))]
 		public FormattingRuleSheet FormattingRuleSheet { get { return formattingRuleSheet; } }
-		readonly XRControlStyleSheet styleSheet = new XRControlStyleSheet();
+		readonly XRControlStyleSheet styleSheet;
 		[Editor("DevExpress.XtraReports.Design.XRControlStylesEditor, Designer", typeof(UITypeEditor))]
 		public XRControlStyleSheet StyleSheet { get { return styleSheet; } }
 	}

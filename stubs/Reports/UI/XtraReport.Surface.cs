@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
-		public SnappingMode SnappingMode { get; set; } = SnappingMode.SnapToGrid;
 		public float SnapGridSize { get; set; } = 12.5f;
 	}
 }
