@@ -175,6 +175,23 @@ namespace Tests {
 				}
 			}
 		}
+		static Color PixelOf(Control view, PointF clientPoint) {
+			using(Bitmap bitmap = new Bitmap(view.Width, view.Height)) {
+				view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
+				return bitmap.GetPixel((int)clientPoint.X, (int)clientPoint.Y);
+			}
+		}
+		[Fact]
+		public void ABandsCaptionIsPaintedInTheSelectedColourOnceTheBandIsSelected() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				BandViewInfo viewInfo = service.GetViewInfoByBand(designer.Label.Band);
+				PointF captionEnd = new PointF(viewInfo.CaptionBounds.Right - 5, viewInfo.CaptionBounds.Top + viewInfo.CaptionBounds.Height / 2);
+				Assert.Equal(BandColors.CaptionBackColor.ToArgb(), PixelOf(service.View, captionEnd).ToArgb());
+				MouseDrag(service.View, captionEnd, captionEnd);
+				Assert.Equal(BandColors.CaptionSelectBackColor.ToArgb(), PixelOf(service.View, captionEnd).ToArgb());
+			}
+		}
 		[Fact]
 		public void DraggingASelectedControlMovesItToTheSnappedDropPointInOneTransaction() {
 			using(OpenDesigner designer = new OpenDesigner()) {

@@ -13,6 +13,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using DevExpress.Utils.Drawing;
 using DevExpress.XtraReports.Design.Adapters;
 using DevExpress.XtraReports.Design.MouseTargets;
 using DevExpress.XtraReports.Design.View;
@@ -28,6 +29,7 @@ namespace DevExpress.XtraReports.Design {
 		IMouseTarget hoverTarget;
 		Point? rubberBandStart;
 		SelectionItemBase[] selectionItems;
+		readonly BandCaptionPainter captionPainter = new BandCaptionPainter();
 		BandViewInfo sizingViewInfo;
 		Point sizingPoint;
 
@@ -265,14 +267,11 @@ namespace DevExpress.XtraReports.Design {
 			Graphics graphics = e.Graphics;
 			ISelectionService selectionService = SelectionService;
 			foreach(BandViewInfo viewInfo in frame.BandViewInfos) {
-				Rectangle caption = Rectangle.Round(viewInfo.CaptionBounds);
-				graphics.FillRectangle(SystemBrushes.Control, caption);
-				graphics.DrawRectangle(SystemPens.ControlDark, caption);
 				IDesignFrame designFrame = host.GetDesigner(viewInfo.Band) as IDesignFrame;
 				string text = designFrame != null ? designFrame.Text : viewInfo.Band.Name;
-				TextRenderer.DrawText(graphics, (viewInfo.Expanded ? "- " : "+ ") + text, Font, caption, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-				if(selectionService != null && selectionService.GetComponentSelected(viewInfo.Band))
-					DrawSelection(graphics, viewInfo.CaptionBounds);
+				bool selected = selectionService != null && selectionService.GetComponentSelected(viewInfo.Band);
+				using(GraphicsCache cache = new GraphicsCache(graphics))
+					captionPainter.Draw(new BandCaptionViewInfo(viewInfo, text, selected, viewInfo.Band.ActualLockedInUserDesigner), cache);
 				if(!viewInfo.Expanded)
 					continue;
 				Rectangle area = Rectangle.Round(viewInfo.BandBounds);
@@ -296,10 +295,6 @@ namespace DevExpress.XtraReports.Design {
 				TextRenderer.DrawText(graphics, control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
 				DrawControls(graphics, control, viewInfo);
 			}
-		}
-		static void DrawSelection(Graphics graphics, RectangleF bounds) {
-			using(Pen pen = new Pen(SystemColors.Highlight) { DashStyle = DashStyle.Dash })
-				graphics.DrawRectangle(pen, Rectangle.Round(bounds));
 		}
 		void DrawCapture(Graphics graphics) {
 			CapturePaintService service = CapturePaintService;

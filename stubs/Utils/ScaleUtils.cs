@@ -15,6 +15,9 @@ namespace DevExpress.Utils {
 				return dpiScale.Value;
 			}
 		}
+		public static Size ScaleValue(Size value, bool useDpiScale) {
+			return new Size(ScaleValue(value.Width, useDpiScale), ScaleValue(value.Height, useDpiScale));
+		}
 		public static int ScaleValue(int value, bool useDpiScale) {
 			return useDpiScale ? (int)System.Math.Round(value * DpiScale) : value;
 		}
