@@ -3,15 +3,19 @@
  * view and its drag handlers look up (band view infos, mouse targets, bounds adapters, splitting,
  * drag and drop, capture painting, zoom and lock), added to the host when the view is created.
  * The view is laid out again and repainted when a component, the selection, the zoom or the
- * capture painting changes.
+ * capture painting changes. A picked toolbox item creates its controls in the container that takes
+ * them, at the drop point when there is one.
  */
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Design;
 using System.Linq;
 using DevExpress.XtraReports.Design.Adapters;
 using DevExpress.XtraReports.Design.MouseTargets;
+using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public partial class ReportDesignerBase {
@@ -39,6 +43,28 @@ namespace DevExpress.XtraReports.Design {
 				selectionService.SelectionChanged += (s, e) => frame.InvalidateViewInfo();
 			frame.InvalidateViewInfo();
 			return frame;
+		}
+		public void ToolPicked(ToolboxItem tool) {
+			DesignerTransaction transaction = fDesignerHost.CreateTransaction("Create " + tool.DisplayName);
+			try {
+				IComponent[] components = tool.CreateComponents(fDesignerHost);
+				RectangleF dragBounds = CapturePaintService.GetDragBounds(fDesignerHost);
+				IBandViewInfoService bandViewService = fDesignerHost.GetService<IBandViewInfoService>();
+				IComponentChangeService changeService = fDesignerHost.GetService<IComponentChangeService>();
+				foreach(XRControl control in components.OfType<XRControl>().Where(x => x.Parent == null && !(x is Band))) {
+					XRControl parent = ParentSearchHelper.FindParent(Report, control.GetType(), fDesignerHost);
+					if(dragBounds != RectangleF.Empty)
+						control.BoundsF = new RectangleF(bandViewService.ScreenToControl(new RectangleF(dragBounds.Location, SizeF.Empty), parent).Location, control.SizeF);
+					XRControlDesignerBase.RaiseComponentChanging(changeService, parent, nameof(XRControl.Controls));
+					parent.Controls.Add(control);
+					XRControlDesignerBase.RaiseComponentChanged(changeService, parent, TypeDescriptor.GetProperties(parent)[nameof(XRControl.Controls)], null, null);
+				}
+				SelectComponents(components);
+				transaction.Commit();
+			} catch {
+				transaction.Cancel();
+				throw;
+			}
 		}
 		public object[] GetSelectedComponents() {
 			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();

@@ -12,6 +12,9 @@ namespace DevExpress.XtraReports.Design {
 	public partial class XRControlDesignerBase : XRComponentDesigner {
 		public XRControl XRControl { get { return Component as XRControl; } }
 		public virtual bool CanHaveChildren { get { return false; } }
+		public virtual bool CanAddControl(System.Type controlType) {
+			return CanHaveChildren && XRControl.CanAddControl(controlType, null);
+		}
 		public bool Locked { get { return XRControl.ActualLockedInUserDesigner; } }
 		public static bool CursorEquals(Cursor cursor) {
 			return Cursor.Current == cursor;

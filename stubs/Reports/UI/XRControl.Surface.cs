@@ -18,11 +18,13 @@ namespace DevExpress.XtraReports.UI {
 		[Browsable(false)]
 		public virtual XRControl RealControl { get { return this; } }
 		protected override void Dispose(bool disposing) {
+			if(disposing)
+				Parent = null;
 			isDisposed = true;
 			base.Dispose(disposing);
 		}
 		[Browsable(false)]
-		public virtual float Dpi { get { return GraphicsDpi.HundredthsOfAnInch; } }
+		public virtual float Dpi { get; set; } = GraphicsDpi.HundredthsOfAnInch;
 		[Browsable(false)]
 		public bool IsLayoutSuspended { get { return layoutSuspended > 0; } }
 		public virtual bool CanAddComponent(IComponent component) {
