@@ -33,21 +33,21 @@ namespace DevExpress.XtraReports.Design {
 		protected virtual void AddServices() {
 			IMenuCommandService menuCommandService = fDesignerHost.GetService<IMenuCommandService>();
 			if(menuCommandService == null) {
-				menuCommandService = new MenuCommandService(fDesignerHost);
+				menuCommandService = new ReportMenuCommandService(fDesignerHost);
 				fDesignerHost.AddService(typeof(IMenuCommandService), menuCommandService);
 			}
 			commandHandler = new MenuCommandHandler(menuCommandService);
 			fDesignerHost.AddService(typeof(MenuCommandHandler), commandHandler);
 			localizationService = CreateLocalizationService();
 			fDesignerHost.AddService(typeof(ILocalizationService), localizationService);
+			AddDesignServices();
 		}
 		protected virtual ILocalizationService CreateLocalizationService() {
 			return new LocalizationService(fDesignerHost);
 		}
-		protected virtual void ActivateMenuCommands() {
-		}
 		protected override void Dispose(bool disposing) {
 			if(disposing && fDesignerHost != null) {
+				RemoveDesignServices();
 				fDesignerHost.RemoveService(typeof(ILocalizationService));
 				fDesignerHost.RemoveService(typeof(MenuCommandHandler));
 				commandHandler?.Dispose();

@@ -1,9 +1,10 @@
 /*
- * Base of the designers of a report's components: keeps the designer host the component is
- * sited in.
+ * Base of the designers of a report's components: keeps the designer host the component is sited
+ * in, and announces a change of a component's child collection to it, around the change.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public partial class XRComponentDesigner : ComponentDesigner {
@@ -11,6 +12,12 @@ namespace DevExpress.XtraReports.Design {
 		public override void Initialize(IComponent component) {
 			base.Initialize(component);
 			fDesignerHost = GetService(typeof(IDesignerHost)) as IDesignerHost;
+		}
+		public void OnCollectionChanging(XRControl control) {
+			XRControlDesignerBase.RaiseCollectionChanging(control, (IComponentChangeService)GetService(typeof(IComponentChangeService)));
+		}
+		public void OnCollectionChanged(XRControl control) {
+			XRControlDesignerBase.RaiseCollectionChanged(control, (IComponentChangeService)GetService(typeof(IComponentChangeService)));
 		}
 	}
 }

@@ -2,8 +2,8 @@
  * Designer of a report control: moves the control to a new parent and bounds given in screen
  * pixels, and tells whether a control can be rotated.
  */
-using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraReports.UI;
 

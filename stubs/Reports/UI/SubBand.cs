@@ -1,5 +1,5 @@
 /*
- * Stand-in for the reporting engine's sub-band: a band printed right after the band that holds it.
+ * Stand-in for the reporting engine's SubBand band.
  */
 namespace DevExpress.XtraReports.UI {
 	public partial class SubBand : Band {
