@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
@@ -190,6 +191,29 @@ namespace Tests {
 				Assert.Equal(BandColors.CaptionBackColor.ToArgb(), PixelOf(service.View, captionEnd).ToArgb());
 				MouseDrag(service.View, captionEnd, captionEnd);
 				Assert.Equal(BandColors.CaptionSelectBackColor.ToArgb(), PixelOf(service.View, captionEnd).ToArgb());
+			}
+		}
+		[Fact]
+		public void ACrossBandLinePickedAfterARectangleDragSpansTheBandsTheRectangleCrosses() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportHeaderBand header = new ReportHeaderBand() { Name = "header" };
+				designer.Report.Bands.Insert(0, header);
+				designer.Host.Container.Add(header, header.Name);
+				IBandViewInfoService service = ViewService(designer);
+				service.InvalidateViewInfo();
+				Band detail = designer.Label.Band;
+				RectangleF headerBounds = service.GetViewInfoByBand(header).BandBounds;
+				RectangleF detailBounds = service.GetViewInfoByBand(detail).BandBounds;
+				PointF start = service.ClientToScreen(new PointF(headerBounds.X + 48, headerBounds.Y + 24));
+				PointF end = service.ClientToScreen(new PointF(detailBounds.X + 48, detailBounds.Y + 48));
+				designer.Panel.GetService<CapturePaintService>().DragBounds = RectangleF.FromLTRB(start.X, start.Y, end.X + 10, end.Y);
+				ReportDesignerBase reportDesigner = (ReportDesignerBase)designer.Host.GetDesigner(designer.Report);
+				reportDesigner.ToolPicked(new ToolboxItem(typeof(XRCrossBandLine)));
+				XRCrossBandControl line = Assert.Single(designer.Report.CrossBandControls);
+				Assert.Same(header, line.StartBand);
+				Assert.Same(detail, line.EndBand);
+				Assert.Equal(new PointF(50, 25), line.StartPointF);
+				Assert.Equal(new PointF(50, 50), line.EndPointF);
 			}
 		}
 		[Fact]

@@ -1,10 +1,11 @@
 /*
  * The root designer's design view: the report frame that shows the bands, and the services the
- * view and its drag handlers look up (band view infos, mouse targets, bounds adapters, splitting,
- * drag and drop, capture painting, zoom and lock), added to the host when the view is created.
- * The view is laid out again and repainted when a component, the selection, the zoom or the
- * capture painting changes. A picked toolbox item creates its controls in the container that takes
- * them, at the drop point when there is one.
+ * view and its drag handlers look up (band view infos, mouse targets, bounds adapters, designer
+ * behaviours, splitting, drag and drop, capture painting, zoom and lock), added to the host when
+ * the view is created. The view is laid out again and repainted when a component, the selection,
+ * the zoom or the capture painting changes. A picked toolbox item creates its controls in the
+ * container that takes them (cross-band controls in the report), at the drop point when there is
+ * one.
  */
 using System;
 using System.Collections;
@@ -14,6 +15,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
 using DevExpress.XtraReports.Design.Adapters;
+using DevExpress.XtraReports.Design.Behaviours;
 using DevExpress.XtraReports.Design.MouseTargets;
 using DevExpress.XtraReports.UI;
 
@@ -27,6 +29,7 @@ namespace DevExpress.XtraReports.Design {
 			fDesignerHost.AddService(typeof(IMouseTargetService), new MouseTargetService(fDesignerHost));
 			fDesignerHost.AddService(typeof(SplitService), new SplitService());
 			fDesignerHost.AddService(typeof(IBoundsAdapterService), new BoundsAdapterService(fDesignerHost));
+			fDesignerHost.AddService(typeof(IDesignerBehaviourService), new DesignerBehaviourService(fDesignerHost));
 			CapturePaintService capturePaintService = new CapturePaintService();
 			fDesignerHost.AddService(typeof(CapturePaintService), capturePaintService);
 			capturePaintService.Changed += (s, e) => frame.Invalidate();
@@ -47,11 +50,17 @@ namespace DevExpress.XtraReports.Design {
 		public void ToolPicked(ToolboxItem tool) {
 			DesignerTransaction transaction = fDesignerHost.CreateTransaction("Create " + tool.DisplayName);
 			try {
-				IComponent[] components = tool.CreateComponents(fDesignerHost);
+				IComponent[] components = tool.CreateComponents(fDesignerHost, new Hashtable());
 				RectangleF dragBounds = CapturePaintService.GetDragBounds(fDesignerHost);
 				IBandViewInfoService bandViewService = fDesignerHost.GetService<IBandViewInfoService>();
 				IComponentChangeService changeService = fDesignerHost.GetService<IComponentChangeService>();
 				foreach(XRControl control in components.OfType<XRControl>().Where(x => x.Parent == null && !(x is Band))) {
+					if(control is XRCrossBandControl crossBandControl) {
+						XRControlDesignerBase.RaiseComponentChanging(changeService, Report, nameof(XtraReport.CrossBandControls));
+						Report.CrossBandControls.Add(crossBandControl);
+						XRControlDesignerBase.RaiseComponentChanged(changeService, Report, TypeDescriptor.GetProperties(Report)[nameof(XtraReport.CrossBandControls)], null, null);
+						continue;
+					}
 					XRControl parent = ParentSearchHelper.FindParent(Report, control.GetType(), fDesignerHost);
 					if(dragBounds != RectangleF.Empty)
 						control.BoundsF = new RectangleF(bandViewService.ScreenToControl(new RectangleF(dragBounds.Location, SizeF.Empty), parent).Location, control.SizeF);

@@ -1,10 +1,12 @@
 /*
  * Designer of a report control: moves the control to a new parent and bounds given in screen
- * pixels, and tells whether a control can be rotated.
+ * pixels, lets its behaviour place a new control, and tells whether a control can be rotated.
  */
 using System.ComponentModel.Design;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using DevExpress.XtraReports.Design.Behaviours;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
@@ -15,6 +17,19 @@ namespace DevExpress.XtraReports.Design {
 		}
 		protected IComponentChangeService ChangeService { get { return GetService(typeof(IComponentChangeService)) as IComponentChangeService; } }
 		protected IBandViewInfoService BandViewSvc { get { return GetService(typeof(IBandViewInfoService)) as IBandViewInfoService; } }
+		protected IDesignerBehaviour Behaviour {
+			get {
+				IDesignerBehaviourService service = GetService(typeof(IDesignerBehaviourService)) as IDesignerBehaviourService;
+				return service?.GetBehaviour(this);
+			}
+		}
+		public override void InitializeNewComponent(IDictionary defaultValues) {
+			base.InitializeNewComponent(defaultValues);
+			InitializeNewComponentCore();
+		}
+		public virtual void InitializeNewComponentCore() {
+			Behaviour?.SetDefaultComponentBounds();
+		}
 		public virtual void SetBounds(RectangleF rect) {
 			RaiseComponentChanging(ChangeService, XRControl, nameof(XRControl.BoundsF));
 			RectangleF oldBounds = XRControl.BoundsF;

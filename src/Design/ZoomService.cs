@@ -39,6 +39,9 @@ namespace DevExpress.XtraReports.Design {
 		public RectangleF ToScaledPixels(RectangleF rect, float dpi) {
 			return new RectangleF(ToScaledPixels(rect.X, dpi), ToScaledPixels(rect.Y, dpi), ToScaledPixels(rect.Width, dpi), ToScaledPixels(rect.Height, dpi));
 		}
+		public SizeF ToScaledPixels(SizeF size, float dpi) {
+			return new SizeF(ToScaledPixels(size.Width, dpi), ToScaledPixels(size.Height, dpi));
+		}
 		public PointF ToScaledPixels(PointF point, float dpi) {
 			return new PointF(ToScaledPixels(point.X, dpi), ToScaledPixels(point.Y, dpi));
 		}

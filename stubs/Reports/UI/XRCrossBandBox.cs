@@ -1,0 +1,11 @@
+/*
+ * Stand-in for the reporting engine's cross-band box.
+ */
+using System.ComponentModel;
+using System.ComponentModel.Design;
+
+namespace DevExpress.XtraReports.UI {
+	[Designer("DevExpress.XtraReports.Design.XRCrossBandControlDesigner, Designer", typeof(IDesigner))]
+	public partial class XRCrossBandBox : XRCrossBandControl {
+	}
+}
