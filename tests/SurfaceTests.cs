@@ -194,7 +194,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ACrossBandLinePickedAfterARectangleDragSpansTheBandsTheRectangleCrosses() {
+		public void ACrossBandLinePickedAfterARectangleDragSpansAndIsDrawnAcrossTheBandsTheRectangleCrosses() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				ReportHeaderBand header = new ReportHeaderBand() { Name = "header" };
 				designer.Report.Bands.Insert(0, header);
@@ -214,6 +214,8 @@ namespace Tests {
 				Assert.Same(detail, line.EndBand);
 				Assert.Equal(new PointF(50, 25), line.StartPointF);
 				Assert.Equal(new PointF(50, 50), line.EndPointF);
+				PointF lineStart = service.ControlToClient(line.StartPointF, header);
+				Assert.Equal(Color.Black.ToArgb(), PixelOf(service.View, new PointF(lineStart.X, detailBounds.Top + 10)).ToArgb());
 			}
 		}
 		[Fact]

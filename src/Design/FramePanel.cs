@@ -1,9 +1,10 @@
 /*
  * The scrolling panel of the report's design view. It paints the bands under their captions with
- * their controls, the selection and the drag feedback. Mouse events go to the mouse target of the
- * control under the pointer (of a band near its bottom edge); a drag from an empty band area
- * selects the controls its rectangle touches; drags over the panel go to the handler the
- * IDragDropService gives; a band's height follows the pointer while it is being sized.
+ * their controls, the cross-band lines and boxes, the selection and the drag feedback. Mouse
+ * events go to the mouse target of the control under the pointer (of a band near its bottom
+ * edge); a drag from an empty band area selects the controls its rectangle touches; drags over the
+ * panel go to the handler the IDragDropService gives; a band's height follows the pointer while it
+ * is being sized.
  */
 using System;
 using System.Collections;
@@ -279,6 +280,7 @@ namespace DevExpress.XtraReports.Design {
 				graphics.DrawRectangle(SystemPens.ControlDark, area);
 				DrawControls(graphics, viewInfo.Band, viewInfo);
 			}
+			DrawCrossBandControls(graphics);
 			foreach(SelectionItemBase item in GetSelectionItems())
 				item.Draw(graphics);
 			DrawCapture(graphics);
@@ -294,6 +296,22 @@ namespace DevExpress.XtraReports.Design {
 				graphics.DrawRectangle(Pens.Gray, rect);
 				TextRenderer.DrawText(graphics, control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
 				DrawControls(graphics, control, viewInfo);
+			}
+		}
+		void DrawCrossBandControls(Graphics graphics) {
+			XtraReport report = frame.Report;
+			ZoomService zoom = ZoomService.GetInstance(host);
+			foreach(XRCrossBandControl control in report.CrossBandControls) {
+				BandViewInfo startViewInfo = control.StartBand != null ? frame.GetViewInfoByBand(control.StartBand) : null;
+				BandViewInfo endViewInfo = control.EndBand != null ? frame.GetViewInfoByBand(control.EndBand) : null;
+				if(startViewInfo == null || endViewInfo == null)
+					continue;
+				PointF start = frame.ControlToClient(control.StartPointF, control.StartBand);
+				PointF end = frame.ControlToClient(control.EndPointF, control.EndBand);
+				if(control is XRCrossBandBox)
+					graphics.DrawRectangle(Pens.Black, Rectangle.Round(RectangleF.FromLTRB(start.X, start.Y, end.X + zoom.ToScaledPixels(control.WidthF, control.Dpi), end.Y)));
+				else
+					graphics.DrawLine(Pens.Black, start, end);
 			}
 		}
 		void DrawCapture(Graphics graphics) {
