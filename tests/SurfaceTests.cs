@@ -219,6 +219,20 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void ALockedControlStartsNoDragAndShowsNoSizingGrips() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				designer.Label.LockedInUserDesigner = true;
+				Point start = Point.Round(ClientPointIn(service, designer.Label, 10, 10));
+				Send(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, start.X, start.Y, 0));
+				Assert.Null(((FramePanel)view).CreateDragDataObject(designer.Label, view.PointToScreen(start)));
+				RectangleF bounds = service.GetControlClientBounds(designer.Label);
+				Mouse(view, "OnMouseMove", MouseButtons.None, new PointF(bounds.Right, bounds.Bottom));
+				Assert.NotEqual(Cursors.SizeNWSE, view.Cursor);
+			}
+		}
+		[Fact]
 		public void DraggingASelectedControlMovesItToTheSnappedDropPointInOneTransaction() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				IBandViewInfoService service = ViewService(designer);

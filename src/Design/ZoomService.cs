@@ -9,8 +9,6 @@ using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.Design {
 	public class ZoomService {
-		public const float MinZoomFactor = 0.1f;
-		public const float MaxZoomFactor = 50f;
 		public static ZoomService GetInstance(IServiceProvider servProvider) {
 			ZoomService service = servProvider.GetService(typeof(ZoomService)) as ZoomService;
 			if(service == null) {
@@ -26,10 +24,9 @@ namespace DevExpress.XtraReports.Design {
 		public float ZoomFactor {
 			get { return zoomFactor; }
 			set {
-				float newValue = Math.Max(MinZoomFactor, Math.Min(MaxZoomFactor, value));
-				if(newValue == zoomFactor)
+				if(value == zoomFactor)
 					return;
-				zoomFactor = newValue;
+				zoomFactor = value;
 				ZoomChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
