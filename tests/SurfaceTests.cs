@@ -6,6 +6,7 @@ using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.DragDrop;
 using DevExpress.XtraReports.Design.Ruler;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
@@ -230,6 +231,25 @@ namespace Tests {
 				RectangleF bounds = service.GetControlClientBounds(designer.Label);
 				Mouse(view, "OnMouseMove", MouseButtons.None, new PointF(bounds.Right, bounds.Bottom));
 				Assert.NotEqual(Cursors.SizeNWSE, view.Cursor);
+			}
+		}
+		[Fact]
+		public void TheBandPositionFinderOffersInsertionAtTheBandsEdgeAndReplacementOverABandOfTheSameKind() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				Rectangle bounds = service.GetViewInfoByBand(detail).Bounds;
+				BandPositionFinder insertFinder = new BandPositionFinder(designer.Host);
+				insertFinder.Init(new PageHeaderBand());
+				BandPositionInfo insert = insertFinder.GetPositionByPoint(Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top))));
+				Assert.False(insert.IsReplace);
+				Assert.Same(detail, insert.TargetBand);
+				Assert.Null(insertFinder.GetPositionByPoint(Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top + 40)))));
+				BandPositionFinder replaceFinder = new BandPositionFinder(designer.Host);
+				replaceFinder.Init(new DetailBand());
+				BandPositionInfo replace = replaceFinder.GetPositionByPoint(Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top + 40))));
+				Assert.True(replace.IsReplace);
+				Assert.Same(detail, replace.TargetBand);
 			}
 		}
 		[Fact]

@@ -47,7 +47,7 @@ namespace DevExpress.XtraReports.Design {
 				BandViewInfo[] viewInfos = frame.BandViewInfos;
 				if(viewInfos.Length == 0)
 					return Rectangle.Empty;
-				return Rectangle.Round(RectangleF.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds));
+				return Rectangle.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds);
 			}
 		}
 		public RectangleF ClientToScreen(RectangleF rect) {

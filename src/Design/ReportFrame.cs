@@ -94,7 +94,7 @@ namespace DevExpress.XtraReports.Design {
 		public BandViewInfo GetViewInfoByScreenPoint(PointF screenPoint) {
 			PointF pt = ScreenToClient(screenPoint);
 			foreach(BandViewInfo viewInfo in BandViewInfos)
-				if(viewInfo.Bounds.Contains(pt))
+				if(viewInfo.BoundsF.Contains(pt))
 					return viewInfo;
 			return null;
 		}
@@ -103,7 +103,7 @@ namespace DevExpress.XtraReports.Design {
 			BandViewInfo nearest = null;
 			float minDistance = float.MaxValue;
 			foreach(BandViewInfo viewInfo in BandViewInfos) {
-				RectangleF bounds = viewInfo.Bounds;
+				RectangleF bounds = viewInfo.BoundsF;
 				float distance = pt.Y < bounds.Top ? bounds.Top - pt.Y : pt.Y >= bounds.Bottom ? pt.Y - bounds.Bottom + 1 : 0;
 				if(distance < minDistance) {
 					minDistance = distance;

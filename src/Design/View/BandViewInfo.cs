@@ -21,7 +21,9 @@ namespace DevExpress.XtraReports.Design.View {
 		public RectangleF BandBounds { get; }
 		public RectangleF BandBoundsF { get { return BandBounds; } }
 		public bool RightToLeftLayout { get { return false; } }
-		public RectangleF Bounds { get { return RectangleF.Union(CaptionBounds, BandBounds); } }
+		public RectangleF BoundsF { get { return RectangleF.Union(CaptionBounds, BandBounds); } }
+		public Rectangle Bounds { get { return Rectangle.Round(BoundsF); } }
+		public Rectangle BoundsWithChildren { get { return Bounds; } }
 		public bool Expanded { get { return Band.Expanded; } }
 		public RectangleF ButtonBounds { get { return new RectangleF(CaptionBounds.X + 4, CaptionBounds.Y + (CaptionBounds.Height - ButtonSize) / 2, ButtonSize, ButtonSize); } }
 		public RectangleF TextBounds { get { return RectangleF.FromLTRB(ButtonBounds.Right + 4, CaptionBounds.Top, CaptionBounds.Right, CaptionBounds.Bottom); } }
@@ -30,7 +32,7 @@ namespace DevExpress.XtraReports.Design.View {
 		public virtual RectangleF RightSideHitTestBounds { get { return RectangleF.Empty; } }
 		public RectangleF[] HitTestBounds {
 			get {
-				List<RectangleF> bounds = new List<RectangleF>() { Bounds };
+				List<RectangleF> bounds = new List<RectangleF>() { BoundsF };
 				if(Expanded)
 					bounds.Add(BottomSideHitTestBounds);
 				if(!LeftSideHitTestBounds.IsEmpty)
