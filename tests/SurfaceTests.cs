@@ -253,6 +253,26 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void AFormattingRuleDroppedFromTheExplorerOnAControlIsAssignedToIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				FormattingRule rule = new FormattingRule();
+				designer.Host.Container.Add(rule, "rule");
+				Point target = Point.Round(service.ClientToScreen(ClientPointIn(service, designer.Label, 10, 10)));
+				Point band = Point.Round(service.ClientToScreen(ClientPointIn(service, designer.Label.Band, 300, 60)));
+				IDataObject data = new DataObject("XR_ReportExplorerData", rule);
+				FormattingComponentDragHandler handler = new FormattingComponentDragHandler(designer.Host);
+				handler.HandleDragEnter(service.View, new DragEventArgs(data, 1, band.X, band.Y, DragDropEffects.Copy, DragDropEffects.None));
+				DragEventArgs over = new DragEventArgs(data, 1, target.X, target.Y, DragDropEffects.Copy, DragDropEffects.None);
+				handler.HandleDragOver(service.View, over);
+				Assert.Equal(DragDropEffects.Copy, over.Effect);
+				handler.HandleGiveFeedback(service.View, new GiveFeedbackEventArgs(over.Effect, false));
+				Assert.Same(XRCursors.CanAssignFormattingComponentCursor, Cursor.Current);
+				handler.HandleDragDrop(service.View, new DragEventArgs(data, 1, target.X, target.Y, DragDropEffects.Copy, over.Effect));
+				Assert.Contains(rule, designer.Label.FormattingRules);
+			}
+		}
+		[Fact]
 		public void DraggingASelectedControlMovesItToTheSnappedDropPointInOneTransaction() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				IBandViewInfoService service = ViewService(designer);

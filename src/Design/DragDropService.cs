@@ -1,12 +1,15 @@
 /*
  * Hands the design view the handler for what is dragged over it: report controls dragged from
- * the view itself.
+ * the view itself, or a component dragged from the Report Explorer, whose handler the explorer's
+ * drag-drop service gives.
  */
+using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraReports.Design {
 	public class DragDropService : IDragDropService {
+		const string ReportExplorerDataFormat = "XR_ReportExplorerData";
 		readonly IDesignerHost host;
 		public DragDropService(IDesignerHost host) {
 			this.host = host;
@@ -16,6 +19,11 @@ namespace DevExpress.XtraReports.Design {
 				return null;
 			if(data.GetDataPresent(typeof(DragDataObject)))
 				return new ControlDragHandler(host);
+			if(data.GetDataPresent(ReportExplorerDataFormat)) {
+				IReportExplorerDragDropService service = host.GetService(typeof(IReportExplorerDragDropService)) as IReportExplorerDragDropService;
+				IComponent component = data.GetData(ReportExplorerDataFormat) as IComponent;
+				return service != null && component != null ? service.GetDragHandler(component) : null;
+			}
 			return null;
 		}
 	}
