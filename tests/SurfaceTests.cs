@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.DragDrop;
 using DevExpress.XtraReports.Design.Ruler;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
@@ -173,6 +175,101 @@ namespace Tests {
 					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(marginX + 12, y).ToArgb());
 					Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(marginX + 12, RulerCenter(ruler)).ToArgb());
 				}
+			}
+		}
+		static Color PixelOf(Control view, PointF clientPoint) {
+			using(Bitmap bitmap = new Bitmap(view.Width, view.Height)) {
+				view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
+				return bitmap.GetPixel((int)clientPoint.X, (int)clientPoint.Y);
+			}
+		}
+		[Fact]
+		public void ABandsCaptionIsPaintedInTheSelectedColourOnceTheBandIsSelected() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				BandViewInfo viewInfo = service.GetViewInfoByBand(designer.Label.Band);
+				PointF captionEnd = new PointF(viewInfo.CaptionBounds.Right - 5, viewInfo.CaptionBounds.Top + viewInfo.CaptionBounds.Height / 2);
+				Assert.Equal(BandColors.CaptionBackColor.ToArgb(), PixelOf(service.View, captionEnd).ToArgb());
+				MouseDrag(service.View, captionEnd, captionEnd);
+				Assert.Equal(BandColors.CaptionSelectBackColor.ToArgb(), PixelOf(service.View, captionEnd).ToArgb());
+			}
+		}
+		[Fact]
+		public void ACrossBandLinePickedAfterARectangleDragSpansAndIsDrawnAcrossTheBandsTheRectangleCrosses() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportHeaderBand header = new ReportHeaderBand() { Name = "header" };
+				designer.Report.Bands.Insert(0, header);
+				designer.Host.Container.Add(header, header.Name);
+				IBandViewInfoService service = ViewService(designer);
+				service.InvalidateViewInfo();
+				Band detail = designer.Label.Band;
+				RectangleF headerBounds = service.GetViewInfoByBand(header).BandBounds;
+				RectangleF detailBounds = service.GetViewInfoByBand(detail).BandBounds;
+				PointF start = service.ClientToScreen(new PointF(headerBounds.X + 48, headerBounds.Y + 24));
+				PointF end = service.ClientToScreen(new PointF(detailBounds.X + 48, detailBounds.Y + 48));
+				designer.Panel.GetService<CapturePaintService>().DragBounds = RectangleF.FromLTRB(start.X, start.Y, end.X + 10, end.Y);
+				ReportDesignerBase reportDesigner = (ReportDesignerBase)designer.Host.GetDesigner(designer.Report);
+				reportDesigner.ToolPicked(new ToolboxItem(typeof(XRCrossBandLine)));
+				XRCrossBandControl line = Assert.Single(designer.Report.CrossBandControls);
+				Assert.Same(header, line.StartBand);
+				Assert.Same(detail, line.EndBand);
+				Assert.Equal(new PointF(50, 25), line.StartPointF);
+				Assert.Equal(new PointF(50, 50), line.EndPointF);
+				PointF lineStart = service.ControlToClient(line.StartPointF, header);
+				Assert.Equal(Color.Black.ToArgb(), PixelOf(service.View, new PointF(lineStart.X, detailBounds.Top + 10)).ToArgb());
+			}
+		}
+		[Fact]
+		public void ALockedControlStartsNoDragAndShowsNoSizingGrips() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				designer.Label.LockedInUserDesigner = true;
+				Point start = Point.Round(ClientPointIn(service, designer.Label, 10, 10));
+				Send(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, start.X, start.Y, 0));
+				Assert.Null(((FramePanel)view).CreateDragDataObject(designer.Label, view.PointToScreen(start)));
+				RectangleF bounds = service.GetControlClientBounds(designer.Label);
+				Mouse(view, "OnMouseMove", MouseButtons.None, new PointF(bounds.Right, bounds.Bottom));
+				Assert.NotEqual(Cursors.SizeNWSE, view.Cursor);
+			}
+		}
+		[Fact]
+		public void TheBandPositionFinderOffersInsertionAtTheBandsEdgeAndReplacementOverABandOfTheSameKind() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				Rectangle bounds = service.GetViewInfoByBand(detail).Bounds;
+				BandPositionFinder insertFinder = new BandPositionFinder(designer.Host);
+				insertFinder.Init(new PageHeaderBand());
+				BandPositionInfo insert = insertFinder.GetPositionByPoint(Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top))));
+				Assert.False(insert.IsReplace);
+				Assert.Same(detail, insert.TargetBand);
+				Assert.Null(insertFinder.GetPositionByPoint(Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top + 40)))));
+				BandPositionFinder replaceFinder = new BandPositionFinder(designer.Host);
+				replaceFinder.Init(new DetailBand());
+				BandPositionInfo replace = replaceFinder.GetPositionByPoint(Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top + 40))));
+				Assert.True(replace.IsReplace);
+				Assert.Same(detail, replace.TargetBand);
+			}
+		}
+		[Fact]
+		public void AFormattingRuleDroppedFromTheExplorerOnAControlIsAssignedToIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				FormattingRule rule = new FormattingRule();
+				designer.Host.Container.Add(rule, "rule");
+				Point target = Point.Round(service.ClientToScreen(ClientPointIn(service, designer.Label, 10, 10)));
+				Point band = Point.Round(service.ClientToScreen(ClientPointIn(service, designer.Label.Band, 300, 60)));
+				IDataObject data = new DataObject("XR_ReportExplorerData", rule);
+				FormattingComponentDragHandler handler = new FormattingComponentDragHandler(designer.Host);
+				handler.HandleDragEnter(service.View, new DragEventArgs(data, 1, band.X, band.Y, DragDropEffects.Copy, DragDropEffects.None));
+				DragEventArgs over = new DragEventArgs(data, 1, target.X, target.Y, DragDropEffects.Copy, DragDropEffects.None);
+				handler.HandleDragOver(service.View, over);
+				Assert.Equal(DragDropEffects.Copy, over.Effect);
+				handler.HandleGiveFeedback(service.View, new GiveFeedbackEventArgs(over.Effect, false));
+				Assert.Same(XRCursors.CanAssignFormattingComponentCursor, Cursor.Current);
+				handler.HandleDragDrop(service.View, new DragEventArgs(data, 1, target.X, target.Y, DragDropEffects.Copy, over.Effect));
+				Assert.Contains(rule, designer.Label.FormattingRules);
 			}
 		}
 		[Fact]

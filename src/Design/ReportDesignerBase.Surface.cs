@@ -1,17 +1,23 @@
 /*
  * The root designer's design view: the report frame that shows the bands, and the services the
- * view and its drag handlers look up (band view infos, mouse targets, bounds adapters, splitting,
- * drag and drop, capture painting, zoom and lock), added to the host when the view is created.
- * The view is laid out again and repainted when a component, the selection, the zoom or the
- * capture painting changes.
+ * view and its drag handlers look up (band view infos, mouse targets, bounds adapters, designer
+ * behaviours, splitting, drag and drop, capture painting, zoom and lock), added to the host when
+ * the view is created. The view is laid out again and repainted when a component, the selection,
+ * the zoom or the capture painting changes. A picked toolbox item creates its controls in the
+ * container that takes them (cross-band controls in the report), at the drop point when there is
+ * one.
  */
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Design;
 using System.Linq;
 using DevExpress.XtraReports.Design.Adapters;
+using DevExpress.XtraReports.Design.Behaviours;
 using DevExpress.XtraReports.Design.MouseTargets;
+using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public partial class ReportDesignerBase {
@@ -23,6 +29,7 @@ namespace DevExpress.XtraReports.Design {
 			fDesignerHost.AddService(typeof(IMouseTargetService), new MouseTargetService(fDesignerHost));
 			fDesignerHost.AddService(typeof(SplitService), new SplitService());
 			fDesignerHost.AddService(typeof(IBoundsAdapterService), new BoundsAdapterService(fDesignerHost));
+			fDesignerHost.AddService(typeof(IDesignerBehaviourService), new DesignerBehaviourService(fDesignerHost));
 			CapturePaintService capturePaintService = new CapturePaintService();
 			fDesignerHost.AddService(typeof(CapturePaintService), capturePaintService);
 			capturePaintService.Changed += (s, e) => frame.Invalidate();
@@ -39,6 +46,34 @@ namespace DevExpress.XtraReports.Design {
 				selectionService.SelectionChanged += (s, e) => frame.InvalidateViewInfo();
 			frame.InvalidateViewInfo();
 			return frame;
+		}
+		public void ToolPicked(ToolboxItem tool) {
+			DesignerTransaction transaction = fDesignerHost.CreateTransaction("Create " + tool.DisplayName);
+			try {
+				IComponent[] components = tool.CreateComponents(fDesignerHost, new Hashtable());
+				RectangleF dragBounds = CapturePaintService.GetDragBounds(fDesignerHost);
+				IBandViewInfoService bandViewService = fDesignerHost.GetService<IBandViewInfoService>();
+				IComponentChangeService changeService = fDesignerHost.GetService<IComponentChangeService>();
+				foreach(XRControl control in components.OfType<XRControl>().Where(x => x.Parent == null && !(x is Band))) {
+					if(control is XRCrossBandControl crossBandControl) {
+						XRControlDesignerBase.RaiseComponentChanging(changeService, Report, nameof(XtraReport.CrossBandControls));
+						Report.CrossBandControls.Add(crossBandControl);
+						XRControlDesignerBase.RaiseComponentChanged(changeService, Report, TypeDescriptor.GetProperties(Report)[nameof(XtraReport.CrossBandControls)], null, null);
+						continue;
+					}
+					XRControl parent = ParentSearchHelper.FindParent(Report, control.GetType(), fDesignerHost);
+					if(dragBounds != RectangleF.Empty)
+						control.BoundsF = new RectangleF(bandViewService.ScreenToControl(new RectangleF(dragBounds.Location, SizeF.Empty), parent).Location, control.SizeF);
+					XRControlDesignerBase.RaiseComponentChanging(changeService, parent, nameof(XRControl.Controls));
+					parent.Controls.Add(control);
+					XRControlDesignerBase.RaiseComponentChanged(changeService, parent, TypeDescriptor.GetProperties(parent)[nameof(XRControl.Controls)], null, null);
+				}
+				SelectComponents(components);
+				transaction.Commit();
+			} catch {
+				transaction.Cancel();
+				throw;
+			}
 		}
 		public object[] GetSelectedComponents() {
 			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();

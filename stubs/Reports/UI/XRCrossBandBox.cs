@@ -1,7 +1,11 @@
 /*
- * Stand-in for the reporting engine's box drawn across bands.
+ * Stand-in for the reporting engine's cross-band box.
  */
+using System.ComponentModel;
+using System.ComponentModel.Design;
+
 namespace DevExpress.XtraReports.UI {
-	public partial class XRCrossBandBox : XRControl {
+	[Designer("DevExpress.XtraReports.Design.XRCrossBandControlDesigner, Designer", typeof(IDesigner))]
+	public partial class XRCrossBandBox : XRCrossBandControl {
 	}
 }
