@@ -188,7 +188,7 @@ namespace Tests {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				IBandViewInfoService service = ViewService(designer);
 				BandViewInfo viewInfo = service.GetViewInfoByBand(designer.Label.Band);
-				PointF captionEnd = new PointF(viewInfo.CaptionBounds.Right - 5, viewInfo.CaptionBounds.Top + viewInfo.CaptionBounds.Height / 2);
+				PointF captionEnd = new PointF(Math.Min(viewInfo.CaptionBounds.Right, service.View.Width) - 5, viewInfo.CaptionBounds.Top + viewInfo.CaptionBounds.Height / 2);
 				Assert.Equal(BandColors.CaptionBackColor.ToArgb(), PixelOf(service.View, captionEnd).ToArgb());
 				MouseDrag(service.View, captionEnd, captionEnd);
 				Assert.Equal(BandColors.CaptionSelectBackColor.ToArgb(), PixelOf(service.View, captionEnd).ToArgb());
