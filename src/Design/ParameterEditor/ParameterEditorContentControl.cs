@@ -151,7 +151,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
                     return dynamicListSettingsPage;
                 case ValueSourceSettingsType.StaticList:
                     return staticListSettingsPage;
-                case ValueSourceSettingsType.Range:
+                case ValueSourceSettingsType.StaticRange:
                     return rangeSettingsPage;
             }
             return null;
@@ -168,7 +168,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
             ;
             var maxBestWidth = columnBestWidths.Max(x => x.Item2);
             var bestWidth = ScaleUtils.DeScaleHorizontal(maxBestWidth, ((IXtraLayoutPanel)tablePanel1).ScaleFactorSz.Width);
-            columnBestWidths.Select(x => x.Item1).SetBestWidth(bestWidth);
+            TablePanelExtensions.SetBestWidth(columnBestWidths.Select(x => x.Item1), bestWidth);
         }
         internal IEnumerable<Tuple<TablePanelColumn, int>> GetCaptionColumnBestWidths() {
             yield return Tuple.Create(tablePanel1.ColumnOf(labelControl1),

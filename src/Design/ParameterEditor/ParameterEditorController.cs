@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Data;
 using DevExpress.Data.Design;
-using DevExpress.Data.Filtering;
-using DevExpress.XtraReports.Design.DataBinding;
 using DevExpress.XtraReports.UI;
 using DevExpress.DataAccess.Native;
 
@@ -155,7 +153,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 				if(expressionBinding != null)
 					expressionBinding.Expression = expression;
 				else
-					parameter.ExpressionBindings.Add(new Expressions.BasicExpressionBinding("Value", expression));
+					parameter.ExpressionBindings.Add(new XtraReports.Expressions.BasicExpressionBinding("Value", expression));
 			} else if(expressionBinding != null) {
 				parameter.ExpressionBindings.Remove(expressionBinding);
 			}
@@ -179,10 +177,10 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 		void InitializeRangeSettings(RangeParametersSettings rangeSettings) {
 			rangeParametersSettings = rangeSettings;
 			RangeSettingsView.StartParameterName = rangeSettings?.StartParameter.Name;
-			RangeSettingsView.StartParameterValue = rangeSettings?.StartParameter.DefaultValue;
+			RangeSettingsView.StartParameterValue = rangeSettings?.StartParameter.Value;
 			RangeSettingsView.StartParameterExpression = rangeSettings?.StartParameter.ExpressionBindings["Value"]?.Expression ?? String.Empty;
 			RangeSettingsView.EndParameterName = rangeSettings?.EndParameter.Name;
-			RangeSettingsView.EndParameterValue = rangeSettings?.EndParameter.DefaultValue;
+			RangeSettingsView.EndParameterValue = rangeSettings?.EndParameter.Value;
 			RangeSettingsView.EndParameterExpression = rangeSettings?.EndParameter.ExpressionBindings["Value"]?.Expression ?? String.Empty;
 		}
 

@@ -172,7 +172,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
         internal IEnumerable<Tuple<TablePanelColumn, int>> GetCaptionColumnBestWidths() {
             var captions = new BaseControl[] { labelControl1, labelControl2, labelControl3,
                                  labelControl4, labelControl5, labelControl6 };
-            yield return Tuple.Create(tablePanel1.ColumnOf(labelControl1), captions.GetColumnBestWidth());
+            yield return Tuple.Create(tablePanel1.ColumnOf(labelControl1), TablePanelExtensions.GetColumnBestWidth(captions));
         }
         #endregion
 

@@ -14,13 +14,11 @@ using DevExpress.XtraReports.Design.ParameterEditor;
 using System.ComponentModel.Design;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.Native;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraReports.Extensions;
 using DevExpress.Data;
 using System.Linq;
 using System.ComponentModel;
 using DevExpress.Utils;
-using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 
 namespace DevExpress.XtraReports.Design.ParameterEditor {

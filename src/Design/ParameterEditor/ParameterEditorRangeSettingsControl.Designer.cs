@@ -1,9 +1,7 @@
 using DevExpress.Data;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraLayout;
-using DevExpress.XtraPivotGrid.Localization;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Design.Editors.ExpressionEditor;
 using DevExpress.XtraReports.Native;

@@ -1,0 +1,7 @@
+/*
+ * Stand-in for the navigation library's page.
+ */
+namespace DevExpress.XtraBars.Navigation {
+	public partial class NavigationPage : NavigationPageBase {
+	}
+}

@@ -1,0 +1,39 @@
+/*
+ * Stand-in for the editors' popup container editor: a button editor whose button drops down the
+ * popup control set in its settings, after QueryPopUp lets it.
+ */
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Drawing;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors {
+	public partial class PopupContainerEdit : ButtonEdit {
+		ToolStripDropDown dropDown;
+		public override string EditorTypeName { get { return "PopupContainerEdit"; } }
+		public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
+		protected override RepositoryItem CreateRepositoryItemCore() {
+			return new RepositoryItemPopupContainerEdit();
+		}
+		public bool IsPopupOpen { get { return dropDown != null; } }
+		public void ShowPopup() {
+			if(IsPopupOpen || !Properties.RaiseQueryPopUp() || Properties.PopupControl == null)
+				return;
+			dropDown = new ToolStripDropDown();
+			dropDown.Items.Add(new ToolStripControlHost(Properties.PopupControl));
+			dropDown.Closed += (s, e) => {
+				dropDown = null;
+				OnPopupClosed(PopupCloseMode.Normal);
+			};
+			dropDown.Show(this, 0, Height);
+		}
+		public void ClosePopup() {
+			dropDown?.Close();
+		}
+		protected override void OnPressButton(EditorButtonObjectInfoArgs buttonInfo) {
+			ShowPopup();
+			base.OnPressButton(buttonInfo);
+		}
+		protected virtual void OnPopupClosed(PopupCloseMode closeMode) {
+		}
+	}
+}

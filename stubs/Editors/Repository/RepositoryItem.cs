@@ -1,0 +1,33 @@
+/*
+ * Stand-in for the editors' repository item: the settings of an editor, which can create an
+ * editor of its kind and copy settings from another item.
+ */
+using System;
+using System.ComponentModel;
+
+namespace DevExpress.XtraEditors.Repository {
+	public partial class RepositoryItem : Component, ISupportInitialize {
+		public virtual string EditorTypeName { get { return "BaseEdit"; } }
+		public event CancelEventHandler QueryPopUp;
+		public bool ReadOnly { get; set; }
+		public object NullText { get; set; }
+		public virtual BaseEdit CreateEditor() {
+			return new BaseEdit();
+		}
+		public virtual void Assign(RepositoryItem item) {
+			if(item == null)
+				return;
+			ReadOnly = item.ReadOnly;
+			NullText = item.NullText;
+		}
+		internal bool RaiseQueryPopUp() {
+			var args = new CancelEventArgs();
+			QueryPopUp?.Invoke(this, args);
+			return !args.Cancel;
+		}
+		void ISupportInitialize.BeginInit() {
+		}
+		void ISupportInitialize.EndInit() {
+		}
+	}
+}

@@ -1,0 +1,8 @@
+/*
+ * Stand-in for the printing library's localized string ids.
+ */
+namespace DevExpress.XtraPrinting.Localization {
+	public enum PreviewStringId {
+		PredefinedParameters_CustomValuesDescription
+	}
+}

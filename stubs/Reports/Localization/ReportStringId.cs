@@ -1,0 +1,12 @@
+/*
+ * Stand-in for the reporting engine's localized string ids.
+ */
+namespace DevExpress.XtraReports.Localization {
+	public enum ReportStringId {
+		UD_NewParameter,
+		UD_NameInUse,
+		UD_ExpressionEditorCategoryFields,
+		UD_ExpressionEditorCategoryReportItems,
+		UD_ExpressionEditorCategoryValues
+	}
+}

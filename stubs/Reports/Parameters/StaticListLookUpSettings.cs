@@ -1,0 +1,12 @@
+/*
+ * Stand-in for the reporting engine's fixed list of look-up values.
+ */
+using DevExpress.Utils;
+
+namespace DevExpress.XtraReports.Parameters {
+	[DXDisplayName(typeof(StaticListLookUpSettings), "Static List")]
+	public partial class StaticListLookUpSettings : LookUpSettings {
+		readonly LookUpValueCollection lookUpValues = new LookUpValueCollection();
+		public LookUpValueCollection LookUpValues { get { return lookUpValues; } }
+	}
+}

@@ -1,0 +1,10 @@
+/*
+ * Stand-in for the utilities' contract of a layout panel that knows its scale factor.
+ */
+using System.Drawing;
+
+namespace DevExpress.Utils {
+	public interface IXtraLayoutPanel {
+		SizeF ScaleFactorSz { get; }
+	}
+}
