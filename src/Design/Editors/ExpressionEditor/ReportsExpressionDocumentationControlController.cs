@@ -3,7 +3,6 @@ using DevExpress.Data.Browsing;
 using DevExpress.Data.Browsing.Design;
 using DevExpress.Data.Controls.ExpressionEditor;
 using DevExpress.DataAccess.Native.ExpressionEditor;
-using DevExpress.DataAccess.Native.Objects;
 using DevExpress.Utils;
 using DevExpress.Utils.UI.Native.ExpressionEditor;
 using DevExpress.XtraReports.Native;

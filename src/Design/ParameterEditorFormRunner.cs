@@ -12,10 +12,11 @@ using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
+using DevExpress.XtraReports.Design.ParameterEditor;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 
-namespace DevExpress.XtraReports.Design.ParameterEditor {
+namespace DevExpress.XtraReports.Design {
 	public class ParameterEditorFormRunner {
 		readonly IServiceProvider serviceProvider;
 		public event Action<string> ValidateName;

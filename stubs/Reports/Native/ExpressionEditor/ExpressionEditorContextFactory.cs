@@ -1,0 +1,23 @@
+/*
+ * Stand-in for the reporting engine's context factory: the common functions plus the report's
+ * aggregate functions.
+ */
+using DevExpress.Data.Controls.ExpressionEditor;
+using DevExpress.DataAccess.Native.ExpressionEditor;
+
+namespace DevExpress.XtraReports.Native.ExpressionEditor {
+	public partial class ExpressionEditorContextFactory : ExpressionEditorContextFactoryBase {
+		public ExpressionEditorContextFactory(ICriteriaOperatorValidatorProvider criteriaOperatorValidatorProvider, ExpressionEditorSettingsBase settings, IExpressionEditorColorProvider colorProvider)
+			: base(criteriaOperatorValidatorProvider, settings, colorProvider) {
+		}
+		public override ExpressionEditorContext Create() {
+			var context = base.Create();
+			CustomizeContextCore(context);
+			return context;
+		}
+		public static void CustomizeContextCore(ExpressionEditorContext context) {
+			foreach(string name in new[] { "sumSum", "sumCount", "sumAvg", "sumMin", "sumMax", "FormatString" })
+				context.Functions.Add(new FunctionInfo(name, "Functions", name + "()"));
+		}
+	}
+}

@@ -1,0 +1,13 @@
+/*
+ * Stand-in for the reporting engine's calculated field: a named expression over a data member.
+ */
+using System.ComponentModel;
+using DevExpress.Data;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class CalculatedField : Component, ICalculatedField {
+		public string Name { get; set; }
+		public string Expression { get; set; }
+		public string DataMember { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+/*
+ * Stand-in for the reporting engine's group footer band.
+ */
+namespace DevExpress.XtraReports.UI {
+	public partial class GroupFooterBand : Band {
+		public override BandKind BandKind { get { return BandKind.GroupFooter; } }
+	}
+}

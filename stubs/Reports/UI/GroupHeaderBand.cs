@@ -1,0 +1,8 @@
+/*
+ * Stand-in for the reporting engine's group header band.
+ */
+namespace DevExpress.XtraReports.UI {
+	public partial class GroupHeaderBand : Band {
+		public override BandKind BandKind { get { return BandKind.GroupHeader; } }
+	}
+}

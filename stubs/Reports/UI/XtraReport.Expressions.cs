@@ -1,0 +1,20 @@
+/*
+ * Stand-in for the reporting engine's report, its expression part: calculated fields, image
+ * resources and the data source over its parameters.
+ */
+using System.ComponentModel;
+using DevExpress.XtraReports.Native.Parameters;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class XtraReport {
+		readonly CalculatedFieldCollection calculatedFields = new CalculatedFieldCollection();
+		readonly ImageItemCollection imageResources = new ImageItemCollection();
+		ParametersDataSource parametersDataSource;
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public CalculatedFieldCollection CalculatedFields { get { return calculatedFields; } }
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public ImageItemCollection ImageResources { get { return imageResources; } }
+		[Browsable(false)]
+		public ParametersDataSource ParametersDataSource { get { return parametersDataSource ?? (parametersDataSource = new ParametersDataSource(Parameters)); } }
+	}
+}

@@ -1,0 +1,15 @@
+/*
+ * Stand-in for the utilities' list of bitmaps of one size.
+ */
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace DevExpress.Utils {
+	public partial class ImageCollection {
+		public ImageCollection(Size imageSize) {
+			ImageSize = imageSize;
+		}
+		public Size ImageSize { get; private set; }
+		public List<Image> Images { get; } = new List<Image>();
+	}
+}
