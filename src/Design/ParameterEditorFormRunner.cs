@@ -40,14 +40,11 @@ namespace DevExpress.XtraReports.Design {
 			controller.OnRemoveRangeSettings += settings => removedRanges.Add(settings);
 			controller.Initialize(parameter, newParameter);
 			using(Form form = CreateForm(content, caption)) {
-				form.FormClosing += (s, e) => {
-					if(form.DialogResult != DialogResult.OK)
+				((Button)form.AcceptButton).Click += (s, e) => {
+					if(!content.IsValid)
 						return;
-					if(!form.ValidateChildren() || !content.IsValid) {
-						e.Cancel = true;
-						return;
-					}
 					Submit(host, controller, parameter, removedRanges);
+					form.DialogResult = DialogResult.OK;
 				};
 				return DialogRunner.ShowDialog(form, serviceProvider);
 			}
@@ -56,7 +53,7 @@ namespace DevExpress.XtraReports.Design {
 			var form = new Form { Text = caption, Width = 760, Height = 380, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false };
 			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
 			var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-			var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+			var ok = new Button { Text = "OK" };
 			buttons.Controls.Add(cancel);
 			buttons.Controls.Add(ok);
 			form.Controls.Add(content);

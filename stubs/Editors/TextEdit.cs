@@ -1,5 +1,6 @@
 /*
- * Stand-in for the editors' text editor: a text box whose text is the edit value.
+ * Stand-in for the editors' text editor: a text box whose text, parsed to the value type its
+ * settings name, is the edit value.
  */
 using System;
 using System.Windows.Forms;
@@ -14,9 +15,21 @@ namespace DevExpress.XtraEditors {
 			textBox.TextChanged += (s, e) => {
 				if(updating)
 					return;
-				base.EditValue = textBox.Text;
+				base.EditValue = ParseText(textBox.Text);
 			};
 			Controls.Add(textBox);
+		}
+		object ParseText(string text) {
+			System.Type type = Properties.EditValueType;
+			if(type == null || type == typeof(string))
+				return text;
+			if(string.IsNullOrEmpty(text))
+				return null;
+			try {
+				return System.ComponentModel.TypeDescriptor.GetConverter(type).ConvertFromString(text);
+			} catch(Exception) {
+				return EditValue;
+			}
 		}
 		public override string EditorTypeName { get { return "TextEdit"; } }
 		public new RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)base.Properties; } }

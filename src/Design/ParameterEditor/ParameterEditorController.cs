@@ -295,11 +295,15 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 		}
 
 		void View_ValidateStartRangeParameterName(object sender, EventArgs e) {
+			if(rangeParametersSettings == null)
+				return;
 			ValidateName?.Invoke(RangeSettingsView.StartParameterName);
 			RenameParameter(rangeParametersSettings.StartParameter, RangeSettingsView.StartParameterName);
 		}
 
 		void View_ValidateEndRangeParameterName(object sender, EventArgs e) {
+			if(rangeParametersSettings == null)
+				return;
 			ValidateName?.Invoke(RangeSettingsView.EndParameterName);
 			RenameParameter(rangeParametersSettings.EndParameter, RangeSettingsView.EndParameterName);
 		}
@@ -322,7 +326,9 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 		}
 
 		void UpdateValueEditType() {
+			object value = view.DefaultValue;
 			this.view.SetEditType(view.Type, view.AllowMultipleValues, view.AllowNullValue);
+			view.DefaultValue = value;
 			if(view.ValueSource == ValueSourceSettingsType.StaticRange)
 				RangeSettingsView.SetEditType(view.Type);
 		}

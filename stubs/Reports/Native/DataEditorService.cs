@@ -21,7 +21,7 @@ namespace DevExpress.XtraReports.Native {
 		public static RepositoryItem GetRepositoryItem(Type type, bool allowNull, IServiceProvider serviceProvider) {
 			if(type == typeof(bool))
 				return new RepositoryItemCheckEdit();
-			return new RepositoryItemTextEdit { NullText = allowNull ? string.Empty : null };
+			return new RepositoryItemTextEdit { NullText = allowNull ? string.Empty : null, EditValueType = type };
 		}
 		public static RepositoryItem GetMultiValueRepositoryItem(Type type, bool allowNull, IServiceProvider serviceProvider) {
 			return new RepositoryItemTextEdit { NullText = allowNull ? string.Empty : null };

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the reporting engine's report, its parameters part: the report's parameters, its
- * extensions and whether its fields show by display name.
+ * extensions, the services of its site and whether its fields show by display name.
  */
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,13 +8,16 @@ using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.Parameters;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class XtraReport : IExtensionsProvider, IDisplayNamePropertyContainer {
+	public partial class XtraReport : IExtensionsProvider, IDisplayNamePropertyContainer, System.IServiceProvider {
 		readonly ParameterCollection parameters = new ParameterCollection();
 		readonly Dictionary<string, string> extensions = new Dictionary<string, string>();
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public ParameterCollection Parameters { get { return parameters; } }
 		[Browsable(false)]
 		public IDictionary<string, string> Extensions { get { return extensions; } }
+		object System.IServiceProvider.GetService(System.Type serviceType) {
+			return Site?.GetService(serviceType);
+		}
 		[Browsable(false)]
 		public bool UseDisplayNames { get; set; } = true;
 	}
