@@ -5,7 +5,6 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.Parameters;
-using DevExpress.XtraReports.Native.Info;
 
 namespace DevExpress.XtraReports.Design {
 	public class ParameterDesigner : ParameterDesignerBase {

@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Native;
-using DevExpress.Utils.Drawing.Helpers;
 namespace DevExpress.XtraReports.Design {
 	internal abstract class WrappedPropertyDescriptor : PropertyDescriptor {
 		protected PropertyDescriptor OldPropertyDescriptor { get; private set; }

@@ -1,7 +1,5 @@
 using System.ComponentModel.Design;
 using System.Windows.Forms;
-using DevExpress.Data.Native;
-using DevExpress.Utils.Design;
 using DevExpress.Utils.UI.Native.Parameters;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;

@@ -3,7 +3,6 @@
  */
 using System.ComponentModel;
 using DevExpress.Data;
-using DevExpress.Utils;
 
 namespace DevExpress.XtraReports.Parameters {
 	[DXDisplayName(typeof(DynamicListLookUpSettings), "Dynamic List")]

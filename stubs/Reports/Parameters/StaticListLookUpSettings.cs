@@ -1,7 +1,6 @@
 /*
  * Stand-in for the reporting engine's fixed list of look-up values.
  */
-using DevExpress.Utils;
 
 namespace DevExpress.XtraReports.Parameters {
 	[DXDisplayName(typeof(StaticListLookUpSettings), "Static List")]

@@ -5,7 +5,7 @@
 using System;
 using System.ComponentModel;
 
-namespace DevExpress.Utils {
+namespace DevExpress {
 	[AttributeUsage(AttributeTargets.All)]
 	public partial class DXDisplayNameAttribute : DisplayNameAttribute {
 		public DXDisplayNameAttribute(Type resourceFinder, string resourceName) : base(MakeText(resourceName)) {

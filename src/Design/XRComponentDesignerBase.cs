@@ -1,0 +1,32 @@
+/*
+ * Base of the designers of a report's non-visual components: it keeps the designer host and the
+ * change service, names the component's parent, and hides the properties that a subclass lists
+ * in GetFilteredProperties.
+ */
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+
+namespace DevExpress.XtraReports.Design {
+	public class XRComponentDesignerBase : ComponentDesigner {
+		protected IDesignerHost fDesignerHost;
+		protected IComponentChangeService changeService;
+		public override void Initialize(IComponent component) {
+			base.Initialize(component);
+			fDesignerHost = (IDesignerHost)GetService(typeof(IDesignerHost));
+			changeService = (IComponentChangeService)GetService(typeof(IComponentChangeService));
+		}
+		protected override IComponent ParentComponent { get { return base.ParentComponent; } }
+		protected virtual void GetFilteredProperties(List<string> names) {
+		}
+		protected override void PostFilterProperties(IDictionary properties) {
+			base.PostFilterProperties(properties);
+			var names = new List<string>();
+			GetFilteredProperties(names);
+			foreach(string name in names)
+				if(properties[name] is PropertyDescriptor property)
+					properties[name] = TypeDescriptor.CreateProperty(property.ComponentType, property, BrowsableAttribute.No);
+		}
+	}
+}
