@@ -3,7 +3,9 @@ using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
+using System.ComponentModel;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Editors.ExpressionEditor;
 using DevExpress.XtraReports.Design.ParameterEditor;
 using DevExpress.XtraReports.Parameters;
 using Xunit;
@@ -96,6 +98,115 @@ namespace Tests {
 				Assert.True(saved.AllowNull);
 				Assert.Equal("[Year] > 2000", Assert.IsType<StaticListLookUpSettings>(saved.ValueSourceSettings).FilterString);
 				Assert.Same(saved, designer.Host.Container.Components["startDate"]);
+			}
+		}
+		static Parameter AddParameter(OpenDesigner designer, string name) {
+			var parameter = new Parameter { Name = name, Type = typeof(int) };
+			new ParameterEditorHelper(designer.Host).AddToContainer(parameter.AllParameters(), designer.Report, "Parameters", () => designer.Report.Parameters.Add(parameter));
+			return parameter;
+		}
+
+		[Fact]
+		public void ParameterEditorTurnsAParameterIntoARangeWithSitedBoundariesAndShowsTheirValuesAgain() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "age");
+				using(new DialogDriver(designer.Host, form => {
+					IParameterEditorView view = View(form);
+					view.ValueSource = ValueSourceSettingsType.StaticRange;
+					Assert.True(DialogDriver.Find<ParameterEditorRangeSettingsControl>(form).Visible);
+					view.RangeSettings.StartParameterValue = 18;
+					view.RangeSettings.EndParameterValue = 65;
+					return DialogResult.OK;
+				}))
+					Assert.Equal(DialogResult.OK, new ParameterEditorFormRunner(designer.Host).Run(parameter, false));
+				var range = Assert.IsType<RangeParametersSettings>(parameter.ValueSourceSettings);
+				Assert.Equal(18, range.StartParameter.Value);
+				Assert.Equal(65, range.EndParameter.Value);
+				Assert.Same(range.StartParameter, designer.Host.Container.Components["age_Start"]);
+				Assert.Same(range.EndParameter, designer.Host.Container.Components["age_End"]);
+
+				object shownStart = null;
+				using(new DialogDriver(designer.Host, form => {
+					shownStart = View(form).RangeSettings.StartParameterValue;
+					View(form).ValueSource = ValueSourceSettingsType.CustomValues;
+					return DialogResult.OK;
+				}))
+					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
+				Assert.Equal(18, shownStart);
+				Assert.Null(parameter.ValueSourceSettings);
+				Assert.Null(designer.Host.Container.Components["age_Start"]);
+				Assert.Null(range.StartParameter.Site);
+			}
+		}
+
+		[Fact]
+		public void ParameterEditorCancelLeavesTheParameterAsItWas() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "count");
+				using(new DialogDriver(designer.Host, form => {
+					View(form).Description = "changed";
+					View(form).ValueSource = ValueSourceSettingsType.StaticRange;
+					return DialogResult.Cancel;
+				}))
+					Assert.Equal(DialogResult.Cancel, new ParameterEditorFormRunner(designer.Host).Run(parameter, false));
+				Assert.Null(parameter.Description);
+				Assert.Null(parameter.ValueSourceSettings);
+				Assert.Equal(1, designer.Host.Container.Components.OfType<Parameter>().Count());
+			}
+		}
+
+		[Fact]
+		public void ParameterEditorHelperRemovesParametersInOneChangeOfTheOwner() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "p1");
+				var changes = new System.Collections.Generic.List<string>();
+				var changeService = (IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService));
+				changeService.ComponentChanged += (s, e) => changes.Add(((IComponent)e.Component).Site.Name + "." + e.Member?.Name);
+				int transactions = 0;
+				designer.Host.TransactionClosed += (s, e) => transactions += e.LastTransaction ? 1 : 0;
+				new ParameterEditorHelper(designer.Host).RemoveFromContainer(parameter.AllParameters(), designer.Report, "Parameters", () => designer.Report.Parameters.Remove(parameter));
+				Assert.Empty(designer.Report.Parameters);
+				Assert.Null(parameter.Site);
+				Assert.Equal(new[] { "report.Parameters" }, changes);
+				Assert.Equal(1, transactions);
+			}
+		}
+
+		[Fact]
+		public void ParameterDesignerSitesAndDestroysRangeBoundariesAndEditsTheValueExpression() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "period");
+				Assert.IsType<ParameterDesigner>(designer.Host.GetDesigner(parameter));
+				PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(parameter);
+
+				properties["ValueExpression"].SetValue(parameter, "Today()");
+				Assert.Equal("Today()", parameter.ExpressionBindings["Value"].Expression);
+
+				var range = RangeParametersSettings.Create(parameter);
+				properties["ValueSourceSettings"].SetValue(parameter, range);
+				Assert.Same(range.StartParameter, designer.Host.Container.Components["period_Start"]);
+				Assert.IsType<RangeBoundaryParameterDesigner>(designer.Host.GetDesigner(range.EndParameter));
+				Assert.Equal(new object[] { range.StartParameter, range.EndParameter }, ((ComponentDesigner)designer.Host.GetDesigner(parameter)).AssociatedComponents.Cast<object>());
+
+				properties["ValueSourceSettings"].SetValue(parameter, null);
+				Assert.Null(range.StartParameter.Site);
+				Assert.Null(range.EndParameter.Site);
+			}
+		}
+
+		[Fact]
+		public void ValueExpressionIsRefusedForRangeAndMultiValueParameters() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "p1");
+				PropertyDescriptor valueExpression = TypeDescriptor.GetProperties(parameter)["ValueExpression"];
+				var context = new TypeDescriptorContext(designer.Host, valueExpression, parameter);
+				Assert.Equal("1", valueExpression.Converter.ConvertFrom(context, null, "1"));
+				parameter.MultiValue = true;
+				Assert.Throws<NotSupportedException>(() => valueExpression.Converter.ConvertFrom(context, null, "1"));
+				parameter.MultiValue = false;
+				parameter.ValueSourceSettings = RangeParametersSettings.Create(parameter);
+				Assert.False(ReportExpressionEditorParameterAdapter.IsAllowed(parameter));
+				Assert.Throws<NotSupportedException>(() => valueExpression.Converter.ConvertFrom(context, null, "1"));
 			}
 		}
 	}

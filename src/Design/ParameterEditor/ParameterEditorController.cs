@@ -86,8 +86,8 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 				view.ValueSource = ValueSourceSettingsType.CustomValues;
 			InitializeDynamicListSettings(parameter?.ValueSourceSettings as DynamicListLookUpSettings);
 			InitializeStaticListSettings(parameter?.ValueSourceSettings as StaticListLookUpSettings);
-			InitializeRangeSettings(parameter?.ValueSourceSettings as RangeParametersSettings);
 			UpdateValueEditType();
+			InitializeRangeSettings(parameter?.ValueSourceSettings as RangeParametersSettings);
 			view.DefaultValue = view.ValueSource == ValueSourceSettingsType.StaticRange ? null : parameter?.Value;
 			view.DefaultValueExpression = view.ValueSource == ValueSourceSettingsType.StaticRange ? null : parameter?.ExpressionBindings["Value"]?.Expression;
 			UpdateDefaulValueEnabled();
