@@ -7,7 +7,11 @@ using System.ComponentModel;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Editors.ExpressionEditor;
 using DevExpress.XtraReports.Design.ParameterEditor;
+using DevExpress.XtraReports.Expressions.Native;
+using DevExpress.XtraReports.Native.ExpressionEditor;
 using DevExpress.XtraReports.Parameters;
+using DevExpress.DataAccess.UI.ExpressionEditor;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace Tests {
@@ -207,6 +211,51 @@ namespace Tests {
 				parameter.ValueSourceSettings = RangeParametersSettings.Create(parameter);
 				Assert.False(ReportExpressionEditorParameterAdapter.IsAllowed(parameter));
 				Assert.Throws<NotSupportedException>(() => valueExpression.Converter.ConvertFrom(context, null, "1"));
+			}
+		}
+		sealed class DataBindingService : IDataBindingService {
+		}
+
+		[Fact]
+		public void ExpressionButtonOfTheParameterEditorWritesTheValueExpression() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "from");
+				using(new DialogDriver(designer.Host, form => {
+					if(form is ExpressionEditorView expressionView) {
+						Assert.Equal("", expressionView.Expression);
+						expressionView.Expression = "AddDays(Today(), -7)";
+						return DialogResult.OK;
+					}
+					View(form).Type = typeof(DateTime);
+					var expressionEdit = (ButtonEdit)form.Controls.Find("defaultValueExpressionEditor", true).Single();
+					expressionEdit.PerformClick(expressionEdit.Properties.Buttons[0]);
+					Assert.Equal("AddDays(Today(), -7)", View(form).DefaultValueExpression);
+					return DialogResult.OK;
+				}))
+					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
+				Assert.Equal("AddDays(Today(), -7)", parameter.ExpressionBindings["Value"].Expression);
+			}
+		}
+
+		[Fact]
+		public void ReportExpressionEditorReturnsTheAcceptedExpressionAndKeepsTheOldOneOnAnInvalidOne() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "p1");
+				designer.Host.AddService(typeof(IDataBindingService), new DataBindingService());
+				string typed = null;
+				using(var driver = new DialogDriver(designer.Host, form => {
+					var view = Assert.IsType<ReportsExpressionEditorView>(form);
+					Assert.NotNull(DialogDriver.Find<ReportsExpressionDocumentationControl>(form));
+					view.Expression = typed;
+					return DialogResult.OK;
+				})) {
+					Func<string> run = () => ReportExpressionEditorRunner.Run(new ReportParameterExpressionEditorDescriptor(parameter), designer.Host, "1", ExpressionEditorSettings.CreateForParameterExpression(typeof(int)));
+					typed = "Iif([p1] > 0, 1, 2)";
+					Assert.Equal("Iif([p1] > 0, 1, 2)", run());
+					typed = "[p1 + 1";
+					Assert.Equal("1", run());
+					Assert.Equal(2, driver.Shown);
+				}
 			}
 		}
 	}

@@ -1,8 +1,11 @@
 /*
- * Stand-in for the data layer's data context: the properties of a data source along a member path.
+ * Stand-in for the data layer's data context: the fields of a data source along a member path,
+ * reading through typed lists, list sources and lists to their items.
  */
+using System;
+using System.Collections;
 using System.ComponentModel;
-using System.Windows.Forms;
+using System.Linq;
 
 namespace DevExpress.Data.Browsing {
 	public partial class DataContext {
@@ -11,9 +14,40 @@ namespace DevExpress.Data.Browsing {
 		}
 		public DataContextOptions Options { get; private set; }
 		public virtual PropertyDescriptorCollection GetItemProperties(object dataSource, string dataMember) {
+			return GetListItemProperties(dataSource, dataMember);
+		}
+		public static PropertyDescriptorCollection GetListItemProperties(object dataSource, string dataMember) {
 			if(dataSource == null)
 				return PropertyDescriptorCollection.Empty;
-			return ListBindingHelper.GetListItemProperties(dataSource, dataMember, null);
+			PropertyDescriptorCollection properties = GetSourceProperties(dataSource);
+			if(string.IsNullOrEmpty(dataMember))
+				return properties;
+			foreach(string part in dataMember.Split('.')) {
+				PropertyDescriptor property = properties.Find(part, false);
+				if(property == null)
+					return PropertyDescriptorCollection.Empty;
+				properties = GetTypeProperties(property.PropertyType);
+			}
+			return properties;
+		}
+		static PropertyDescriptorCollection GetSourceProperties(object source) {
+			if(source is ITypedList typedList)
+				return typedList.GetItemProperties(null);
+			if(source is IListSource listSource)
+				return GetSourceProperties(listSource.GetList());
+			if(source is IList list && list.Count > 0)
+				return TypeDescriptor.GetProperties(list[0]);
+			if(source is Type type)
+				return GetTypeProperties(type);
+			return GetTypeProperties(source.GetType());
+		}
+		static PropertyDescriptorCollection GetTypeProperties(Type type) {
+			if(type != typeof(string) && typeof(IEnumerable).IsAssignableFrom(type)) {
+				Type itemType = type.IsArray ? type.GetElementType() : type.GetGenericArguments().FirstOrDefault();
+				if(itemType != null)
+					return TypeDescriptor.GetProperties(itemType);
+			}
+			return TypeDescriptor.GetProperties(type);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 /*
  * Stand-in for the expression editor's dialog: the editor control with OK and Cancel; OK closes it
- * only when the expression is valid, and a warning names what is wrong otherwise.
+ * only when the expression is valid, and a warning line under the editor names what is wrong
+ * otherwise.
  */
 using System.Windows.Forms;
 using DevExpress.Data.Controls.ExpressionEditor;
@@ -10,6 +11,7 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 	public partial class ExpressionEditorView : Form, IExpressionEditorView {
 		protected readonly ExpressionEditorControl expressionEditor;
 		readonly Button okButton = new Button { Text = "OK" };
+		readonly Label warningLabel = new Label { Dock = DockStyle.Bottom, ForeColor = System.Drawing.Color.DarkRed, Height = 20 };
 		public ExpressionEditorView(UserLookAndFeel lookAndFeel, ExpressionEditorControl expressionEditor) {
 			this.expressionEditor = expressionEditor;
 			LookAndFeel = lookAndFeel;
@@ -23,7 +25,9 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 			okButton.Click += (s, e) => Accept();
 			expressionEditor.Dock = DockStyle.Fill;
 			Controls.Add(expressionEditor);
+			Controls.Add(warningLabel);
 			Controls.Add(buttons);
+			AcceptButton = okButton;
 			CancelButton = cancel;
 		}
 		public UserLookAndFeel LookAndFeel { get; private set; }
@@ -55,8 +59,7 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 		public string LastError { get; private set; }
 		protected void Warning(string message) {
 			LastError = message;
-			if(Visible)
-				MessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			warningLabel.Text = message;
 		}
 	}
 }

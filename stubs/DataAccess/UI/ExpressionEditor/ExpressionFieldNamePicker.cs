@@ -37,7 +37,7 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 			}
 		}
 		static void AddFields(TreeNodeCollection nodes, object source, string listMember, string pathPrefix, int depth) {
-			PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(source, listMember, null);
+			PropertyDescriptorCollection properties = DataContext.GetListItemProperties(source, listMember);
 			foreach(PropertyDescriptor property in properties) {
 				string path = string.IsNullOrEmpty(pathPrefix) ? property.Name : pathPrefix + "." + property.Name;
 				var node = new DataMemberListNode(source, path, property);

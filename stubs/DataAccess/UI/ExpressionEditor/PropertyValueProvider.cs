@@ -25,7 +25,7 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 			if(string.IsNullOrEmpty(text))
 				return text;
 			PropertyDescriptorCollection properties = dataPair?.Source == null ? PropertyDescriptorCollection.Empty
-				: ListBindingHelper.GetListItemProperties(dataPair.Source, dataPair.Member, null);
+				: DataContext.GetListItemProperties(dataPair.Source, dataPair.Member);
 			var result = new StringBuilder();
 			int i = 0;
 			while(i < text.Length) {
