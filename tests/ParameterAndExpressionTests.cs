@@ -258,5 +258,34 @@ namespace Tests {
 				}
 			}
 		}
+		[Designer(typeof(ComponentReportDesigner))]
+		sealed class HiddenComponent : Component {
+			public string Caption { get; set; }
+			public event EventHandler CaptionChanged;
+		}
+
+		[Fact]
+		public void HiddenComponentDesignerHidesPropertiesAndEventsAndLetsListenersAdjust() {
+			using(var designer = new OpenDesigner()) {
+				var component = new HiddenComponent();
+				System.Collections.IDictionary seen = null;
+				Action<IComponent, System.Collections.IDictionary> listener = (c, properties) => {
+					if(c == component)
+						seen = properties;
+				};
+				XRComponentDesignerBase.FilterComponentProperties += listener;
+				try {
+					designer.Host.Container.Add(component, "hidden");
+					Assert.IsType<ComponentReportDesigner>(designer.Host.GetDesigner(component));
+					PropertyDescriptor caption = TypeDescriptor.GetProperties(component)["Caption"];
+					Assert.False(caption.IsBrowsable);
+					Assert.Empty(TypeDescriptor.GetEvents(component));
+					Assert.NotNull(seen);
+					Assert.Contains("Caption", seen.Keys.Cast<string>());
+				} finally {
+					XRComponentDesignerBase.FilterComponentProperties -= listener;
+				}
+			}
+		}
 	}
 }

@@ -1,7 +1,8 @@
 /*
  * Base of the designers of a report's non-visual components: it keeps the designer host and the
  * change service, names the component's parent, and hides the properties that a subclass lists
- * in GetFilteredProperties.
+ * in GetFilteredProperties. Listeners of FilterComponentProperties may adjust the properties that
+ * a designer of hidden components leaves.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -10,6 +11,10 @@ using System.ComponentModel.Design;
 
 namespace DevExpress.XtraReports.Design {
 	public class XRComponentDesignerBase : ComponentDesigner {
+		public static event System.Action<IComponent, IDictionary> FilterComponentProperties;
+		public static void RaiseFilterComponentProperties(IComponent component, IDictionary properties) {
+			FilterComponentProperties?.Invoke(component, properties);
+		}
 		protected IDesignerHost fDesignerHost;
 		protected IComponentChangeService changeService;
 		public override void Initialize(IComponent component) {
