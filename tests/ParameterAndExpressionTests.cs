@@ -287,5 +287,19 @@ namespace Tests {
 				}
 			}
 		}
+		[Fact]
+		public void SubreportDesignerKeepsItsSourceReportWithItAndRemovesItWithTheSubreport() {
+			using(var designer = new OpenDesigner()) {
+				var source = new DevExpress.XtraReports.UI.XtraReport();
+				var subreport = new DevExpress.XtraReports.UI.XRSubreport { ReportSource = source };
+				designer.Host.Container.Add(source, "sourceReport");
+				designer.Host.Container.Add(subreport, "subreport1");
+				var subreportDesigner = Assert.IsType<SubreportDesignerBase>(designer.Host.GetDesigner(subreport));
+				Assert.Equal(new object[] { source }, subreportDesigner.AssociatedComponents.Cast<object>());
+				designer.Host.DestroyComponent(subreport);
+				Assert.Null(source.Site);
+				Assert.Null(designer.Host.Container.Components["sourceReport"]);
+			}
+		}
 	}
 }

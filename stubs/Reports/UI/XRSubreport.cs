@@ -2,6 +2,6 @@
  * Stand-in for the reporting engine's subreport control.
  */
 namespace DevExpress.XtraReports.UI {
-	public partial class XRSubreport : XRControl {
+	public partial class XRSubreport : SubreportBase {
 	}
 }
