@@ -301,5 +301,31 @@ namespace Tests {
 				Assert.Null(designer.Host.Container.Components["sourceReport"]);
 			}
 		}
+		[Fact]
+		public void PdfContentDesignerKeepsSourceAndUrlExclusiveMakesUrlsRelativeAndSizesOnlyVertically() {
+			using(var designer = new OpenDesigner()) {
+				string baseDirectory = System.IO.Path.GetTempPath();
+				designer.Host.AddService(typeof(DevExpress.Utils.UrlResolver), new DevExpress.Utils.UrlResolver(baseDirectory));
+				var pdf = new DevExpress.XtraReports.UI.XRPdfContent();
+				designer.Host.Container.Add(pdf, "pdf1");
+				var pdfDesigner = Assert.IsType<XRPdfContentDesigner>(designer.Host.GetDesigner(pdf));
+				Assert.Equal(SelectionRules.Moveable | SelectionRules.TopSizeable | SelectionRules.BottomSizeable, pdfDesigner.SelectionRules);
+
+				var changed = new System.Collections.Generic.List<string>();
+				var changeService = (IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService));
+				changeService.ComponentChanged += (s, e) => changed.Add(e.Member?.Name);
+				PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(pdf);
+				properties["Source"].SetValue(pdf, new byte[] { 1, 2, 3 });
+				var urlList = pdfDesigner.ActionLists.OfType<XRPdfContentUrlDesignerActionList>().Single();
+				urlList.SourceUrl = System.IO.Path.Combine(baseDirectory, "doc.pdf");
+				Assert.Equal("doc.pdf", pdf.SourceUrl);
+				Assert.Null(pdf.Source);
+				Assert.Contains("Source", changed);
+
+				properties["Source"].SetValue(pdf, new byte[] { 4 });
+				Assert.Equal(string.Empty, pdf.SourceUrl);
+				Assert.Contains("SourceUrl", changed);
+			}
+		}
 	}
 }

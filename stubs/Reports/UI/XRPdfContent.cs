@@ -1,0 +1,16 @@
+/*
+ * Stand-in for the reporting engine's PDF content control: a PDF document embedded as bytes or
+ * named by a URL. Its designer is the project's XRPdfContentDesigner.
+ */
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.UI {
+	[Designer("DevExpress.XtraReports.Design.XRPdfContentDesigner, Designer")]
+	public partial class XRPdfContent : XRControl {
+		public byte[] Source { get; set; }
+		[DefaultValue("")]
+		public string SourceUrl { get; set; } = string.Empty;
+		[Browsable(false)]
+		public bool ReportIsLoading { get { return RootReport?.Site?.GetService(typeof(System.ComponentModel.Design.IDesignerHost)) is System.ComponentModel.Design.IDesignerHost host && host.Loading; } }
+	}
+}
