@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Data;
 using DevExpress.Data.Design;
-using DevExpress.Data.Filtering;
-using DevExpress.XtraReports.Design.DataBinding;
 using DevExpress.XtraReports.UI;
 using DevExpress.DataAccess.Native;
 
@@ -88,8 +86,8 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 				view.ValueSource = ValueSourceSettingsType.CustomValues;
 			InitializeDynamicListSettings(parameter?.ValueSourceSettings as DynamicListLookUpSettings);
 			InitializeStaticListSettings(parameter?.ValueSourceSettings as StaticListLookUpSettings);
-			InitializeRangeSettings(parameter?.ValueSourceSettings as RangeParametersSettings);
 			UpdateValueEditType();
+			InitializeRangeSettings(parameter?.ValueSourceSettings as RangeParametersSettings);
 			view.DefaultValue = view.ValueSource == ValueSourceSettingsType.StaticRange ? null : parameter?.Value;
 			view.DefaultValueExpression = view.ValueSource == ValueSourceSettingsType.StaticRange ? null : parameter?.ExpressionBindings["Value"]?.Expression;
 			UpdateDefaulValueEnabled();
@@ -155,7 +153,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 				if(expressionBinding != null)
 					expressionBinding.Expression = expression;
 				else
-					parameter.ExpressionBindings.Add(new Expressions.BasicExpressionBinding("Value", expression));
+					parameter.ExpressionBindings.Add(new XtraReports.Expressions.BasicExpressionBinding("Value", expression));
 			} else if(expressionBinding != null) {
 				parameter.ExpressionBindings.Remove(expressionBinding);
 			}
@@ -179,10 +177,10 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 		void InitializeRangeSettings(RangeParametersSettings rangeSettings) {
 			rangeParametersSettings = rangeSettings;
 			RangeSettingsView.StartParameterName = rangeSettings?.StartParameter.Name;
-			RangeSettingsView.StartParameterValue = rangeSettings?.StartParameter.DefaultValue;
+			RangeSettingsView.StartParameterValue = rangeSettings?.StartParameter.Value;
 			RangeSettingsView.StartParameterExpression = rangeSettings?.StartParameter.ExpressionBindings["Value"]?.Expression ?? String.Empty;
 			RangeSettingsView.EndParameterName = rangeSettings?.EndParameter.Name;
-			RangeSettingsView.EndParameterValue = rangeSettings?.EndParameter.DefaultValue;
+			RangeSettingsView.EndParameterValue = rangeSettings?.EndParameter.Value;
 			RangeSettingsView.EndParameterExpression = rangeSettings?.EndParameter.ExpressionBindings["Value"]?.Expression ?? String.Empty;
 		}
 
@@ -297,11 +295,15 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 		}
 
 		void View_ValidateStartRangeParameterName(object sender, EventArgs e) {
+			if(rangeParametersSettings == null)
+				return;
 			ValidateName?.Invoke(RangeSettingsView.StartParameterName);
 			RenameParameter(rangeParametersSettings.StartParameter, RangeSettingsView.StartParameterName);
 		}
 
 		void View_ValidateEndRangeParameterName(object sender, EventArgs e) {
+			if(rangeParametersSettings == null)
+				return;
 			ValidateName?.Invoke(RangeSettingsView.EndParameterName);
 			RenameParameter(rangeParametersSettings.EndParameter, RangeSettingsView.EndParameterName);
 		}
@@ -324,7 +326,9 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 		}
 
 		void UpdateValueEditType() {
+			object value = view.DefaultValue;
 			this.view.SetEditType(view.Type, view.AllowMultipleValues, view.AllowNullValue);
+			view.DefaultValue = value;
 			if(view.ValueSource == ValueSourceSettingsType.StaticRange)
 				RangeSettingsView.SetEditType(view.Type);
 		}

@@ -4,6 +4,6 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraEditors.Repository {
-	public partial class RepositoryItem : Component {
+	public partial class RepositoryItem : Component, ISupportInitialize {
 	}
 }

@@ -6,7 +6,7 @@ using System.ComponentModel;
 
 namespace DevExpress.XtraReports.Parameters {
 	[TypeConverter(typeof(ExpandableObjectConverter))]
-	public abstract partial class LookUpSettings {
+	public abstract partial class LookUpSettings : ValueSourceSettings {
 		[Browsable(false)]
 		public Parameter Parameter { get; internal set; }
 	}

@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.Parameters {
-	public partial class Parameter : Component {
+	public partial class Parameter : Component, IParameter {
 		string name;
 		public string Name {
 			get { return Site != null ? Site.Name : name; }

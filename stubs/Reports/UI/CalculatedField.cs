@@ -5,7 +5,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class CalculatedField : Component {
+	public partial class CalculatedField : Component, ICalculatedField {
 		string name;
 		public string Name {
 			get { return Site != null ? Site.Name : name; }

@@ -4,7 +4,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class XRControlParameter {
+	public partial class XRControlParameter : Parameter {
 		public string Name { get; set; }
 	}
 }

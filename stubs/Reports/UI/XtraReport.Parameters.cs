@@ -7,7 +7,7 @@ using System.Drawing.Design;
 using DevExpress.XtraReports.Parameters;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class XtraReport {
+	public partial class XtraReport : IExtensionsProvider, IDisplayNamePropertyContainer, System.IServiceProvider {
 		readonly ParameterCollection parameters = new ParameterCollection();
 		[Editor("DevExpress.XtraReports.Design.ParameterCollectionEditor, Designer", typeof(UITypeEditor))]
 		public ParameterCollection Parameters { get { return parameters; } }

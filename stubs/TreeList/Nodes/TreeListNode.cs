@@ -3,7 +3,7 @@
  * index in the list's data source.
  */
 namespace DevExpress.XtraTreeList.Nodes {
-	public partial class TreeListNode {
+	public partial class TreeListNode : TreeNode {
 		public TreeListNode(int id) {
 			Id = id;
 		}

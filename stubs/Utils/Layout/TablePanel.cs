@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Layout {
-	public partial class TablePanel : Panel, IXtraLayoutPanel {
+	public partial class TablePanel : Panel, IXtraLayoutPanel, ISupportInitialize {
 		readonly Dictionary<Control, Point> cells = new Dictionary<Control, Point>();
 		public List<TablePanelColumn> Columns { get; } = new List<TablePanelColumn>();
 		public List<TablePanelRow> Rows { get; } = new List<TablePanelRow>();

@@ -1,8 +1,13 @@
 /*
- * Stand-in for the UI-control suite's table panel column: its width.
+ * Stand-in for a table panel column: a sizing style and a width.
  */
 namespace DevExpress.Utils.Layout {
 	public partial class TablePanelColumn {
+		public TablePanelColumn(TablePanelEntityStyle style, float width) {
+			Style = style;
+			Width = width;
+		}
+		public TablePanelEntityStyle Style { get; set; }
 		public float Width { get; set; }
 	}
 }

@@ -1,0 +1,331 @@
+using System;
+using System.ComponentModel.Design;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using System.ComponentModel;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Editors.ExpressionEditor;
+using DevExpress.XtraReports.Design.ParameterEditor;
+using DevExpress.XtraReports.Expressions.Native;
+using DevExpress.XtraReports.Native.ExpressionEditor;
+using DevExpress.XtraReports.Parameters;
+using DevExpress.DataAccess.UI.ExpressionEditor;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace Tests {
+	// The designer's UI service for a test: a dialog shown through it is shown modeless, filled in by
+	// the test as a user would, then closed with the button the test names (OK is clicked).
+	sealed class DialogDriver : IUIService, IDisposable {
+		readonly IServiceContainer container;
+		readonly Func<Form, DialogResult> fill;
+		public int Shown;
+		public DialogDriver(IDesignerHost host, Func<Form, DialogResult> fill) {
+			container = (IServiceContainer)host;
+			this.fill = fill;
+			container.RemoveService(typeof(IUIService));
+			container.AddService(typeof(IUIService), this);
+		}
+		public DialogResult ShowDialog(Form form) {
+			Shown++;
+			form.Show();
+			DialogResult button = fill(form);
+			if(button == DialogResult.OK)
+				((Button)form.AcceptButton).PerformClick();
+			else
+				form.DialogResult = button;
+			form.Close();
+			DialogResult result = form.Visible ? DialogResult.None : form.DialogResult;
+			if(form.Visible) {
+				form.DialogResult = DialogResult.Cancel;
+				form.Close();
+			}
+			return result;
+		}
+		public void Dispose() {
+			container.RemoveService(typeof(IUIService));
+		}
+		public static T Find<T>(Control parent) where T : Control {
+			foreach(Control control in parent.Controls) {
+				if(control is T found)
+					return found;
+				T inner = Find<T>(control);
+				if(inner != null)
+					return inner;
+			}
+			return null;
+		}
+		public System.Collections.IDictionary Styles { get; } = new System.Collections.Hashtable();
+		public bool CanShowComponentEditor(object component) { return false; }
+		public IWin32Window GetDialogOwnerWindow() { return null; }
+		public void SetUIDirty() { }
+		public bool ShowComponentEditor(object component, IWin32Window parent) { return false; }
+		public void ShowError(string message) { throw new InvalidOperationException(message); }
+		public void ShowError(Exception ex) { throw ex; }
+		public void ShowError(Exception ex, string message) { throw new InvalidOperationException(message, ex); }
+		public void ShowMessage(string message) { }
+		public void ShowMessage(string message, string caption) { }
+		public DialogResult ShowMessage(string message, string caption, MessageBoxButtons buttons) { return DialogResult.OK; }
+		public bool ShowToolWindow(Guid toolWindow) { return false; }
+	}
+
+	public class ParameterAndExpressionTests {
+		static IParameterEditorView View(Form form) {
+			return DialogDriver.Find<ParameterEditorContentControl>(form);
+		}
+
+		[Fact]
+		public void ParameterEditorWritesWhatTheUserSetsAndTheReportKeepsIt() {
+			using(var designer = new OpenDesigner())
+			using(new DialogDriver(designer.Host, form => {
+				IParameterEditorView view = View(form);
+				view.Description = "Start date";
+				view.Type = typeof(DateTime);
+				view.DefaultValue = new DateTime(2024, 5, 1);
+				view.ShowInParametersPanel = false;
+				view.AllowNullValue = true;
+				view.ValueSource = ValueSourceSettingsType.StaticList;
+				view.StaticListSettings.FilterString = "[Year] > 2000";
+				return DialogResult.OK;
+			})) {
+				var parameter = new Parameter { Name = "startDate", Type = typeof(int) };
+				Assert.Equal(DialogResult.OK, new ParameterEditorFormRunner(designer.Host).Run(parameter, true));
+				new ParameterEditorHelper(designer.Host).AddToContainer(parameter.AllParameters(), designer.Report, "Parameters", () => designer.Report.Parameters.Add(parameter));
+
+				Parameter saved = designer.Report.Parameters["startDate"];
+				Assert.Same(parameter, saved);
+				Assert.Equal("Start date", saved.Description);
+				Assert.Equal(typeof(DateTime), saved.Type);
+				Assert.Equal(new DateTime(2024, 5, 1), saved.Value);
+				Assert.False(saved.Visible);
+				Assert.True(saved.AllowNull);
+				Assert.Equal("[Year] > 2000", Assert.IsType<StaticListLookUpSettings>(saved.ValueSourceSettings).FilterString);
+				Assert.Same(saved, designer.Host.Container.Components["startDate"]);
+			}
+		}
+		static Parameter AddParameter(OpenDesigner designer, string name) {
+			var parameter = new Parameter { Name = name, Type = typeof(int) };
+			new ParameterEditorHelper(designer.Host).AddToContainer(parameter.AllParameters(), designer.Report, "Parameters", () => designer.Report.Parameters.Add(parameter));
+			return parameter;
+		}
+
+		[Fact]
+		public void ParameterEditorTurnsAParameterIntoARangeWithSitedBoundariesAndShowsTheirValuesAgain() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "age");
+				using(new DialogDriver(designer.Host, form => {
+					IParameterEditorView view = View(form);
+					view.ValueSource = ValueSourceSettingsType.StaticRange;
+					Assert.True(DialogDriver.Find<ParameterEditorRangeSettingsControl>(form).Visible);
+					view.RangeSettings.StartParameterValue = 18;
+					view.RangeSettings.EndParameterValue = 65;
+					return DialogResult.OK;
+				}))
+					Assert.Equal(DialogResult.OK, new ParameterEditorFormRunner(designer.Host).Run(parameter, false));
+				var range = Assert.IsType<RangeParametersSettings>(parameter.ValueSourceSettings);
+				Assert.Equal(18, range.StartParameter.Value);
+				Assert.Equal(65, range.EndParameter.Value);
+				Assert.Same(range.StartParameter, designer.Host.Container.Components["age_Start"]);
+				Assert.Same(range.EndParameter, designer.Host.Container.Components["age_End"]);
+
+				object shownStart = null;
+				using(new DialogDriver(designer.Host, form => {
+					shownStart = View(form).RangeSettings.StartParameterValue;
+					View(form).ValueSource = ValueSourceSettingsType.CustomValues;
+					return DialogResult.OK;
+				}))
+					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
+				Assert.Equal(18, shownStart);
+				Assert.Null(parameter.ValueSourceSettings);
+				Assert.Null(designer.Host.Container.Components["age_Start"]);
+				Assert.Null(range.StartParameter.Site);
+			}
+		}
+
+		[Fact]
+		public void ParameterEditorCancelLeavesTheParameterAsItWas() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "count");
+				using(new DialogDriver(designer.Host, form => {
+					View(form).Description = "changed";
+					View(form).ValueSource = ValueSourceSettingsType.StaticRange;
+					return DialogResult.Cancel;
+				}))
+					Assert.Equal(DialogResult.Cancel, new ParameterEditorFormRunner(designer.Host).Run(parameter, false));
+				Assert.Null(parameter.Description);
+				Assert.Null(parameter.ValueSourceSettings);
+				Assert.Equal(1, designer.Host.Container.Components.OfType<Parameter>().Count());
+			}
+		}
+
+		[Fact]
+		public void ParameterEditorHelperRemovesParametersInOneChangeOfTheOwner() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "p1");
+				var changes = new System.Collections.Generic.List<string>();
+				var changeService = (IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService));
+				changeService.ComponentChanged += (s, e) => changes.Add(((IComponent)e.Component).Site.Name + "." + e.Member?.Name);
+				int transactions = 0;
+				designer.Host.TransactionClosed += (s, e) => transactions += e.LastTransaction ? 1 : 0;
+				new ParameterEditorHelper(designer.Host).RemoveFromContainer(parameter.AllParameters(), designer.Report, "Parameters", () => designer.Report.Parameters.Remove(parameter));
+				Assert.Empty(designer.Report.Parameters);
+				Assert.Null(parameter.Site);
+				Assert.Equal(new[] { "report.Parameters" }, changes);
+				Assert.Equal(1, transactions);
+			}
+		}
+
+		[Fact]
+		public void ParameterDesignerSitesAndDestroysRangeBoundariesAndEditsTheValueExpression() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "period");
+				Assert.IsType<ParameterDesigner>(designer.Host.GetDesigner(parameter));
+				PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(parameter);
+
+				properties["ValueExpression"].SetValue(parameter, "Today()");
+				Assert.Equal("Today()", parameter.ExpressionBindings["Value"].Expression);
+
+				var range = RangeParametersSettings.Create(parameter);
+				properties["ValueSourceSettings"].SetValue(parameter, range);
+				Assert.Same(range.StartParameter, designer.Host.Container.Components["period_Start"]);
+				Assert.IsType<RangeBoundaryParameterDesigner>(designer.Host.GetDesigner(range.EndParameter));
+				Assert.Equal(new object[] { range.StartParameter, range.EndParameter }, ((ComponentDesigner)designer.Host.GetDesigner(parameter)).AssociatedComponents.Cast<object>());
+
+				properties["ValueSourceSettings"].SetValue(parameter, null);
+				Assert.Null(range.StartParameter.Site);
+				Assert.Null(range.EndParameter.Site);
+			}
+		}
+
+		[Fact]
+		public void ValueExpressionIsRefusedForRangeAndMultiValueParameters() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "p1");
+				PropertyDescriptor valueExpression = TypeDescriptor.GetProperties(parameter)["ValueExpression"];
+				var context = new TypeDescriptorContext(designer.Host, valueExpression, parameter);
+				Assert.Equal("1", valueExpression.Converter.ConvertFrom(context, null, "1"));
+				parameter.MultiValue = true;
+				Assert.Throws<NotSupportedException>(() => valueExpression.Converter.ConvertFrom(context, null, "1"));
+				parameter.MultiValue = false;
+				parameter.ValueSourceSettings = RangeParametersSettings.Create(parameter);
+				Assert.False(ReportExpressionEditorParameterAdapter.IsAllowed(parameter));
+				Assert.Throws<NotSupportedException>(() => valueExpression.Converter.ConvertFrom(context, null, "1"));
+			}
+		}
+		sealed class DataBindingService : IDataBindingService {
+		}
+
+		[Fact]
+		public void ExpressionButtonOfTheParameterEditorWritesTheValueExpression() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "from");
+				using(new DialogDriver(designer.Host, form => {
+					if(form is ExpressionEditorView expressionView) {
+						Assert.Equal("", expressionView.Expression);
+						expressionView.Expression = "AddDays(Today(), -7)";
+						return DialogResult.OK;
+					}
+					View(form).Type = typeof(DateTime);
+					var expressionEdit = (ButtonEdit)form.Controls.Find("defaultValueExpressionEditor", true).Single();
+					expressionEdit.PerformClick(expressionEdit.Properties.Buttons[0]);
+					Assert.Equal("AddDays(Today(), -7)", View(form).DefaultValueExpression);
+					return DialogResult.OK;
+				}))
+					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
+				Assert.Equal("AddDays(Today(), -7)", parameter.ExpressionBindings["Value"].Expression);
+			}
+		}
+
+		[Fact]
+		public void ReportExpressionEditorReturnsTheAcceptedExpressionAndKeepsTheOldOneOnAnInvalidOne() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "p1");
+				designer.Host.AddService(typeof(IDataBindingService), new DataBindingService());
+				string typed = null;
+				using(var driver = new DialogDriver(designer.Host, form => {
+					var view = Assert.IsType<ReportsExpressionEditorView>(form);
+					Assert.NotNull(DialogDriver.Find<ReportsExpressionDocumentationControl>(form));
+					view.Expression = typed;
+					return DialogResult.OK;
+				})) {
+					Func<string> run = () => ReportExpressionEditorRunner.Run(new ReportParameterExpressionEditorDescriptor(parameter), designer.Host, "1", ExpressionEditorSettings.CreateForParameterExpression(typeof(int)));
+					typed = "Iif([p1] > 0, 1, 2)";
+					Assert.Equal("Iif([p1] > 0, 1, 2)", run());
+					typed = "[p1 + 1";
+					Assert.Equal("1", run());
+					Assert.Equal(2, driver.Shown);
+				}
+			}
+		}
+		[Designer(typeof(ComponentReportDesigner))]
+		sealed class HiddenComponent : Component {
+			public string Caption { get; set; }
+			public event EventHandler CaptionChanged;
+		}
+
+		[Fact]
+		public void HiddenComponentDesignerHidesPropertiesAndEventsAndLetsListenersAdjust() {
+			using(var designer = new OpenDesigner()) {
+				var component = new HiddenComponent();
+				System.Collections.IDictionary seen = null;
+				Action<IComponent, System.Collections.IDictionary> listener = (c, properties) => {
+					if(c == component)
+						seen = properties;
+				};
+				XRComponentDesignerBase.FilterComponentProperties += listener;
+				try {
+					designer.Host.Container.Add(component, "hidden");
+					Assert.IsType<ComponentReportDesigner>(designer.Host.GetDesigner(component));
+					PropertyDescriptor caption = TypeDescriptor.GetProperties(component)["Caption"];
+					Assert.False(caption.IsBrowsable);
+					Assert.Empty(TypeDescriptor.GetEvents(component));
+					Assert.NotNull(seen);
+					Assert.Contains("Caption", seen.Keys.Cast<string>());
+				} finally {
+					XRComponentDesignerBase.FilterComponentProperties -= listener;
+				}
+			}
+		}
+		[Fact]
+		public void SubreportDesignerKeepsItsSourceReportWithItAndRemovesItWithTheSubreport() {
+			using(var designer = new OpenDesigner()) {
+				var source = new DevExpress.XtraReports.UI.XtraReport();
+				var subreport = new DevExpress.XtraReports.UI.XRSubreport { ReportSource = source };
+				designer.Host.Container.Add(source, "sourceReport");
+				designer.Host.Container.Add(subreport, "subreport1");
+				var subreportDesigner = Assert.IsType<SubreportDesignerBase>(designer.Host.GetDesigner(subreport));
+				Assert.Equal(new object[] { source }, subreportDesigner.AssociatedComponents.Cast<object>());
+				designer.Host.DestroyComponent(subreport);
+				Assert.Null(source.Site);
+				Assert.Null(designer.Host.Container.Components["sourceReport"]);
+			}
+		}
+		[Fact]
+		public void PdfContentDesignerKeepsSourceAndUrlExclusiveMakesUrlsRelativeAndSizesOnlyVertically() {
+			using(var designer = new OpenDesigner()) {
+				string baseDirectory = System.IO.Path.GetTempPath();
+				designer.Host.AddService(typeof(DevExpress.Utils.UrlResolver), new DevExpress.Utils.UrlResolver(baseDirectory));
+				var pdf = new DevExpress.XtraReports.UI.XRPdfContent();
+				designer.Host.Container.Add(pdf, "pdf1");
+				var pdfDesigner = Assert.IsType<XRPdfContentDesigner>(designer.Host.GetDesigner(pdf));
+				Assert.Equal(SelectionRules.Moveable | SelectionRules.TopSizeable | SelectionRules.BottomSizeable, pdfDesigner.SelectionRules);
+
+				var changed = new System.Collections.Generic.List<string>();
+				var changeService = (IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService));
+				changeService.ComponentChanged += (s, e) => changed.Add(e.Member?.Name);
+				PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(pdf);
+				properties["Source"].SetValue(pdf, new byte[] { 1, 2, 3 });
+				var urlList = pdfDesigner.ActionLists.OfType<XRPdfContentUrlDesignerActionList>().Single();
+				urlList.SourceUrl = System.IO.Path.Combine(baseDirectory, "doc.pdf");
+				Assert.Equal("doc.pdf", pdf.SourceUrl);
+				Assert.Null(pdf.Source);
+				Assert.Contains("Source", changed);
+
+				properties["Source"].SetValue(pdf, new byte[] { 4 });
+				Assert.Equal(string.Empty, pdf.SourceUrl);
+				Assert.Contains("SourceUrl", changed);
+			}
+		}
+	}
+}
