@@ -229,7 +229,7 @@ namespace Tests {
 		[Fact]
 		public void ColumnsBestWidthWidensEveryColumnOnlyWhenOneIsNarrowerThanTheWidestCaption() {
 			using(TablePanel panel = new TablePanel()) {
-				panel.Columns.AddRange(new[] { new TablePanelColumn() { Width = 10 }, new TablePanelColumn() { Width = 500 } });
+				panel.Columns.AddRange(new[] { new TablePanelColumn(TablePanelEntityStyle.Absolute, 10), new TablePanelColumn(TablePanelEntityStyle.Absolute, 500) });
 				BaseControl shortCaption = new BaseControl() { Text = "A" };
 				BaseControl longCaption = new BaseControl() { Text = "A much longer caption" };
 				panel.Controls.AddRange(new Control[] { shortCaption, longCaption });

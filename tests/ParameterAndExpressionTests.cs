@@ -213,9 +213,6 @@ namespace Tests {
 				Assert.Throws<NotSupportedException>(() => valueExpression.Converter.ConvertFrom(context, null, "1"));
 			}
 		}
-		sealed class DataBindingService : IDataBindingService {
-		}
-
 		[Fact]
 		public void ExpressionButtonOfTheParameterEditorWritesTheValueExpression() {
 			using(var designer = new OpenDesigner()) {
@@ -241,7 +238,6 @@ namespace Tests {
 		public void ReportExpressionEditorReturnsTheAcceptedExpressionAndKeepsTheOldOneOnAnInvalidOne() {
 			using(var designer = new OpenDesigner()) {
 				Parameter parameter = AddParameter(designer, "p1");
-				designer.Host.AddService(typeof(IDataBindingService), new DataBindingService());
 				string typed = null;
 				using(var driver = new DialogDriver(designer.Host, form => {
 					var view = Assert.IsType<ReportsExpressionEditorView>(form);

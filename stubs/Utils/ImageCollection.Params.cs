@@ -6,10 +6,10 @@ using System.Drawing;
 
 namespace DevExpress.Utils {
 	public partial class ImageCollection {
+		public ImageCollection() {
+		}
 		public ImageCollection(Size imageSize) {
 			ImageSize = imageSize;
 		}
-		public Size ImageSize { get; private set; }
-		public List<Image> Images { get; } = new List<Image>();
 	}
 }

@@ -19,7 +19,7 @@ namespace DevExpress.Utils {
 			if(index < 0 || index >= images.Count)
 				return null;
 			SvgImage svgImage = images[index] as SvgImage;
-			return svgImage != null ? ImageHelper.CreateImageFromSvgImage(svgImage, new Size(16, 16)) : (Image)images[index];
+			return svgImage != null ? DevExpress.Utils.Controls.ImageHelper.CreateImageFromSvgImage(svgImage, new Size(16, 16)) : (Image)images[index];
 		}
 	}
 }

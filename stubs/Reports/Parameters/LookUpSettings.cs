@@ -7,7 +7,5 @@ using System.ComponentModel;
 namespace DevExpress.XtraReports.Parameters {
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public abstract partial class LookUpSettings : ValueSourceSettings {
-		[Browsable(false)]
-		public Parameter Parameter { get; internal set; }
 	}
 }

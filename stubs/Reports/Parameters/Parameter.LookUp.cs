@@ -4,10 +4,13 @@
  */
 using System;
 
+using System.ComponentModel;
+
 namespace DevExpress.XtraReports.Parameters {
 	public partial class Parameter {
 		LookUpSettings lookUpSettings;
-		public Type Type { get; set; } = typeof(string);
+		[TypeConverter(typeof(ParameterTypeConverter))]
+		public virtual Type Type { get; set; } = typeof(string);
 		public LookUpSettings LookUpSettings {
 			get { return lookUpSettings; }
 			set {

@@ -11,28 +11,11 @@ using DevExpress.XtraReports.Expressions;
 
 namespace DevExpress.XtraReports.Parameters {
 	public partial class Parameter {
-		string name;
 		Type type = typeof(string);
 		ValueSourceSettings valueSourceSettings;
 		readonly BasicExpressionBindingCollection expressionBindings = new BasicExpressionBindingCollection();
 		public event EventHandler<ParameterChangingEventArgs> NameChanging;
-		public string Name {
-			get { return Site != null ? Site.Name : name; }
-			set {
-				if(NameChanging != null) {
-					var args = new ParameterChangingEventArgs(value);
-					NameChanging(this, args);
-					if(args.Cancel)
-						return;
-				}
-				name = value;
-				if(Site != null && Site.Name != value)
-					Site.Name = value;
-			}
-		}
 		public string Description { get; set; }
-		[TypeConverter(typeof(ParameterTypeConverter))]
-		public virtual Type Type { get { return type; } set { type = value; } }
 		public object Value { get; set; }
 		[DefaultValue(true)]
 		public bool Visible { get; set; } = true;

@@ -2,8 +2,10 @@
  * Stand-in for the reporting engine's report parameter: a named value a report asks for.
  */
 using System.ComponentModel;
+using DevExpress.Data;
 
 namespace DevExpress.XtraReports.Parameters {
+	[Designer("DevExpress.XtraReports.Design.ParameterDesigner, Designer")]
 	public partial class Parameter : Component, IParameter {
 		string name;
 		public string Name {

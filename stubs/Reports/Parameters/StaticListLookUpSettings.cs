@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.Parameters {
+	[DXDisplayName(typeof(StaticListLookUpSettings), "Static List")]
 	public partial class StaticListLookUpSettings : LookUpSettings {
 		readonly LookUpValueCollection lookUpValues = new LookUpValueCollection();
 		[Editor("DevExpress.XtraReports.Design.LookUpValuesEditor, Designer", typeof(UITypeEditor))]

@@ -6,8 +6,6 @@ using DevExpress.Data;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class CalculatedField {
-		public string Name { get; set; }
-		public string Expression { get; set; }
 		public string DataMember { get; set; }
 	}
 }

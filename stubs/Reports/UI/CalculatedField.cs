@@ -3,6 +3,7 @@
  * expression computes.
  */
 using System.ComponentModel;
+using DevExpress.Data;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class CalculatedField : Component, ICalculatedField {

@@ -4,6 +4,8 @@
  */
 using DevExpress.XtraPrinting;
 
+using System.ComponentModel;
+
 namespace DevExpress.XtraReports.UI {
 	public partial class XRCharacterComb : XRLabel {
 		public float CellWidth { get; set; } = 25;

@@ -3,7 +3,10 @@
  */
 using DevExpress.XtraPrinting.Drawing;
 
+using System.ComponentModel;
+
 namespace DevExpress.XtraReports.UI {
+	[Designer("DevExpress.XtraReports.Design.XRPictureBoxDesigner, Designer")]
 	public partial class XRPictureBox : XRControl {
 		public ImageSource ImageSource { get; set; }
 	}

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class XRSubreport : XRControl {
+	public partial class XRSubreport : SubreportBase {
 		readonly ParameterBindingCollection parameterBindings = new ParameterBindingCollection();
 		[Editor("DevExpress.XtraReports.Design.ParameterBindingCollectionEditor, Designer", typeof(UITypeEditor))]
 		public ParameterBindingCollection ParameterBindings { get { return parameterBindings; } }

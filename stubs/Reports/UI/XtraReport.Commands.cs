@@ -17,7 +17,10 @@ namespace DevExpress.XtraReports.UI {
 		public ReportUnit ReportUnit { get; set; }
 		public SnappingMode SnappingMode { get; set; } = SnappingMode.SnapToGrid;
 		[Browsable(false)]
-		public float Dpi { get { return ReportUnit == ReportUnit.TenthsOfAMillimeter ? 254f : ReportUnit == ReportUnit.Pixels ? 96f : 100f; } }
+		public override float Dpi {
+			get { return ReportUnit == ReportUnit.TenthsOfAMillimeter ? 254f : ReportUnit == ReportUnit.Pixels ? 96f : 100f; }
+			set { ReportUnit = value == 254f ? ReportUnit.TenthsOfAMillimeter : value == 96f ? ReportUnit.Pixels : ReportUnit.HundredthsOfAnInch; }
+		}
 		public float PageHeight { get { return pageHeight; } set { pageHeight = value; } }
 		public Size PageSize {
 			get { return new Size((int)PageWidth, (int)pageHeight); }

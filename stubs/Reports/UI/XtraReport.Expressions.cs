@@ -7,11 +7,8 @@ using DevExpress.XtraReports.Native.Parameters;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
-		readonly CalculatedFieldCollection calculatedFields = new CalculatedFieldCollection();
 		readonly ImageItemCollection imageResources = new ImageItemCollection();
 		ParametersDataSource parametersDataSource;
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public CalculatedFieldCollection CalculatedFields { get { return calculatedFields; } }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public ImageItemCollection ImageResources { get { return imageResources; } }
 		[Browsable(false)]

@@ -9,10 +9,7 @@ using DevExpress.XtraReports.Parameters;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
-		readonly ParameterCollection parameters = new ParameterCollection();
 		readonly Dictionary<string, string> extensions = new Dictionary<string, string>();
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public ParameterCollection Parameters { get { return parameters; } }
 		[Browsable(false)]
 		public IDictionary<string, string> Extensions { get { return extensions; } }
 		object System.IServiceProvider.GetService(System.Type serviceType) {

@@ -5,6 +5,7 @@
 using System.ComponentModel;
 using System.Drawing.Design;
 using DevExpress.XtraReports.Parameters;
+using DevExpress.XtraReports.Native;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport : IExtensionsProvider, IDisplayNamePropertyContainer, System.IServiceProvider {

@@ -11,9 +11,6 @@ namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
 		[Browsable(false)]
 		public IEnumerable<XRControlStyle> StyleContainer { get { return styleSheet; } }
-		public IEnumerable<T> AllControls<T>() where T : XRControl {
-			return AllControls().OfType<T>();
-		}
 		public IEnumerable<XRControlStyle> GetUnusedStyles() {
 			HashSet<string> used = new HashSet<string>(AllControls().SelectMany(control => control.AllStyleNames));
 			return styleSheet.Where(style => !used.Contains(style.Name)).ToList();

@@ -7,18 +7,7 @@ using System.Drawing;
 
 namespace DevExpress.Utils.Svg {
 	public partial class SvgImage {
-		public SvgImage(string name) {
-			Name = name;
-		}
 		public string Name { get; private set; }
-		public List<string> Elements { get; } = new List<string>();
-		public List<string> Styles { get; } = new List<string>();
-		public SvgImage Clone() {
-			var clone = new SvgImage(Name);
-			clone.Elements.AddRange(Elements);
-			clone.Styles.AddRange(Styles);
-			return clone;
-		}
 		public Image Render(Size size) {
 			return new Bitmap(size.Width, size.Height);
 		}

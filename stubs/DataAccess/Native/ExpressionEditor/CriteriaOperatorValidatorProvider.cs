@@ -12,8 +12,8 @@ namespace DevExpress.DataAccess.Native.ExpressionEditor {
 		public CriteriaOperatorValidatorProvider(Func<ErrorsEvaluatorCriteriaValidator> createValidator) {
 			this.createValidator = createValidator;
 		}
-		public string Validate(string expression) {
-			return createValidator().Validate(expression);
+		public ErrorsEvaluatorCriteriaValidator GetCriteriaOperatorValidator(ExpressionEditorContext context) {
+			return createValidator();
 		}
 	}
 }

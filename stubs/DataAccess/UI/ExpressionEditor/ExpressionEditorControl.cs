@@ -29,6 +29,9 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 		protected ExpressionEditorContext Context { get; private set; }
 		protected ExpressionEditorController Controller { get; private set; }
 		internal ICriteriaOperatorValidatorProvider ContextValidator { get { return Context?.Validator; } }
+		internal string ValidateExpression(string expression) {
+			return ContextValidator?.GetCriteriaOperatorValidator(Context)?.Validate(expression);
+		}
 		public string Expression {
 			get { return richEdit.Text; }
 			set { richEdit.Text = value ?? string.Empty; }

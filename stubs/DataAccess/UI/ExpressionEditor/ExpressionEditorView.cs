@@ -49,7 +49,7 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 			return true;
 		}
 		protected virtual bool ValidateExpression() {
-			string error = LastError = expressionEditor.ContextValidator?.Validate(Expression);
+			string error = LastError = expressionEditor.ValidateExpression(Expression);
 			if(error != null) {
 				Warning(error);
 				return false;

@@ -1,9 +1,0 @@
-/*
- * Stand-in for the editors' user control.
- */
-using System.Windows.Forms;
-
-namespace DevExpress.XtraEditors {
-	public partial class XtraUserControl {
-	}
-}

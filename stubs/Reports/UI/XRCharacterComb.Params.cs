@@ -1,7 +1,0 @@
-/*
- * Stand-in for the reporting engine's character comb control.
- */
-namespace DevExpress.XtraReports.UI {
-	public partial class XRCharacterComb {
-	}
-}

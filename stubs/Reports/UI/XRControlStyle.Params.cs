@@ -1,7 +1,0 @@
-/*
- * Stand-in for the reporting engine's control style: a named set of appearance settings.
- */
-namespace DevExpress.XtraReports.UI {
-	public partial class XRControlStyle {
-	}
-}

@@ -1,7 +1,0 @@
-/*
- * Stand-in for the reporting engine's page information control.
- */
-namespace DevExpress.XtraReports.UI {
-	public partial class XRPageInfo {
-	}
-}
