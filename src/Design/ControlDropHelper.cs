@@ -4,10 +4,8 @@ using System.Drawing;
 using System.ComponentModel.Design;
 using DevExpress.XtraReports.Design.Snapping;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Native.ToolboxItemProviders;
 using DevExpress.XtraReports.Serialization;
 using DevExpress.XtraPrinting.Native;
-using DevExpress.Utils.Commands;
 
 namespace DevExpress.XtraReports.Design {
     class ControlDropHelper {

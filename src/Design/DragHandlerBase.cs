@@ -1,11 +1,13 @@
 /*
  * Base of the handlers of a drag over the design view: the designer's services a handler uses,
- * the drop feedback drawn in the view, and the drop point of a dragged control in a band.
+ * the drop feedback drawn in the view, the drop point of a dragged control in a band, and sizes
+ * snapped to the report's grid.
  */
 using System;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
 
@@ -20,6 +22,14 @@ namespace DevExpress.XtraReports.Design {
 		protected ZoomService ZoomService { get { return ZoomService.GetInstance(Host); } }
 		protected ReportDesignerBase ReportDesigner { get { return Host.GetDesigner(Host.RootComponent) as ReportDesignerBase; } }
 		protected IMenuCommandServiceEx MenuCommandService { get { return Host.GetService(typeof(IMenuCommandService)) as IMenuCommandServiceEx; } }
+		protected bool SnapToGrid { get { return RootReport != null && (RootReport.SnappingMode & SnappingMode.SnapToGrid) != 0; } }
+		protected SizeF GetSnappedToGridSize(SizeF size) {
+			SizeF grid = RootReport.GridSizeF;
+			return new SizeF(Math.Max(grid.Width, Divider.GetDivisibleValue(size.Width, grid.Width)), Math.Max(grid.Height, Divider.GetDivisibleValue(size.Height, grid.Height)));
+		}
+		protected SizeF GetControlScreenSize(XRControl control) {
+			return ZoomService.ToScaledPixels(control.SizeF, control.Dpi);
+		}
 		CapturePaintService CapturePaintSvc { get { return Host.GetService(typeof(CapturePaintService)) as CapturePaintService; } }
 		public virtual void HandleDragEnter(object sender, DragEventArgs e) {
 		}
