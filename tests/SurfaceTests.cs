@@ -273,6 +273,20 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void AtTwiceTheZoomTheLayoutDoublesAndADragMovesByHalfAsManyReportUnits() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				ZoomService.GetInstance(designer.Host).ZoomFactor = 2;
+				Assert.Equal(192, service.GetViewInfoByBand(designer.Label.Band).BandBounds.Height, 3);
+				Assert.Equal(new SizeF(192, 48), service.GetControlClientBounds(designer.Label).Size);
+				Control view = service.View;
+				Point start = Point.Round(ClientPointIn(service, designer.Label, 10, 10));
+				DragDataObject data = ((FramePanel)view).CreateDragDataObject(designer.Label, view.PointToScreen(start));
+				Drag(view, new DataObject(data), view.PointToScreen(new Point(start.X + 96, start.Y + 48)));
+				Assert.Equal(new RectangleF(50, 25, 100, 25), designer.Label.BoundsF);
+			}
+		}
+		[Fact]
 		public void DraggingASelectedControlMovesItToTheSnappedDropPointInOneTransaction() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				IBandViewInfoService service = ViewService(designer);
