@@ -1,13 +1,9 @@
-using DevExpress.Charts.Native;
-using DevExpress.PivotGrid.PivotGridDesigner.Model;
 using DevExpress.Utils;
 using DevExpress.Utils.Design;
 using DevExpress.Utils.Serializing;
 using DevExpress.XtraCharts.Designer;
-using DevExpress.PivotGrid.PivotGridDesigner;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.ReportGallery;
-using DevExpress.Utils.Serializing.Helpers;
 
 namespace DevExpress.XtraReports.Configuration {
     public class DesignSettings {
