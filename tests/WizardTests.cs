@@ -3,7 +3,12 @@ using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
 using DevExpress.XtraReports.Configuration;
+using DevExpress.XtraReports.Extensions;
+using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.Wizards.Images;
 using DevExpress.XtraReports.Wizards.Localization;
 using Xunit;
@@ -56,5 +61,64 @@ namespace Tests {
 				}
 			Assert.Equal(17, count);
 		}
+		[Fact]
+		public void ReportUrlStorageAsksTheProgramsRegisteredStorage() {
+			ReportStorageExtension.RegisterExtensionGlobal(new ListStorage("a", "b"));
+			try {
+				Assert.True(ReportStorageServiceInteractive.GetStandardUrlsSupported(null));
+				Assert.Equal(new[] { "a", "b" }, ReportStorageServiceInteractive.GetStandardUrls(null));
+				Assert.Equal("url3", ReportStorageServiceInteractive.GetNewUrl());
+			}
+			finally {
+				ReportStorageExtension.RegisterExtensionGlobal(null);
+			}
+		}
+		[Fact]
+		public void BackColorFollowsTheSkinUntilTheSynchronizerIsDisposed() {
+			using(SkinnedControl control = new SkinnedControl()) {
+				control.BackColor = Color.Red;
+				BackColorSynchronizer synchronizer = new BackColorSynchronizer(control);
+				Assert.Equal(SystemColors.Control, control.BackColor);
+				control.BackColor = Color.Red;
+				control.LookAndFeel.SkinName = "Other";
+				Assert.Equal(SystemColors.Control, control.BackColor);
+				synchronizer.Dispose();
+				control.BackColor = Color.Red;
+				control.LookAndFeel.SkinName = "Default";
+				Assert.Equal(Color.Red, control.BackColor);
+			}
+		}
+		[Fact]
+		public void LocalizedStringHolderSerializesItsLocalizableTextOnlyWhenSet() {
+			LocalizedStringHolder holder = new LocalizedStringHolder();
+			PropertyDescriptor text = TypeDescriptor.GetProperties(holder)["Text"];
+			Assert.True(text.Attributes.Contains(LocalizableAttribute.Yes));
+			Assert.False(text.ShouldSerializeValue(holder));
+			holder.Text = "x";
+			Assert.True(text.ShouldSerializeValue(holder));
+		}
+	}
+	class ListStorage : ReportStorageExtension {
+		readonly string[] urls;
+		public ListStorage(params string[] urls) {
+			this.urls = urls;
+		}
+		public override string GetNewUrl() {
+			return "url" + (urls.Length + 1);
+		}
+		public override string[] GetStandardUrls(ITypeDescriptorContext context) {
+			return urls;
+		}
+		public override bool GetStandardUrlsSupported(ITypeDescriptorContext context) {
+			return true;
+		}
+	}
+	class SkinnedControl : Control, ISupportLookAndFeel {
+		readonly UserLookAndFeel lookAndFeel;
+		public SkinnedControl() {
+			lookAndFeel = new UserLookAndFeel(this);
+		}
+		public bool IgnoreChildren { get { return false; } }
+		public UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
 	}
 }
