@@ -3,7 +3,11 @@ using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Collections;
 using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Resources;
+using DevExpress.XtraReports.UI;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraReports.Configuration;
@@ -89,6 +93,23 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void DesignOnlyPropertiesOfTheControlsDesignerComeBackFromTheResources() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				NoteLabel label = new NoteLabel();
+				designer.Host.Container.Add(label, "note1");
+				using(MemoryStream stream = new MemoryStream()) {
+					ResourceWriter writer = new ResourceWriter(stream);
+					writer.AddResource("note1.Note", "from resources");
+					writer.AddResource("note2.Note", "another control's");
+					writer.Generate();
+					stream.Position = 0;
+					using(ResourceSet resources = new ResourceSet(stream))
+						ResLoader.LoadDesignTimeProperties(label, designer.Host, resources);
+				}
+				Assert.Equal("from resources", ((NoteDesigner)designer.Host.GetDesigner(label)).Note);
+			}
+		}
+		[Fact]
 		public void LocalizedStringHolderSerializesItsLocalizableTextOnlyWhenSet() {
 			LocalizedStringHolder holder = new LocalizedStringHolder();
 			PropertyDescriptor text = TypeDescriptor.GetProperties(holder)["Text"];
@@ -97,6 +118,13 @@ namespace Tests {
 			holder.Text = "x";
 			Assert.True(text.ShouldSerializeValue(holder));
 		}
+	}
+	[Designer(typeof(NoteDesigner))]
+	class NoteLabel : XRLabel {
+	}
+	class NoteDesigner : ComponentDesigner {
+		[DesignOnly(true)]
+		public string Note { get; set; }
 	}
 	class ListStorage : ReportStorageExtension {
 		readonly string[] urls;
