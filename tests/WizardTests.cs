@@ -110,6 +110,20 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void AnchoringInTheDesignerLeavesLockedControlsAlone() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band detail = designer.Label.Band;
+				XRLabel locked = new XRLabel() { BoundsF = new RectangleF(0, 50, 100, 25), AnchorVertical = VerticalAnchorStyles.Bottom, LockedInUserDesigner = true };
+				detail.Controls.Add(locked);
+				designer.Label.AnchorVertical = VerticalAnchorStyles.Bottom;
+				SizeF oldSize = detail.SizeF;
+				detail.HeightF += 40;
+				new DesignAnchorManager(designer.Host).Anchor(detail, oldSize);
+				Assert.Equal(40, designer.Label.TopF);
+				Assert.Equal(50, locked.TopF);
+			}
+		}
+		[Fact]
 		public void LocalizedStringHolderSerializesItsLocalizableTextOnlyWhenSet() {
 			LocalizedStringHolder holder = new LocalizedStringHolder();
 			PropertyDescriptor text = TypeDescriptor.GetProperties(holder)["Text"];
