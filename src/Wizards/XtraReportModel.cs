@@ -1,0 +1,11 @@
+/*
+ * The designer's report wizard model: the report's layout choices together with the data source
+ * the wizard builds for it.
+ */
+using DevExpress.DataAccess.Wizard.Model;
+
+namespace DevExpress.XtraReports.Wizards {
+	public class XtraReportModel : ReportModel, IDataSourceModel {
+		public string DataSourceName { get; set; }
+	}
+}
