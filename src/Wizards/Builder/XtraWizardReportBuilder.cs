@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using DevExpress.CodeParser;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Wizards.Templates;
