@@ -1,9 +1,12 @@
 /*
- * Stand-in for the reporting engine's report control: its anchoring in its container.
+ * Stand-in for the reporting engine's report control: its anchoring in its container and its font.
  */
+using System.Drawing;
+
 namespace DevExpress.XtraReports.UI {
 	public partial class XRControl {
 		public VerticalAnchorStyles AnchorVertical { get; set; }
 		public HorizontalAnchorStyles AnchorHorizontal { get; set; }
+		public Font Font { get; set; } = DefaultReportHelper.DefaultFont;
 	}
 }

@@ -1,0 +1,15 @@
+/*
+ * Stand-in for the reporting engine's report: its style sheet and its controls of a kind.
+ */
+using System.Collections.Generic;
+using System.Linq;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class XtraReport {
+		readonly XRControlStyleSheet styleSheet = new XRControlStyleSheet();
+		public XRControlStyleSheet StyleSheet { get { return styleSheet; } }
+		public IEnumerable<T> AllControls<T>() where T : XRControl {
+			return AllControls().OfType<T>();
+		}
+	}
+}
