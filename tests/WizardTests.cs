@@ -10,7 +10,10 @@ using System.Resources;
 using DevExpress.XtraReports.UI;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
+using System.Linq;
 using DevExpress.XtraReports.Configuration;
+using DevExpress.XtraReports.Wizards;
+using DevExpress.XtraReports.Wizards.Builder;
 using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.Wizards.Images;
@@ -121,6 +124,22 @@ namespace Tests {
 				new DesignAnchorManager(designer.Host).Anchor(detail, oldSize);
 				Assert.Equal(40, designer.Label.TopF);
 				Assert.Equal(50, locked.TopF);
+			}
+		}
+		[Fact]
+		public void WizardModelBuildsTheReportsBandsControlsAndDataSourceInTheDesigner() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(BindingSource orders = new BindingSource()) {
+				XtraReportModel model = new XtraReportModel() { ReportType = ReportType.Standard, ReportTitle = "Orders", Columns = new[] { "Id", "Name" }, DataSourceName = "orders" };
+				new XtraWizardReportBuilder(designer.Host, orders, "Orders").Build(designer.Report, model);
+				Assert.Null(designer.Label.Site);
+				Assert.Same(orders, designer.Report.DataSource);
+				Assert.Equal("Orders", designer.Report.DataMember);
+				Assert.Same(orders, designer.Host.Container.Components["orders"]);
+				XRLabel[] labels = designer.Report.AllControls<XRLabel>().ToArray();
+				Assert.Equal(new[] { "Orders", "Id", "Name", "[Id]", "[Name]" }, labels.Select(label => label.Text));
+				Assert.All(labels, label => Assert.Same(designer.Host.Container, label.Site?.Container));
+				Assert.All(designer.Report.Bands.Cast<Band>(), band => Assert.NotNull(band.Site));
 			}
 		}
 		[Fact]
