@@ -14,6 +14,9 @@ using System.Linq;
 using DevExpress.XtraReports.Configuration;
 using DevExpress.XtraReports.Wizards;
 using DevExpress.XtraReports.Wizards.Builder;
+using DevExpress.XtraReports.Wizards.Native;
+using DevExpress.DataAccess.UI.Wizard;
+using DevExpress.DataAccess.Wizard.Model;
 using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.Wizards.Images;
@@ -143,6 +146,21 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void DataSourceFactoryTakesTheDataSourceTheHostsCustomizationServiceCreates() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(BindingSource orders = new BindingSource()) {
+				XtraReportModel model = new XtraReportModel() { DataSourceName = "orders" };
+				object dataSource;
+				string dataMember;
+				new DataSourceFactory(designer.Host).CreateDataSource(model, out dataSource, out dataMember);
+				Assert.Null(dataSource);
+				designer.Host.AddService(typeof(IWizardCustomizationService), new DataSourceService(orders));
+				new DataSourceFactory(designer.Host).CreateDataSource(model, out dataSource, out dataMember);
+				Assert.Same(orders, dataSource);
+				Assert.Equal("orders.Orders", dataMember);
+			}
+		}
+		[Fact]
 		public void LocalizedStringHolderSerializesItsLocalizableTextOnlyWhenSet() {
 			LocalizedStringHolder holder = new LocalizedStringHolder();
 			PropertyDescriptor text = TypeDescriptor.GetProperties(holder)["Text"];
@@ -158,6 +176,24 @@ namespace Tests {
 	class NoteDesigner : ComponentDesigner {
 		[DesignOnly(true)]
 		public string Note { get; set; }
+	}
+	class DataSourceService : IWizardCustomizationService {
+		readonly object dataSource;
+		public DataSourceService(object dataSource) {
+			this.dataSource = dataSource;
+		}
+		public void CustomizeReportWizard(IWizardCustomization<XtraReportModel> tool) {
+		}
+		public void CustomizeDataSourceWizard(IWizardCustomization<XtraReportModel> tool) {
+		}
+		public bool TryCreateDataSource(IDataSourceModel model, out object dataSource, out string dataMember) {
+			dataSource = this.dataSource;
+			dataMember = model.DataSourceName + ".Orders";
+			return true;
+		}
+		public bool TryCreateReport(IDesignerHost designerHost, XtraReportModel model, object dataSource, string dataMember) {
+			return false;
+		}
 	}
 	class ListStorage : ReportStorageExtension {
 		readonly string[] urls;
