@@ -146,6 +146,20 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void CrossTabWizardModelGivesTheDataSourceToTheCrossTabAndItsStylesToTheHost() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(BindingSource orders = new BindingSource()) {
+				XtraReportModel model = new XtraReportModel() { ReportType = ReportType.Crosstab, DataSourceName = "orders" };
+				new XtraWizardReportBuilder(designer.Host, orders, "Orders").Build(designer.Report, model);
+				XRCrossTab crossTab = designer.Report.AllControls<XRCrossTab>().Single();
+				Assert.Same(orders, crossTab.DataSource);
+				Assert.Equal("Orders", crossTab.DataMember);
+				Assert.Null(designer.Report.DataSource);
+				Assert.Same(orders, designer.Host.Container.Components["orders"]);
+				Assert.All(crossTab.AllStyles, style => Assert.Same(designer.Host.Container, style.Site?.Container));
+			}
+		}
+		[Fact]
 		public void DataSourceFactoryTakesTheDataSourceTheHostsCustomizationServiceCreates() {
 			using(OpenDesigner designer = new OpenDesigner())
 			using(BindingSource orders = new BindingSource()) {

@@ -2,8 +2,9 @@
  * Stand-in for the reporting engine's report wizard builder: lays out a report from a wizard model.
  * A standard report gets the title in its report header, a caption per field in its page header
  * and the fields side by side in its detail band; a vertical report a caption and field per row;
- * a label report the fields one under another. Cross-tab and template reports are left to the
- * hooks. Each kind calls its before and after hooks, and every build ends with AfterBuild.
+ * a label report the fields one under another; a cross-tab report a cross tab in its report header,
+ * with a style for its cells. Template reports are left to the hooks. Each kind calls its before
+ * and after hooks, and every build ends with AfterBuild.
  */
 using System;
 using System.ComponentModel;
@@ -51,6 +52,10 @@ namespace DevExpress.XtraReports.Wizards {
 						AddLabel(label, "[" + model.Columns[i] + "]", new RectangleF(0, i * RowHeight, report.PageWidth, RowHeight));
 					break;
 				case ReportType.Crosstab:
+					XRCrossTab crossTab = (XRCrossTab)componentFactory(typeof(XRCrossTab));
+					crossTab.BoundsF = new RectangleF(0, 0, report.PageWidth, RowHeight * 2);
+					crossTab.AllStyles.Add(new XRControlStyle() { Name = "crossTabCellStyle" });
+					AddBand<ReportHeaderBand>(report).Controls.Add(crossTab);
 					AfterBuildCrossTabReport(report, model);
 					break;
 				case ReportType.Template:
