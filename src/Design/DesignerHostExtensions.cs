@@ -57,5 +57,9 @@ namespace DevExpress.XtraReports.Design {
 				i++;
 			return baseName + i;
 		}
+		public static void RemoveFromContainer(this IDesignerHost host, IComponent component) {
+			if(component.Site != null)
+				host.Container.Remove(component);
+		}
 	}
 }

@@ -1,8 +1,12 @@
 /*
- * Stand-in for the chart library's chart designer dialog, which the chart designer customization
- * service receives before it is shown.
+ * Stand-in for the chart library's designer dialog over a chart.
  */
 namespace DevExpress.XtraCharts.Designer {
 	public partial class ChartDesigner {
+		public ChartDesigner(object chart) {
+			Chart = chart;
+		}
+		public object Chart { get; private set; }
+		public string Caption { get; set; }
 	}
 }
