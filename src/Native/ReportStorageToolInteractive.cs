@@ -1,23 +1,24 @@
 /*
- * The report storage tool used while no other is registered: no storage is known, so it offers no
- * URLs and stores nothing.
+ * Default interactive report storage tool: passes each request to the report storage extension
+ * the program registered.
  */
 using System.ComponentModel;
+using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Native {
 	class ReportStorageToolInteractive : IReportStorageToolInteractive {
 		public string GetNewUrl() {
-			return null;
+			return ReportStorageExtension.Instance.GetNewUrl();
 		}
 		public string SetNewData(XtraReport report, string defaultUrl) {
-			return null;
+			return ReportStorageExtension.Instance.SetNewData(report, defaultUrl);
 		}
 		public string[] GetStandardUrls(ITypeDescriptorContext context) {
-			return new string[0];
+			return ReportStorageExtension.Instance.GetStandardUrls(context);
 		}
 		public bool GetStandardUrlsSupported(ITypeDescriptorContext context) {
-			return false;
+			return ReportStorageExtension.Instance.GetStandardUrlsSupported(context);
 		}
 	}
 }
