@@ -7,6 +7,5 @@ namespace DevExpress.XtraReports.UI {
 	public partial class XRControl {
 		public VerticalAnchorStyles AnchorVertical { get; set; }
 		public HorizontalAnchorStyles AnchorHorizontal { get; set; }
-		public Font Font { get; set; } = DefaultReportHelper.DefaultFont;
 	}
 }

@@ -6,8 +6,6 @@ using System.Linq;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
-		readonly XRControlStyleSheet styleSheet = new XRControlStyleSheet();
-		public XRControlStyleSheet StyleSheet { get { return styleSheet; } }
 		public IEnumerable<T> AllControls<T>() where T : XRControl {
 			return AllControls().OfType<T>();
 		}
