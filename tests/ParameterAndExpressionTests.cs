@@ -327,5 +327,27 @@ namespace Tests {
 				Assert.Contains("SourceUrl", changed);
 			}
 		}
+		[Fact]
+		public void PictureBoxDesignerReportsSizeWithSizingMakesUrlsRelativeAndOnlyMovesAutoSizedPictures() {
+			using(var designer = new OpenDesigner()) {
+				string baseDirectory = System.IO.Path.GetTempPath();
+				designer.Host.AddService(typeof(DevExpress.Utils.UrlResolver), new DevExpress.Utils.UrlResolver(baseDirectory));
+				var picture = new DevExpress.XtraReports.UI.XRPictureBox { ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(new System.Drawing.Bitmap(40, 30)) };
+				designer.Host.Container.Add(picture, "picture1");
+				var pictureDesigner = Assert.IsType<XRPictureBoxDesigner>(designer.Host.GetDesigner(picture));
+				Assert.Equal(4, pictureDesigner.ActionLists.Count);
+
+				var changed = new System.Collections.Generic.List<string>();
+				var changeService = (IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService));
+				changeService.ComponentChanged += (s, e) => changed.Add(e.Member?.Name);
+				pictureDesigner.ActionLists.OfType<XRPictureBoxSizingAlignmentDesignerActionList>().Single().Sizing = DevExpress.XtraPrinting.ImageSizeMode.AutoSize;
+				Assert.Contains("SizeF", changed);
+				Assert.Equal(new System.Drawing.SizeF(40, 30), picture.SizeF);
+				Assert.Equal(SelectionRules.Moveable, pictureDesigner.SelectionRules);
+
+				TypeDescriptor.GetProperties(picture)["ImageUrl"].SetValue(picture, System.IO.Path.Combine(baseDirectory, "logo.png"));
+				Assert.Equal("logo.png", picture.ImageUrl);
+			}
+		}
 	}
 }

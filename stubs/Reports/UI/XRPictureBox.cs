@@ -1,7 +1,30 @@
 /*
- * Stand-in for the reporting engine's picture control.
+ * Stand-in for the reporting engine's picture control: an image given directly or by URL, and how
+ * it fills the control; in auto-size mode the control takes the image's size. Its designer is
+ * the project's XRPictureBoxDesigner.
  */
+using System.ComponentModel;
+using System.Drawing;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraPrinting.Drawing;
+
 namespace DevExpress.XtraReports.UI {
+	[Designer("DevExpress.XtraReports.Design.XRPictureBoxDesigner, Designer")]
 	public partial class XRPictureBox : XRControl {
+		ImageSizeMode sizing;
+		public ImageSource ImageSource { get; set; }
+		[DefaultValue("")]
+		public string ImageUrl { get; set; } = string.Empty;
+		[DefaultValue(ImageSizeMode.Normal)]
+		public ImageSizeMode Sizing {
+			get { return sizing; }
+			set {
+				sizing = value;
+				if(value == ImageSizeMode.AutoSize && ImageSource?.Image != null)
+					SizeF = new SizeF(ImageSource.Image.Width, ImageSource.Image.Height);
+			}
+		}
+		[Browsable(false)]
+		public bool IsBound { get; set; }
 	}
 }

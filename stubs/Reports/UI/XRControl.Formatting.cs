@@ -1,0 +1,14 @@
+/*
+ * Stand-in for the reporting engine's report control, its formatting part: the formatting rules
+ * applied to it.
+ */
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class XRControl {
+		readonly Collection<FormattingRule> formattingRules = new Collection<FormattingRule>();
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public Collection<FormattingRule> FormattingRules { get { return formattingRules; } }
+	}
+}
