@@ -349,5 +349,31 @@ namespace Tests {
 				Assert.Equal("logo.png", picture.ImageUrl);
 			}
 		}
+		[Fact]
+		public void ParameterEditorKeepsStaticListValuesAndEditsTheListFilterInTheFilterEditor() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "size");
+				var settings = new StaticListLookUpSettings();
+				settings.LookUpValues.Add(new LookUpValue(1, "Small"));
+				settings.LookUpValues.Add(new LookUpValue(3, "Large"));
+				parameter.ValueSourceSettings = settings;
+				using(new DialogDriver(designer.Host, form => {
+					if(form is DevExpress.XtraReports.Design.FilterString.ReportFilterStringEditorForm filterForm) {
+						DialogDriver.Find<TextBox>(filterForm).Text = "[Size] > 1";
+						return DialogResult.OK;
+					}
+					Assert.Equal(2, View(form).StaticListSettings.LookUpValues.Count);
+					var filterEdit = (ButtonEdit)form.Controls.Find("beFilterString", true).Single();
+					filterEdit.PerformClick(filterEdit.Properties.Buttons[0]);
+					Assert.Equal("[Size] > 1", View(form).StaticListSettings.FilterString);
+					return DialogResult.OK;
+				}))
+					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
+				var saved = Assert.IsType<StaticListLookUpSettings>(parameter.ValueSourceSettings);
+				Assert.Equal(new object[] { 1, 3 }, saved.LookUpValues.Select(x => x.Value));
+				Assert.Equal(new[] { "Small", "Large" }, saved.LookUpValues.Select(x => x.Description));
+				Assert.Equal("[Size] > 1", saved.FilterString);
+			}
+		}
 	}
 }
