@@ -375,5 +375,29 @@ namespace Tests {
 				Assert.Equal("[Size] > 1", saved.FilterString);
 			}
 		}
+		[Fact]
+		public void DesignerHostHelperLocksSelectionEventsValidatesScriptsAndAllowsClearingARootReport() {
+			using(var designer = new OpenDesigner()) {
+				var container = (IServiceContainer)designer.Host;
+				var selectionService = new DevExpress.XtraReports.UserDesigner.Native.XRSelectionService((ISelectionService)container.GetService(typeof(ISelectionService)));
+				container.RemoveService(typeof(ISelectionService));
+				container.AddService(typeof(ISelectionService), selectionService);
+				int changes = 0;
+				selectionService.SelectionChanged += (s, e) => changes++;
+
+				DesignerHostHelper.LockComponentChanged(designer.Host);
+				selectionService.SetSelectedComponents(new object[] { designer.Label });
+				Assert.Equal(0, changes);
+				DesignerHostHelper.UnlockComponentChanged(designer.Host);
+				selectionService.SetSelectedComponents(new object[] { designer.Report });
+				Assert.Equal(1, changes);
+
+				Assert.True(DesignerHostHelper.CanClearComponents(designer.Host));
+				designer.Report.ScriptsSource = "class Script { int Twice(int x) { return 2 * x; } }";
+				Assert.Empty(DesignerHostHelper.ValidateReportScripts(designer.Host));
+				designer.Report.ScriptsSource = "class Script { int Twice(int x) { return 2 * ; } }";
+				Assert.NotEmpty(DesignerHostHelper.ValidateReportScripts(designer.Host));
+			}
+		}
 	}
 }
