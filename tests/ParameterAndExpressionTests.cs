@@ -399,5 +399,25 @@ namespace Tests {
 				Assert.NotEmpty(DesignerHostHelper.ValidateReportScripts(designer.Host));
 			}
 		}
+		sealed class BoundComponent : Component, DevExpress.Data.IDataContainerBase2, DevExpress.XtraReports.Native.IDisplayNamePropertyContainer {
+			public object DataSource { get; set; }
+			public string DataMember { get; set; }
+			public object GetEffectiveDataSource() { return DataSource; }
+			public string GetEffectiveDataMember() { return DataMember; }
+			public bool UseDisplayNames { get { return true; } }
+		}
+
+		[Fact]
+		public void ExpressionDescriptorIsMadeOnlyForABoundComponentOfAReport() {
+			using(var designer = new OpenDesigner()) {
+				AddParameter(designer, "p1");
+				Assert.Null(DelegateExpressionEditorDescriptorHelper.SafeCreate(designer.Label, designer.Host));
+				var component = new BoundComponent { DataSource = new[] { 1, 2 }, DataMember = "" };
+				DelegateExpressionEditorDescriptor descriptor = DelegateExpressionEditorDescriptorHelper.SafeCreate(component, designer.Host);
+				Assert.Same(component, descriptor.Component);
+				Assert.Same(component.DataSource, descriptor.DataSource);
+				Assert.Equal(new[] { "?p1" }, descriptor.GetColumns());
+			}
+		}
 	}
 }
