@@ -214,6 +214,7 @@ namespace Tests {
 			}
 		}
 		sealed class DataBindingService : IDataBindingService {
+			public DevExpress.XtraReports.UI.DataBindingMode Mode { get; set; } = DevExpress.XtraReports.UI.DataBindingMode.Expressions;
 		}
 
 		[Fact]
@@ -417,6 +418,28 @@ namespace Tests {
 				Assert.Same(component, descriptor.Component);
 				Assert.Same(component.DataSource, descriptor.DataSource);
 				Assert.Equal(new[] { "?p1" }, descriptor.GetColumns());
+			}
+		}
+		[Fact]
+		public void LabelDesignersMakeNewLabelsMultilineWithTextPaddingsAndShowSummariesTheExpressionWay() {
+			using(var designer = new OpenDesigner()) {
+				designer.Host.AddService(typeof(IDataBindingService), new DataBindingService());
+				var label = new DevExpress.XtraReports.UI.XRLabel();
+				var comb = new DevExpress.XtraReports.UI.XRCharacterComb();
+				designer.Host.Container.Add(label, "label2");
+				designer.Host.Container.Add(comb, "comb1");
+				var labelDesigner = Assert.IsType<XRLabelDesigner>(designer.Host.GetDesigner(label));
+				Assert.IsType<XRCharacterCombDesigner>(designer.Host.GetDesigner(comb));
+				labelDesigner.InitializeNewComponent(null);
+				Assert.True(label.Multiline);
+				Assert.Equal(DevExpress.XtraReports.Native.DefaultPaddings.Text, label.Padding);
+
+				label.Summary.Running = DevExpress.XtraReports.UI.SummaryRunning.Group;
+				label.Summary.FormatString = "{0:c}";
+				PropertyDescriptor summary = TypeDescriptor.GetProperties(label)["Summary"];
+				var context = new TypeDescriptorContext(designer.Host, summary, label);
+				Assert.Equal("Group, {0:c}", summary.Converter.ConvertToString(context, label.Summary));
+				Assert.Null(summary.Converter.GetProperties(context, label.Summary)["Func"]);
 			}
 		}
 	}

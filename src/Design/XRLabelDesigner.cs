@@ -1,0 +1,7 @@
+/*
+ * Designer of a label.
+ */
+namespace DevExpress.XtraReports.Design {
+	public class XRLabelDesigner : XRLabelDesignerBase {
+	}
+}
