@@ -1,6 +1,7 @@
 /*
  * Stand-in for the utilities' table panel: a panel that lays its controls out in a grid of
- * columns and rows, each absolute, relative or sized to its content.
+ * columns and rows, each absolute, relative or sized to its content; a row grows to fit a child
+ * that sizes itself.
  */
 using System;
 using System.Collections.Generic;
@@ -47,13 +48,27 @@ namespace DevExpress.Utils.Layout {
 					result[i] = relativeSum == 0 ? 0 : Math.Max(0, total - fixedSum) * values[i] / relativeSum;
 			return result;
 		}
+		List<float> RowHeights() {
+			var result = rows.Select(r => r.Height).ToList();
+			foreach(Control control in Controls) {
+				int[] cell = Cell(control);
+				if(control.AutoSize && cell[3] == 1 && cell[1] < rows.Count && rows[cell[1]].Style != TablePanelEntityStyle.Relative)
+					result[cell[1]] = Math.Max(result[cell[1]], control.GetPreferredSize(Size.Empty).Height + control.Margin.Vertical);
+			}
+			return result;
+		}
+		public override Size GetPreferredSize(Size proposedSize) {
+			float height = Sizes(rows.Select(r => r.Style).ToList(), RowHeights(), 0).Sum();
+			float width = columns.Where(c => c.Style != TablePanelEntityStyle.Relative).Sum(c => c.Width);
+			return new Size((int)width + Padding.Horizontal, (int)height + Padding.Vertical);
+		}
 		protected override void OnLayout(LayoutEventArgs levent) {
 			base.OnLayout(levent);
 			if(columns.Count == 0 || rows.Count == 0)
 				return;
 			Rectangle area = DisplayRectangle;
 			float[] widths = Sizes(columns.Select(c => c.Style).ToList(), columns.Select(c => c.Width).ToList(), area.Width);
-			float[] heights = Sizes(rows.Select(r => r.Style).ToList(), rows.Select(r => r.Height).ToList(), area.Height);
+			float[] heights = Sizes(rows.Select(r => r.Style).ToList(), RowHeights(), area.Height);
 			foreach(Control control in Controls) {
 				int[] cell = Cell(control);
 				int col = Math.Min(cell[0], widths.Length - 1), row = Math.Min(cell[1], heights.Length - 1);
