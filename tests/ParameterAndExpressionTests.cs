@@ -239,14 +239,18 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void ReportExpressionEditorReturnsTheAcceptedExpressionAndKeepsTheOldOneOnAnInvalidOne() {
+		public void ReportExpressionEditorListsTheReportParametersReturnsTheAcceptedExpressionAndKeepsTheOldOneOnAnInvalidOne() {
 			using(var designer = new OpenDesigner()) {
 				Parameter parameter = AddParameter(designer, "p1");
 				designer.Host.AddService(typeof(IDataBindingService), new DataBindingService());
 				string typed = null;
 				using(var driver = new DialogDriver(designer.Host, form => {
 					var view = Assert.IsType<ReportsExpressionEditorView>(form);
-					Assert.NotNull(DialogDriver.Find<ReportsExpressionDocumentationControl>(form));
+					var documentation = DialogDriver.Find<ReportsExpressionDocumentationControl>(form);
+					string fields = DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.UD_ExpressionEditorCategoryFields);
+					documentation.SelectCategory(fields);
+					TreeNode parametersNode = DialogDriver.Find<ExpressionFieldNamePicker>(form).Nodes.Cast<TreeNode>().Single(n => n.Text == "Parameters");
+					Assert.Equal(new[] { "p1" }, parametersNode.Nodes.Cast<TreeNode>().Select(n => n.Text));
 					view.Expression = typed;
 					return DialogResult.OK;
 				})) {

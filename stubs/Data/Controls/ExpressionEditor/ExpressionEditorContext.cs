@@ -1,6 +1,6 @@
 /*
- * Stand-in for the expression editor's context: the functions and items it offers and the
- * validator of expressions.
+ * Stand-in for the expression editor's context: the categories, functions and items it offers
+ * and the validator of expressions.
  */
 using System.Collections.Generic;
 
@@ -14,5 +14,6 @@ namespace DevExpress.Data.Controls.ExpressionEditor {
 		public IExpressionEditorColorProvider ColorProvider { get; private set; }
 		public List<FunctionInfo> Functions { get; } = new List<FunctionInfo>();
 		public List<ItemInfoBase> Items { get; } = new List<ItemInfoBase>();
+		public List<string> Categories { get; } = new List<string>();
 	}
 }

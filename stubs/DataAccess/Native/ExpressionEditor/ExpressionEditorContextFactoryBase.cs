@@ -16,6 +16,8 @@ namespace DevExpress.DataAccess.Native.ExpressionEditor {
 		protected ExpressionEditorSettingsBase Settings { get { return settings; } }
 		public virtual ExpressionEditorContext Create() {
 			var context = new ExpressionEditorContext(validatorProvider, colorProvider);
+			context.Categories.Add("Functions");
+			context.Categories.Add("Operators");
 			foreach(string name in new[] { "Iif", "IsNull", "Concat", "Len", "Upper", "Lower", "Trim", "Today", "Now", "AddDays", "Abs", "Round" })
 				context.Functions.Add(new FunctionInfo(name, "Functions", name + "()"));
 			foreach(string op in new[] { "+", "-", "*", "/", "=", "<>", "<", ">", "And", "Or", "Not" })

@@ -46,11 +46,12 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 			};
 		}
 		public IEnumerable<string> Categories { get { return treeListCategories.Nodes.Cast<TreeNode>().Select(n => n.Text); } }
+		public List<string> ContextCategories { get; } = new List<string>();
 		public virtual void Initialize(IEnumerable<FunctionInfo> functions, ILookup<string, ItemInfoBase> items) {
 			this.functions = functions;
 			this.items = items;
 			treeListCategories.Nodes.Clear();
-			foreach(string category in new[] { "Functions" }.Concat(items.Select(g => g.Key)).Distinct())
+			foreach(string category in ContextCategories.Concat(new[] { "Functions" }).Concat(items.Select(g => g.Key)).Distinct())
 				treeListCategories.Nodes.Add(new TreeListNode(category));
 		}
 		public void SelectCategory(string category) {

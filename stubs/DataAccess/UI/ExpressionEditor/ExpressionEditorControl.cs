@@ -39,8 +39,10 @@ namespace DevExpress.DataAccess.UI.ExpressionEditor {
 			if(DocumentationControl != null) {
 				DocumentationControl.Dock = DockStyle.Fill;
 				splitContainer.Panel2.Controls.Add(DocumentationControl);
-				if(context != null)
+				if(context != null) {
+					DocumentationControl.ContextCategories.AddRange(context.Categories);
 					DocumentationControl.Initialize(context.Functions, context.Items.ToLookup(x => x.Category));
+				}
 			}
 			Controller = CreateController();
 		}
