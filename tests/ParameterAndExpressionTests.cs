@@ -177,7 +177,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void ParameterDesignerSitesAndDestroysRangeBoundariesAndEditsTheValueExpression() {
+		public void ParameterDesignerSitesAndDestroysRangeBoundariesReportsTheirValueChangesAndEditsTheValueExpression() {
 			using(var designer = new OpenDesigner()) {
 				Parameter parameter = AddParameter(designer, "period");
 				Assert.IsType<ParameterDesigner>(designer.Host.GetDesigner(parameter));
@@ -191,6 +191,13 @@ namespace Tests {
 				Assert.Same(range.StartParameter, designer.Host.Container.Components["period_Start"]);
 				Assert.IsType<RangeBoundaryParameterDesigner>(designer.Host.GetDesigner(range.EndParameter));
 				Assert.Equal(new object[] { range.StartParameter, range.EndParameter }, ((ComponentDesigner)designer.Host.GetDesigner(parameter)).AssociatedComponents.Cast<object>());
+
+				var changed = new System.Collections.Generic.List<string>();
+				var changeService = (IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService));
+				changeService.ComponentChanged += (s, e) => changed.Add(((IComponent)e.Component).Site.Name + "." + e.Member?.Name);
+				properties["Value"].SetValue(parameter, 5);
+				Assert.Contains("period_Start.Value", changed);
+				Assert.Contains("period_End.Value", changed);
 
 				properties["ValueSourceSettings"].SetValue(parameter, null);
 				Assert.Null(range.StartParameter.Site);
