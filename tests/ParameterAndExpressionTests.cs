@@ -254,7 +254,7 @@ namespace Tests {
 				using(var driver = new DialogDriver(designer.Host, form => {
 					var view = Assert.IsType<ReportsExpressionEditorView>(form);
 					var documentation = DialogDriver.Find<ReportsExpressionDocumentationControl>(form);
-					string fields = DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.UD_ExpressionEditorCategoryFields);
+					string fields = DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.ReportStringId.UD_ExpressionEditorCategoryFields);
 					documentation.SelectCategory(fields);
 					TreeNode parametersNode = DialogDriver.Find<ExpressionFieldNamePicker>(form).Nodes.Cast<TreeNode>().Single(n => n.Text == "Parameters");
 					Assert.Equal(new[] { "p1" }, parametersNode.Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -451,6 +451,40 @@ namespace Tests {
 				var context = new TypeDescriptorContext(designer.Host, summary, label);
 				Assert.Equal("Group, {0:c}", summary.Converter.ConvertToString(context, label.Summary));
 				Assert.Null(summary.Converter.GetProperties(context, label.Summary)["Func"]);
+			}
+		}
+		[Fact]
+		public void StyleDesignerShowsUnsetAppearanceAsNotSetAndResetsWhatIsClearedInTheGrid() {
+			using(var designer = new OpenDesigner()) {
+				var style = new DevExpress.XtraReports.UI.XRControlStyle();
+				designer.Host.Container.Add(style, "style1");
+				Assert.IsType<XRControlStyleDesigner>(designer.Host.GetDesigner(style));
+				PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(style);
+
+				PropertyDescriptor foreColor = properties["ForeColor"];
+				Assert.Equal(System.Drawing.Color.Empty, foreColor.GetValue(style));
+				Assert.Equal("", foreColor.Converter.ConvertToString(new TypeDescriptorContext(designer.Host, foreColor, style), foreColor.GetValue(style)));
+				foreColor.SetValue(style, System.Drawing.Color.Red);
+				Assert.True(style.IsSetForeColor);
+				Assert.Equal(System.Drawing.Color.Red, style.ForeColor);
+				foreColor.SetValue(style, System.Drawing.Color.Empty);
+				Assert.False(style.IsSetForeColor);
+
+				properties["BorderWidth"].SetValue(style, 2f);
+				Assert.Equal(2f, style.BorderWidth);
+				properties["BorderWidth"].SetValue(style, -1f);
+				Assert.False(style.IsSetBorderWidth);
+
+				properties["Borders"].SetValue(style, DevExpress.XtraPrinting.BorderSide.Left);
+				Assert.Equal(DevExpress.XtraPrinting.BorderSide.Left, style.Borders);
+				properties["Borders"].SetValue(style, null);
+				Assert.False(style.IsSetBorders);
+
+				Assert.Equal(DevExpress.XtraPrinting.PaddingInfo.Undefined, properties["Padding"].GetValue(style));
+				properties["Padding"].SetValue(style, new DevExpress.XtraPrinting.PaddingInfo(1, 2, 3, 4, 0));
+				Assert.Equal(new DevExpress.XtraPrinting.PaddingInfo(1, 2, 3, 4), style.Padding);
+				properties["Padding"].SetValue(style, DevExpress.XtraPrinting.PaddingInfo.Undefined);
+				Assert.False(style.IsSetPadding);
 			}
 		}
 	}

@@ -5,10 +5,7 @@ using System.Drawing;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using System.Drawing.Design;
-using DevExpress.XtraReports.Design.Properties;
-using DevExpress.Utils.VisualEffects;
 using System.Windows.Forms;
-using DevExpress.Utils.Drawing;
 namespace DevExpress.XtraReports.Design {
 	public class XRControlStyleDesigner : UtilityDesignerBase {
 		XRControlStyleWrapper styleWrapper;

@@ -1,0 +1,7 @@
+/*
+ * Stand-in for the reporting engine's resource finder type.
+ */
+namespace DevExpress.XtraReports {
+	public partial class ResFinder {
+	}
+}
