@@ -487,5 +487,30 @@ namespace Tests {
 				Assert.False(style.IsSetPadding);
 			}
 		}
+		[Fact]
+		public void ParameterEditorRejectsANameTheValidatorRefusesAndRenamesTheSitedParameterToAnAcceptedOne() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "first");
+				var runner = new ParameterEditorFormRunner(designer.Host);
+				runner.ValidateName += name => {
+					if(name == "taken")
+						throw new ArgumentException("The name is in use.");
+				};
+				using(new DialogDriver(designer.Host, form => {
+					var nameEdit = (TextEdit)form.Controls.Find("teName", true).Single();
+					View(form).Name = "taken";
+					form.ValidateChildren();
+					Assert.Equal("The name is in use.", nameEdit.ErrorText);
+					Assert.False(DialogDriver.Find<ParameterEditorContentControl>(form).IsValid);
+					View(form).Name = "second";
+					form.ValidateChildren();
+					Assert.Equal("", nameEdit.ErrorText);
+					return DialogResult.OK;
+				}))
+					Assert.Equal(DialogResult.OK, runner.Run(parameter, false));
+				Assert.Equal("second", parameter.Name);
+				Assert.Same(parameter, designer.Host.Container.Components["second"]);
+			}
+		}
 	}
 }
