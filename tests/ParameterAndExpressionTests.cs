@@ -512,5 +512,21 @@ namespace Tests {
 				Assert.Same(parameter, designer.Host.Container.Components["second"]);
 			}
 		}
+		[Fact]
+		public void MessageBoxWithLinkPlacesTheLinkBetweenTheMessageAndTheButtons() {
+			using(var form = new DevExpress.XtraReports.Design.Editors.XtraMessageBoxWithLinkForm { LinkLabelText = "Learn more", LinkLabelUrl = "https://example.invalid/help" }) {
+				form.PrepareDialog(new XtraMessageBoxArgs(null, null, "Something to read", "Caption", DevExpress.XtraEditors.Internal.XtraMessageHelper.MessageBoxButtonsToDialogResults(MessageBoxButtons.OKCancel), null, 0, DevExpress.Utils.DefaultBoolean.Default, MessageBeepSound.Default));
+				form.Show();
+				LinkLabelControl link = DialogDriver.Find<LinkLabelControl>(form);
+				Label message = form.Controls.OfType<Label>().First(l => !(l is LinkLabel));
+				Button[] buttons = form.Controls.OfType<Button>().ToArray();
+				Assert.Equal("Learn more", link.Text);
+				Assert.True(link.Top > message.Top);
+				Assert.All(buttons, b => Assert.True(b.Top > link.Top));
+				Assert.True(form.ClientSize.Width >= link.Right);
+				Assert.Equal(new[] { DialogResult.OK, DialogResult.Cancel }, buttons.Select(b => b.DialogResult).ToArray());
+				form.Close();
+			}
+		}
 	}
 }
