@@ -177,7 +177,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void ParameterDesignerSitesAndDestroysRangeBoundariesAndEditsTheValueExpression() {
+		public void ParameterDesignerSitesAndDestroysRangeBoundariesReportsTheirValueChangesAndEditsTheValueExpression() {
 			using(var designer = new OpenDesigner()) {
 				Parameter parameter = AddParameter(designer, "period");
 				Assert.IsType<ParameterDesigner>(designer.Host.GetDesigner(parameter));
@@ -191,6 +191,13 @@ namespace Tests {
 				Assert.Same(range.StartParameter, designer.Host.Container.Components["period_Start"]);
 				Assert.IsType<RangeBoundaryParameterDesigner>(designer.Host.GetDesigner(range.EndParameter));
 				Assert.Equal(new object[] { range.StartParameter, range.EndParameter }, ((ComponentDesigner)designer.Host.GetDesigner(parameter)).AssociatedComponents.Cast<object>());
+
+				var changed = new System.Collections.Generic.List<string>();
+				var changeService = (IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService));
+				changeService.ComponentChanged += (s, e) => changed.Add(((IComponent)e.Component).Site.Name + "." + e.Member?.Name);
+				properties["Value"].SetValue(parameter, 5);
+				Assert.Contains("period_Start.Value", changed);
+				Assert.Contains("period_End.Value", changed);
 
 				properties["ValueSourceSettings"].SetValue(parameter, null);
 				Assert.Null(range.StartParameter.Site);
@@ -235,13 +242,17 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void ReportExpressionEditorReturnsTheAcceptedExpressionAndKeepsTheOldOneOnAnInvalidOne() {
+		public void ReportExpressionEditorListsTheReportParametersReturnsTheAcceptedExpressionAndKeepsTheOldOneOnAnInvalidOne() {
 			using(var designer = new OpenDesigner()) {
 				Parameter parameter = AddParameter(designer, "p1");
 				string typed = null;
 				using(var driver = new DialogDriver(designer.Host, form => {
 					var view = Assert.IsType<ReportsExpressionEditorView>(form);
-					Assert.NotNull(DialogDriver.Find<ReportsExpressionDocumentationControl>(form));
+					var documentation = DialogDriver.Find<ReportsExpressionDocumentationControl>(form);
+					string fields = DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.ReportStringId.UD_ExpressionEditorCategoryFields);
+					documentation.SelectCategory(fields);
+					TreeNode parametersNode = DialogDriver.Find<ExpressionFieldNamePicker>(form).Nodes.Cast<TreeNode>().Single(n => n.Text == "Parameters");
+					Assert.Equal(new[] { "p1" }, parametersNode.Nodes.Cast<TreeNode>().Select(n => n.Text));
 					view.Expression = typed;
 					return DialogResult.OK;
 				})) {
@@ -321,6 +332,195 @@ namespace Tests {
 				properties["Source"].SetValue(pdf, new byte[] { 4 });
 				Assert.Equal(string.Empty, pdf.SourceUrl);
 				Assert.Contains("SourceUrl", changed);
+			}
+		}
+		[Fact]
+		public void PictureBoxDesignerReportsSizeWithSizingMakesUrlsRelativeAndOnlyMovesAutoSizedPictures() {
+			using(var designer = new OpenDesigner()) {
+				string baseDirectory = System.IO.Path.GetTempPath();
+				designer.Host.AddService(typeof(DevExpress.Utils.UrlResolver), new DevExpress.Utils.UrlResolver(baseDirectory));
+				var picture = new DevExpress.XtraReports.UI.XRPictureBox { ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(new System.Drawing.Bitmap(40, 30)) };
+				designer.Host.Container.Add(picture, "picture1");
+				var pictureDesigner = Assert.IsType<XRPictureBoxDesigner>(designer.Host.GetDesigner(picture));
+				Assert.Equal(4, pictureDesigner.ActionLists.Count);
+
+				var changed = new System.Collections.Generic.List<string>();
+				var changeService = (IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService));
+				changeService.ComponentChanged += (s, e) => changed.Add(e.Member?.Name);
+				pictureDesigner.ActionLists.OfType<XRPictureBoxSizingAlignmentDesignerActionList>().Single().Sizing = DevExpress.XtraPrinting.ImageSizeMode.AutoSize;
+				Assert.Contains("SizeF", changed);
+				Assert.Equal(new System.Drawing.SizeF(40, 30), picture.SizeF);
+				Assert.Equal(SelectionRules.Moveable, pictureDesigner.SelectionRules);
+
+				TypeDescriptor.GetProperties(picture)["ImageUrl"].SetValue(picture, System.IO.Path.Combine(baseDirectory, "logo.png"));
+				Assert.Equal("logo.png", picture.ImageUrl);
+			}
+		}
+		[Fact]
+		public void ParameterEditorKeepsStaticListValuesAndEditsTheListFilterInTheFilterEditor() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "size");
+				var settings = new StaticListLookUpSettings();
+				settings.LookUpValues.Add(new LookUpValue(1, "Small"));
+				settings.LookUpValues.Add(new LookUpValue(3, "Large"));
+				parameter.ValueSourceSettings = settings;
+				using(new DialogDriver(designer.Host, form => {
+					if(form is DevExpress.XtraReports.Design.FilterString.ReportFilterStringEditorForm filterForm) {
+						DialogDriver.Find<TextBox>(filterForm).Text = "[Size] > 1";
+						return DialogResult.OK;
+					}
+					Assert.Equal(2, View(form).StaticListSettings.LookUpValues.Count);
+					var filterEdit = (ButtonEdit)form.Controls.Find("beFilterString", true).Single();
+					filterEdit.PerformClick(filterEdit.Properties.Buttons[0]);
+					Assert.Equal("[Size] > 1", View(form).StaticListSettings.FilterString);
+					return DialogResult.OK;
+				}))
+					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
+				var saved = Assert.IsType<StaticListLookUpSettings>(parameter.ValueSourceSettings);
+				Assert.Equal(new object[] { 1, 3 }, saved.LookUpValues.Select(x => x.Value));
+				Assert.Equal(new[] { "Small", "Large" }, saved.LookUpValues.Select(x => x.Description));
+				Assert.Equal("[Size] > 1", saved.FilterString);
+			}
+		}
+		[Fact]
+		public void DesignerHostHelperLocksSelectionEventsValidatesScriptsAndAllowsClearingARootReport() {
+			using(var designer = new OpenDesigner()) {
+				var container = (IServiceContainer)designer.Host;
+				var selectionService = new DevExpress.XtraReports.UserDesigner.Native.XRSelectionService((ISelectionService)container.GetService(typeof(ISelectionService)));
+				container.RemoveService(typeof(ISelectionService));
+				container.AddService(typeof(ISelectionService), selectionService);
+				int changes = 0;
+				selectionService.SelectionChanged += (s, e) => changes++;
+
+				DesignerHostHelper.LockComponentChanged(designer.Host);
+				selectionService.SetSelectedComponents(new object[] { designer.Label });
+				Assert.Equal(0, changes);
+				DesignerHostHelper.UnlockComponentChanged(designer.Host);
+				selectionService.SetSelectedComponents(new object[] { designer.Report });
+				Assert.Equal(1, changes);
+
+				Assert.True(DesignerHostHelper.CanClearComponents(designer.Host));
+				designer.Report.ScriptsSource = "class Script { int Twice(int x) { return 2 * x; } }";
+				Assert.Empty(DesignerHostHelper.ValidateReportScripts(designer.Host));
+				designer.Report.ScriptsSource = "class Script { int Twice(int x) { return 2 * ; } }";
+				Assert.NotEmpty(DesignerHostHelper.ValidateReportScripts(designer.Host));
+			}
+		}
+		sealed class BoundComponent : Component, DevExpress.Data.IDataContainerBase2, DevExpress.XtraReports.Native.IDisplayNamePropertyContainer {
+			public object DataSource { get; set; }
+			public string DataMember { get; set; }
+			public object GetEffectiveDataSource() { return DataSource; }
+			public string GetEffectiveDataMember() { return DataMember; }
+			public bool UseDisplayNames { get { return true; } }
+		}
+
+		[Fact]
+		public void ExpressionDescriptorIsMadeOnlyForABoundComponentOfAReport() {
+			using(var designer = new OpenDesigner()) {
+				AddParameter(designer, "p1");
+				Assert.Null(DelegateExpressionEditorDescriptorHelper.SafeCreate(designer.Label, designer.Host));
+				var component = new BoundComponent { DataSource = new[] { 1, 2 }, DataMember = "" };
+				DelegateExpressionEditorDescriptor descriptor = DelegateExpressionEditorDescriptorHelper.SafeCreate(component, designer.Host);
+				Assert.Same(component, descriptor.Component);
+				Assert.Same(component.DataSource, descriptor.DataSource);
+				Assert.Equal(new[] { "?p1" }, descriptor.GetColumns());
+			}
+		}
+		[Fact]
+		public void LabelDesignersMakeNewLabelsMultilineWithTextPaddingsAndShowSummariesTheExpressionWay() {
+			using(var designer = new OpenDesigner()) {
+				designer.Host.AddService(typeof(IDataBindingService), new DataBindingService());
+				var label = new DevExpress.XtraReports.UI.XRLabel();
+				var comb = new DevExpress.XtraReports.UI.XRCharacterComb();
+				designer.Host.Container.Add(label, "label2");
+				designer.Host.Container.Add(comb, "comb1");
+				var labelDesigner = Assert.IsType<XRLabelDesigner>(designer.Host.GetDesigner(label));
+				Assert.IsType<XRCharacterCombDesigner>(designer.Host.GetDesigner(comb));
+				labelDesigner.InitializeNewComponent(null);
+				Assert.True(label.Multiline);
+				Assert.Equal(DevExpress.XtraReports.Native.DefaultPaddings.Text, label.Padding);
+
+				label.Summary.Running = DevExpress.XtraReports.UI.SummaryRunning.Group;
+				label.Summary.FormatString = "{0:c}";
+				PropertyDescriptor summary = TypeDescriptor.GetProperties(label)["Summary"];
+				var context = new TypeDescriptorContext(designer.Host, summary, label);
+				Assert.Equal("Group, {0:c}", summary.Converter.ConvertToString(context, label.Summary));
+				Assert.Null(summary.Converter.GetProperties(context, label.Summary)["Func"]);
+			}
+		}
+		[Fact]
+		public void StyleDesignerShowsUnsetAppearanceAsNotSetAndResetsWhatIsClearedInTheGrid() {
+			using(var designer = new OpenDesigner()) {
+				var style = new DevExpress.XtraReports.UI.XRControlStyle();
+				designer.Host.Container.Add(style, "style1");
+				Assert.IsType<XRControlStyleDesigner>(designer.Host.GetDesigner(style));
+				PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(style);
+
+				PropertyDescriptor foreColor = properties["ForeColor"];
+				Assert.Equal(System.Drawing.Color.Empty, foreColor.GetValue(style));
+				Assert.Equal("", foreColor.Converter.ConvertToString(new TypeDescriptorContext(designer.Host, foreColor, style), foreColor.GetValue(style)));
+				foreColor.SetValue(style, System.Drawing.Color.Red);
+				Assert.True(style.IsSetForeColor);
+				Assert.Equal(System.Drawing.Color.Red, style.ForeColor);
+				foreColor.SetValue(style, System.Drawing.Color.Empty);
+				Assert.False(style.IsSetForeColor);
+
+				properties["BorderWidth"].SetValue(style, 2f);
+				Assert.Equal(2f, style.BorderWidth);
+				properties["BorderWidth"].SetValue(style, -1f);
+				Assert.False(style.IsSetBorderWidth);
+
+				properties["Borders"].SetValue(style, DevExpress.XtraPrinting.BorderSide.Left);
+				Assert.Equal(DevExpress.XtraPrinting.BorderSide.Left, style.Borders);
+				properties["Borders"].SetValue(style, null);
+				Assert.False(style.IsSetBorders);
+
+				Assert.Equal(DevExpress.XtraPrinting.PaddingInfo.Undefined, properties["Padding"].GetValue(style));
+				properties["Padding"].SetValue(style, new DevExpress.XtraPrinting.PaddingInfo(1, 2, 3, 4, 0));
+				Assert.Equal(new DevExpress.XtraPrinting.PaddingInfo(1, 2, 3, 4), style.Padding);
+				properties["Padding"].SetValue(style, DevExpress.XtraPrinting.PaddingInfo.Undefined);
+				Assert.False(style.IsSetPadding);
+			}
+		}
+		[Fact]
+		public void ParameterEditorRejectsANameTheValidatorRefusesAndRenamesTheSitedParameterToAnAcceptedOne() {
+			using(var designer = new OpenDesigner()) {
+				Parameter parameter = AddParameter(designer, "first");
+				var runner = new ParameterEditorFormRunner(designer.Host);
+				runner.ValidateName += name => {
+					if(name == "taken")
+						throw new ArgumentException("The name is in use.");
+				};
+				using(new DialogDriver(designer.Host, form => {
+					var nameEdit = (TextEdit)form.Controls.Find("teName", true).Single();
+					View(form).Name = "taken";
+					form.ValidateChildren();
+					Assert.Equal("The name is in use.", nameEdit.ErrorText);
+					Assert.False(DialogDriver.Find<ParameterEditorContentControl>(form).IsValid);
+					View(form).Name = "second";
+					form.ValidateChildren();
+					Assert.Equal("", nameEdit.ErrorText);
+					return DialogResult.OK;
+				}))
+					Assert.Equal(DialogResult.OK, runner.Run(parameter, false));
+				Assert.Equal("second", parameter.Name);
+				Assert.Same(parameter, designer.Host.Container.Components["second"]);
+			}
+		}
+		[Fact]
+		public void MessageBoxWithLinkPlacesTheLinkBetweenTheMessageAndTheButtons() {
+			using(var form = new DevExpress.XtraReports.Design.Editors.XtraMessageBoxWithLinkForm { LinkLabelText = "Learn more", LinkLabelUrl = "https://example.invalid/help" }) {
+				form.PrepareDialog(new XtraMessageBoxArgs(null, null, "Something to read", "Caption", DevExpress.XtraEditors.Internal.XtraMessageHelper.MessageBoxButtonsToDialogResults(MessageBoxButtons.OKCancel), null, 0, DevExpress.Utils.DefaultBoolean.Default, MessageBeepSound.Default));
+				form.Show();
+				LinkLabelControl link = DialogDriver.Find<LinkLabelControl>(form);
+				Label message = form.Controls.OfType<Label>().First(l => !(l is LinkLabel));
+				Button[] buttons = form.Controls.OfType<Button>().ToArray();
+				Assert.Equal("Learn more", link.Text);
+				Assert.True(link.Top > message.Top);
+				Assert.All(buttons, b => Assert.True(b.Top > link.Top));
+				Assert.True(form.ClientSize.Width >= link.Right);
+				Assert.Equal(new[] { DialogResult.OK, DialogResult.Cancel }, buttons.Select(b => b.DialogResult).ToArray());
+				form.Close();
 			}
 		}
 	}

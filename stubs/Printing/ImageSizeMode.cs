@@ -9,6 +9,7 @@ namespace DevExpress.XtraPrinting {
 		ZoomImage,
 		Squeeze,
 		Tile,
-		Cover
+		Cover,
+		CenterImage
 	}
 }

@@ -1,21 +1,23 @@
 /*
- * Stand-in for the reporting engine's report scripts: their C# source, whether the report is
- * loading, and a compile of the source against the given references that returns its errors.
+ * Stand-in for the reporting engine's report, its scripts part: the scripts source, compiled
+ * against the given references to validate it, and whether the report is being loaded.
  */
 using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Linq;
 using Microsoft.CSharp;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReport {
-		public bool ReportIsLoading { get; set; }
-		public string ScriptsSource { get; set; }
+		[DefaultValue("")]
+		public string ScriptsSource { get; set; } = string.Empty;
+		[Browsable(false)]
+		public bool ReportIsLoading { get { return Site?.GetService(typeof(IDesignerHost)) is IDesignerHost host && host.Loading; } }
 		public CompilerErrorCollection ValidateScripts(string[] references) {
-			CompilerParameters parameters = new CompilerParameters() { GenerateInMemory = true };
-			foreach(string reference in references)
-				if(!string.IsNullOrEmpty(reference))
-					parameters.ReferencedAssemblies.Add(reference);
-			using(CSharpCodeProvider provider = new CSharpCodeProvider())
-				return provider.CompileAssemblyFromSource(parameters, ScriptsSource ?? string.Empty).Errors;
+			var parameters = new CompilerParameters(references.Where(r => !string.IsNullOrEmpty(r)).ToArray()) { GenerateInMemory = true };
+			using(var provider = new CSharpCodeProvider())
+				return provider.CompileAssemblyFromSource(parameters, ScriptsSource).Errors;
 		}
 	}
 }
