@@ -429,7 +429,6 @@ namespace Tests {
 		[Fact]
 		public void LabelDesignersMakeNewLabelsMultilineWithTextPaddingsAndShowSummariesTheExpressionWay() {
 			using(var designer = new OpenDesigner()) {
-				designer.Host.AddService(typeof(IDataBindingService), new DataBindingService());
 				var label = new DevExpress.XtraReports.UI.XRLabel();
 				var comb = new DevExpress.XtraReports.UI.XRCharacterComb();
 				designer.Host.Container.Add(label, "label2");

@@ -3,6 +3,7 @@
  * data through expressions, as the data binding service says.
  */
 using DevExpress.XtraReports.Native;
+using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public class XRTextControlDesigner : XRTextControlBaseDesigner {

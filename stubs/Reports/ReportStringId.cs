@@ -1,7 +1,7 @@
 /*
  * Stand-in for the reporting engine's ids of its localized strings.
  */
-namespace DevExpress.XtraReports.Localization {
+namespace DevExpress.XtraReports {
 	public enum ReportStringId {
 		UD_CollapseBandCaption,
 		UD_CollapseBandDlgMessage,

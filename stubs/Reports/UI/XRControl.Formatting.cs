@@ -7,8 +7,5 @@ using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRControl {
-		readonly Collection<FormattingRule> formattingRules = new Collection<FormattingRule>();
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public Collection<FormattingRule> FormattingRules { get { return formattingRules; } }
 	}
 }

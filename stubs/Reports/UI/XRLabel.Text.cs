@@ -10,7 +10,5 @@ namespace DevExpress.XtraReports.UI {
 	public partial class XRLabel {
 		public bool Multiline { get; set; }
 		public PaddingInfo Padding { get; set; }
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public XRSummary Summary { get; } = new XRSummary();
 	}
 }

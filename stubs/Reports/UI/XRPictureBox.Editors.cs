@@ -8,7 +8,6 @@ using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRPictureBox {
-		public ImageSizeMode Sizing { get; set; } = ImageSizeMode.Normal;
 		[Editor("DevExpress.XtraReports.Design.ImageAlignmentEditor, Designer", typeof(UITypeEditor))]
 		public ImageAlignment ImageAlignment { get; set; } = ImageAlignment.Default;
 	}
