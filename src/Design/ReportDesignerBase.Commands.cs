@@ -68,9 +68,11 @@ namespace DevExpress.XtraReports.Design {
 			DeleteCommandExecutor deleteExecutor = new DeleteCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
 			AddFavoritePropertiesCommand();
+			AddReportCommands();
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		partial void AddFavoritePropertiesCommand();
+		partial void AddReportCommands();
 		protected override void PreFilterProperties(IDictionary properties) {
 			base.PreFilterProperties(properties);
 			properties["XRLanguage"] = TypeDescriptor.CreateProperty(typeof(ReportDesignerBase), "XRLanguage", typeof(string));

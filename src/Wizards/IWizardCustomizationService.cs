@@ -3,7 +3,6 @@
  * build a data source from a model, then try to create a report in a designer host from the report
  * model and that data. Both Try methods return false when they do not act.
  */
-using DevExpress.DataAccess.ObjectBinding;
 using DevExpress.DataAccess.UI.Wizard;
 using DevExpress.DataAccess.Wizard.Model;
 using DevExpress.XtraReports.Extensions;

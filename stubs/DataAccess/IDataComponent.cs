@@ -5,5 +5,6 @@ using System.ComponentModel;
 
 namespace DevExpress.DataAccess {
 	public interface IDataComponent : IComponent {
+		string Name { get; }
 	}
 }

@@ -14,7 +14,6 @@ using DevExpress.XtraReports.Design.ParameterEditor;
 using System.ComponentModel.Design;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.Native;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraReports.Extensions;
 using DevExpress.Data;
 using System.Linq;

@@ -64,7 +64,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 		}
 		void AddParameter() {
 			Parameter parameter = (Parameter)host.CreateComponent(typeof(Parameter));
-			parameter.Name = XRNameCreationService.CreateNameByType(host.Container.Components.OfType<Parameter>().Select(p => p.Name), typeof(Parameter));
+			parameter.Name = XRNameCreationService.CreateNameByType(host.Container.Components.OfType<Parameter>().Where(p => p != parameter).Select(p => p.Name), typeof(Parameter));
 			created.Add(parameter);
 			parameters.Add(parameter);
 			RefreshParameters(parameter);

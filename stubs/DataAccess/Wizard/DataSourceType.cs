@@ -1,0 +1,8 @@
+/*
+ * Stand-in for the data layer's kinds of data source a wizard builds.
+ */
+namespace DevExpress.DataAccess.Wizard {
+	public enum DataSourceType {
+		Xpo, Sql, Excel, Entity, Object, Json, Federation
+	}
+}

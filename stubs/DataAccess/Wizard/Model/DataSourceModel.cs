@@ -1,0 +1,12 @@
+/*
+ * Stand-in for the data layer's data source wizard model.
+ */
+using DevExpress.DataAccess.Sql;
+using DevExpress.DataAccess.Wizard;
+
+namespace DevExpress.DataAccess.Wizard.Model {
+	public partial class DataSourceModel : IDataSourceModel {
+		public DataSourceType DataSourceType { get; set; }
+		public SqlDataConnection DataConnection { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+/*
+ * Stand-in for the data layer's model that a data source wizard fills in.
+ */
+using DevExpress.DataAccess.Sql;
+using DevExpress.DataAccess.Wizard;
+
+namespace DevExpress.DataAccess.Wizard.Model {
+	public interface IDataSourceModel {
+		DataSourceType DataSourceType { get; set; }
+		SqlDataConnection DataConnection { get; set; }
+	}
+}
