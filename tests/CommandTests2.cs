@@ -108,6 +108,11 @@ namespace Tests {
 				AnswerDialog(f => f.Text == "Data Source Wizard", null, DialogResult.OK);
 				Invoke(designer, ReportCommands.AddNewDataSource);
 				Assert.Contains(DataSourceType.Federation, creator.Offered);
+				int components = designer.Host.Container.Components.Count;
+				AnswerDialog(f => f.Text == "Data Source Wizard", null, DialogResult.Cancel);
+				Invoke(designer, SparklineCommands.AddDataSource);
+				Assert.Equal(components, designer.Host.Container.Components.Count);
+				Assert.Same(dataSource, sparkline.DataSource);
 			}
 		}
 		[Fact]
@@ -121,6 +126,17 @@ namespace Tests {
 				Assert.Same(dataSource, sparkline.DataSource);
 				Assert.NotNull(dataSource.Site);
 				Assert.Same(sparkline, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+			}
+		}
+		[Fact]
+		public void ReportCommandsLeaveAReportLockedInTheEndUserDesignerAlone() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRSparkline sparkline = new XRSparkline();
+				designer.Label.Parent.Controls.Add(sparkline);
+				designer.Host.Container.Add(sparkline);
+				designer.Report.LockedInUserDesigner = true;
+				Invoke(designer, ReportCommands.ApplyDataSource, new FederationDataSource(), sparkline);
+				Assert.Null(sparkline.DataSource);
 			}
 		}
 		[Fact]
