@@ -3,6 +3,6 @@
  */
 namespace DevExpress.DataAccess.Wizard {
 	public enum DataSourceType {
-		Xpo, Sql, Excel, Entity, Object, Json, Federation
+		Sql, Excel, Entity, Object, Json, Federation
 	}
 }
