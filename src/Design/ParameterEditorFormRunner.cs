@@ -17,8 +17,8 @@ namespace DevExpress.XtraReports.Design {
 		public event Action<string> ValidateName;
 		public DialogResult Run(Parameter parameter, bool isNew) {
 			using(Form form = new Form() { Text = isNew ? "Add Parameter" : "Edit Parameter", ClientSize = new Size(320, 110), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent }) {
-				TextBox name = new TextBox() { Name = "name", Text = parameter.Name, Bounds = new Rectangle(10, 10, 300, 20) };
-				TextBox description = new TextBox() { Name = "description", Text = parameter.Description, Bounds = new Rectangle(10, 40, 300, 20) };
+				TextBox name = new TextBox() { Name = "name", Text = parameter.Name, Bounds = new Rectangle(90, 10, 220, 20) };
+				TextBox description = new TextBox() { Name = "description", Text = parameter.Description, Bounds = new Rectangle(90, 40, 220, 20) };
 				Button ok = new Button() { Name = "ok", Text = "OK", Bounds = new Rectangle(150, 75, 75, 25) };
 				Button cancel = new Button() { Name = "cancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(235, 75, 75, 25) };
 				ok.Click += (sender, e) => {
@@ -31,7 +31,9 @@ namespace DevExpress.XtraReports.Design {
 					}
 					form.DialogResult = DialogResult.OK;
 				};
-				form.Controls.AddRange(new Control[] { name, description, ok, cancel });
+				Label nameLabel = new Label() { Text = "Name:", Bounds = new Rectangle(10, 13, 75, 20) };
+				Label descriptionLabel = new Label() { Text = "Description:", Bounds = new Rectangle(10, 43, 75, 20) };
+				form.Controls.AddRange(new Control[] { nameLabel, name, descriptionLabel, description, ok, cancel });
 				form.AcceptButton = ok;
 				form.CancelButton = cancel;
 				DialogResult result = DialogRunner.ShowDialog(form, serviceProvider);
