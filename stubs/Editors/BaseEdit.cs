@@ -11,6 +11,11 @@ namespace DevExpress.XtraEditors {
 	public partial class BaseEdit : BaseControl {
 		object editValue;
 		RepositoryItem properties;
+		public BaseEdit() {
+		}
+		public BaseEdit(RepositoryItem properties) {
+			this.properties = properties;
+		}
 		public event EventHandler EditValueChanged;
 		public event CustomDisplayTextEventHandler CustomDisplayText;
 		public virtual string EditorTypeName { get { return "BaseEdit"; } }

@@ -7,6 +7,7 @@ using System.IO;
 
 namespace DevExpress.Utils {
 	public partial class UrlResolver {
+		public static readonly UrlResolver Instance = new UrlResolver(AppDomain.CurrentDomain.BaseDirectory);
 		readonly string baseDirectory;
 		public UrlResolver(string baseDirectory) {
 			this.baseDirectory = Path.GetFullPath(baseDirectory).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;

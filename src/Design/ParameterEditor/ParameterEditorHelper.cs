@@ -5,20 +5,22 @@
  * work and then commits. The designer host is resolved once in the constructor and shared by those
  * methods.
  */
-using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraReports.Design.ParameterEditor;
 using System.ComponentModel.Design;
-using DevExpress.XtraReports.Parameters;
-using DevExpress.XtraReports.Native;
-using DevExpress.Data;
-using System.Linq;
 using System.ComponentModel;
-using DevExpress.Utils;
+using System.Linq;
+using System.Windows.Forms;
+using System;
+using DevExpress.Data;
 using DevExpress.LookAndFeel;
+using DevExpress.Skins;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors;
+using DevExpress.XtraReports.Design.ParameterEditor;
+using DevExpress.XtraReports.Extensions;
+using DevExpress.XtraReports.Native;
+using DevExpress.XtraReports.Parameters;
 
 namespace DevExpress.XtraReports.Design.ParameterEditor {
     internal class ParameterEditorHelper {

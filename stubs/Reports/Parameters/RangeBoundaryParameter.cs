@@ -2,8 +2,8 @@
  * Stand-in for the reporting engine's boundary of a range parameter: a parameter that takes its
  * type from the range parameter it belongs to.
  */
-using System;
 using System.ComponentModel;
+using System;
 
 namespace DevExpress.XtraReports.Parameters {
 	[Designer("DevExpress.XtraReports.Design.RangeBoundaryParameterDesigner, Designer")]

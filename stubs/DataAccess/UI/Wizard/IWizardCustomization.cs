@@ -1,9 +1,15 @@
 /*
- * Stand-in for the data layer's wizard customization: what a wizard offers to code that adjusts
- * its pages before it runs. Its model type is covariant, so the customization of a wizard on a
- * derived model serves where one on the base model is asked for.
+ * Stand-in for the data layer's hooks through which a caller customizes a wizard before it runs:
+ * the instances its pages resolve, the views of its pages and the page it starts on.
  */
+using System;
+
 namespace DevExpress.DataAccess.UI.Wizard {
 	public partial interface IWizardCustomization<out TModel> {
+		Type StartPage { get; set; }
+		TModel Model { get; }
+		object Resolve(Type type);
+		void RegisterInstance<T>(T instance);
+		void RegisterPageView<TView, TViewImplementation>() where TViewImplementation : TView;
 	}
 }

@@ -1,9 +1,13 @@
 /*
- * Stand-in for the data layer's data source wizard model: what the wizard collected, including the
- * name the built data source takes.
+ * Stand-in for the data layer's model that a data source wizard fills in.
  */
+using DevExpress.DataAccess.Sql;
+using DevExpress.DataAccess.Wizard;
+
 namespace DevExpress.DataAccess.Wizard.Model {
 	public partial interface IDataSourceModel {
 		string DataSourceName { get; set; }
+		DataSourceType DataSourceType { get; set; }
+		SqlDataConnection DataConnection { get; set; }
 	}
 }
