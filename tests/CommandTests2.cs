@@ -11,6 +11,7 @@ using DevExpress.DataAccess.Wizard;
 using DevExpress.DataAccess.Wizard.Model;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.ParameterEditor;
+using DevExpress.XtraEditors;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.Wizards;
 using DevExpress.XtraReports.Design.Commands;
@@ -159,15 +160,16 @@ namespace Tests {
 		[Fact]
 		public void AddParameterTakesTheNameFromTheDialogAndRejectsAnInvalidOne() {
 			using(OpenDesigner designer = new OpenDesigner()) {
-				AnswerDialog(f => f.Text == "Add Parameter", f => {
-					FindControl(f, "name").Text = "1 amount";
-					AnswerDialog(IsMessageBox, null, DialogResult.OK);
-					((Button)FindControl(f, "ok")).PerformClick();
-					Assert.Equal(DialogResult.None, f.DialogResult);
-					FindControl(f, "name").Text = "amount";
-					((Button)FindControl(f, "ok")).PerformClick();
-				}, DialogResult.None);
-				Invoke(designer, ReportCommands.AddParameter);
+				using(new DialogDriver(designer.Host, form => {
+					var nameEdit = (TextEdit)form.Controls.Find("teName", true).Single();
+					((IParameterEditorView)DialogDriver.Find<ParameterEditorContentControl>(form)).Name = "1 amount";
+					form.ValidateChildren();
+					Assert.NotEqual("", nameEdit.ErrorText);
+					((IParameterEditorView)DialogDriver.Find<ParameterEditorContentControl>(form)).Name = "amount";
+					form.ValidateChildren();
+					return DialogResult.OK;
+				}))
+					Invoke(designer, ReportCommands.AddParameter);
 				Parameter parameter = designer.Report.Parameters.Cast<Parameter>().Single();
 				Assert.Equal("amount", parameter.Name);
 				Assert.Same(parameter, designer.Host.Container.Components["amount"]);

@@ -57,9 +57,5 @@ namespace DevExpress.XtraReports.Design {
 				i++;
 			return baseName + i;
 		}
-		public static void RemoveFromContainer(this IDesignerHost host, IComponent component) {
-			if(component.Site != null)
-				host.Container.Remove(component);
-		}
 	}
 }

@@ -12,7 +12,7 @@ namespace DevExpress.XtraEditors.Repository {
 		public bool ReadOnly { get; set; }
 		public object NullText { get; set; }
 		public virtual BaseEdit CreateEditor() {
-			return new BaseEdit();
+			return new BaseEdit((RepositoryItem)MemberwiseClone());
 		}
 		public virtual void Assign(RepositoryItem item) {
 			if(item == null)

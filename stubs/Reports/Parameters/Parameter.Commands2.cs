@@ -8,8 +8,5 @@ using DevExpress.Data;
 namespace DevExpress.XtraReports.Parameters {
 	public partial class Parameter : IParameter {
 		public string Description { get; set; }
-		public virtual IEnumerable<IParameter> AllParameters() {
-			yield return this;
-		}
 	}
 }

@@ -15,7 +15,6 @@ namespace DevExpress.XtraReports.Parameters {
 		ValueSourceSettings valueSourceSettings;
 		readonly BasicExpressionBindingCollection expressionBindings = new BasicExpressionBindingCollection();
 		public event EventHandler<ParameterChangingEventArgs> NameChanging;
-		public string Description { get; set; }
 		public object Value { get; set; }
 		[DefaultValue(true)]
 		public bool Visible { get; set; } = true;
