@@ -1,8 +1,9 @@
 /*
  * Joins a ribbon to the designer: an empty ribbon is built by the configurator, a ribbon built
  * before the localization or bands groups existed is brought up to date, a command item's click
- * goes to the active design panel, and the contextual categories show while a control of their
- * kind is the primary selection.
+ * goes to the active design panel (a button that drops down a gallery of values is left to its
+ * item logic), each command item's logic follows the design panel, and the contextual categories
+ * show while a control of their kind is the primary selection.
  */
 using System;
 using System.ComponentModel;
@@ -18,6 +19,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 		RibbonControl ribbonControl;
 		XRDesignPanel xrDesignPanel;
 		ISelectionService selectionService;
+		DesignComplexItemsLogic complexItemsLogic;
 		public RibbonStatusBar RibbonStatusBar { get; set; }
 		public RibbonControl RibbonControl {
 			get { return ribbonControl; }
@@ -58,9 +60,12 @@ namespace DevExpress.XtraReports.UserDesigner {
 			}
 			foreach(BarItem item in ribbonControl.Items) {
 				item.ItemClick -= OnItemClick;
-				if(item is ISupportReportCommand)
+				if(item is ISupportReportCommand && !XRDesignItemsLogicBase.IsGallerySubItemCommands(((ISupportReportCommand)item).Command))
 					item.ItemClick += OnItemClick;
 			}
+			complexItemsLogic?.Dispose();
+			complexItemsLogic = new DesignComplexItemsLogic(this, null);
+			complexItemsLogic.Init();
 			UpdateCategories();
 		}
 		void OnItemClick(object sender, ItemClickEventArgs e) {
@@ -83,6 +88,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 		protected override void Dispose(bool disposing) {
 			if(disposing) {
 				XRDesignPanel = null;
+				complexItemsLogic?.Dispose();
 				printRibbonController.Dispose();
 			}
 			base.Dispose(disposing);

@@ -8,7 +8,6 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.XtraBars;
-using DevExpress.XtraRichEdit.UI;
 
 namespace DevExpress.XtraReports.UserDesigner.Native {
     public class DesignComplexItemsLogic : IDisposable {

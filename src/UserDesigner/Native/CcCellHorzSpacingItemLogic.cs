@@ -1,0 +1,21 @@
+/*
+ * Ribbon editor of the character comb's horizontal cell spacing: shows the value the selected character combs share and
+ * sets the value the user enters.
+ */
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.UserDesigner.Native {
+	class CcCellHorzSpacingItemLogic : EditItemLogic {
+		public CcCellHorzSpacingItemLogic(CommandBarEditItem barEditItem) : base(barEditItem) {
+		}
+		public override void Init() {
+		}
+		protected override object GetValueFromComponent(object component) {
+			XRCharacterComb characterComb = component as XRCharacterComb;
+			return characterComb != null ? (object)characterComb.CellHorizontalSpacing : null;
+		}
+		protected override bool RefreshOnComponentChanged(object component, string propertyName) {
+			return component is XRCharacterComb && propertyName == "CellHorizontalSpacing";
+		}
+	}
+}
