@@ -65,5 +65,116 @@ namespace Tests {
 				ribbon.Dispose();
 			}
 		}
+		[Fact]
+		public void GalleryChecksAValueOnlyWhenAllSelectedControlsShareIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRBarCode first = AddControl(designer, new XRBarCode(), "first");
+				XRBarCode second = AddControl(designer, new XRBarCode(), "second");
+				XRGauge gauge = AddControl(designer, new XRGauge() { ViewType = DashboardGaugeType.Linear, ViewStyle = DashboardGaugeStyle.Vertical }, "gauge");
+				CommandGalleryBarItem barCodes = new CommandGalleryBarItem(ReportCommand.BarCodeSymbology);
+				CommandGalleryBarItem gauges = new CommandGalleryBarItem(ReportCommand.GaugeViewTypeStyle);
+				GalleryItemLogic[] logics = { new BarCodeSymbologyItemLogic(barCodes), new GaugeViewTypeStyleItemLogic(gauges) };
+				foreach(GalleryItemLogic logic in logics) {
+					logic.Init();
+					logic.UpdateDesignPanel(designer.Panel);
+				}
+				designer.Panel.OpenReport(designer.Report);
+				List<GalleryItem> symbologies = barCodes.Gallery.Groups[0].Items;
+				Select(designer, first, second);
+				Assert.Equal(new object[] { BarCodeSymbology.Code128 }, CheckedTags(symbologies));
+				barCodes.Gallery.PerformItemClick(ItemOf(symbologies, BarCodeSymbology.QRCode));
+				Assert.Equal(BarCodeSymbology.QRCode, second.Symbology.SymbologyCode);
+				Select(designer, first);
+				second.Symbology = BarCodeGeneratorFactory.Create(BarCodeSymbology.EAN13);
+				Select(designer, first, second);
+				Assert.Empty(CheckedTags(symbologies));
+				List<GalleryItem> views = gauges.Gallery.Groups[0].Items;
+				Select(designer, gauge);
+				Assert.Equal("Linear Vertical", views.Single(item => item.Checked).Caption);
+				gauges.Gallery.PerformItemClick(views.Single(item => item.Caption == "Circular Half"));
+				Assert.Equal(Tuple.Create(DashboardGaugeType.Circular, DashboardGaugeStyle.Half), Tuple.Create(gauge.ViewType, gauge.ViewStyle));
+				Assert.Equal("Circular Half", views.Single(item => item.Checked).Caption);
+				foreach(GalleryItemLogic logic in logics)
+					logic.Dispose();
+			}
+		}
+		[Fact]
+		public void DropDownGalleriesCheckTheCurrentValueBeforeTheyOpenAndApplyThePickedOne() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRChart chart = AddControl(designer, new XRChart(), "chart");
+				chart.PaletteRepository.Add("Office", new Palette("Office"));
+				chart.PaletteRepository.Add("Grayscale", new Palette("Grayscale"));
+				XRLabel other = AddControl(designer, new XRLabel() { BorderWidth = 2 }, "other");
+				designer.Label.BorderWidth = 2;
+				RibbonControl ribbon = new RibbonControl();
+				CommandBarItem orientationItem = new CommandBarItem(ReportCommand.PageOrientation);
+				CommandBarItem widthItem = new CommandBarItem(ReportCommand.BorderWidth);
+				CommandBarItem pieItem = new CommandBarItem(ReportCommand.ChartAddSeriesViewPieAndDoughnut);
+				CommandBarItem paletteItem = new CommandBarItem(ReportCommand.ChartPaletteName);
+				GallerySubItemLogic[] logics = { new PageOrientationItemLogic(orientationItem, ribbon), new BorderWidthItemLogic(widthItem, ribbon),
+					new PieDoughnutSeriesViewItemLogic(pieItem, ribbon), new ChartPalleteNameItemLogic(paletteItem, ribbon) };
+				foreach(GallerySubItemLogic logic in logics) {
+					logic.Init();
+					logic.UpdateDesignPanel(designer.Panel);
+				}
+				designer.Panel.OpenReport(designer.Report);
+				orientationItem.PerformClick();
+				List<GalleryItem> orientations = logics[0].GalleryDropDown.Gallery.Groups[0].Items;
+				Assert.Equal(new object[] { PageOrientation.Portrait }, CheckedTags(orientations));
+				logics[0].GalleryDropDown.Gallery.PerformItemClick(ItemOf(orientations, PageOrientation.Landscape));
+				Assert.True(designer.Report.Landscape);
+				Assert.Equal(new object[] { PageOrientation.Landscape }, CheckedTags(orientations));
+				List<GalleryItem> widths = logics[1].GalleryDropDown.Gallery.Groups[0].Items;
+				Select(designer, designer.Label, other);
+				widthItem.PerformClick();
+				Assert.Equal(new object[] { 2f }, CheckedTags(widths));
+				other.BorderWidth = 3;
+				widthItem.PerformClick();
+				Assert.Empty(CheckedTags(widths));
+				Select(designer, chart);
+				pieItem.PerformClick();
+				InDropDownGallery pies = logics[2].GalleryDropDown.Gallery;
+				Assert.Equal(new object[] { ViewType.Pie, ViewType.Doughnut }, pies.Groups[0].Items.Select(item => item.Tag).ToArray());
+				pies.PerformItemClick(pies.Groups[0].Items[1]);
+				Assert.Equal(ViewType.Doughnut, chart.Series.Cast<Series>().Single().View);
+				paletteItem.PerformClick();
+				InDropDownGallery palettes = logics[3].GalleryDropDown.Gallery;
+				Assert.Equal(new object[] { "Office" }, CheckedTags(palettes.Groups[0].Items));
+				palettes.PerformItemClick(ItemOf(palettes.Groups[0].Items, "Grayscale"));
+				Assert.Equal("Grayscale", chart.PaletteName);
+				foreach(GallerySubItemLogic logic in logics)
+					logic.Dispose();
+				ribbon.Dispose();
+			}
+		}
+		[Fact]
+		public void StyleGalleryListsTheStylesOfTheOpenReport() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Report.StyleSheet.Add(new XRControlStyle() { Name = "Title" });
+				designer.Report.StyleSheet.Add(new XRControlStyle() { Name = "Body" });
+				designer.Label.StyleName = "Body";
+				CommandGalleryBarItem styles = new CommandGalleryBarItem(ReportCommand.StyleName);
+				StyleNameGalleryItemLogic logic = new StyleNameGalleryItemLogic(styles);
+				logic.Init();
+				Assert.Empty(styles.Gallery.Groups[0].Items);
+				logic.UpdateDesignPanel(designer.Panel);
+				designer.Panel.OpenReport(designer.Report);
+				Assert.Equal(new[] { "Title", "Body" }, styles.Gallery.Groups[0].Items.Select(item => item.Caption).ToArray());
+				Select(designer, designer.Label);
+				Assert.Equal(new object[] { "Body" }, CheckedTags(styles.Gallery.Groups[0].Items));
+				logic.Dispose();
+			}
+		}
+		[Fact]
+		public void ItemsLogicRefusesACommandItemItHasNoLogicFor() {
+			RibbonControl ribbon = new RibbonControl();
+			ribbon.Pages.Add(new XRViewRibbonPage());
+			ribbon.Items.Add(new CommandBarEditItem(ReportCommand.Copy));
+			using(XRDesignRibbonController controller = new XRDesignRibbonController()) {
+				Exception error = Assert.Throws<Exception>(() => controller.RibbonControl = ribbon);
+				Assert.Equal("Missing Edit logic for Copy", error.Message);
+			}
+			ribbon.Dispose();
+		}
 	}
 }
