@@ -176,5 +176,61 @@ namespace Tests {
 			}
 			ribbon.Dispose();
 		}
+		[Fact]
+		public void RibbonSavedWithoutScriptsGetsTheScriptsGroupOnce() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				RibbonControl ribbon = new RibbonControl();
+				XRDesignRibbonPage designPage = new XRDesignRibbonPage();
+				designPage.Groups.Add(new XRDesignRibbonPageGroup() { Kind = XRDesignRibbonPageGroupKind.Edit });
+				ribbon.Pages.Add(designPage);
+				using(XRDesignRibbonController controller = new XRDesignRibbonController() { RibbonControl = ribbon }) {
+					XRDesignRibbonPageGroup scripts = designPage.Groups.Cast<XRDesignRibbonPageGroup>().Last();
+					Assert.Equal(XRDesignRibbonPageGroupKind.Scripts, scripts.Kind);
+					BarItem scriptsItem = scripts.ItemLinks.Single();
+					Assert.Equal("Scripts", scriptsItem.Caption);
+					controller.XRDesignPanel = designer.Panel;
+					List<ReportCommand> handled = new List<ReportCommand>();
+					designer.Panel.AddCommandHandler(new CommandRecorder(handled));
+					scriptsItem.PerformClick();
+					Assert.Equal(new[] { ReportCommand.ShowScriptsTab }, handled.ToArray());
+				}
+				int itemCount = ribbon.Items.Count;
+				using(XRDesignRibbonController controller = new XRDesignRibbonController() { RibbonControl = ribbon })
+					Assert.Equal(itemCount, ribbon.Items.Count);
+				Assert.Equal(2, designPage.Groups.Count);
+				ribbon.Dispose();
+			}
+		}
+		[Fact]
+		public void LegacyRibbonHasOneDesignPageAHiddenToolboxShortcutsAndAnApplicationMenu() {
+			RibbonControl ribbon = new RibbonControl();
+			new LegacyXRDesignRibbonControllerConfigurator(ribbon, null).Configure();
+			RibbonPage designPage = ribbon.Pages.Cast<RibbonPage>().Single();
+			Assert.Equal(new[] { XRDesignRibbonPageGroupKind.Report, XRDesignRibbonPageGroupKind.Edit, XRDesignRibbonPageGroupKind.Font, XRDesignRibbonPageGroupKind.Alignment,
+				XRDesignRibbonPageGroupKind.SizeAndLayout, XRDesignRibbonPageGroupKind.Zoom, XRDesignRibbonPageGroupKind.View, XRDesignRibbonPageGroupKind.Scripts },
+				designPage.Groups.Cast<XRDesignRibbonPageGroup>().Select(group => group.Kind).ToArray());
+			Assert.Contains(designPage.Groups[2].ItemLinks, item => item is CommandBarEditItem && ((CommandBarEditItem)item).Command == ReportCommand.FontName);
+			RibbonPageCategory toolbox = ribbon.PageCategories.OfType<XRToolboxPageCategory>().Single();
+			Assert.False(toolbox.Visible);
+			Assert.IsType<XRToolboxRibbonPage>(toolbox.Pages.Cast<RibbonPage>().Single());
+			CommandBarItem copy = ribbon.Items.OfType<CommandBarItem>().Single(item => item.Command == ReportCommand.Copy);
+			Assert.Equal(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C, copy.ItemShortcut.Key);
+			Assert.Equal(new[] { ReportCommand.NewReport, ReportCommand.OpenFile, ReportCommand.SaveFile },
+				ribbon.ApplicationButtonDropDownControl.ItemLinks.Cast<CommandBarItem>().Select(item => item.Command).ToArray());
+			Assert.False(LegacyScriptsRibbonUpdater.NeedsUpdating(ribbon));
+			ribbon.Dispose();
+		}
+		sealed class CommandRecorder : ICommandHandler {
+			readonly List<ReportCommand> handled;
+			public CommandRecorder(List<ReportCommand> handled) {
+				this.handled = handled;
+			}
+			public void HandleCommand(ReportCommand command, object[] args) {
+				handled.Add(command);
+			}
+			public bool CanHandleCommand(ReportCommand command, ref bool useNextHandler) {
+				return true;
+			}
+		}
 	}
 }

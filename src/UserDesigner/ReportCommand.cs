@@ -77,6 +77,14 @@ namespace DevExpress.XtraReports.UserDesigner {
 		VertSpaceConcatenate,
 		VertSpaceDecrease,
 		VertSpaceIncrease,
-		VertSpaceMakeEqual
+		VertSpaceMakeEqual,
+		NewReport,
+		OpenFile,
+		SaveFile,
+		ZoomIn,
+		ZoomOut,
+		FontName,
+		FontSize,
+		Windows
 	}
 }

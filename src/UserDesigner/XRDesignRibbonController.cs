@@ -1,6 +1,6 @@
 /*
  * Joins a ribbon to the designer: an empty ribbon is built by the configurator, a ribbon built
- * before the localization or bands groups existed is brought up to date, a command item's click
+ * before the localization, bands or scripts groups existed is brought up to date, a command item's click
  * goes to the active design panel (a button that drops down a gallery of values is left to its
  * item logic), each command item's logic follows the design panel, and the contextual categories
  * show while a control of their kind is the primary selection.
@@ -57,6 +57,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 					new XRDesignRibbonLocalizationPageUpdater(ribbonControl, RibbonStatusBar).Configure();
 				if(XRDesignRibbonBandsPageUpdater.NeedsUpdating(ribbonControl))
 					new XRDesignRibbonBandsPageUpdater(ribbonControl, RibbonStatusBar).Configure();
+				if(LegacyScriptsRibbonUpdater.NeedsUpdating(ribbonControl))
+					new LegacyScriptsRibbonUpdater(ribbonControl, RibbonStatusBar).Configure();
 			}
 			foreach(BarItem item in ribbonControl.Items) {
 				item.ItemClick -= OnItemClick;

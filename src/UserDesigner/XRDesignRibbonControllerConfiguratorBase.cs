@@ -12,7 +12,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 
 namespace DevExpress.XtraReports.UserDesigner {
-	public abstract class XRDesignRibbonControllerConfiguratorBase {
+	public abstract partial class XRDesignRibbonControllerConfiguratorBase {
 		protected RibbonControl ribbonControl;
 		protected RibbonStatusBar ribbonStatusBar;
 		protected XRDesignRibbonControllerConfiguratorBase(RibbonControl ribbonControl, RibbonStatusBar ribbonStatusBar) {
