@@ -220,6 +220,21 @@ namespace Tests {
 			Assert.False(LegacyScriptsRibbonUpdater.NeedsUpdating(ribbon));
 			ribbon.Dispose();
 		}
+		[Fact]
+		public void RibbonFormAttachesItsItemLogicsBeforeTheReportLoads() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRBarCode barCode = AddControl(designer, new XRBarCode(), "barCode");
+				designer.Tool.ShowRibbonDesigner();
+				XRDesignRibbonForm form = (XRDesignRibbonForm)designer.Tool.RibbonDesignForm;
+				CommandGalleryBarItem symbologies = new CommandGalleryBarItem(ReportCommand.BarCodeSymbology);
+				form.RibbonController.RibbonControl = null;
+				form.RibbonControl.Items.Add(symbologies);
+				form.RibbonController.RibbonControl = form.RibbonControl;
+				form.OpenReport(designer.Report);
+				form.DesignMdiController.ActiveDesignPanel.GetService<ISelectionService>().SetSelectedComponents(new object[] { barCode });
+				Assert.Equal(new object[] { BarCodeSymbology.Code128 }, CheckedTags(symbologies.Gallery.Groups[0].Items));
+			}
+		}
 		sealed class CommandRecorder : ICommandHandler {
 			readonly List<ReportCommand> handled;
 			public CommandRecorder(List<ReportCommand> handled) {

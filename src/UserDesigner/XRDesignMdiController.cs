@@ -9,8 +9,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports.Design;
 namespace DevExpress.XtraReports.UserDesigner {
 	/// <summary>
-	/// Opens reports in design panels on its form and keeps the design settings that every panel
-	/// reads as a service.
+	/// Opens reports in design panels on its form, telling of each new active panel before it loads
+	/// its report, and keeps the design settings that every panel reads as a service.
 	/// </summary>
 	public partial class XRDesignMdiController : Component, IServiceProvider {
 		readonly ServiceContainer serviceContainer = new ServiceContainer();
@@ -22,6 +22,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 		public XRDesignMdiControllerDesignSettings DesignSettings { get { return designSettings; } }
 		public System.Windows.Forms.ContainerControl Form { get; set; }
 		public XRDesignPanel ActiveDesignPanel { get; private set; }
+		public event EventHandler ActiveDesignPanelChanged;
 		public XRDesignPanel OpenReport(XtraReports.UI.XtraReport report) {
 			if(ActiveDesignPanel != null) {
 				Form?.Controls.Remove(ActiveDesignPanel);
@@ -29,8 +30,9 @@ namespace DevExpress.XtraReports.UserDesigner {
 			}
 			XRDesignPanel panel = new XRDesignPanel(this) { Dock = System.Windows.Forms.DockStyle.Fill };
 			Form?.Controls.Add(panel);
-			panel.OpenReport(report);
 			ActiveDesignPanel = panel;
+			ActiveDesignPanelChanged?.Invoke(this, EventArgs.Empty);
+			panel.OpenReport(report);
 			return panel;
 		}
 		public object GetService(Type serviceType) {

@@ -39,15 +39,25 @@ namespace DevExpress.XtraReports.UserDesigner {
 			set {
 				if(xrDesignPanel == value)
 					return;
-				if(selectionService != null)
-					selectionService.SelectionChanged -= OnSelectionChanged;
+				if(xrDesignPanel != null)
+					xrDesignPanel.Activated -= OnDesignPanelActivated;
 				xrDesignPanel = value;
-				selectionService = xrDesignPanel?.GetService<ISelectionService>();
-				if(selectionService != null)
-					selectionService.SelectionChanged += OnSelectionChanged;
-				UpdateCategories();
+				if(xrDesignPanel != null)
+					xrDesignPanel.Activated += OnDesignPanelActivated;
+				BindSelectionService();
 				DesignPanelChanged?.Invoke(this, EventArgs.Empty);
 			}
+		}
+		void OnDesignPanelActivated(object sender, EventArgs e) {
+			BindSelectionService();
+		}
+		void BindSelectionService() {
+			if(selectionService != null)
+				selectionService.SelectionChanged -= OnSelectionChanged;
+			selectionService = xrDesignPanel?.GetService<ISelectionService>();
+			if(selectionService != null)
+				selectionService.SelectionChanged += OnSelectionChanged;
+			UpdateCategories();
 		}
 		void InitializeRibbon() {
 			if(ribbonControl.Pages.Count == 0)

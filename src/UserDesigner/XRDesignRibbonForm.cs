@@ -29,6 +29,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			dockManager.CreateDesignDockPanels();
 			mdiController = new XRDesignMdiController() { Form = this };
 			ribbonController = new XRDesignRibbonController() { RibbonStatusBar = ribbonStatusBar, RibbonControl = ribbonControl };
+			mdiController.ActiveDesignPanelChanged += (sender, e) => ribbonController.XRDesignPanel = mdiController.ActiveDesignPanel;
 		}
 		public XRDesignDockManager DesignDockManager { get { return dockManager; } }
 		public XRDesignMdiController DesignMdiController { get { return mdiController; } }
