@@ -230,6 +230,9 @@ namespace Tests {
 				form.RibbonController.RibbonControl = null;
 				form.RibbonControl.Items.Add(symbologies);
 				form.RibbonController.RibbonControl = form.RibbonControl;
+				form.RibbonController.RibbonControl = null;
+				form.RibbonController.RibbonControl = form.RibbonControl;
+				Assert.Equal(Enum.GetValues(typeof(BarCodeSymbology)).Length, symbologies.Gallery.Groups.Single().Items.Count);
 				form.OpenReport(designer.Report);
 				form.DesignMdiController.ActiveDesignPanel.GetService<ISelectionService>().SetSelectedComponents(new object[] { barCode });
 				Assert.Equal(new object[] { BarCodeSymbology.Code128 }, CheckedTags(symbologies.Gallery.Groups[0].Items));

@@ -1,5 +1,5 @@
 /*
- * Logic of a ribbon gallery of values for its report command: Init fills the gallery, the item
+ * Logic of a ribbon gallery of values for its report command: Init fills the gallery anew, the item
  * whose tag equals the value the selected components agree on is checked, and clicking an item
  * runs the command with the item's tag.
  */
@@ -8,7 +8,8 @@ using DevExpress.XtraBars.Ribbon.Gallery;
 namespace DevExpress.XtraReports.UserDesigner.Native {
 	public abstract class GalleryItemLogic : CommandBarItemLogicBase {
 		protected GalleryItemLogic(CommandGalleryBarItem galleryItem) : base(galleryItem) {
-			galleryItem.Gallery.Groups.Add(new GalleryItemGroup());
+			if(galleryItem.Gallery.Groups.Count == 0)
+				galleryItem.Gallery.Groups.Add(new GalleryItemGroup());
 			galleryItem.Gallery.ItemClick += OnGalleryItemClick;
 		}
 		protected CommandGalleryBarItem GalleryBarItem { get { return (CommandGalleryBarItem)BarItem; } }
@@ -17,6 +18,7 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 		protected override bool UseSelectionChangedLogic { get { return true; } }
 		protected override bool UseComponentChangedLogic { get { return true; } }
 		public override void Init() {
+			Gallery.Groups[0].Items.Clear();
 			FillItems();
 		}
 		protected abstract void FillItems();
