@@ -238,6 +238,31 @@ namespace Tests {
 				Assert.Equal(new object[] { BarCodeSymbology.Code128 }, CheckedTags(symbologies.Gallery.Groups[0].Items));
 			}
 		}
+		[Fact]
+		public void RibbonFormOffersGalleriesAndEditorsThatFollowTheSelectedControl() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRBarCode barCode = AddControl(designer, new XRBarCode(), "barCode");
+				XRCharacterComb comb = AddControl(designer, new XRCharacterComb(), "comb");
+				designer.Tool.ShowRibbonDesigner();
+				XRDesignRibbonForm form = (XRDesignRibbonForm)designer.Tool.RibbonDesignForm;
+				ISelectionService selection = form.DesignMdiController.ActiveDesignPanel.GetService<ISelectionService>();
+				RibbonPageCategory barCodeCategory = form.RibbonControl.PageCategories.OfType<XRBarCodeRibbonPageCategory>().Single();
+				CommandGalleryBarItem symbologies = (CommandGalleryBarItem)barCodeCategory.Pages[0].Groups[0].ItemLinks.Single();
+				selection.SetSelectedComponents(new object[] { barCode });
+				Assert.True(barCodeCategory.Visible);
+				Assert.Equal(new object[] { BarCodeSymbology.Code128 }, CheckedTags(symbologies.Gallery.Groups[0].Items));
+				symbologies.Gallery.PerformItemClick(ItemOf(symbologies.Gallery.Groups[0].Items, BarCodeSymbology.QRCode));
+				Assert.Equal(BarCodeSymbology.QRCode, barCode.Symbology.SymbologyCode);
+				CommandBarEditItem cellWidth = form.RibbonControl.PageCategories.OfType<XRCharacterCombRibbonPageCategory>().Single().Pages[0].Groups[0].ItemLinks
+					.OfType<CommandBarEditItem>().Single(item => item.Command == ReportCommand.CharacterCombCellWidth);
+				selection.SetSelectedComponents(new object[] { comb });
+				Assert.Equal(25f, cellWidth.EditValue);
+				cellWidth.EditValue = 30f;
+				Assert.Equal(30f, comb.CellWidth);
+				CommandBarEditItem language = form.RibbonControl.Items.OfType<CommandBarEditItem>().Single(item => item.Command == ReportCommand.Language);
+				Assert.NotEmpty((System.Collections.IEnumerable)((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)language.Edit).DataSource);
+			}
+		}
 		sealed class CommandRecorder : ICommandHandler {
 			readonly List<ReportCommand> handled;
 			public CommandRecorder(List<ReportCommand> handled) {

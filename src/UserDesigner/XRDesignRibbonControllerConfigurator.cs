@@ -1,15 +1,22 @@
 /*
  * Builds the designer's ribbon: the Home, Layout, Page, View and Scripts pages with their groups of
  * command items, and a category of contextual pages for each kind of report control, shown while
- * such a control is selected.
+ * such a control is selected. Commands that take a value get a gallery, an editor or a button
+ * dropping down a gallery, which the item logics fill.
  */
 using System;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraReports.UserDesigner {
 	public class XRDesignRibbonControllerConfigurator : XRDesignRibbonControllerConfiguratorBase {
 		static readonly ReportCommand[] localizationCommands = new[] { ReportCommand.Language, ReportCommand.ShowLocalizableProperties };
+		static readonly ReportCommand[] pageCommands = new[] { ReportCommand.PageSetup, ReportCommand.PageSize, ReportCommand.PageMargins, ReportCommand.PageOrientation };
+		static readonly ReportCommand[] galleryCommands = new[] {
+			ReportCommand.StyleName, ReportCommand.BarCodeSymbology, ReportCommand.ShapeType, ReportCommand.SparklineView,
+			ReportCommand.GaugeViewTypeStyle, ReportCommand.ChartAppearanceName
+		};
 		static readonly ReportCommand[] bandsCommands = new[] { ReportCommand.BandExpandAll, ReportCommand.BandCollapseAll };
 		static readonly ReportCommand[] fontCommands = new[] { ReportCommand.FontBold, ReportCommand.FontItalic, ReportCommand.FontUnderline };
 		static readonly ReportCommand[] colorCommands = new[] { ReportCommand.BackColor, ReportCommand.ForeColor };
@@ -28,16 +35,24 @@ namespace DevExpress.XtraReports.UserDesigner {
 			AddBarItems(new[] { ReportCommand.Cut, ReportCommand.Copy, ReportCommand.Paste, ReportCommand.Undo, ReportCommand.Redo });
 			CreateFormattingBarItems();
 			CreateLayoutBarItems();
-			AddBarItems(new[] { ReportCommand.PageSetup });
+			AddBarItems(new[] { ReportCommand.PageSetup, ReportCommand.PageSize, ReportCommand.PageMargins, ReportCommand.PageOrientation, ReportCommand.BorderWidth, ReportCommand.ChartPaletteName });
+			AddEditItems(new[] { ReportCommand.BorderDashStyle });
+			foreach(ReportCommand command in galleryCommands)
+				AddBarItem(new CommandGalleryBarItem(command), RibbonItemStyles.Default, -1, null);
 			AddBarItem(new ScriptsCommandBarItem(), RibbonItemStyles.Default, -1, null);
 			CreateLocalizationItems();
 			CreateBandsItems();
-			AddBarItems(characterCombCommands);
+			AddEditItems(characterCombCommands);
 			AddBarItems(chartCommands);
 			AddBarItems(new[] { ReportCommand.PivotGridAddField });
 		}
 		protected void CreateLocalizationItems() {
-			AddBarItems(localizationCommands);
+			AddBarItem(new CommandBarEditItem(ReportCommand.Language) { Edit = new RepositoryItemLookUpEdit() }, RibbonItemStyles.Default, -1, null);
+			AddBarItems(new[] { ReportCommand.ShowLocalizableProperties });
+		}
+		void AddEditItems(ReportCommand[] commands) {
+			foreach(ReportCommand command in commands)
+				AddBarItem(new CommandBarEditItem(command), RibbonItemStyles.Default, -1, null);
 		}
 		protected void CreateBandsItems() {
 			AddBarItems(bandsCommands);
@@ -48,6 +63,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 			AddLinks(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.Edit), ReportCommand.Undo, ReportCommand.Redo);
 			CreateFontGroup(homePage);
 			AddButtonGroup(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.TextAlignment), justifyCommands);
+			AddLinks(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.Borders), ReportCommand.BorderWidth, ReportCommand.BorderDashStyle);
+			AddLinks(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.Styles), ReportCommand.StyleName);
 
 			RibbonPage layoutPage = AddPage(typeof(XRLayoutRibbonPage));
 			RibbonPageGroup alignmentGroup = CreatePageGroup(layoutPage, XRDesignRibbonPageGroupKind.Alignment);
@@ -60,7 +77,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			AddButtonGroup(CreatePageGroup(layoutPage, XRDesignRibbonPageGroupKind.Arranging), new[] { ReportCommand.CenterHorizontally, ReportCommand.CenterVertically, ReportCommand.BringToFront, ReportCommand.SendToBack });
 
 			RibbonPage pagePage = AddPage(typeof(XRPageRibbonPage));
-			AddLinks(CreatePageGroup(pagePage, XRDesignRibbonPageGroupKind.PageSetup), ReportCommand.PageSetup);
+			AddLinks(CreatePageGroup(pagePage, XRDesignRibbonPageGroupKind.PageSetup), pageCommands);
 
 			RibbonPage viewPage = AddPage(typeof(XRViewRibbonPage));
 			CreateLocalizationGroup(viewPage);
@@ -73,7 +90,13 @@ namespace DevExpress.XtraReports.UserDesigner {
 			CreateFontGroup(labelPage);
 			AddButtonGroup(CreatePageGroup(labelPage, XRDesignRibbonPageGroupKind.TextAlignment), justifyCommands);
 			AddLinks(CreatePageGroup(AddContextPage(typeof(XRCharacterCombRibbonPageCategory), typeof(XRCharacterCombDesignContextRibbonPage)), XRDesignRibbonPageGroupKind.CellSize), characterCombCommands);
-			AddLinks(CreatePageGroup(AddContextPage(typeof(XRChartRibbonPageCategory), typeof(XRChartDesignContextRibbonPage)), XRDesignRibbonPageGroupKind.Series), chartCommands);
+			RibbonPage chartPage = AddContextPage(typeof(XRChartRibbonPageCategory), typeof(XRChartDesignContextRibbonPage));
+			AddLinks(CreatePageGroup(chartPage, XRDesignRibbonPageGroupKind.Series), chartCommands);
+			AddLinks(CreatePageGroup(chartPage, XRDesignRibbonPageGroupKind.Appearance), ReportCommand.ChartAppearanceName, ReportCommand.ChartPaletteName);
+			AddLinks(CreatePageGroup(AddContextPage(typeof(XRBarCodeRibbonPageCategory), typeof(XRBarcodeDesignContextRibbonPage)), XRDesignRibbonPageGroupKind.Symbology), ReportCommand.BarCodeSymbology);
+			AddLinks(CreatePageGroup(AddContextPage(typeof(XRShapeRibbonPageCategory), typeof(XRShapeDesignContextRibbonPage)), XRDesignRibbonPageGroupKind.Appearance), ReportCommand.ShapeType);
+			AddLinks(CreatePageGroup(AddContextPage(typeof(XRSparklineRibbonPageCategory), typeof(XRSparklineDesignContextRibbonPage)), XRDesignRibbonPageGroupKind.Sparkline), ReportCommand.SparklineView);
+			AddLinks(CreatePageGroup(AddContextPage(typeof(XRGaugeRibbonPageCategory), typeof(XRGaugeDesignContextRibbonPage)), XRDesignRibbonPageGroupKind.Appearance), ReportCommand.GaugeViewTypeStyle);
 			AddLinks(CreatePageGroup(AddContextPage(typeof(XRPivotGridRibbonPageCategory), typeof(XRPivotGridDesignContextRibbonPage)), XRDesignRibbonPageGroupKind.PivotFields), ReportCommand.PivotGridAddField);
 		}
 		protected void CreateLocalizationGroup(RibbonPage page) {
