@@ -12,6 +12,7 @@ using DevExpress.XtraReports.Design;
 using DevExpress.XtraPrinting.Localization;
 using DevExpress.XtraReports.Localization;
 using DevExpress.Utils.CommonDialogs;
+using DevExpress.XtraReports.UI;
 namespace DevExpress.XtraReports.Design {
 	public class FileNameEditor : UITypeEditor {
 		IOpenFileDialog openFileDialog;

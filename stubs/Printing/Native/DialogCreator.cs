@@ -19,8 +19,12 @@ namespace DevExpress.XtraPrinting.Native {
 			}
 			public string Filter { get { return dialog.Filter; } set { dialog.Filter = value; } }
 			public string FileName { get { return dialog.FileName; } set { dialog.FileName = value; } }
+			public int FilterIndex { get { return dialog.FilterIndex; } set { dialog.FilterIndex = value; } }
 			public Utils.CommonDialogs.Internal.DialogResult ShowDialog() {
 				return (Utils.CommonDialogs.Internal.DialogResult)dialog.ShowDialog();
+			}
+			public Utils.CommonDialogs.Internal.DialogResult ShowDialog(IWin32Window owner) {
+				return (Utils.CommonDialogs.Internal.DialogResult)dialog.ShowDialog(owner);
 			}
 			public void Dispose() {
 				dialog.Dispose();

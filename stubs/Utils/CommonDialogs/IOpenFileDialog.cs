@@ -5,7 +5,7 @@
 using System;
 
 namespace DevExpress.Utils.CommonDialogs {
-	public interface IOpenFileDialog : IDisposable {
+	public partial interface IOpenFileDialog : IDisposable {
 		string Filter { get; set; }
 		string FileName { get; set; }
 		Internal.DialogResult ShowDialog();
