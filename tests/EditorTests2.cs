@@ -61,5 +61,49 @@ namespace Tests {
 				File.Delete(path);
 			}
 		}
+		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
+		// entry shown under the given text.
+		static Action<Control> Pick(string text, List<string> shown) {
+			return control => {
+				using(Form host = new Form()) {
+					host.Controls.Add(control);
+					host.Show();
+					ListBox picker = (ListBox)control;
+					shown.Clear();
+					shown.AddRange(picker.Items.Cast<object>().Select(item => picker.GetItemText(item)));
+					picker.SelectedIndex = shown.IndexOf(text);
+					host.Controls.Remove(control);
+				}
+			};
+		}
+		[Fact]
+		public void ReportSourceEditorCreatesThePickedReportClassAndDisposesTheOldSource() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRSubreport subreport = new XRSubreport() { Name = "subreport" };
+				designer.Report.Bands[0].Controls.Add(subreport);
+				designer.Host.Container.Add(subreport, subreport.Name);
+				GridEditorService grid = new GridEditorService(designer, subreport, "ReportSource");
+				Assert.IsType<ReportSourceEditor>(grid.Editor);
+				List<string> shown = new List<string>();
+				grid.DropDown = Pick(typeof(SourceReport).FullName, shown);
+				SourceReport source = Assert.IsType<SourceReport>(grid.Edit());
+				Assert.Equal("(none)", shown[0]);
+				Assert.Contains(typeof(SourceReport).FullName, shown);
+				Assert.DoesNotContain(typeof(XtraReport).FullName, shown);
+				grid.DropDown = Pick(typeof(SourceReport).FullName, shown);
+				Assert.Same(source, grid.Edit(source));
+				Assert.False(source.IsDisposed);
+				grid.DropDown = Pick("(none)", shown);
+				Assert.Null(grid.Edit(source));
+				Assert.True(source.IsDisposed);
+			}
+		}
+	}
+	public class SourceReport : XtraReport {
+		public bool IsDisposed { get; private set; }
+		protected override void Dispose(bool disposing) {
+			IsDisposed = true;
+			base.Dispose(disposing);
+		}
 	}
 }
