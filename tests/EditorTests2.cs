@@ -98,6 +98,97 @@ namespace Tests {
 				Assert.True(source.IsDisposed);
 			}
 		}
+		static void AddProducts(OpenDesigner designer) {
+			System.Data.DataSet dataSet = new System.Data.DataSet("Shop");
+			System.Data.DataTable products = dataSet.Tables.Add("Products");
+			products.Columns.Add("Name", typeof(string));
+			products.Columns.Add("Price", typeof(decimal));
+			designer.Report.DataSource = dataSet;
+			designer.Report.DataMember = "Products";
+		}
+		static T Find<T>(Form form, string name) where T : Control {
+			return (T)form.Controls.Find(name, true).Single();
+		}
+		[Fact]
+		public void SummaryEditorWrapsTheExpressionInTheRunningFunctionOnOkAndKeepsItOnCancel() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Label.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", "Text", "sumCount([Name])"));
+				GridEditorService grid = new GridEditorService(designer, designer.Label, "Summary");
+				Assert.IsType<XRSummaryUIEditor>(grid.Editor);
+				grid.Dialog = form => {
+					Assert.Equal(SummaryFunc.Count, Find<ComboBox>(form, "functionBox").SelectedItem);
+					Assert.Equal("[Name]", Find<TextBox>(form, "argumentBox").Text);
+					Find<ComboBox>(form, "runningBox").SelectedItem = SummaryRunning.Group;
+					Find<ComboBox>(form, "functionBox").SelectedItem = SummaryFunc.Max;
+					return DialogResult.Cancel;
+				};
+				grid.Edit();
+				Assert.Equal("sumCount([Name])", designer.Label.ExpressionBindings.Single().Expression);
+				Assert.Equal(SummaryRunning.None, designer.Label.Summary.Running);
+				grid.Dialog = form => {
+					Find<ComboBox>(form, "runningBox").SelectedItem = SummaryRunning.Group;
+					Find<ComboBox>(form, "functionBox").SelectedItem = SummaryFunc.Max;
+					Find<CheckBox>(form, "ignoreNullsBox").Checked = true;
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				Assert.Equal("sumMax([Name])", designer.Label.ExpressionBindings.Single().Expression);
+				Assert.Equal(SummaryRunning.Group, designer.Label.Summary.Running);
+				Assert.True(designer.Label.Summary.IgnoreNullValues);
+			}
+		}
+		[Fact]
+		public void SummaryEditorAddsAnExpressionOnlyForARunningSummary() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService grid = new GridEditorService(designer, designer.Label, "Summary");
+				grid.Dialog = form => {
+					Find<TextBox>(form, "argumentBox").Text = "[Price]";
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				Assert.Empty(designer.Label.ExpressionBindings);
+				grid.Dialog = form => {
+					Find<TextBox>(form, "argumentBox").Text = "[Price]";
+					Find<ComboBox>(form, "runningBox").SelectedItem = SummaryRunning.Report;
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				ExpressionBinding text = designer.Label.ExpressionBindings.Single();
+				Assert.Equal("BeforePrint", text.EventName);
+				Assert.Equal("sumSum([Price])", text.Expression);
+			}
+		}
+		[Fact]
+		public void SummaryEditorRebindsTheLabelToThePickedFieldAndAnEmptyFieldUnbindsIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				AddProducts(designer);
+				designer.Label.DataBindings.Add(new XRBinding("Text", null, "Products.Name"));
+				((IDataBindingService)designer.Host.GetService(typeof(IDataBindingService))).ResetMode();
+				GridEditorService grid = new GridEditorService(designer, designer.Label, "Summary");
+				grid.Dialog = form => {
+					ComboBox fields = Find<ComboBox>(form, "fieldNameEditor");
+					Assert.Equal(new[] { "", "Name", "Price" }, fields.Items.Cast<string>());
+					Assert.Equal("Name", fields.SelectedItem);
+					fields.SelectedItem = "Price";
+					Find<ComboBox>(form, "functionBox").SelectedItem = SummaryFunc.Avg;
+					Find<TextBox>(form, "formatBox").Text = "{0:c}";
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				XRBinding binding = designer.Label.DataBindings.Single();
+				Assert.Equal("Products.Price", binding.DataMember);
+				Assert.Equal("Text", binding.PropertyName);
+				Assert.Equal(SummaryFunc.Avg, designer.Label.Summary.Func);
+				Assert.Equal("{0:c}", designer.Label.Summary.FormatString);
+				Assert.Empty(designer.Label.ExpressionBindings);
+				grid.Dialog = form => {
+					Find<ComboBox>(form, "fieldNameEditor").SelectedItem = "";
+					return DialogResult.OK;
+				};
+				grid.Edit();
+				Assert.Empty(designer.Label.DataBindings);
+			}
+		}
 	}
 	public class SourceReport : XtraReport {
 		public bool IsDisposed { get; private set; }

@@ -5,6 +5,7 @@ namespace DevExpress.XtraReports.UI {
 	public enum DataBindingMode {
 		Bindings,
 		Expressions,
-		ExpressionsAdvanced
+		ExpressionsAdvanced,
+		DataBindings = Bindings
 	}
 }
