@@ -61,6 +61,22 @@ namespace Tests {
 				File.Delete(path);
 			}
 		}
+		[Fact]
+		public void PdfFileEditorTellsOfAFileThatIsGoneAndClearsTheSource() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRPdfContent pdf = AddPdfContent(designer);
+				GridEditorService grid = new GridEditorService(designer, pdf, "Source");
+				PickFile(grid.Editor, Path.Combine(Path.GetTempPath(), "editor-tests-2-missing.pdf"));
+				Form designForm = (Form)designer.Tool.DesignForm;
+				string caption = null;
+				GridEditorService.DriveModal<Form>(form => {
+					caption = form.Text;
+					return DialogResult.OK;
+				}, form => form != designForm);
+				Assert.Null(grid.Edit(new byte[] { 1 }));
+				Assert.Equal(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.Msg_Error), caption);
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {
