@@ -77,6 +77,59 @@ namespace Tests {
 				Assert.Equal(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.Msg_Error), caption);
 			}
 		}
+		[Fact]
+		public void ImageSourceEditorLoadsTheChosenImageAndTellsOfSvgTagsItCannotDraw() {
+			string png = Path.Combine(Path.GetTempPath(), "editor-tests-2.png");
+			string svg = Path.Combine(Path.GetTempPath(), "editor-tests-2.svg");
+			using(System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(3, 2))
+				bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+			File.WriteAllText(svg, "<svg xmlns='http://www.w3.org/2000/svg' width='4' height='4'><rect width='4' height='4'/><foreignObject/><blink/></svg>");
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					XRPictureBox picture = new XRPictureBox() { Name = "picture" };
+					designer.Report.Bands[0].Controls.Add(picture);
+					designer.Host.Container.Add(picture, picture.Name);
+					GridEditorService grid = new GridEditorService(designer, picture, "ImageSource");
+					Assert.IsType<ImageSourceEditor>(grid.Editor);
+					PickFile(grid.Editor, png);
+					DevExpress.XtraPrinting.Drawing.ImageSource image = Assert.IsType<DevExpress.XtraPrinting.Drawing.ImageSource>(grid.Edit());
+					Assert.Equal(new System.Drawing.Size(3, 2), image.Image.Size);
+					PickFile(grid.Editor, svg);
+					Form designForm = (Form)designer.Tool.DesignForm;
+					string caption = null;
+					GridEditorService.DriveModal<Form>(form => {
+						caption = form.Text;
+						return DialogResult.OK;
+					}, form => form != designForm);
+					Assert.True(Assert.IsType<DevExpress.XtraPrinting.Drawing.ImageSource>(grid.Edit(image)).HasSvgImage);
+					Assert.Equal(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.MsgInformationCaption), caption);
+				}
+			} finally {
+				File.Delete(png);
+				File.Delete(svg);
+			}
+		}
+		[Fact]
+		public void CrossTabCellInplaceEditorStartsFromTheCellsTextAndWritesTheEditOnlyOnCommit() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DevExpress.XtraReports.UI.CrossTab.XRCrossTabCell cell = new DevExpress.XtraReports.UI.CrossTab.XRCrossTabCell() { Name = "cell", Text = "Total" };
+				designer.Report.Bands[0].Controls.Add(cell);
+				designer.Host.Container.Add(cell, cell.Name);
+				InplaceCrossTabCellEditor editor = new InplaceCrossTabCellEditor(designer.Host, cell, null, true);
+				TextBox box = Assert.IsType<TextBox>(editor.Control);
+				Assert.Equal("Total", box.Text);
+				Assert.Equal("Total", editor.SelectedText);
+				editor.SelectedText = "Sum";
+				editor.Close(false);
+				Assert.Equal("Total", cell.Text);
+				editor = new InplaceCrossTabCellEditor(designer.Host, cell, "G", false);
+				Assert.Equal(1, editor.SelectionStart);
+				editor.SelectedText = "rand total";
+				editor.Close(true);
+				Assert.Equal("Grand total", cell.Text);
+				Assert.True(box.IsDisposed);
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {

@@ -6,7 +6,7 @@ using System.Drawing;
 namespace DevExpress.XtraPrinting.Drawing {
 	public partial class ImageSource {
 		public static bool IsNullOrEmpty(ImageSource imageSource) {
-			return imageSource == null || imageSource.Image == null;
+			return imageSource == null || imageSource.Image == null && imageSource.SvgImage == null;
 		}
 	}
 }
