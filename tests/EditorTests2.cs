@@ -130,6 +130,49 @@ namespace Tests {
 				Assert.True(box.IsDisposed);
 			}
 		}
+		// Shows the field-name picker the editor gives in a form, as the property grid does, and
+		// picks the field shown under the given data member.
+		static Action<Control> PickField(string dataMember, List<string> shown) {
+			return picker => {
+				using(Form host = new Form()) {
+					host.Controls.Add(picker);
+					host.Show();
+					TreeView tree = (TreeView)picker.Controls.Find("treeView", true).Single();
+					shown.Clear();
+					foreach(TreeNode node in tree.Nodes)
+						shown.AddRange(new[] { node.Name }.Concat(node.Nodes.Cast<TreeNode>().Select(child => child.Name)));
+					tree.SelectedNode = tree.Nodes.Find(dataMember, true).Single();
+					host.Controls.Remove(picker);
+				}
+			};
+		}
+		[Fact]
+		public void HierarchyEditorsOfferTheFieldsOfTheReportsRowsButTheOthersFieldAndItsChildLists() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				AddProducts(designer);
+				System.Data.DataSet dataSet = (System.Data.DataSet)designer.Report.DataSource;
+				System.Data.DataTable parts = dataSet.Tables.Add("Parts");
+				parts.Columns.Add("Product", typeof(string));
+				dataSet.Relations.Add("ProductParts", dataSet.Tables["Products"].Columns["Name"], parts.Columns["Product"]);
+				HierarchyPrintOptions options = ((DetailBand)designer.Report.Bands[0]).HierarchyPrintOptions;
+				options.ParentFieldName = "Price";
+				List<string> shown = new List<string>();
+				GridEditorService key = new GridEditorService(designer, options, "KeyFieldName");
+				Assert.IsType<HierarchyPrintOptionsKeyFieldNameEditor>(key.Editor);
+				key.DropDown = PickField("Products.Name", shown);
+				Assert.Equal("Name", key.Edit());
+				Assert.Equal(new[] { "Products", "Products.Name" }, shown);
+				options.KeyFieldName = "Name";
+				GridEditorService parent = new GridEditorService(designer, options, "ParentFieldName");
+				parent.DropDown = PickField("Products.Price", shown);
+				Assert.Equal("Price", parent.Edit());
+				Assert.Equal(new[] { "Products", "Products.Price" }, shown);
+				GridEditorService childList = new GridEditorService(designer, options, "ChildListFieldName");
+				childList.DropDown = PickField("Products.ProductParts", shown);
+				Assert.Equal("ProductParts", childList.Edit());
+				Assert.Equal(new[] { "Products", "Products.ProductParts" }, shown);
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {

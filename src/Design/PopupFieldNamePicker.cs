@@ -1,7 +1,8 @@
 /*
- * Drop-down tree of a data source's lists and fields. Start builds the nodes for a data source and
- * marks the current field; picking a field closes the drop-down, and EndFieldNamePicker returns
- * its name relative to the data member the picker was started with.
+ * Drop-down tree of a data source's lists and fields. Start builds the nodes for a data source,
+ * rooted at the list of the data member when the source has it, and marks the current field;
+ * picking a field, or a list left without fields under the top node, closes the drop-down, and
+ * EndFieldNamePicker returns its name relative to the data member the picker was started with.
  */
 using System;
 using System.Collections;
@@ -59,7 +60,7 @@ namespace DevExpress.XtraReports.Design {
 			if(dataSource != null) {
 				FieldNode root = new FieldNode(nextId++, GetDataSourceName(dataSource), string.Empty, true, true);
 				AddChildNodes(root, dataSource, new PropertyDescriptor[0], 0);
-				nodes.Add(root);
+				nodes.Add(FindListNode(root, this.dataMember) ?? root);
 			}
 			if(Visible)
 				FillTree();
@@ -72,6 +73,19 @@ namespace DevExpress.XtraReports.Design {
 			pickedDataMember = null;
 			editorService = null;
 			return result;
+		}
+		static FieldNode FindListNode(FieldNode node, string dataMember) {
+			if(dataMember.Length == 0)
+				return null;
+			foreach(FieldNode child in node.Children) {
+				if(!child.IsList)
+					continue;
+				if(child.DataMember == dataMember)
+					return child;
+				if(dataMember.StartsWith(child.DataMember + "."))
+					return FindListNode(child, dataMember);
+			}
+			return null;
 		}
 		static string Combine(string dataMember, string fieldName) {
 			if(string.IsNullOrEmpty(fieldName))
@@ -131,7 +145,7 @@ namespace DevExpress.XtraReports.Design {
 		}
 		void OnAfterSelect(object sender, TreeViewEventArgs e) {
 			FieldNode node = e.Node != null ? e.Node.Tag as FieldNode : null;
-			if(loading || node == null || node.IsList || node.IsDataSourceNode)
+			if(loading || node == null || node.IsDataSourceNode || node.IsList && (e.Node.Parent == null || node.ChildNodes.Count > 0))
 				return;
 			pickedDataMember = node.DataMember;
 			FieldNameSelected = true;
