@@ -173,6 +173,29 @@ namespace Tests {
 				Assert.Equal(new[] { "Products", "Products.ProductParts" }, shown);
 			}
 		}
+		[Fact]
+		public void CrossTabDataMemberAndFieldNameEditorsPickFromTheCrossTabsData() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				AddProducts(designer);
+				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab", DataSource = designer.Report.DataSource };
+				DevExpress.XtraReports.UI.CrossTab.CrossTabRowField rowField = new DevExpress.XtraReports.UI.CrossTab.CrossTabRowField() { FieldName = "Name" };
+				crossTab.RowFields.Add(rowField);
+				designer.Report.Bands[0].Controls.Add(crossTab);
+				designer.Host.Container.Add(crossTab, crossTab.Name);
+				GridEditorService dataMember = new GridEditorService(designer, crossTab, "DataMember");
+				Assert.IsType<DataContainerDataMemberEditor>(dataMember.Editor);
+				List<string> shown = new List<string>();
+				dataMember.DropDown = Pick("Products", shown);
+				crossTab.DataMember = (string)dataMember.Edit();
+				Assert.Equal("Products", crossTab.DataMember);
+				((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).SetSelectedComponents(new[] { crossTab });
+				GridEditorService fieldName = new GridEditorService(designer, rowField, "FieldName");
+				Assert.IsType<CrossTabFieldNameEditor>(fieldName.Editor);
+				fieldName.DropDown = PickField("Products.Price", shown);
+				Assert.Equal("Price", fieldName.Edit());
+				Assert.Equal(new[] { "Products", "Products.Name", "Products.Price" }, shown);
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {
