@@ -196,6 +196,24 @@ namespace Tests {
 				Assert.Equal(new[] { "Products", "Products.Name", "Products.Price" }, shown);
 			}
 		}
+		[Fact]
+		public void ImageEditorNameEditorListsTheImageEditorsAndReturnsTheChosenOne() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRPictureBox picture = new XRPictureBox() { Name = "picture" };
+				designer.Report.Bands[0].Controls.Add(picture);
+				designer.Host.Container.Add(picture, picture.Name);
+				picture.EditOptions.Enabled = true;
+				GridEditorService grid = new GridEditorService(designer, picture.EditOptions, "EditorName");
+				Assert.IsType<EditorNameImageEditor>(grid.Editor);
+				grid.DropDown = control => {
+					ListBox editors = control.Controls.OfType<ListBox>().Single();
+					editors.SelectedIndex = 1;
+					typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(editors, new object[] { new PreviewKeyDownEventArgs(Keys.Return) });
+				};
+				Assert.Equal("Signature", grid.Edit("Image"));
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {

@@ -10,6 +10,6 @@ namespace DevExpress.XtraReports.UI {
 	public partial class EditOptions {
 		public bool Enabled { get; set; }
 		[Editor("DevExpress.XtraReports.Design.EditorNameTextEditor, Designer", typeof(UITypeEditor))]
-		public string EditorName { get; set; } = string.Empty;
+		public virtual string EditorName { get; set; } = string.Empty;
 	}
 }
