@@ -214,6 +214,22 @@ namespace Tests {
 				Assert.Equal("Signature", grid.Edit("Image"));
 			}
 		}
+		[Fact]
+		public void AdditionalRecipientsEditorAddsARecipientInItsOwnTitledDialog() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DevExpress.XtraPrinting.EmailOptions email = designer.Report.ExportOptions.Email;
+				GridEditorService grid = new GridEditorService(designer, email, "AdditionalRecipients");
+				Assert.IsType<AdditionalRecipientsCollectionEditor>(grid.Editor);
+				grid.Dialog = form => {
+					Assert.Equal("Additional Recipients Collection Editor", form.Text);
+					Assert.Equal(new System.Drawing.Size(650, 386), form.ClientSize);
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.OK;
+				};
+				Assert.Same(email.AdditionalRecipients, grid.Edit());
+				Assert.IsType<DevExpress.XtraPrinting.Recipient>(Assert.Single(email.AdditionalRecipients));
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {
