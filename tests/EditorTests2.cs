@@ -230,6 +230,19 @@ namespace Tests {
 				Assert.IsType<DevExpress.XtraPrinting.Recipient>(Assert.Single(email.AdditionalRecipients));
 			}
 		}
+		[Fact]
+		public void XmlDataAndStyleSheetPathEditorsReturnThePickedFileOrKeepThePathOnCancel() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService xml = new GridEditorService(designer, designer.Report, "XmlDataPath");
+				Assert.IsType<XmlFileNameEditor>(xml.Editor);
+				PickFile(xml.Editor, "/data/shop.xml");
+				Assert.Equal("/data/shop.xml", xml.Edit());
+				GridEditorService styleSheet = new GridEditorService(designer, designer.Report, "StyleSheetPath");
+				Assert.IsType<StyleSheetFileNameEditor>(styleSheet.Editor);
+				PickFile(styleSheet.Editor, null);
+				Assert.Equal("/styles/old.repss", styleSheet.Edit("/styles/old.repss"));
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {
