@@ -243,6 +243,22 @@ namespace Tests {
 				Assert.Equal("/styles/old.repss", styleSheet.Edit("/styles/old.repss"));
 			}
 		}
+		[Fact]
+		public void BindingFormatStringEditorIsOfferedOnlyForABoundBindingAndReturnsThePickedFormat() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DataBinding binding = new DataBinding();
+				GridEditorService grid = new GridEditorService(designer, binding, "FormatString");
+				Assert.IsType<DataBindingFormatStringEditor>(grid.Editor);
+				Assert.Equal(System.Drawing.Design.UITypeEditorEditStyle.None, grid.Editor.GetEditStyle(grid));
+				binding.DataMember = "Products.Price";
+				Assert.Equal(System.Drawing.Design.UITypeEditorEditStyle.Modal, grid.Editor.GetEditStyle(grid));
+				grid.Dialog = form => {
+					((ListBox)form.Controls.Find("formatList", true).Single()).SelectedItem = "{0:n2}";
+					return DialogResult.OK;
+				};
+				Assert.Equal("{0:n2}", grid.Edit());
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {
