@@ -259,6 +259,19 @@ namespace Tests {
 				Assert.Equal("{0:n2}", grid.Edit());
 			}
 		}
+		[Fact]
+		public void ImageFileDialogsStartOnAllImageFilesWithSvgOnlyWhereTheEditorTakesIt() {
+			MethodInfo initialize = typeof(FileNameEditor).GetMethod("InitializeDialog", BindingFlags.NonPublic | BindingFlags.Instance);
+			foreach(FileNameEditor editor in new FileNameEditor[] { new ImageSourceEditor(), new ImageEditor() }) {
+				PickedFile dialog = new PickedFile(null);
+				initialize.Invoke(editor, new object[] { dialog });
+				string[] parts = dialog.Filter.Split('|');
+				string selected = parts[(dialog.FilterIndex - 1) * 2];
+				Assert.StartsWith("All image files", selected);
+				Assert.Equal(editor is ImageSourceEditor, parts[(dialog.FilterIndex - 1) * 2 + 1].Contains("*.svg"));
+				Assert.Equal("All files (*.*)", parts[parts.Length - 2]);
+			}
+		}
 		// Shows the drop-down the editor gives in a form, as the property grid does, and picks the
 		// entry shown under the given text.
 		static Action<Control> Pick(string text, List<string> shown) {
