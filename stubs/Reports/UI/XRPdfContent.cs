@@ -3,10 +3,12 @@
  * named by a URL. Its designer is the project's XRPdfContentDesigner.
  */
 using System.ComponentModel;
+using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRPdfContentDesigner, Designer")]
 	public partial class XRPdfContent : XRControl {
+		[Editor("DevExpress.XtraReports.Design.PdfFileEditor, Designer", typeof(UITypeEditor))]
 		public byte[] Source { get; set; }
 		[DefaultValue("")]
 		public string SourceUrl { get; set; } = string.Empty;

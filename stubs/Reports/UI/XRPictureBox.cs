@@ -1,10 +1,11 @@
 /*
  * Stand-in for the reporting engine's picture control: an image given directly or by URL, and how
- * it fills the control; in auto-size mode the control takes the image's size. Its designer is
+ * it fills the control, picked by the project's image source editor; in auto-size mode the control takes the image's size. Its designer is
  * the project's XRPictureBoxDesigner.
  */
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Design;
 using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraPrinting;
 
@@ -12,6 +13,7 @@ namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRPictureBoxDesigner, Designer")]
 	public partial class XRPictureBox : XRControl {
 		ImageSizeMode sizing;
+		[Editor("DevExpress.XtraReports.Design.ImageSourceEditor, Designer", typeof(UITypeEditor))]
 		public ImageSource ImageSource { get; set; }
 		[DefaultValue("")]
 		public string ImageUrl { get; set; } = string.Empty;
