@@ -3,10 +3,12 @@
  * report, its source. Its designer is the project's SubreportDesignerBase.
  */
 using System.ComponentModel;
+using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.SubreportDesignerBase, Designer")]
 	public partial class SubreportBase : XRControl {
+		[Editor("DevExpress.XtraReports.Design.ReportSourceEditor, Designer", typeof(UITypeEditor))]
 		public XtraReport ReportSource { get; set; }
 	}
 }

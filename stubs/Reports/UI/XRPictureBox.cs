@@ -1,7 +1,7 @@
 /*
- * Stand-in for the reporting engine's picture control: an image given directly or by URL, and how
- * it fills the control, picked by the project's image source editor; in auto-size mode the control takes the image's size. Its designer is
- * the project's XRPictureBoxDesigner.
+ * Stand-in for the reporting engine's picture control: an image given directly (picked by the
+ * project's image source editor) or by URL, and how it fills the control; in auto-size mode the
+ * control takes the image's size. Its designer is the project's XRPictureBoxDesigner.
  */
 using System.ComponentModel;
 using System.Drawing;

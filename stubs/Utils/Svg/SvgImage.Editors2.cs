@@ -9,7 +9,7 @@ namespace DevExpress.Utils.Svg {
 		static readonly HashSet<string> knownTags = new HashSet<string> { "svg", "g", "path", "rect", "circle", "ellipse", "line", "polyline", "polygon",
 			"text", "tspan", "defs", "style", "title", "desc", "use", "symbol", "linearGradient", "radialGradient", "stop", "clipPath", "image", "metadata" };
 		public IEnumerable<string> UnknownTags {
-			get { return document.Descendants().Select(element => element.Name.LocalName).Where(name => !knownTags.Contains(name)).ToArray(); }
+			get { return styles.Concat(elements.SelectMany(element => element.DescendantsAndSelf())).Select(element => element.Name.LocalName).Where(name => !knownTags.Contains(name)).ToArray(); }
 		}
 	}
 }
