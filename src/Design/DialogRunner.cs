@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System;
 
 namespace DevExpress.XtraReports.Design {
-	public static class DialogRunner {
+	public static partial class DialogRunner {
 		public static DialogResult ShowDialog(Form form) {
 			return form.ShowDialog();
 		}

@@ -1,15 +1,17 @@
 /*
  * The designer services the root designer adds to the host besides the command ones: the report's
- * data-binding mode, the focused-control dispatch and the idle relay. While the designer is open,
- * each idle moment hands the focused control to the dispatch, so the commands follow the panel
- * that has the focus. The active report, which gets new bands, is the one that holds the selection,
- * and the host tells whether it is still loading.
+ * data-binding mode, the focused-control dispatch and the idle relay; and the report gallery's
+ * commands. While the designer is open, each idle moment hands the focused control to the
+ * dispatch, so the commands follow the panel that has the focus. The active report, which gets
+ * new bands, is the one that holds the selection, and the host tells whether it is still loading.
  */
 using System;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel.DesignService;
 using DevExpress.XtraEditors;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.ReportGallery;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
 
@@ -40,6 +42,8 @@ namespace DevExpress.XtraReports.Design {
 			idleService.Idle += OnIdle;
 			idleService.SetEnabled(true);
 			fDesignerHost.AddService(typeof(IIdleService), idleService);
+			GalleryCommandExecutor galleryExecutor = new GalleryCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(galleryExecutor, galleryExecutor.OnCommandStatus, true, GalleryCommands.AllCommands);
 		}
 		void OnIdle(object sender, EventArgs e) {
 			focusedControlService.HandleFocusedControl(fDesignerHost);

@@ -114,7 +114,7 @@ namespace DevExpress.XtraReports.Design.DragDrop {
         }
         private Rectangle GetBandClipBounds()
         {
-            return Rectangle.Union(ViewInfoServ.BandViewInfos.First().Bounds, ViewInfoServ.BandViewInfos.Last().Bounds);
+            return Rectangle.Round(RectangleF.Union(ViewInfoServ.BandViewInfos.First().Bounds, ViewInfoServ.BandViewInfos.Last().Bounds));
         }
         void AddReplacePositions(List<BandViewInfo> viewInfos)
         {

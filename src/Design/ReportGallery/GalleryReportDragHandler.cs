@@ -27,7 +27,7 @@ namespace DevExpress.XtraReports.Design.ReportGallery {
 			}
 			if(LockService.GetInstance(Host).CanChangeComponent((XRControl)Host.RootComponent)) {
 				BandViewInfo[] viewInfos = BandViewSvc.ViewInfos;
-				Rectangle r = Rectangle.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds);
+				Rectangle r = Rectangle.Round(RectangleF.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds));
 				DrawActionInfo(new ActionInfo(r));
 				e.Effect = DragDropEffects.Copy;
 			}

@@ -8,7 +8,7 @@ using System.Drawing;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design.View {
-	public class BandViewInfo {
+	public partial class BandViewInfo {
 		const float ButtonSize = 11;
 		const float SideHitTestSize = 2;
 		public BandViewInfo(Band band, RectangleF captionBounds, RectangleF bandBounds) {

@@ -24,8 +24,9 @@ namespace DevExpress.XtraReports.ReportGallery {
 		}
 		static XElement WriteComponent(IComponent component) {
 			XElement element = new XElement("Component", new XAttribute("Type", component.GetType().AssemblyQualifiedName));
-			if(component.Site != null)
-				element.Add(new XAttribute("Name", component.Site.Name));
+			string name = component.Site != null ? component.Site.Name : TypeDescriptor.GetProperties(component)["Name"]?.GetValue(component) as string;
+			if(name != null)
+				element.Add(new XAttribute("Name", name));
 			foreach(PropertyDescriptor property in TypeDescriptor.GetProperties(component)) {
 				if(property.IsReadOnly || !property.IsBrowsable || property.Name == "Name")
 					continue;
@@ -53,10 +54,11 @@ namespace DevExpress.XtraReports.ReportGallery {
 					property.SetValue(component, property.Converter.ConvertFromInvariantString((string)propertyElement.Attribute("Value")));
 			}
 			string name = (string)element.Attribute("Name");
+			PropertyDescriptor nameProperty = properties["Name"];
+			if(name != null && nameProperty != null && !nameProperty.IsReadOnly)
+				nameProperty.SetValue(component, name);
 			XRControl control = component as XRControl;
 			if(control != null) {
-				if(name != null)
-					control.Name = name;
 				foreach(XElement childElement in element.Elements("Component"))
 					((XRControl)ReadComponent(childElement)).Parent = control;
 			}

@@ -11,9 +11,10 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using DevExpress.DataAccess;
+using DevExpress.XtraReports.ReportGallery;
 using DevExpress.XtraReports.UI;
 
-namespace DevExpress.XtraReports.ReportGallery {
+namespace DevExpress.XtraReports.Extensions {
 	public partial class ReportGalleryExtension {
 		static readonly XmlSerializer stateSerializer = new XmlSerializer(typeof(GalleryState));
 		static ReportGalleryExtension instance;
@@ -92,6 +93,8 @@ namespace DevExpress.XtraReports.ReportGallery {
 				return "Control";
 			if(components.All(x => x is IDataComponent))
 				return "Component";
+			if(components.All(x => x is XRControlStyle))
+				return "Style";
 			return null;
 		}
 		public object CreateComponent(GalleryItem item) {
