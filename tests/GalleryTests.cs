@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
@@ -62,6 +63,23 @@ namespace Tests {
 				Assert.Same(header.Controls[0], designer.Host.Container.Components["caption"]);
 				Assert.Equal(60, designer.Report.Bands[BandKind.Detail].HeightF);
 				Assert.Empty(layout.Bands);
+			}
+		}
+		[Fact]
+		public void CommandsLimitedForAFocusedPanelComeBackWhenTheFocusLeavesIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				bool galleryFocused = true;
+				designer.Host.GetService<IFocusedControlService>().RegisterHandler(() => galleryFocused, x => new CommandAdjuster().AdjustGalleryCommands(x), "gallery");
+				MenuCommand collapseAll = designer.Panel.GetService<IMenuCommandService>().FindCommand(BandCommands.CollapseAll);
+				Application.RaiseIdle(EventArgs.Empty);
+				Assert.False(collapseAll.Enabled);
+				collapseAll.Invoke();
+				Assert.True(designer.Report.Bands[0].Expanded);
+				galleryFocused = false;
+				Application.RaiseIdle(EventArgs.Empty);
+				Assert.True(collapseAll.Enabled);
+				collapseAll.Invoke();
+				Assert.False(designer.Report.Bands[0].Expanded);
 			}
 		}
 	}

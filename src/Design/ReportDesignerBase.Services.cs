@@ -2,8 +2,9 @@
  * The designer services the root designer adds to the host besides the command ones: the report's
  * data-binding mode, the focused-control dispatch and the idle relay; and the report gallery's
  * commands. While the designer is open, each idle moment hands the focused control to the
- * dispatch, so the commands follow the panel that has the focus. The active report, which gets
- * new bands, is the one that holds the selection, and the host tells whether it is still loading.
+ * dispatch, so the commands follow the panel that has the focus, and all the designer's commands
+ * come back once no panel that limits them has it. The active report, which gets new bands, is the
+ * one that holds the selection, and the host tells whether it is still loading.
  */
 using System;
 using System.ComponentModel.Design;
@@ -37,6 +38,7 @@ namespace DevExpress.XtraReports.Design {
 		void AddDesignServices() {
 			fDesignerHost.AddService(typeof(IDataBindingService), new DataBindingService(Report, DataBindingMode.Expressions));
 			focusedControlService = new FocusedControlService();
+			focusedControlService.RegisterDefaultHandler(x => new CommandAdjuster().AdjustDesignerCommands(x));
 			fDesignerHost.AddService(typeof(IFocusedControlService), focusedControlService);
 			idleService = new IdleService();
 			idleService.Idle += OnIdle;
