@@ -82,5 +82,26 @@ namespace Tests {
 				Assert.False(designer.Report.Bands[0].Expanded);
 			}
 		}
+		[Fact]
+		public void NewControlsGoToTheControlUnderTheDragStartOrElseUpFromTheSelectionToAControlThatTakesThem() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				PageHeaderBand header = new PageHeaderBand() { Name = "header", HeightF = 50 };
+				designer.Report.Bands.Add(header);
+				designer.Host.Container.Add(header, "header");
+				ISelectionService selection = designer.Host.GetService<ISelectionService>();
+				selection.SetSelectedComponents(new[] { designer.Label });
+				Assert.Same(designer.Report.Bands[BandKind.Detail], ParentSearchHelper.FindParent(designer.Report, typeof(XRLabel), designer.Host));
+				selection.SetSelectedComponents(new[] { header });
+				Assert.Same(header, ParentSearchHelper.FindParent(designer.Report, typeof(XRLabel), designer.Host));
+				Assert.Same(designer.Report.Bands[BandKind.Detail], ParentSearchHelper.FindParent(designer.Report, typeof(DetailBand), designer.Host));
+				selection.SetSelectedComponents(new[] { designer.Label });
+				IBandViewInfoService view = designer.Host.GetService<IBandViewInfoService>();
+				view.View.Update();
+				RectangleF headerBounds = view.ViewInfos.Single(x => x.Band == header).BandBounds;
+				Point start = view.View.PointToScreen(Point.Round(new PointF(headerBounds.X + 5, headerBounds.Y + 5)));
+				designer.Host.GetService<CapturePaintService>().DragBounds = new RectangleF(start, new SizeF(20, 20));
+				Assert.Same(header, ParentSearchHelper.FindParent(designer.Report, typeof(XRLabel), designer.Host));
+			}
+		}
 	}
 }
