@@ -12,6 +12,7 @@ using DevExpress.XtraPrinting.BarCode.Native;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.Sparkline;
 using DevExpress.Data.Browsing;
+using DevExpress.XtraReports.UI.CrossTab;
 using DevExpress.Utils.Frames;
 using DevExpress.XtraPrinting.Native;
 using System.Drawing.Printing;
@@ -73,8 +74,12 @@ namespace Tests {
 		public void DesignPanelRunsAReportCommandWithItsArguments() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				designer.Report.LocalizationItems.Add(new LocalizationItem(designer.Label, "de", "Text", "Hallo"));
+				List<string> changes = new List<string>();
+				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (sender, e) => changes.Add(e.Component + "." + e.Member?.Name);
 				designer.Panel.ExecCommand(ReportCommand.Language, new object[] { "de" });
 				Assert.Equal("Hallo", designer.Label.Text);
+				Assert.Equal(new[] { designer.Report + ".XRLanguage" }, changes);
+				Assert.Equal("de", TypeDescriptor.GetProperties(designer.Report)["XRLanguage"].GetValue(designer.Report));
 				designer.Panel.ExecCommand(ReportCommand.Language);
 				Assert.Equal("Hello", designer.Label.Text);
 			}
@@ -251,6 +256,11 @@ namespace Tests {
 				Invoke(designer, TableCommands.ConvertToLabels);
 				Assert.Equal(6, Selection(designer).OfType<XRLabel>().Count());
 				Assert.Null(table.Parent);
+				XRTable other = AddTable(designer, 1, 2);
+				Select(designer, other.Rows[0].Cells[1]);
+				Invoke(designer, TableCommands.DeleteTable);
+				Assert.Null(other.Parent);
+				Assert.Null(other.Rows[0].Cells[1].Site);
 			}
 		}
 			[Fact]
@@ -298,6 +308,10 @@ namespace Tests {
 				Invoke(designer, ReportExplorerCommands.PurgeStyles);
 				Assert.Equal(new[] { "blue" }, designer.Report.StyleSheet.Select(item => item.Name));
 				Assert.Null(style.Site);
+				Select(designer, designer.Report.StyleSheet[0]);
+				Invoke(designer, ReportExplorerCommands.DeleteStyle);
+				Assert.Empty(designer.Report.StyleSheet);
+				Assert.Equal(string.Empty, designer.Label.StyleName);
 			}
 		}
 		[Fact]
@@ -314,6 +328,10 @@ namespace Tests {
 				Assert.Equal(new object[] { designer.Label }, Selection(designer));
 				Invoke(designer, ReportExplorerCommands.PurgeFormattingRules);
 				Assert.Equal(new[] { rule }, designer.Report.FormattingRuleSheet);
+				Select(designer, rule);
+				Invoke(designer, ReportExplorerCommands.DeleteFormattingRule);
+				Assert.Empty(designer.Report.FormattingRuleSheet);
+				Assert.Empty(designer.Label.FormattingRules);
 			}
 		}
 			[Fact]
@@ -375,6 +393,40 @@ namespace Tests {
 				XRTable table = Assert.IsType<XRTable>(Selection(designer).Single());
 				Assert.Equal(new[] { "Name", "Price" }, table.Rows.FirstRow.Cells.Select(cell => cell.Text));
 				Assert.NotNull(table.Rows.FirstRow.Cells[1].Site);
+			}
+		}
+			[Fact]
+		public void CrossTabCellDeletionRemovesTheFieldsBehindCellsOfOneKind() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRCrossTab crossTab = AddControl(designer, new XRCrossTab());
+				CrossTabDataField price = new CrossTabDataField() { FieldName = "Price" }, count = new CrossTabDataField() { FieldName = "Count" };
+				CrossTabRowField product = new CrossTabRowField() { FieldName = "Product" };
+				crossTab.DataFields.Add(price);
+				crossTab.DataFields.Add(count);
+				crossTab.RowFields.Add(product);
+				XRCrossTabCell priceCell = new XRCrossTabCell() { Field = price }, countCell = new XRCrossTabCell() { Field = count }, productCell = new XRCrossTabCell() { Field = product };
+				crossTab.Controls.AddRange(new XRControl[] { priceCell, countCell, productCell });
+				CrossTabCommandHelper helper = new CrossTabCommandHelper(priceCell);
+				Assert.False(helper.CanDeleteCells(new[] { priceCell, productCell }));
+				Assert.True(helper.CanDeleteCells(new[] { priceCell, countCell }));
+				Assert.True(helper.DeleteCells(new[] { priceCell }));
+				Assert.Equal(new[] { count }, crossTab.DataFields);
+				Assert.Equal(new[] { product }, crossTab.RowFields);
+			}
+		}
+			[Fact]
+		public void DeleteLeavesTheReportAndLockedControlsAndSelectsTheParent() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRLabel locked = AddControl(designer, new XRLabel() { LockedInUserDesigner = true });
+				Band detail = locked.Band;
+				MenuCommand delete = FindCommand(designer, StandardCommands.Delete);
+				Select(designer, designer.Report, locked);
+				Assert.False(delete.Enabled);
+				Select(designer, designer.Label, locked);
+				delete.Invoke();
+				Assert.Equal(new XRControl[] { locked }, detail.Controls);
+				Assert.Null(designer.Label.Site);
+				Assert.Equal(new object[] { detail }, Selection(designer));
 			}
 		}
 	}

@@ -1,9 +1,10 @@
 /*
  * The scrolling panel of the report's design view. It paints the bands under their captions with
- * their controls, the selection and the drag feedback. Mouse events go to the mouse target of the
- * control under the pointer (of a band near its bottom edge); a drag from an empty band area
- * selects the controls its rectangle touches; drags over the panel go to the handler the
- * IDragDropService gives; a band's height follows the pointer while it is being sized.
+ * their controls, the cross-band lines and boxes, the selection and the drag feedback. Mouse
+ * events go to the mouse target of the control under the pointer (of a band near its bottom
+ * edge); a drag from an empty band area selects the controls its rectangle touches; drags over the
+ * panel go to the handler the IDragDropService gives; a band's height follows the pointer while it
+ * is being sized.
  */
 using System;
 using System.Collections;
@@ -13,6 +14,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using DevExpress.Utils.Drawing;
 using DevExpress.XtraReports.Design.Adapters;
 using DevExpress.XtraReports.Design.MouseTargets;
 using DevExpress.XtraReports.Design.View;
@@ -28,6 +30,7 @@ namespace DevExpress.XtraReports.Design {
 		IMouseTarget hoverTarget;
 		Point? rubberBandStart;
 		SelectionItemBase[] selectionItems;
+		readonly BandCaptionPainter captionPainter = new BandCaptionPainter();
 		BandViewInfo sizingViewInfo;
 		Point sizingPoint;
 
@@ -44,7 +47,7 @@ namespace DevExpress.XtraReports.Design {
 				BandViewInfo[] viewInfos = frame.BandViewInfos;
 				if(viewInfos.Length == 0)
 					return Rectangle.Empty;
-				return Rectangle.Round(RectangleF.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds));
+				return Rectangle.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds);
 			}
 		}
 		public RectangleF ClientToScreen(RectangleF rect) {
@@ -265,14 +268,11 @@ namespace DevExpress.XtraReports.Design {
 			Graphics graphics = e.Graphics;
 			ISelectionService selectionService = SelectionService;
 			foreach(BandViewInfo viewInfo in frame.BandViewInfos) {
-				Rectangle caption = Rectangle.Round(viewInfo.CaptionBounds);
-				graphics.FillRectangle(SystemBrushes.Control, caption);
-				graphics.DrawRectangle(SystemPens.ControlDark, caption);
 				IDesignFrame designFrame = host.GetDesigner(viewInfo.Band) as IDesignFrame;
 				string text = designFrame != null ? designFrame.Text : viewInfo.Band.Name;
-				TextRenderer.DrawText(graphics, (viewInfo.Expanded ? "- " : "+ ") + text, Font, caption, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-				if(selectionService != null && selectionService.GetComponentSelected(viewInfo.Band))
-					DrawSelection(graphics, viewInfo.CaptionBounds);
+				bool selected = selectionService != null && selectionService.GetComponentSelected(viewInfo.Band);
+				using(GraphicsCache cache = new GraphicsCache(graphics))
+					captionPainter.Draw(new BandCaptionViewInfo(viewInfo, text, selected, viewInfo.Band.ActualLockedInUserDesigner), cache);
 				if(!viewInfo.Expanded)
 					continue;
 				Rectangle area = Rectangle.Round(viewInfo.BandBounds);
@@ -280,6 +280,7 @@ namespace DevExpress.XtraReports.Design {
 				graphics.DrawRectangle(SystemPens.ControlDark, area);
 				DrawControls(graphics, viewInfo.Band, viewInfo);
 			}
+			DrawCrossBandControls(graphics);
 			foreach(SelectionItemBase item in GetSelectionItems())
 				item.Draw(graphics);
 			DrawCapture(graphics);
@@ -297,9 +298,21 @@ namespace DevExpress.XtraReports.Design {
 				DrawControls(graphics, control, viewInfo);
 			}
 		}
-		static void DrawSelection(Graphics graphics, RectangleF bounds) {
-			using(Pen pen = new Pen(SystemColors.Highlight) { DashStyle = DashStyle.Dash })
-				graphics.DrawRectangle(pen, Rectangle.Round(bounds));
+		void DrawCrossBandControls(Graphics graphics) {
+			XtraReport report = frame.Report;
+			ZoomService zoom = ZoomService.GetInstance(host);
+			foreach(XRCrossBandControl control in report.CrossBandControls) {
+				BandViewInfo startViewInfo = control.StartBand != null ? frame.GetViewInfoByBand(control.StartBand) : null;
+				BandViewInfo endViewInfo = control.EndBand != null ? frame.GetViewInfoByBand(control.EndBand) : null;
+				if(startViewInfo == null || endViewInfo == null)
+					continue;
+				PointF start = frame.ControlToClient(control.StartPointF, control.StartBand);
+				PointF end = frame.ControlToClient(control.EndPointF, control.EndBand);
+				if(control is XRCrossBandBox)
+					graphics.DrawRectangle(Pens.Black, Rectangle.Round(RectangleF.FromLTRB(start.X, start.Y, end.X + zoom.ToScaledPixels(control.WidthF, control.Dpi), end.Y)));
+				else
+					graphics.DrawLine(Pens.Black, start, end);
+			}
 		}
 		void DrawCapture(Graphics graphics) {
 			CapturePaintService service = CapturePaintService;

@@ -3,8 +3,8 @@
  * stretches to the control's bounds.
  */
 using System.ComponentModel;
-using DevExpress.XtraPrinting.Shape;
 using DevExpress.XtraPrinting.Shape.Native;
+using DevExpress.XtraPrinting.Shape;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRShapeDesigner, Designer")]
