@@ -2,6 +2,6 @@
  * One item of a designer context menu.
  */
 namespace DevExpress.XtraReports.Design {
-	public class MenuItemDescription {
+	public partial class MenuItemDescription {
 	}
 }

@@ -44,6 +44,9 @@ namespace DevExpress.XtraReports.Design {
 			idleService.Idle += OnIdle;
 			idleService.SetEnabled(true);
 			fDesignerHost.AddService(typeof(IIdleService), idleService);
+			IXRMenuCommandService xrMenuCommandService = fDesignerHost.GetService<IMenuCommandService>() as IXRMenuCommandService;
+			if(xrMenuCommandService != null && fDesignerHost.GetService<IXRMenuCommandService>() == null)
+				fDesignerHost.AddService(typeof(IXRMenuCommandService), xrMenuCommandService);
 			GalleryCommandExecutor galleryExecutor = new GalleryCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(galleryExecutor, galleryExecutor.OnCommandStatus, true, GalleryCommands.AllCommands);
 		}
@@ -51,6 +54,7 @@ namespace DevExpress.XtraReports.Design {
 			focusedControlService.HandleFocusedControl(fDesignerHost);
 		}
 		void RemoveDesignServices() {
+			fDesignerHost.RemoveService(typeof(IXRMenuCommandService));
 			fDesignerHost.RemoveService(typeof(IIdleService));
 			fDesignerHost.RemoveService(typeof(IFocusedControlService));
 			fDesignerHost.RemoveService(typeof(IDataBindingService));

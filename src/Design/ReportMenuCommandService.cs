@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.Design.Commands;
 
 namespace DevExpress.XtraReports.Design {
-	public class ReportMenuCommandService : MenuCommandService, IMenuCommandServiceEx {
+	public partial class ReportMenuCommandService : MenuCommandService, IMenuCommandServiceEx {
 		readonly IServiceProvider serviceProvider;
 		public ReportMenuCommandService(IServiceProvider serviceProvider) : base(serviceProvider) {
 			this.serviceProvider = serviceProvider;

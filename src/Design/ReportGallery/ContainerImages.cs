@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using DevExpress.Utils.Controls;
-using DevExpress.Utils.Paint;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraReports.ReportGallery;
 using DevExpress.XtraReports.UserDesigner.Native;

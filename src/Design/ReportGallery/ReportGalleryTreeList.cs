@@ -16,7 +16,6 @@ using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.Utils.Menu;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils;
 namespace DevExpress.XtraReports.Design.ReportGallery {

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the reporting engine's report gallery store: one gallery and its tree state kept as
- * XML files in the user's local application data, the differences between the items shown and the
+ * XML files in a folder (the user's local application data unless set), the differences between the items shown and the
  * stored ones, and gallery items made from components and components made again from them.
  */
 using System;
@@ -21,9 +21,7 @@ namespace DevExpress.XtraReports.Extensions {
 		public static ReportGalleryExtension Instance {
 			get { return instance ?? (instance = new ReportGalleryExtension()); }
 		}
-		static string Folder {
-			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ReportGallery"); }
-		}
+		public static string Folder { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ReportGallery");
 		static string GalleryFile { get { return Path.Combine(Folder, "Gallery.xml"); } }
 		static string StateFile { get { return Path.Combine(Folder, "GalleryState.xml"); } }
 		public bool EnableSynchronization { get; set; }
@@ -80,7 +78,25 @@ namespace DevExpress.XtraReports.Extensions {
 			string kind = GetItemKind(list);
 			if(kind == null)
 				return null;
-			return new GalleryItem { ItemKind = kind, Content = ComponentContent.Write(list) };
+			return new GalleryItem { ItemKind = kind, ItemType = GetItemType(kind, list), Content = ComponentContent.Write(list) };
+		}
+		static GalleryItemType GetItemType(string kind, List<IComponent> components) {
+			if(kind != "Control")
+				return GalleryItemType.View;
+			if(components.Count > 1)
+				return GalleryItemType.MultipleControl;
+			IComponent control = components[0];
+			if(control is XRLabel)
+				return GalleryItemType.Label;
+			if(control is XRPictureBox)
+				return GalleryItemType.PictureBox;
+			if(control is XRTable)
+				return GalleryItemType.Table;
+			if(control is XRPanel)
+				return GalleryItemType.Panel;
+			if(control is XRChart)
+				return GalleryItemType.Chart;
+			return GalleryItemType.Other;
 		}
 		static string GetItemKind(List<IComponent> components) {
 			if(components.Count == 0)
