@@ -1,18 +1,52 @@
 using System;
 using System.ComponentModel.Design;
+using System.IO;
+using System.Reflection;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.ReportGallery;
 using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.ReportGallery;
+using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraBars.Docking;
 using Xunit;
 
 namespace Tests {
 	public class GalleryTests {
+		sealed class GalleryPanel : IDisposable {
+			readonly string oldFolder = ReportGalleryExtension.Folder;
+			readonly string folder = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N"));
+			readonly OpenDesigner designer;
+			public readonly ReportGalleryDockPanel Panel;
+			public GalleryPanel(OpenDesigner designer) {
+				this.designer = designer;
+				ReportGalleryExtension.Folder = folder;
+				Panel = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel };
+			}
+			public IReportGalleryService Service { get { return designer.Host.GetService<IReportGalleryService>(); } }
+			public ReportGalleryTreeList Tree { get { return ((XRDesignReportGallery)Panel.Controls[0]).ReportGalleryTreeList; } }
+			public GalleryItem Item(string displayName) {
+				return Service.GetGalleryItems().Single(x => x.DisplayName == displayName);
+			}
+			public Gallery Stored() {
+				Gallery gallery;
+				Assert.True(ReportGalleryExtension.Instance.TryLoadGallery(out gallery));
+				return gallery;
+			}
+			public void Dispose() {
+				Panel.Dispose();
+				ReportGalleryExtension.Folder = oldFolder;
+				if(Directory.Exists(folder))
+					Directory.Delete(folder, true);
+			}
+		}
 		static void Invoke(OpenDesigner designer, CommandID id, object arg) {
 			designer.Panel.GetService<IMenuCommandService>().FindCommand(id).Invoke(arg);
 		}
@@ -101,6 +135,42 @@ namespace Tests {
 				Point start = view.View.PointToScreen(Point.Round(new PointF(headerBounds.X + 5, headerBounds.Y + 5)));
 				designer.Host.GetService<CapturePaintService>().DragBounds = new RectangleF(start, new SizeF(20, 20));
 				Assert.Same(header, ParentSearchHelper.FindParent(designer.Report, typeof(XRLabel), designer.Host));
+			}
+		}
+		[Fact]
+		public void AddToGalleryStoresTheSelectedControlsInTheirFolderAndShowsThemThere() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryPanel gallery = new GalleryPanel(designer)) {
+				Assert.Same(gallery.Panel, gallery.Service);
+				designer.Host.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
+				Invoke(designer, GalleryCommands.AddToGallery, null);
+				GalleryItem item = gallery.Item("label");
+				Assert.Equal("ControlContainer", item.SID);
+				Assert.Same(item, gallery.Service.GetSelectedItem());
+				Assert.Equal("label", gallery.Stored().Items.Single(x => x.ID == item.ID).DisplayName);
+				TreeListNode folder = gallery.Tree.Nodes.Cast<TreeListNode>().Single(x => gallery.Tree.GetDataRecordByNode(x) == gallery.Item("Controls"));
+				Assert.Equal(new[] { "label" }, folder.Nodes.Cast<TreeNode>().Select(x => x.Text));
+			}
+		}
+		[Fact]
+		public void TheItemsContextMenuOffersTheCommandsForItsKindAndDeletesTheItemWithItsNestedItems() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryPanel gallery = new GalleryPanel(designer)) {
+				designer.Host.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
+				Invoke(designer, GalleryCommands.AddToGallery, null);
+				GalleryItem item = gallery.Item("label");
+				TreeListNode node = gallery.Tree.FocusedNode;
+				Assert.Same(item, gallery.Tree.GetDataRecordByNode(node));
+				Point point = Point.Round(new PointF(node.Bounds.X + 2, node.Bounds.Y + 2));
+				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gallery.Tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0) });
+				ContextMenuStrip menu = ((ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>()).ContextMenu;
+				Assert.Equal(new[] { "UD_GallMenu_Cut", "UD_GallMenu_Copy", "UD_GallMenu_Delete", "UD_GallMenu_Rename" }.Select(x => ReportLocalizer.GetString((ReportStringId)Enum.Parse(typeof(ReportStringId), x))),
+					menu.Items.OfType<ToolStripMenuItem>().Select(x => x.Text));
+				menu.Items.OfType<ToolStripMenuItem>().Single(x => x.Text == ReportStringId.UD_GallMenu_Delete.GetString()).PerformClick();
+				menu.Close();
+				Assert.DoesNotContain(item, gallery.Service.GetGalleryItems());
+				Assert.DoesNotContain(gallery.Stored().Items, x => x.ID == item.ID);
+				Assert.Equal("ControlContainer", gallery.Service.GetSelectedItem().ID);
 			}
 		}
 	}

@@ -13,6 +13,7 @@ namespace DevExpress.XtraReports.Design {
 				item.Enabled = command.Enabled;
 				item.Click += (sender, e) => command.Invoke(description.Argument);
 			}
+			ContextMenu = menu;
 			menu.Show(new Point(x, y));
 		}
 	}

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the reporting engine's report gallery store: one gallery and its tree state kept as
- * XML files in a folder (the user's local application data unless set), the differences between the items shown and the
- * stored ones, and gallery items made from components and components made again from them.
+ * XML files in a folder (the user's local application data unless set), the differences between
+ * the items shown and the stored ones, and gallery items made from components and components made
+ * again from them.
  */
 using System;
 using System.Collections;
