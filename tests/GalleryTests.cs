@@ -173,5 +173,28 @@ namespace Tests {
 				Assert.Equal("ControlContainer", gallery.Service.GetSelectedItem().ID);
 			}
 		}
+		[Fact]
+		public void ANewFolderIsRenamedInPlaceToANameNoOtherItemInItsFolderHas() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryPanel gallery = new GalleryPanel(designer)) {
+				designer.Host.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
+				Invoke(designer, GalleryCommands.AddToGallery, null);
+				Invoke(designer, GalleryCommands.AddGalleryFolder, gallery.Item("Controls"));
+				GalleryItem folder = gallery.Service.GetSelectedItem();
+				Assert.Equal(ReportStringId.MsgNewFolderName.GetString(), folder.DisplayName);
+				Assert.Equal("ControlContainer", folder.SID);
+				Assert.True(folder.IsContainer);
+				Assert.True(gallery.Tree.LabelEdit);
+				TreeListNode node = gallery.Tree.FocusedNode;
+				MethodInfo endEdit = typeof(TreeView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance);
+				endEdit.Invoke(gallery.Tree, new object[] { new NodeLabelEditEventArgs(node, " label ") });
+				Assert.Equal(ReportStringId.MsgNewFolderName.GetString(), folder.DisplayName);
+				endEdit.Invoke(gallery.Tree, new object[] { new NodeLabelEditEventArgs(node, " Shared ") });
+				Assert.Equal("Shared", folder.DisplayName);
+				Assert.Equal("Shared", node.Text);
+				Assert.False(gallery.Tree.LabelEdit);
+				Assert.Equal("Shared", gallery.Stored().Items.Single(x => x.ID == folder.ID).DisplayName);
+			}
+		}
 	}
 }

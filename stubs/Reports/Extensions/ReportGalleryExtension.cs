@@ -1,8 +1,8 @@
 /*
  * Stand-in for the reporting engine's report gallery store: one gallery and its tree state kept as
- * XML files in a folder (the user's local application data unless set), the differences between
- * the items shown and the stored ones, and gallery items made from components and components made
- * again from them.
+ * XML files in a folder (the user's local application data unless set), a gallery saved with the
+ * items changed, added or removed put into it first, the differences between the items shown and
+ * the stored ones, and gallery items made from components and components made again from them.
  */
 using System;
 using System.Collections;
@@ -40,6 +40,13 @@ namespace DevExpress.XtraReports.Extensions {
 					gallery.Items.Add(root);
 		}
 		public void SaveGalleryChanges(Gallery gallery, IEnumerable<GalleryItem> changedItems, GalleryChangeType changeType) {
+			if(changeType != GalleryChangeType.None) {
+				foreach(GalleryItem item in changedItems.ToList()) {
+					gallery.Items.RemoveAll(x => x.ID == item.ID);
+					if(changeType != GalleryChangeType.Remove)
+						gallery.Items.Add(item.Clone());
+				}
+			}
 			Directory.CreateDirectory(Folder);
 			using(FileStream stream = File.Create(GalleryFile))
 				gallery.SaveTo(stream);
