@@ -196,5 +196,42 @@ namespace Tests {
 				Assert.Equal("Shared", gallery.Stored().Items.Single(x => x.ID == folder.ID).DisplayName);
 			}
 		}
+		[Fact]
+		public void ADroppedItemMovesIntoAFolderOfItsKindOnly() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryPanel gallery = new GalleryPanel(designer)) {
+				designer.Host.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
+				Invoke(designer, GalleryCommands.AddToGallery, null);
+				Invoke(designer, GalleryCommands.AddGalleryFolder, gallery.Item("Controls"));
+				GalleryItem folder = gallery.Service.GetSelectedItem();
+				GalleryItem item = gallery.Item("label");
+				DragEventArgs styles = DragOnto(gallery, item, gallery.Item("Styles"), "OnDragOver");
+				Assert.Equal(DragDropEffects.None, styles.Effect);
+				Assert.Equal(DragDropEffects.Move, DragOnto(gallery, item, folder, "OnDragOver").Effect);
+				DragOnto(gallery, item, folder, "OnDragDrop");
+				Assert.Equal(folder.ID, item.SID);
+				Assert.Equal(folder.ID, gallery.Stored().Items.Single(x => x.ID == item.ID).SID);
+				Assert.Same(item, gallery.Tree.GetDataRecordByNode((TreeListNode)NodeOf(gallery, folder).Nodes[0]));
+			}
+		}
+		static TreeListNode NodeOf(GalleryPanel gallery, GalleryItem item) {
+			return AllNodes(gallery.Tree.Nodes).Single(x => gallery.Tree.GetDataRecordByNode(x) == item);
+		}
+		static System.Collections.Generic.IEnumerable<TreeListNode> AllNodes(TreeNodeCollection nodes) {
+			foreach(TreeListNode node in nodes) {
+				yield return node;
+				foreach(TreeListNode child in AllNodes(node.Nodes))
+					yield return child;
+			}
+		}
+		static DragEventArgs DragOnto(GalleryPanel gallery, GalleryItem item, GalleryItem target, string method) {
+			DataObject data = new DataObject();
+			data.SetData(typeof(TreeListNode), NodeOf(gallery, item));
+			Rectangle bounds = NodeOf(gallery, target).Bounds;
+			Point point = gallery.Tree.PointToScreen(new Point(bounds.X + 2, bounds.Y + bounds.Height / 2));
+			DragEventArgs args = new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move);
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gallery.Tree, new object[] { args });
+			return args;
+		}
 	}
 }
