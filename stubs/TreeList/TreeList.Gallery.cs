@@ -1,7 +1,8 @@
 /*
- * Stand-in for the suite's tree list bound to a list of records: a node per record under the node
- * of the record its parent field names (by the key field), sorted by a column and filtered by the
- * row filter event, rebuilt when the list changes unless reloading is locked. Nodes are renamed in
+ * Stand-in for the suite's tree list bound to a list of records: a node per record (its id the
+ * record's index) under the node of the record its parent field names (by the key field), sorted
+ * by a column and filtered by the row filter event, rebuilt when the list changes unless reloading
+ * is locked. Nodes are renamed in
  * place through the validating and hidden editor events and dropped onto other nodes, which makes
  * the dragged record a child of the target's. Nodes are not rebuilt while it is being initialized.
  */
@@ -39,6 +40,7 @@ namespace DevExpress.XtraTreeList {
 		public new event NodeEventHandler AfterExpand;
 		public new event NodeEventHandler AfterCollapse;
 		public event EventHandler Load;
+		public event EventHandler SelectionChanged;
 		public event EventHandler HiddenEditor;
 		public event BaseContainerValidateEditorEventHandler ValidatingEditor;
 		public object DataSource {
@@ -61,6 +63,9 @@ namespace DevExpress.XtraTreeList {
 		}
 		public void SetFocusedNode(TreeListNode node) {
 			FocusedNode = node;
+		}
+		public TreeListNode FindNodeByID(int id) {
+			return AllNodes(Nodes).FirstOrDefault(x => x.Id == id);
 		}
 		public object GetDataRecordByNode(TreeListNode node) {
 			return node != null ? node.Record : null;
@@ -92,7 +97,7 @@ namespace DevExpress.XtraTreeList {
 			BeginUpdate();
 			try {
 				Nodes.Clear();
-				List<TreeListNode> nodes = records.Select(CreateNode).ToList();
+				List<TreeListNode> nodes = records.Select((record, index) => CreateNode(record, index)).ToList();
 				Dictionary<object, TreeListNode> byKey = new Dictionary<object, TreeListNode>();
 				foreach(TreeListNode node in nodes) {
 					object key = node.GetValue(KeyFieldName);
@@ -123,8 +128,8 @@ namespace DevExpress.XtraTreeList {
 				EndUpdate();
 			}
 		}
-		TreeListNode CreateNode(object record) {
-			TreeListNode node = new TreeListNode() { Record = record };
+		TreeListNode CreateNode(object record, int index) {
+			TreeListNode node = new TreeListNode(index) { Record = record };
 			TreeListColumn column = DisplayColumn;
 			node.Text = Convert.ToString(column != null ? node.GetValue(column.FieldName) : record);
 			return node;

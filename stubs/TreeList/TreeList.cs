@@ -1,6 +1,7 @@
 /*
  * Stand-in for the suite's tree list: a tree view whose nodes are tree list nodes, with one
- * caption column, option groups, a hit test and an event when the focused node changes.
+ * caption column, option groups, a hit test and events when the focused node and so the selection
+ * change.
  */
 using System.Collections.Generic;
 using System.Drawing;
@@ -39,6 +40,7 @@ namespace DevExpress.XtraTreeList {
 		protected override void OnAfterSelect(TreeViewEventArgs e) {
 			base.OnAfterSelect(e);
 			FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(null, e.Node as TreeListNode));
+			SelectionChanged?.Invoke(this, System.EventArgs.Empty);
 		}
 	}
 }

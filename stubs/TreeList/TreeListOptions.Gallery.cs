@@ -7,6 +7,7 @@ namespace DevExpress.XtraTreeList {
 		public bool ReadOnly { get; set; }
 		public bool MoveOnEdit { get; set; } = true;
 		public bool MultiSelect { get; set; }
+		public bool KeepSelectedOnClick { get; set; } = true;
 		public bool EnableAppearanceFocusedRow { get; set; } = true;
 		public bool SelectNodesOnRightClick { get; set; }
 		public DragNodesMode DragNodesMode { get; set; }

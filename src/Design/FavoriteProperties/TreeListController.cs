@@ -38,7 +38,7 @@ namespace DevExpress.XtraReports.Design.FavoriteProperties {
 				VisibleIndex = 0
 			};
 			treeList.Columns.Add(column);
-			treeList.StateImageList = Native.ReportObjectImageStorage.ImageCollection;
+			treeList.StateImageList = UserDesigner.Native.ReportObjectImageStorage.ImageCollection;
 			treeList.GetStateImage += new GetStateImageEventHandler(treeList_GetStateImage);
 			treeList.SelectionChanged += new EventHandler(treeList_SelectionChanged);
 			treeList.Load += new EventHandler(treeList_Load);
@@ -78,7 +78,7 @@ namespace DevExpress.XtraReports.Design.FavoriteProperties {
 		void treeList_GetStateImage(object sender, GetStateImageEventArgs e) {
 			ComponentPresenter presenter = GetPresenterByNode(e.Node);
 			if(presenter != null) {
-				e.NodeImageIndex = Native.ReportObjectImageStorage.GetImageIndex(presenter.ComponentType);
+				e.NodeImageIndex = UserDesigner.Native.ReportObjectImageStorage.GetImageIndex(presenter.ComponentType);
 			}
 		}
 		ComponentPresenter GetPresenterByNode(TreeListNode node) {
