@@ -8,7 +8,9 @@ using System.Windows.Forms;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.FavoriteProperties;
 using DevExpress.XtraReports.Design.ReportGallery;
+using DevExpress.XtraReports.FavoriteProperties;
 using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.ReportGallery;
 using DevExpress.XtraReports.Localization;
@@ -232,6 +234,41 @@ namespace Tests {
 			DragEventArgs args = new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move);
 			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gallery.Tree, new object[] { args });
 			return args;
+		}
+		[Fact]
+		public void FavoritePropertiesChosenForTheSelectedControlsTypeAreSavedOnOk() {
+			string oldFolder = FavoritePropertyExtension.Folder;
+			FavoritePropertyExtension.Folder = Path.Combine(Path.GetTempPath(), "favorites-" + Guid.NewGuid().ToString("N"));
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					designer.Host.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
+					string[] types = null;
+					EventHandler choose = null;
+					choose = (sender, e) => {
+						FavoritePropertyEditorForm form = Application.OpenForms.OfType<FavoritePropertyEditorForm>().FirstOrDefault();
+						if(form == null || !form.Visible)
+							return;
+						Application.Idle -= choose;
+						types = form.TreeList.Nodes.Cast<TreeNode>().Select(x => x.Text).ToArray();
+						CheckedListBox properties = form.PropertyList;
+						properties.SetItemChecked(properties.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("Text"), true);
+						form.DialogResult = DialogResult.OK;
+					};
+					Application.Idle += choose;
+					Invoke(designer, UICommands.EditFavoriteProperties, null);
+					Assert.Equal(new[] { "XtraReport", "DetailBand", "XRLabel" }, types);
+					DescriptionSet saved;
+					Assert.True(FavoritePropertyExtension.Instance.TryLoadProperties(out saved));
+					string[] favorites;
+					Assert.True(saved.TryGetProperties("XRLabel", out favorites));
+					Assert.Equal(new[] { "Text" }, favorites);
+					Assert.False(saved.TryGetProperties("DetailBand", out favorites));
+				}
+			} finally {
+				if(Directory.Exists(FavoritePropertyExtension.Folder))
+					Directory.Delete(FavoritePropertyExtension.Folder, true);
+				FavoritePropertyExtension.Folder = oldFolder;
+			}
 		}
 	}
 }

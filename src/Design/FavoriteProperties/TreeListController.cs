@@ -98,7 +98,7 @@ namespace DevExpress.XtraReports.Design.FavoriteProperties {
 			// A DisplayNameAttribute overrides the shown name; otherwise the bare type name is
 			// used.
 			DisplayNameAttribute attribute = TypeDescriptor.GetAttributes(compType)[typeof(DisplayNameAttribute)] as DisplayNameAttribute;
-			Name = attribute != null ? attribute.DisplayName : compType.Name;
+			Name = attribute != null && !attribute.IsDefaultAttribute() ? attribute.DisplayName : compType.Name;
 			ComponentType = compType;
 		}
 	}
