@@ -270,5 +270,48 @@ namespace Tests {
 				FavoritePropertyExtension.Folder = oldFolder;
 			}
 		}
+		[Fact]
+		public void ACopiedItemIsPastedIntoAFolderOfItsKindAsANewItem() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryPanel gallery = new GalleryPanel(designer)) {
+				designer.Host.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
+				Invoke(designer, GalleryCommands.AddToGallery, null);
+				Invoke(designer, GalleryCommands.AddGalleryFolder, gallery.Item("Controls"));
+				GalleryItem folder = gallery.Service.GetSelectedItem();
+				GalleryItem item = gallery.Item("label");
+				Invoke(designer, GalleryCommands.CopyGalleryItem, item);
+				Invoke(designer, GalleryCommands.PasteGalleryItem, folder);
+				GalleryItem copy = gallery.Service.GetGalleryItems().Single(x => x.DisplayName == "label" && x != item);
+				Assert.NotEqual(item.ID, copy.ID);
+				Assert.Equal(folder.ID, copy.SID);
+				Assert.Equal(item.SID, gallery.Stored().Items.Single(x => x.ID == item.ID).SID);
+				Assert.Equal(folder.ID, gallery.Stored().Items.Single(x => x.ID == copy.ID).SID);
+			}
+		}
+		[Fact]
+		public void WithSynchronizationOnRefreshTakesTheChangesAnotherDesignerStoredAndTheExpandedFoldersAreKept() {
+			bool synchronization = ReportGalleryExtension.Instance.EnableSynchronization;
+			ReportGalleryExtension.Instance.EnableSynchronization = true;
+			try {
+				using(OpenDesigner designer = new OpenDesigner())
+				using(GalleryPanel gallery = new GalleryPanel(designer)) {
+					Assert.True(((XRDesignReportGallery)gallery.Panel.Controls[0]).BtRefresh.Visible);
+					Gallery stored = gallery.Stored();
+					stored.Items.Add(new GalleryItem() { DisplayName = "shared", ItemKind = "ControlContainer", SID = "ControlContainer" });
+					stored.Items.Single(x => x.ID == "StyleContainer").DisplayName = "Shared styles";
+					ReportGalleryExtension.Instance.SaveGalleryChanges(stored, new GalleryItem[0], GalleryChangeType.None);
+					Invoke(designer, GalleryCommands.RefreshGallery, null);
+					Assert.Equal("ControlContainer", gallery.Item("shared").SID);
+					Assert.Equal("Shared styles", gallery.Item("Shared styles").DisplayName);
+					TreeListNode controls = NodeOf(gallery, gallery.Item("Controls"));
+					controls.Expand();
+					GalleryState state;
+					Assert.True(ReportGalleryExtension.Instance.TryLoadGalleryState(out state));
+					Assert.Equal(new[] { "ControlContainer" }, state.ExpandedIDs);
+				}
+			} finally {
+				ReportGalleryExtension.Instance.EnableSynchronization = synchronization;
+			}
+		}
 	}
 }
