@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing.Design;
 using System.IO;
 using System.Reflection;
 using System.Drawing;
@@ -9,12 +11,14 @@ using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Design.FavoriteProperties;
+using DevExpress.XtraReports.Design.PivotGrid;
 using DevExpress.XtraReports.Design.ReportGallery;
 using DevExpress.XtraReports.FavoriteProperties;
 using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.ReportGallery;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.PivotGrid;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraBars.Docking;
@@ -48,6 +52,22 @@ namespace Tests {
 				if(Directory.Exists(folder))
 					Directory.Delete(folder, true);
 			}
+		}
+		sealed class DropDownService : System.Windows.Forms.Design.IWindowsFormsEditorService, IServiceProvider {
+			public Control DroppedDown;
+			public object GetService(Type serviceType) { return serviceType == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null; }
+			public void DropDownControl(Control control) { DroppedDown = control; }
+			public void CloseDropDown() { }
+			public DialogResult ShowDialog(Form dialog) { return DialogResult.Cancel; }
+		}
+		sealed class FieldContext : ITypeDescriptorContext {
+			public FieldContext(object instance) { Instance = instance; }
+			public IContainer Container { get { return null; } }
+			public object Instance { get; }
+			public PropertyDescriptor PropertyDescriptor { get { return null; } }
+			public object GetService(Type serviceType) { return null; }
+			public void OnComponentChanged() { }
+			public bool OnComponentChanging() { return true; }
 		}
 		static void Invoke(OpenDesigner designer, CommandID id, object arg) {
 			designer.Panel.GetService<IMenuCommandService>().FindCommand(id).Invoke(arg);
@@ -312,6 +332,27 @@ namespace Tests {
 			} finally {
 				ReportGalleryExtension.Instance.EnableSynchronization = synchronization;
 			}
+		}
+		[Fact]
+		public void PivotFieldNamesArePickedFromTheFieldsOfThePivotGridsDataForAFieldAndForItsSortBySummary() {
+			System.Data.DataTable sales = new System.Data.DataTable("Sales");
+			sales.Columns.Add("Product");
+			sales.Columns.Add("Amount", typeof(decimal));
+			XRPivotGrid pivotGrid = new XRPivotGrid() { DataSource = sales };
+			XRPivotGridField field = new XRPivotGridField();
+			pivotGrid.Fields.Add(field);
+			UITypeEditor editor = (UITypeEditor)TypeDescriptor.GetProperties(field)["FieldName"].GetEditor(typeof(UITypeEditor));
+			Assert.IsType<XRPivotFieldNameEditor>(editor);
+			foreach(object instance in new object[] { field, field.SortBySummaryInfo }) {
+				DropDownService service = new DropDownService();
+				Assert.Equal("Product", editor.EditValue(new FieldContext(instance), service, "Product"));
+				PopupFieldNamePicker picker = (PopupFieldNamePicker)service.DroppedDown;
+				TreeListNode source = picker.Nodes.Single();
+				Assert.Equal(new[] { "Product", "Amount" }, ((System.Collections.IEnumerable)source.GetType().GetProperty("Children").GetValue(source)).Cast<object>().Select(x => (string)x.GetType().GetProperty("Text").GetValue(x)));
+			}
+			DropDownService noPivot = new DropDownService();
+			Assert.Equal("Product", editor.EditValue(new FieldContext(new XRLabel()), noPivot, "Product"));
+			Assert.Null(noPivot.DroppedDown);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using DevExpress.XtraReports.UI.PivotGrid;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRPivotGrid : XRControl {
-		readonly XRPivotGridFieldCollection fields = new XRPivotGridFieldCollection();
+		readonly XRPivotGridFieldCollection fields;
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public XRPivotGridFieldCollection Fields { get { return fields; } }
 	}

@@ -1,5 +1,6 @@
 /*
- * Stand-in for the reporting engine's pivot grid field: a named component of a pivot grid.
+ * Stand-in for the reporting engine's pivot grid field: a named component of a pivot grid, its
+ * field name chosen with the report pivot field-name editor.
  */
 using System.ComponentModel;
 
@@ -15,6 +16,7 @@ namespace DevExpress.XtraReports.UI.PivotGrid {
 					Site.Name = value;
 			}
 		}
+		[Editor("DevExpress.XtraReports.Design.PivotGrid.XRPivotFieldNameEditor, Designer", typeof(System.Drawing.Design.UITypeEditor))]
 		public string FieldName { get; set; }
 	}
 }
