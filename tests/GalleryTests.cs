@@ -354,5 +354,26 @@ namespace Tests {
 			Assert.Equal("Product", editor.EditValue(new FieldContext(new XRLabel()), noPivot, "Product"));
 			Assert.Null(noPivot.DroppedDown);
 		}
+		[Fact]
+		public void WeightedNodesOrderBandsAndGroupPlaceholdersByTheirPlaceInTheReport() {
+			GroupHeaderBand header = new GroupHeaderBand() { Name = "groupHeader", Level = 0 };
+			WeightedNode detail = new WeightedNode(new DetailBand() { Name = "detail" }, 1);
+			WeightedNode group = new WeightedNode(header, 2);
+			WeightedNode outerHolder = new WeightedNode(BandKind.GroupHeader, 1, 3);
+			WeightedNode footerHolder = new WeightedNode(BandKind.GroupFooter, 0, 4);
+			System.Collections.Generic.List<WeightedNode> nodes = new System.Collections.Generic.List<WeightedNode> { footerHolder, detail, group, outerHolder };
+			nodes.Sort();
+			Assert.Equal(new[] { outerHolder, group, detail, footerHolder }, nodes);
+			Assert.Equal("Detail [detail]", detail.Text);
+			Assert.True(outerHolder.IsPlaceHolder);
+			Assert.Equal(1, outerHolder.GroupBandLevel);
+			Assert.Throws<ArgumentException>(() => new WeightedNode(BandKind.Detail, 0, 5));
+			header.Name = "renamed";
+			group.UpdateText();
+			Assert.Equal("GroupHeader [renamed]", group.Text);
+			group.Add(detail);
+			Assert.Equal(2, detail.ParentID);
+			Assert.Same(group, detail.ParentNode);
+		}
 	}
 }
