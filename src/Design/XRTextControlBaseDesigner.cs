@@ -1,11 +1,20 @@
 /*
- * Designer of a report control that shows text: tells whether its text is being edited in place
- * and commits that edit. No in-place text editor is opened in this build yet, so none is active.
+ * Designer of a report control that shows text: while an in-place text editor is open over the
+ * control, committing writes its text to the control's Text property and closes it.
  */
+using System.ComponentModel;
+using System.Windows.Forms;
+
 namespace DevExpress.XtraReports.Design {
 	public partial class XRTextControlBaseDesigner : XRControlDesigner {
-		public virtual bool IsInplaceEditingMode { get { return false; } }
-		public virtual void CommitInplaceEditor() {
+		Control inplaceEditor;
+		public bool IsInplaceEditingMode { get { return inplaceEditor != null; } }
+		public void CommitInplaceEditor() {
+			if(inplaceEditor == null)
+				return;
+			TypeDescriptor.GetProperties(Component)["Text"].SetValue(Component, inplaceEditor.Text);
+			inplaceEditor.Dispose();
+			inplaceEditor = null;
 		}
 	}
 }

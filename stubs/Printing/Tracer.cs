@@ -1,5 +1,5 @@
 /*
- * Stand-in for the printing library's tracer: an error is written to the trace listeners under a
+ * Stand-in for the printing layer's tracer: writes an error to the trace listeners under a
  * category.
  */
 using System;
@@ -8,7 +8,7 @@ using System.Diagnostics;
 namespace DevExpress.XtraPrinting {
 	public static partial class Tracer {
 		public static void TraceError(string category, Exception exception) {
-			Trace.TraceError("{0}: {1}", category, exception);
+			Trace.WriteLine(exception.ToString(), category);
 		}
 	}
 }

@@ -1,12 +1,11 @@
 /*
- * Stand-in for the reporting engine's mark of a report class that is designed as it is rather than
- * as a class inheriting a designed report: only the class that carries it counts, not its
- * subclasses.
+ * Stand-in for the reporting engine's mark of a report class that is the root of its hierarchy, not
+ * inherited from another designed report.
  */
 using System;
 
 namespace DevExpress.XtraReports.UI {
 	[AttributeUsage(AttributeTargets.Class, Inherited = false)]
-	public sealed class RootClassAttribute : Attribute {
+	public partial class RootClassAttribute : Attribute {
 	}
 }

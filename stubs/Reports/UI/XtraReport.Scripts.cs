@@ -1,22 +1,23 @@
 /*
- * Stand-in for the reporting engine's report: a plain report class is a designed root, the
- * report's script source, whether its layout is being loaded, and the scripts compiled against
- * the given assemblies to list their errors.
+ * Stand-in for the reporting engine's report, its scripts part: the scripts source, compiled
+ * against the given references to validate it, and whether the report is being loaded.
  */
 using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.Linq;
 using Microsoft.CSharp;
 
 namespace DevExpress.XtraReports.UI {
-	[RootClass]
 	public partial class XtraReport {
-		public string ScriptsSource { get; set; }
-		public bool ReportIsLoading { get; internal set; }
+		[DefaultValue("")]
+		public string ScriptsSource { get; set; } = string.Empty;
+		[Browsable(false)]
+		public bool ReportIsLoading { get { return Site?.GetService(typeof(IDesignerHost)) is IDesignerHost host && host.Loading; } }
 		public CompilerErrorCollection ValidateScripts(string[] references) {
-			using(CSharpCodeProvider provider = new CSharpCodeProvider()) {
-				CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", typeof(XtraReport).Assembly.Location }.Concat(references.Where(x => !string.IsNullOrEmpty(x))).ToArray()) { GenerateInMemory = true };
+			var parameters = new CompilerParameters(references.Where(r => !string.IsNullOrEmpty(r)).ToArray()) { GenerateInMemory = true };
+			using(var provider = new CSharpCodeProvider())
 				return provider.CompileAssemblyFromSource(parameters, ScriptsSource).Errors;
-			}
 		}
 	}
 }
