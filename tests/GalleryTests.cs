@@ -11,6 +11,7 @@ using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Design.FavoriteProperties;
+using DevExpress.XtraReports.Design.Frames;
 using DevExpress.XtraReports.Design.PivotGrid;
 using DevExpress.XtraReports.Design.ReportGallery;
 using DevExpress.XtraReports.FavoriteProperties;
@@ -68,6 +69,11 @@ namespace Tests {
 			public object GetService(Type serviceType) { return null; }
 			public void OnComponentChanged() { }
 			public bool OnComponentChanging() { return true; }
+		}
+		public sealed class Sale {
+			[DisplayName("Product name")]
+			public string Product { get; set; }
+			public decimal Amount { get; set; }
 		}
 		static void Invoke(OpenDesigner designer, CommandID id, object arg) {
 			designer.Panel.GetService<IMenuCommandService>().FindCommand(id).Invoke(arg);
@@ -374,6 +380,25 @@ namespace Tests {
 			group.Add(detail);
 			Assert.Equal(2, detail.ParentID);
 			Assert.Same(group, detail.ParentNode);
+		}
+		[Fact]
+		public void PivotGridDesignerPagesListTheDataFieldsByCaptionAndLeaveOutThePrintAppearanceOption() {
+			XRPivotGrid pivotGrid = new XRPivotGrid() { DataSource = new System.Collections.Generic.List<Sale>() };
+			using(Form form = new Form())
+			using(PivotGridFieldDesigner fields = new PivotGridFieldDesigner() { PivotGrid = pivotGrid })
+			using(PivotGridPrintAppearancesDesigner appearances = new PivotGridPrintAppearancesDesigner())
+			using(XRPivotGridPrinting printing = new XRPivotGridPrinting()) {
+				form.Controls.AddRange(new Control[] { fields, appearances, printing });
+				form.Show();
+				fields.Retrieve();
+				Assert.Equal(new[] { "Product name", "Amount" }, fields.FieldList.Items.Cast<object>().Select(x => fields.FieldList.GetItemText(x)));
+				fields.FieldList.SelectedIndex = 0;
+				Assert.Equal("Product", fields.GetSelectedFieldName());
+				Assert.Equal(DesignSR.PivotGridFrame_Appearances_DescriptionText, appearances.Description);
+				Assert.DoesNotContain("OptionsPrint.UsePrintAppearance", printing.OptionItems);
+				Assert.Contains("OptionsPrint.PrintColumnHeaders", printing.OptionItems);
+				form.Close();
+			}
 		}
 	}
 }

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the reporting engine's pivot grid control: its fields, which know the grid, its
  * data source and member (the report's data source when it has none), an OLAP connection, and
- * the pivot data built on them.
+ * the pivot data built on them, and the fields its view shows from that data source.
  */
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraPivotGrid.Data;
@@ -9,7 +9,7 @@ using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.UI.PivotGrid;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class XRPivotGrid : IPivotGridDataContainer {
+	public partial class XRPivotGrid : IPivotGridDataContainer, IPivotGridViewInfoDataOwner {
 		XRPivotGridData data;
 		public XRPivotGrid() {
 			fields = new XRPivotGridFieldCollection(this);
@@ -19,6 +19,7 @@ namespace DevExpress.XtraReports.UI {
 		public string OLAPConnectionString { get; set; }
 		public XRPivotGridData Data { get { return data ?? (data = new XRPivotGridData(this)); } }
 		PivotGridData IPivotGridDataContainer.Data { get { return Data; } }
+		PivotGridViewInfoData IPivotGridViewInfoDataOwner.DataViewInfo { get { return new PivotGridViewInfoData(new PivotGridDataSourceSchema(GetEffectiveDataSource(), DataMember)); } }
 		public object GetEffectiveDataSource() {
 			return DataSource ?? (Report != null ? ReportHelper.GetEffectiveDataSource(Report) : null);
 		}
