@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.CrossTab;
 using DevExpress.XtraReports.Design.FavoriteProperties;
 using DevExpress.XtraReports.Design.Frames;
 using DevExpress.XtraReports.Design.PivotGrid;
@@ -56,8 +57,13 @@ namespace Tests {
 		}
 		sealed class DropDownService : System.Windows.Forms.Design.IWindowsFormsEditorService, IServiceProvider {
 			public Control DroppedDown;
-			public object GetService(Type serviceType) { return serviceType == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null; }
-			public void DropDownControl(Control control) { DroppedDown = control; }
+			public IServiceProvider Services;
+			public Action<Control> Pick;
+			public object GetService(Type serviceType) { return serviceType == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : Services?.GetService(serviceType); }
+			public void DropDownControl(Control control) {
+				DroppedDown = control;
+				Pick?.Invoke(control);
+			}
 			public void CloseDropDown() { }
 			public DialogResult ShowDialog(Form dialog) { return DialogResult.Cancel; }
 		}
@@ -399,6 +405,44 @@ namespace Tests {
 				Assert.Contains("OptionsPrint.PrintColumnHeaders", printing.OptionItems);
 				form.Close();
 			}
+		}
+		[Fact]
+		public void ANewCrossTabAreaStyleStartsAsACopyOfTheAreasStyleAndJoinsTheReportsStyleSheet() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRControlStyle warm = new XRControlStyle() { BackColor = Color.Orange };
+				designer.Host.Container.Add(warm, "warm");
+				designer.Report.StyleSheet.Add(warm);
+				XRCrossTab crossTab = new XRCrossTab();
+				designer.Label.Parent.Controls.Add(crossTab);
+				designer.Host.Container.Add(crossTab, "crossTab");
+				crossTab.CrossTabStyles.HeaderAreaStyle = warm;
+				PropertyDescriptor property = TypeDescriptor.GetProperties(crossTab.CrossTabStyles)["HeaderAreaStyle"];
+				UITypeEditor editor = (UITypeEditor)property.GetEditor(typeof(UITypeEditor));
+				Assert.IsType<CrossTabStyleEditor>(editor);
+				DropDownService service = new DropDownService() { Services = designer.Host, Pick = x => ((ListBox)x).SelectedItem = "(new)" };
+				XRControlStyle style = (XRControlStyle)editor.EditValue(new AreaContext(crossTab.CrossTabStyles, property, designer.Host), service, warm);
+				Assert.NotSame(warm, style);
+				Assert.Equal(Color.Orange, style.BackColor);
+				Assert.False(style.IsSetForeColor);
+				Assert.Contains(style, designer.Report.StyleSheet);
+				Assert.Same(style, designer.Host.Container.Components[style.Site.Name]);
+				service.Pick = x => ((ListBox)x).SelectedItem = warm;
+				Assert.Same(warm, editor.EditValue(new AreaContext(crossTab.CrossTabStyles, property, designer.Host), service, style));
+			}
+		}
+		sealed class AreaContext : ITypeDescriptorContext {
+			readonly IServiceProvider services;
+			public AreaContext(object instance, PropertyDescriptor property, IServiceProvider services) {
+				Instance = instance;
+				PropertyDescriptor = property;
+				this.services = services;
+			}
+			public IContainer Container { get { return null; } }
+			public object Instance { get; }
+			public PropertyDescriptor PropertyDescriptor { get; }
+			public object GetService(Type serviceType) { return services.GetService(serviceType); }
+			public void OnComponentChanged() { }
+			public bool OnComponentChanging() { return true; }
 		}
 	}
 }
