@@ -444,5 +444,29 @@ namespace Tests {
 			public void OnComponentChanged() { }
 			public bool OnComponentChanging() { return true; }
 		}
+		[Fact]
+		public void CrossTabLayoutOptionsShowOnlyTheOptionsTheFieldsMakeMeaningfulAndChangeTheCrossTabsOptions() {
+			XRCrossTab crossTab = new XRCrossTab();
+			crossTab.RowFields.Add(new DevExpress.XtraReports.UI.CrossTab.CrossTabRowField());
+			crossTab.RowFields.Add(new DevExpress.XtraReports.UI.CrossTab.CrossTabRowField());
+			crossTab.DataFields.Add(new DevExpress.XtraReports.UI.CrossTab.CrossTabDataField());
+			LayoutOptionsWrapper wrapper = new LayoutOptionsWrapper(crossTab);
+			AreaContext context = new AreaContext(wrapper, null, new System.ComponentModel.Design.ServiceContainer());
+			PropertyDescriptorCollection shown = TypeDescriptor.GetConverter(wrapper).GetProperties(context, wrapper, new Attribute[] { BrowsableAttribute.Yes });
+			Assert.Equal(7, shown.Count);
+			Assert.All(shown.Cast<PropertyDescriptor>(), x => Assert.EndsWith("_", x.Name));
+			Assert.True(shown["RowTotalHeaderPosition_"].Converter.GetStandardValuesSupported(context));
+			Assert.False(shown["ColumnTotalHeaderPosition_"].Converter.GetStandardValuesSupported(context));
+			Assert.False(shown["DataFieldLayout_"].Converter.GetStandardValuesSupported(context));
+			Assert.Equal(new object[] { DevExpress.XtraReports.UI.CrossTab.CornerHeaderDisplayMode.None, DevExpress.XtraReports.UI.CrossTab.CornerHeaderDisplayMode.RowFieldNames },
+				shown["CornerHeaderDisplayMode_"].Converter.GetStandardValues(context).Cast<object>());
+			Assert.False(shown["HierarchicalRowLayout_"].Converter.CanConvertFrom(context, typeof(string)));
+			shown["RowTotalsPosition_"].SetValue(wrapper, DevExpress.XtraReports.UI.CrossTab.TotalsPosition.BeforeData);
+			Assert.Equal(DevExpress.XtraReports.UI.CrossTab.TotalsPosition.BeforeData, crossTab.LayoutOptions.RowTotalsPosition);
+			Assert.True(shown["HierarchicalRowLayout_"].Converter.CanConvertFrom(context, typeof(string)));
+			shown["HierarchicalRowLayout_"].SetValue(wrapper, true);
+			Assert.True(crossTab.LayoutOptions.HierarchicalRowLayout);
+			Assert.False(shown["RowTotalsPosition_"].Converter.GetStandardValuesSupported(context));
+		}
 	}
 }

@@ -1,4 +1,3 @@
-using DevExpress.PivotGrid;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.CrossTab;
 using System;
