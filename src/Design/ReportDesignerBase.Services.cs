@@ -1,15 +1,18 @@
 /*
  * The designer services the root designer adds to the host besides the command ones: the report's
- * data-binding mode, the focused-control dispatch and the idle relay. While the designer is open,
- * each idle moment hands the focused control to the dispatch, so the commands follow the panel
- * that has the focus. The active report, which gets new bands, is the one that holds the selection,
- * and the host tells whether it is still loading.
+ * data-binding mode, the focused-control dispatch and the idle relay; and the report gallery's
+ * commands. While the designer is open, each idle moment hands the focused control to the
+ * dispatch, so the commands follow the panel that has the focus, and all the designer's commands
+ * come back once no panel that limits them has it. The active report, which gets new bands, is the
+ * one that holds the selection, and the host tells whether it is still loading.
  */
 using System;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel.DesignService;
 using DevExpress.XtraEditors;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.ReportGallery;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
 
@@ -35,16 +38,23 @@ namespace DevExpress.XtraReports.Design {
 		void AddDesignServices() {
 			fDesignerHost.AddService(typeof(IDataBindingService), new DataBindingService(Report, DataBindingMode.Expressions));
 			focusedControlService = new FocusedControlService();
+			focusedControlService.RegisterDefaultHandler(x => new CommandAdjuster().AdjustDesignerCommands(x));
 			fDesignerHost.AddService(typeof(IFocusedControlService), focusedControlService);
 			idleService = new IdleService();
 			idleService.Idle += OnIdle;
 			idleService.SetEnabled(true);
 			fDesignerHost.AddService(typeof(IIdleService), idleService);
+			IXRMenuCommandService xrMenuCommandService = fDesignerHost.GetService<IMenuCommandService>() as IXRMenuCommandService;
+			if(xrMenuCommandService != null && fDesignerHost.GetService<IXRMenuCommandService>() == null)
+				fDesignerHost.AddService(typeof(IXRMenuCommandService), xrMenuCommandService);
+			GalleryCommandExecutor galleryExecutor = new GalleryCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(galleryExecutor, galleryExecutor.OnCommandStatus, true, GalleryCommands.AllCommands);
 		}
 		void OnIdle(object sender, EventArgs e) {
 			focusedControlService.HandleFocusedControl(fDesignerHost);
 		}
 		void RemoveDesignServices() {
+			fDesignerHost.RemoveService(typeof(IXRMenuCommandService));
 			fDesignerHost.RemoveService(typeof(IIdleService));
 			fDesignerHost.RemoveService(typeof(IFocusedControlService));
 			fDesignerHost.RemoveService(typeof(IDataBindingService));

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the data layer's data source component that a report can hold.
+ * Stand-in for the data layer's data source component that a report can hold, with its name.
  */
 using System.ComponentModel;
 

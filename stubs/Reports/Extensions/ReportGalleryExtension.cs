@@ -1,7 +1,8 @@
 /*
  * Stand-in for the reporting engine's report gallery store: one gallery and its tree state kept as
- * XML files in the user's local application data, the differences between the items shown and the
- * stored ones, and gallery items made from components and components made again from them.
+ * XML files in a folder (the user's local application data unless set), a gallery saved with the
+ * items changed, added or removed put into it first, the differences between the items shown and
+ * the stored ones, and gallery items made from components and components made again from them.
  */
 using System;
 using System.Collections;
@@ -11,18 +12,17 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using DevExpress.DataAccess;
+using DevExpress.XtraReports.ReportGallery;
 using DevExpress.XtraReports.UI;
 
-namespace DevExpress.XtraReports.ReportGallery {
+namespace DevExpress.XtraReports.Extensions {
 	public partial class ReportGalleryExtension {
 		static readonly XmlSerializer stateSerializer = new XmlSerializer(typeof(GalleryState));
 		static ReportGalleryExtension instance;
 		public static ReportGalleryExtension Instance {
 			get { return instance ?? (instance = new ReportGalleryExtension()); }
 		}
-		static string Folder {
-			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ReportGallery"); }
-		}
+		public static string Folder { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ReportGallery");
 		static string GalleryFile { get { return Path.Combine(Folder, "Gallery.xml"); } }
 		static string StateFile { get { return Path.Combine(Folder, "GalleryState.xml"); } }
 		public bool EnableSynchronization { get; set; }
@@ -40,6 +40,13 @@ namespace DevExpress.XtraReports.ReportGallery {
 					gallery.Items.Add(root);
 		}
 		public void SaveGalleryChanges(Gallery gallery, IEnumerable<GalleryItem> changedItems, GalleryChangeType changeType) {
+			if(changeType != GalleryChangeType.None) {
+				foreach(GalleryItem item in changedItems.ToList()) {
+					gallery.Items.RemoveAll(x => x.ID == item.ID);
+					if(changeType != GalleryChangeType.Remove)
+						gallery.Items.Add(item.Clone());
+				}
+			}
 			Directory.CreateDirectory(Folder);
 			using(FileStream stream = File.Create(GalleryFile))
 				gallery.SaveTo(stream);
@@ -79,7 +86,25 @@ namespace DevExpress.XtraReports.ReportGallery {
 			string kind = GetItemKind(list);
 			if(kind == null)
 				return null;
-			return new GalleryItem { ItemKind = kind, Content = ComponentContent.Write(list) };
+			return new GalleryItem { ItemKind = kind, ItemType = GetItemType(kind, list), Content = ComponentContent.Write(list) };
+		}
+		static GalleryItemType GetItemType(string kind, List<IComponent> components) {
+			if(kind != "Control")
+				return GalleryItemType.View;
+			if(components.Count > 1)
+				return GalleryItemType.MultipleControl;
+			IComponent control = components[0];
+			if(control is XRLabel)
+				return GalleryItemType.Label;
+			if(control is XRPictureBox)
+				return GalleryItemType.PictureBox;
+			if(control is XRTable)
+				return GalleryItemType.Table;
+			if(control is XRPanel)
+				return GalleryItemType.Panel;
+			if(control is XRChart)
+				return GalleryItemType.Chart;
+			return GalleryItemType.Other;
 		}
 		static string GetItemKind(List<IComponent> components) {
 			if(components.Count == 0)
@@ -92,6 +117,8 @@ namespace DevExpress.XtraReports.ReportGallery {
 				return "Control";
 			if(components.All(x => x is IDataComponent))
 				return "Component";
+			if(components.All(x => x is XRControlStyle))
+				return "Style";
 			return null;
 		}
 		public object CreateComponent(GalleryItem item) {
