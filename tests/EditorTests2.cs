@@ -74,7 +74,7 @@ namespace Tests {
 					return DialogResult.OK;
 				}, form => form != designForm);
 				Assert.Null(grid.Edit(new byte[] { 1 }));
-				Assert.Equal(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.ReportStringId.Msg_Error), caption);
+				Assert.Equal(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.Msg_Error), caption);
 			}
 		}
 		[Fact]
@@ -102,7 +102,7 @@ namespace Tests {
 						return DialogResult.OK;
 					}, form => form != designForm);
 					Assert.True(Assert.IsType<DevExpress.XtraPrinting.Drawing.ImageSource>(grid.Edit(image)).HasSvgImage);
-					Assert.Equal(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.ReportStringId.MsgInformationCaption), caption);
+					Assert.Equal(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.MsgInformationCaption), caption);
 				}
 			} finally {
 				File.Delete(png);

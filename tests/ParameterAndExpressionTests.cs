@@ -249,7 +249,7 @@ namespace Tests {
 				using(var driver = new DialogDriver(designer.Host, form => {
 					var view = Assert.IsType<ReportsExpressionEditorView>(form);
 					var documentation = DialogDriver.Find<ReportsExpressionDocumentationControl>(form);
-					string fields = DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.ReportStringId.UD_ExpressionEditorCategoryFields);
+					string fields = DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.UD_ExpressionEditorCategoryFields);
 					documentation.SelectCategory(fields);
 					TreeNode parametersNode = DialogDriver.Find<ExpressionFieldNamePicker>(form).Nodes.Cast<TreeNode>().Single(n => n.Text == "Parameters");
 					Assert.Equal(new[] { "p1" }, parametersNode.Nodes.Cast<TreeNode>().Select(n => n.Text));

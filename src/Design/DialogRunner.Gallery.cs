@@ -4,9 +4,6 @@ using DevExpress.Utils.CommonDialogs;
 
 namespace DevExpress.XtraReports.Design {
 	public static partial class DialogRunner {
-		public static DialogResult ShowDialog(IOpenFileDialog dialog, IServiceProvider provider) {
-			return (DialogResult)dialog.ShowDialog();
-		}
 		public static DialogResult ShowDialog(ISaveFileDialog dialog, IServiceProvider provider) {
 			return (DialogResult)dialog.ShowDialog();
 		}

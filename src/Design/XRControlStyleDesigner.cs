@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.Localization;
 using DevExpress.XtraPrinting;
 using System.Drawing.Design;
 using System.Windows.Forms;

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the reporting engine's ids of its localized strings.
  */
-namespace DevExpress.XtraReports {
+namespace DevExpress.XtraReports.Localization {
 	public enum ReportStringId {
 		UD_CollapseBandCaption,
 		UD_CollapseBandDlgMessage,
