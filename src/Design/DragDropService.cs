@@ -1,7 +1,7 @@
 /*
  * Hands the design view the handler for what is dragged over it: report controls dragged from
  * the view itself, or a component dragged from the Report Explorer, whose handler the explorer's
- * drag-drop service gives.
+ * drag-drop service gives, or a toolbox item, which the toolbox handler creates at the drop point.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -24,6 +24,8 @@ namespace DevExpress.XtraReports.Design {
 				IComponent component = data.GetData(ReportExplorerDataFormat) as IComponent;
 				return service != null && component != null ? service.GetDragHandler(component) : null;
 			}
+			if(data.GetToolboxItem(host) != null)
+				return new TbxItemDragHandler(host);
 			return null;
 		}
 	}

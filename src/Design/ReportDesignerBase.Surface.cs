@@ -26,6 +26,8 @@ namespace DevExpress.XtraReports.Design {
 			ReportFrame frame = new ReportFrame(fDesignerHost);
 			fDesignerHost.AddService(typeof(IBandViewInfoService), frame);
 			fDesignerHost.AddService(typeof(IDragDropService), new DragDropService(fDesignerHost));
+			if(fDesignerHost.GetService(typeof(IToolboxService)) == null)
+				fDesignerHost.AddService(typeof(IToolboxService), new DevExpress.XtraReports.UserDesigner.Native.XRToolboxService());
 			fDesignerHost.AddService(typeof(IMouseTargetService), new MouseTargetService(fDesignerHost));
 			fDesignerHost.AddService(typeof(SplitService), new SplitService());
 			fDesignerHost.AddService(typeof(IBoundsAdapterService), new BoundsAdapterService(fDesignerHost));
