@@ -39,6 +39,24 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void DroppingTextCreatesALabelHoldingItAtTheDropPointInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+				Band detail = designer.Label.Band;
+				RectangleF bandBounds = service.GetControlClientBounds(detail);
+				Control view = service.View;
+				int transactions = 0;
+				designer.Host.TransactionClosed += (s, e) => transactions += e.TransactionCommitted ? 1 : 0;
+				Drag(view, new DataObject(DataFormats.Text, "Hello"), view.PointToScreen(Point.Round(new PointF(bandBounds.X + 300, bandBounds.Y + 75))));
+				XRLabel created = detail.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
+				Assert.Equal(new RectangleF(212.5f, 25, 200, 100), created.BoundsF);
+				Assert.Equal("Hello", created.Text);
+				Assert.Equal(1, transactions);
+				Assert.Same(created, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+			}
+		}
+		[Fact]
 		public void ClipboardTextBecomesALabelThatTakesTheTextWhenInitialized() {
 			ClipboardHelper helper = new ClipboardHelper();
 			XRControl control;

@@ -1,11 +1,13 @@
 /*
  * Hands the design view the handler for what is dragged over it: report controls dragged from
  * the view itself, or a component dragged from the Report Explorer, whose handler the explorer's
- * drag-drop service gives, or a toolbox item, which the toolbox handler creates at the drop point.
+ * drag-drop service gives, or a toolbox item, which the toolbox handler creates at the drop point,
+ * or data or a file that a control can be made of.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
+using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
 	public class DragDropService : IDragDropService {
@@ -26,6 +28,9 @@ namespace DevExpress.XtraReports.Design {
 			}
 			if(data.GetToolboxItem(host) != null)
 				return new TbxItemDragHandler(host);
+			XRControl control;
+			if(new ClipboardHelper().TryCreateControl(data, out control))
+				return new FileControlDragHandler(host);
 			return null;
 		}
 	}

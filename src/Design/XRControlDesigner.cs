@@ -40,11 +40,13 @@ namespace DevExpress.XtraReports.Design {
 			RectangleF bounds = BandViewSvc.ScreenToControl(screenRect, parent);
 			XRControl oldParent = XRControl.Parent;
 			if(oldParent != parent) {
-				RaiseComponentChanging(ChangeService, oldParent, nameof(XRControl.Controls));
+				if(oldParent != null) {
+					RaiseComponentChanging(ChangeService, oldParent, nameof(XRControl.Controls));
+					oldParent.Controls.Remove(XRControl);
+					RaiseComponentChanged(ChangeService, oldParent, TypeDescriptor.GetProperties(oldParent)[nameof(XRControl.Controls)], null, null);
+				}
 				RaiseComponentChanging(ChangeService, parent, nameof(XRControl.Controls));
-				oldParent.Controls.Remove(XRControl);
 				parent.Controls.Add(XRControl);
-				RaiseComponentChanged(ChangeService, oldParent, TypeDescriptor.GetProperties(oldParent)[nameof(XRControl.Controls)], null, null);
 				RaiseComponentChanged(ChangeService, parent, TypeDescriptor.GetProperties(parent)[nameof(XRControl.Controls)], null, null);
 			}
 			SetBounds(bounds);
