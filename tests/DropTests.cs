@@ -39,6 +39,23 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void AToolboxItemDroppedOnAnotherBandIsCreatedInThatBand() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				PageHeaderBand header = new PageHeaderBand() { Name = "header", HeightF = 50 };
+				designer.Report.Bands.Add(header);
+				designer.Host.Container.Add(header);
+				Application.DoEvents();
+				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+				IToolboxService toolbox = designer.Panel.GetService<IToolboxService>();
+				RectangleF bandBounds = service.GetControlClientBounds(header);
+				Control view = service.View;
+				Drag(view, (IDataObject)toolbox.SerializeToolboxItem(new ToolboxItem(typeof(XRLabel))), view.PointToScreen(Point.Round(new PointF(bandBounds.X + 100, bandBounds.Y + 24))));
+				XRLabel created = Assert.IsType<XRLabel>(Assert.Single(header.Controls.OfType<XRControl>()));
+				Assert.Single(designer.Label.Band.Controls.OfType<XRControl>());
+				Assert.Equal(new PointF(50, 12.5f), created.BoundsF.Location);
+			}
+		}
+		[Fact]
 		public void DroppingTextCreatesALabelHoldingItAtTheDropPointInOneTransaction() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Application.DoEvents();
@@ -65,6 +82,32 @@ namespace Tests {
 			Assert.Equal(new SizeF(200, 100), label.SizeF);
 			helper.Initialize(label);
 			Assert.Equal("Hello", label.Text);
+		}
+		[Fact]
+		public void ABitmapWinsOverTextAndADroppedFileIsPickedByItsExtensionInAnyCase() {
+			ClipboardHelper helper = new ClipboardHelper();
+			XRControl control;
+			DataObject both = new DataObject();
+			both.SetData(DataFormats.Text, "Hello");
+			both.SetData(DataFormats.Bitmap, new Bitmap(4, 4));
+			Assert.True(helper.TryCreateControl(both, out control));
+			Assert.IsType<XRPictureBox>(control);
+			string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
+			System.IO.Directory.CreateDirectory(dir);
+			try {
+				string text = System.IO.Path.Combine(dir, "note.TXT");
+				System.IO.File.WriteAllText(text, "From file");
+				Assert.True(helper.TryCreateControl(new DataObject(DataFormats.FileDrop, new[] { text }), out control));
+				Assert.Equal(new SizeF(200, 100), control.SizeF);
+				helper.Initialize(control);
+				Assert.Equal("From file", Assert.IsType<XRLabel>(control).Text);
+				string other = System.IO.Path.Combine(dir, "data.xyz");
+				System.IO.File.WriteAllText(other, "x");
+				Assert.False(helper.TryCreateControl(new DataObject(DataFormats.FileDrop, new[] { other }), out control));
+				Assert.Null(control);
+			} finally {
+				System.IO.Directory.Delete(dir, true);
+			}
 		}
 	}
 }
