@@ -56,6 +56,20 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void AToolboxComponentThatIsNoControlIsAddedToTheReportAndSelected() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+				IToolboxService toolbox = designer.Panel.GetService<IToolboxService>();
+				RectangleF bandBounds = service.GetControlClientBounds(designer.Label.Band);
+				Control view = service.View;
+				Drag(view, (IDataObject)toolbox.SerializeToolboxItem(new ToolboxItem(typeof(BindingSource))), view.PointToScreen(Point.Round(new PointF(bandBounds.X + 300, bandBounds.Y + 75))));
+				BindingSource created = Assert.Single(designer.Host.Container.Components.OfType<BindingSource>());
+				Assert.Same(created, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+				Assert.Single(designer.Label.Band.Controls.OfType<XRControl>());
+			}
+		}
+		[Fact]
 		public void DroppingTextCreatesALabelHoldingItAtTheDropPointInOneTransaction() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Application.DoEvents();

@@ -1,7 +1,8 @@
 /*
  * Hands the design view the handler for what is dragged over it: report controls dragged from
  * the view itself, or a component dragged from the Report Explorer, whose handler the explorer's
- * drag-drop service gives, or a toolbox item, which the toolbox handler creates at the drop point,
+ * drag-drop service gives, or a toolbox item, whose control is created at the drop point
+ * and whose other component is added to the report,
  * or data or a file that a control can be made of.
  */
 using System.ComponentModel;
@@ -26,8 +27,13 @@ namespace DevExpress.XtraReports.Design {
 				IComponent component = data.GetData(ReportExplorerDataFormat) as IComponent;
 				return service != null && component != null ? service.GetDragHandler(component) : null;
 			}
-			if(data.GetToolboxItem(host) != null)
-				return new TbxItemDragHandler(host);
+			System.Drawing.Design.ToolboxItem item = data.GetToolboxItem(host);
+			if(item != null) {
+				System.Type type = DevExpress.XtraReports.UserDesigner.Native.XRToolboxService.GetComponentType(item);
+				if(typeof(XRControl).IsAssignableFrom(type) || typeof(Control).IsAssignableFrom(type))
+					return new TbxItemDragHandler(host);
+				return new TbxComponentDragHandler(host, item);
+			}
 			XRControl control;
 			if(new ClipboardHelper().TryCreateControl(data, out control))
 				return new FileControlDragHandler(host);
