@@ -36,6 +36,7 @@ namespace Tests {
 			public GalleryPanel(OpenDesigner designer) {
 				this.designer = designer;
 				ReportGalleryExtension.Folder = folder;
+				designer.Panel.GetService<IServiceContainer>().RemoveService(typeof(IReportGalleryService));
 				Panel = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel };
 			}
 			public IReportGalleryService Service { get { return designer.Host.GetService<IReportGalleryService>(); } }
