@@ -1,17 +1,72 @@
+using System;
+using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing.Design;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.ReportGallery;
+using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace Tests {
 	public class BandsTests {
+		sealed class BandsDialog : IDisposable {
+			readonly OpenDesigner designer;
+			public readonly BandCollectionEditorForm Form;
+			public BandsDialog(OpenDesigner designer) {
+				this.designer = designer;
+				Form = new BandCollectionEditorForm(designer.Host);
+				Form.Show();
+				Form.EditValue = designer.Report.Bands;
+			}
+			public TreeList Tree { get { return Form.Controls.OfType<TreeList>().Single(); } }
+			public Button Button(string text) { return Form.Controls.OfType<Button>().Single(x => x.Text == text); }
+			public string[] Texts(TreeNodeCollection nodes) { return nodes.Cast<TreeNode>().Select(x => x.Text).ToArray(); }
+			public void Select(Band band) {
+				Tree.SetFocusedNode(AllNodes(Tree.Nodes).Single(x => ((WeightedNode)Tree.GetDataRecordByNode(x)).Band == band));
+			}
+			static TreeListNode[] AllNodes(TreeNodeCollection nodes) {
+				return nodes.Cast<TreeListNode>().SelectMany(x => new[] { x }.Concat(AllNodes(x.Nodes))).ToArray();
+			}
+			public void Add(string kind) {
+				Button("Add").PerformClick();
+				ContextMenuStrip menu = ((ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>()).ContextMenu;
+				menu.Items.OfType<ToolStripMenuItem>().Single(x => x.Text == kind).PerformClick();
+				menu.Close();
+			}
+			public void Dispose() {
+				Form.Close();
+				Form.Dispose();
+			}
+		}
 		[Fact]
 		public void GalleryDockPanelRegistersItselfAsTheOpenReportsGalleryService() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				ReportGalleryDockPanel gallery = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<ReportGalleryDockPanel>().Single();
 				Assert.Same(designer.Panel, gallery.XRDesignPanel);
 				Assert.Same(gallery, designer.Panel.GetService(typeof(IReportGalleryService)));
+			}
+		}
+		[Fact]
+		public void BandsDialogAddsSelectsAndRemovesBandsOfTheOpenReport() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Assert.IsType<BandCollectionEditor>(TypeDescriptor.GetProperties(designer.Report)["Bands"].GetEditor(typeof(UITypeEditor)));
+				using(BandsDialog dialog = new BandsDialog(designer)) {
+					Assert.Equal(new[] { "Detail [detail]" }, dialog.Texts(dialog.Tree.Nodes));
+					dialog.Add("PageHeader");
+					PageHeaderBand header = designer.Report.Bands.OfType<PageHeaderBand>().Single();
+					Assert.Equal(new[] { "PageHeader [" + header.Name + "]", "Detail [detail]" }, dialog.Texts(dialog.Tree.Nodes));
+					dialog.Select(header);
+					Assert.Same(header, ((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).PrimarySelection);
+					Assert.Same(header, dialog.Form.Controls.OfType<PropertyGrid>().Single().SelectedObject);
+					dialog.Button("Remove").PerformClick();
+					Assert.DoesNotContain(header, designer.Report.Bands);
+					Assert.Equal(new[] { "Detail [detail]" }, dialog.Texts(dialog.Tree.Nodes));
+				}
 			}
 		}
 	}

@@ -13,7 +13,6 @@ namespace DevExpress.XtraReports.Design {
 	using System.ComponentModel.Design;
 	using System.Drawing;
 	using System.Linq;
-	using DevExpress.Data.Extensions;
 	using DevExpress.Utils;
 	using DevExpress.XtraPrinting.Native;
 	using DevExpress.XtraReports.Design.Commands;
@@ -21,7 +20,6 @@ namespace DevExpress.XtraReports.Design {
 	using DevExpress.XtraReports.UI;
 	using DevExpress.XtraReports.UserDesigner;
 	using DevExpress.XtraTreeList;
-	using DevExpress.XtraTreeList.Data;
 	class BandCollectionEditorPresenter {
 		/// <summary>
 		/// Alpha out of 255 used when fading placeholder text toward the background; 128 gives
@@ -114,10 +112,10 @@ namespace DevExpress.XtraReports.Design {
 		private IList<MenuItemDescription> GenerateMenuItems() {
 			MenuItemDescriptionCollection items = new MenuItemDescriptionCollection();
 			SelectionMenu.FillBandsMenuItems(items, designerHost,
-				Localization.ReportStringId.CommandBandsCollectionReorderBandLabel,
-				Localization.ReportStringId.CommandBandsCollectionShowBandLabel,
-				Localization.ReportStringId.CommandBandsCollectionHideBandLabel,
-				Localization.ReportStringId.CommandBandsCollectionDesigner);
+				XtraReports.Localization.ReportStringId.CommandBandsCollectionReorderBandLabel,
+				XtraReports.Localization.ReportStringId.CommandBandsCollectionShowBandLabel,
+				XtraReports.Localization.ReportStringId.CommandBandsCollectionHideBandLabel,
+				XtraReports.Localization.ReportStringId.CommandBandsCollectionDesigner);
 			// Lets a registered service adjust the band items before they are shown.
 			if(menuCreationService != null)
 				menuCreationService.ProcessMenuItems(MenuKind.BandCollection, items);

@@ -120,6 +120,7 @@ namespace DevExpress.XtraTreeList {
 					GetStateImageEventArgs imageArgs = new GetStateImageEventArgs(node);
 					GetStateImage?.Invoke(this, imageArgs);
 					node.StateImageIndex = imageArgs.NodeImageIndex;
+					RaiseNodeCellStyle(node);
 					if(expanded.Contains(node.Record))
 						node.Expand();
 				}

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the reporting engine's base of reports: its group, detail report and vertical
+ * Stand-in for the reporting engine's base of reports: its group levels, detail report and vertical
  * bands, the band it makes for a kind, and bands joining or leaving it when their Parent changes.
  */
 using System;
@@ -10,7 +10,7 @@ using System.Linq;
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReportBase {
 		[Browsable(false)]
-		public List<GroupBand> Groups { get { return Bands.OfType<GroupHeaderBand>().Cast<GroupBand>().ToList(); } }
+		public XRGroupCollection Groups { get { return new XRGroupCollection(Bands.OfType<GroupBand>()); } }
 		[Browsable(false)]
 		public List<DetailReportBand> DetailReportBands { get { return Bands.OfType<DetailReportBand>().ToList(); } }
 		[Browsable(false)]

@@ -10,6 +10,7 @@ namespace DevExpress.XtraReports.UI {
 	public partial class XtraReportBase : Band {
 		BandCollection bands;
 		[Browsable(false)]
+		[Editor("DevExpress.XtraReports.Design.BandCollectionEditor, Designer", typeof(System.Drawing.Design.UITypeEditor))]
 		public BandCollection Bands { get { return bands ?? (bands = new BandCollection(this)); } }
 		public override BandKind BandKind { get { return BandKind.None; } }
 	}
