@@ -69,5 +69,46 @@ namespace Tests {
 				}
 			}
 		}
+		[Fact]
+		public void BandsDialogMovesAGroupPastItsNeighbourAndDimsTheMissingFooters() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GroupHeaderBand outer = new GroupHeaderBand() { Level = 0 };
+				GroupHeaderBand inner = new GroupHeaderBand() { Level = 1 };
+				designer.Report.Bands.Add(outer);
+				designer.Report.Bands.Add(inner);
+				designer.Host.Container.Add(outer, "outer");
+				designer.Host.Container.Add(inner, "inner");
+				using(BandsDialog dialog = new BandsDialog(designer)) {
+					Assert.Equal(new[] { "GroupHeader [inner]", "GroupHeader [outer]", "Detail [detail]", "GroupFooter (0)", "GroupFooter (1)" }, dialog.Texts(dialog.Tree.Nodes));
+					TreeNode[] nodes = dialog.Tree.Nodes.Cast<TreeNode>().ToArray();
+					Assert.NotEqual(nodes[2].ForeColor, nodes[3].ForeColor);
+					Assert.Equal(nodes[2].ForeColor, nodes[0].ForeColor);
+					dialog.Select(inner);
+					Assert.True(dialog.Button("Up").Enabled);
+					Assert.False(dialog.Button("Down").Enabled);
+					dialog.Button("Up").PerformClick();
+					Assert.Equal(0, inner.Level);
+					Assert.Equal(1, outer.Level);
+					Assert.Equal(new[] { "GroupHeader [outer]", "GroupHeader [inner]", "Detail [detail]", "GroupFooter (0)", "GroupFooter (1)" }, dialog.Texts(dialog.Tree.Nodes));
+					Assert.Same(inner, ((WeightedNode)dialog.Tree.GetDataRecordByNode(dialog.Tree.FocusedNode)).Band);
+					Assert.False(dialog.Button("Up").Enabled);
+					Assert.True(dialog.Button("Down").Enabled);
+				}
+			}
+		}
+		[Fact]
+		public void BandsDialogKeepsALockedBand() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DetailBand detail = designer.Report.Bands.OfType<DetailBand>().Single();
+				detail.LockedInUserDesigner = true;
+				using(BandsDialog dialog = new BandsDialog(designer)) {
+					dialog.Select(detail);
+					Assert.False(dialog.Button("Remove").Enabled);
+					Assert.False(dialog.Form.Controls.OfType<PropertyGrid>().Single().Enabled);
+					dialog.Button("Remove").PerformClick();
+					Assert.Contains(detail, designer.Report.Bands);
+				}
+			}
+		}
 	}
 }
