@@ -64,7 +64,7 @@ namespace DevExpress.XtraReports.Design {
 			TreeList.SelectedNode = FindNode(TreeList.Nodes, EditValue);
 		}
 		void AddNodes(TreeNodeCollection nodes, XRControl parent) {
-			List<XRControl> items = parent.Controls.Cast<XRControl>().ToList();
+			List<XRControl> items = parent.ChildControls.ToList();
 			FilterComponents(items);
 			IComparer<XRControl> comparer = GetComparer();
 			if(comparer != null)

@@ -10,8 +10,6 @@ namespace DevExpress.XtraReports.UI {
 	public abstract partial class Band {
 		[Browsable(false)]
 		public bool HasSubBands { get { return subBands != null && subBands.Count > 0; } }
-		[Browsable(false)]
-		public bool HasChildren { get { return Controls.Count > 0; } }
 		public void AssignAppearance(Band source) {
 		}
 		public int GetWeightingFactor() {
