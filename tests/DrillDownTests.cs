@@ -22,6 +22,9 @@ namespace Tests {
 			MethodInfo onClick = typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
 			onClick.Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
 		}
+		static XRControl Picked(TreeView tree) {
+			return ((XRControlTreeViewController)((DevExpress.XtraReports.Design.Tools.ISupportController)tree).ActiveController).EditValue;
+		}
 		static IEnumerable<string> Texts(TreeNodeCollection nodes) {
 			return nodes.Cast<TreeNode>().Select(n => n.Text);
 		}
@@ -53,6 +56,7 @@ namespace Tests {
 					Assert.Equal(new[] { "(none)", "groupHeader" }, Texts(tree.Nodes));
 					Assert.Equal(new[] { "label9", "label10" }, Texts(tree.Nodes[1].Nodes));
 					ClickNode(tree, "groupHeader");
+					Assert.Null(Picked(tree));
 					ClickNode(tree, "groupHeader", "label10");
 				};
 				detail.DrillDownControl = (XRControl)grid.Edit();
@@ -76,6 +80,25 @@ namespace Tests {
 				};
 				Assert.Equal(UITypeEditorEditStyle.DropDown, grid.Editor.GetEditStyle(grid));
 				Assert.Same(designer.Label, grid.Edit());
+			}
+		}
+		[Fact]
+		public void DrillDownBandEditorOnAnInnerGroupHeaderRejectsSubBandsOfTheOuterOne() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GroupHeaderBand outer = AddGroupHeader(designer);
+				outer.Level = 1;
+				GroupHeaderBand inner = Add(designer, designer.Report, new GroupHeaderBand(), "innerHeader");
+				Add(designer, outer, new SubBand(), "subBand");
+				GridEditorService grid = new GridEditorService(designer, inner, "DrillDownControl");
+				Assert.IsType<DrillDownBandEditor>(grid.Editor);
+				grid.DropDown = control => {
+					TreeView tree = (TreeView)control;
+					Assert.Equal(new[] { "label9", "label10", "subBand" }, Texts(tree.Nodes[1].Nodes));
+					ClickNode(tree, "groupHeader", "subBand");
+					Assert.Null(Picked(tree));
+					ClickNode(tree, "groupHeader", "label9");
+				};
+				Assert.Equal("label9", ((XRControl)grid.Edit()).Name);
 			}
 		}
 		[Fact]
@@ -108,6 +131,7 @@ namespace Tests {
 					Assert.Equal(new[] { "groupHeader" }, Texts(tree.Nodes[1].Nodes));
 					Assert.Equal(new[] { "label9" }, Texts(tree.Nodes[1].Nodes[0].Nodes));
 					ClickNode(tree, "report", "groupHeader");
+					Assert.Null(Picked(tree));
 					ClickNode(tree, "report", "groupHeader", "label9");
 				};
 				designer.Label.BookmarkParent = (XRControl)grid.Edit();
