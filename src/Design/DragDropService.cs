@@ -1,6 +1,7 @@
 /*
  * Hands the design view the handler for what is dragged over it: report controls dragged from
- * the view itself, or a component dragged from the Report Explorer, whose handler the explorer's
+ * the view itself, or fields dragged from the field list, whose handler the field list's drag-drop
+ * service gives, or a component dragged from the Report Explorer, whose handler the explorer's
  * drag-drop service gives, or a toolbox item, whose control is created at the drop point
  * and whose other component is added to the report,
  * or data or a file that a control can be made of.
@@ -22,6 +23,10 @@ namespace DevExpress.XtraReports.Design {
 				return null;
 			if(data.GetDataPresent(typeof(DragDataObject)))
 				return new ControlDragHandler(host);
+			if(data.GetDataPresent(FieldDragHandler.DragType)) {
+				IFieldListDragDropService fieldListService = host.GetService(typeof(IFieldListDragDropService)) as IFieldListDragDropService;
+				return fieldListService != null ? fieldListService.GetDragHandler() : null;
+			}
 			if(data.GetDataPresent(ReportExplorerDataFormat)) {
 				IReportExplorerDragDropService service = host.GetService(typeof(IReportExplorerDragDropService)) as IReportExplorerDragDropService;
 				IComponent component = data.GetData(ReportExplorerDataFormat) as IComponent;

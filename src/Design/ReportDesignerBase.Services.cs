@@ -37,6 +37,9 @@ namespace DevExpress.XtraReports.Design {
 		}
 		void AddDesignServices() {
 			fDesignerHost.AddService(typeof(IDataBindingService), new DataBindingService(Report, DataBindingMode.Expressions));
+			if(fDesignerHost.GetService(typeof(DevExpress.Data.Browsing.Design.IDataContextService)) == null)
+				fDesignerHost.AddService(typeof(DevExpress.Data.Browsing.Design.IDataContextService), new DevExpress.Data.Browsing.Design.DataContextService());
+			fDesignerHost.AddService(typeof(IFieldListDragDropService), new FieldListDragDropService(fDesignerHost));
 			focusedControlService = new FocusedControlService();
 			focusedControlService.RegisterDefaultHandler(x => new CommandAdjuster().AdjustDesignerCommands(x));
 			fDesignerHost.AddService(typeof(IFocusedControlService), focusedControlService);

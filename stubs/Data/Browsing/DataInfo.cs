@@ -3,14 +3,10 @@
  * source, the member path within it and the name shown for it.
  */
 namespace DevExpress.Data.Browsing {
-	public partial class DataInfo {
-		public DataInfo(object source, string member, string displayName) {
-			Source = source;
-			Member = member;
+	public partial class DataInfo : DataPair {
+		public DataInfo(object source, string member, string displayName) : base(source, member) {
 			DisplayName = displayName;
 		}
-		public object Source { get; }
-		public string Member { get; }
 		public string DisplayName { get; }
 	}
 }

@@ -6,6 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class XRLabel : XRControl {
+	public partial class XRLabel : XRFieldEmbeddableControl {
 	}
 }

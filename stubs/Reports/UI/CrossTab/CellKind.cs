@@ -16,6 +16,9 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 		RowGrandTotal,
 		DataField,
 		Data,
-		GrandTotal
+		GrandTotal,
+		Corner,
+		ColumnHeader = ColumnField,
+		RowHeader = RowField
 	}
 }

@@ -4,6 +4,8 @@
 namespace DevExpress.XtraReports.UI.CrossTab {
 	public enum DataFieldLayout {
 		InRow,
-		InColumn
+		InColumn,
+		Horizontal = InColumn,
+		Vertical = InRow
 	}
 }

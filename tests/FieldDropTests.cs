@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Data.Browsing;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	public class FieldDropTests {
+		public class Product {
+			public string Name { get; set; }
+			public bool InStock { get; set; }
+		}
+		static readonly List<Product> Products = new List<Product> { new Product { Name = "Tea", InStock = true } };
+		static void Send(Control view, string method, EventArgs e) {
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		static void DragFields(Control view, Point screenPoint, int keyState, params string[] members) {
+			DataObject data = new DataObject();
+			data.SetData(typeof(DataInfo[]), members.Select(x => new DataInfo(Products, x, x)).ToArray());
+			Send(view, "OnDragEnter", new DragEventArgs(data, keyState, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+			DragEventArgs over = new DragEventArgs(data, keyState, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Send(view, "OnDragOver", over);
+			Send(view, "OnDragDrop", new DragEventArgs(data, keyState, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
+		}
+		static Point BandPoint(OpenDesigner designer, float x, float y) {
+			IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+			RectangleF bandBounds = service.GetControlClientBounds(designer.Label.Band);
+			return service.View.PointToScreen(Point.Round(new PointF(bandBounds.X + x, bandBounds.Y + y)));
+		}
+
+		[Fact]
+		public void DroppingOneFieldOnABandCreatesALabelInThatBandBoundToTheField() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 300, 75), 1, "Name");
+				XRLabel created = designer.Label.Band.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
+				Assert.Equal("[Name]", Assert.Single(created.ExpressionBindings).Expression);
+				Assert.Same(created, designer.Panel.GetService<System.ComponentModel.Design.ISelectionService>().PrimarySelection);
+			}
+		}
+		[Fact]
+		public void DroppingSeveralFieldsCreatesATableWithACellBoundToEachField() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 300, 75), 1, "Name", "InStock");
+				XRTable table = Assert.Single(designer.Label.Band.Controls.OfType<XRTable>());
+				XRTableRow row = Assert.Single(table.Rows.OfType<XRTableRow>());
+				Assert.Equal(new[] { "[Name]", "[InStock]" }, row.Cells.OfType<XRTableCell>().Select(x => x.ExpressionBindings.Single().Expression));
+			}
+		}
+	}
+}
