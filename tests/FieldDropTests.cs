@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.Design;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Data.Browsing;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
 using Xunit;
 
@@ -42,7 +44,7 @@ namespace Tests {
 				DragFields(view, BandPoint(designer, 300, 75), 1, "Name");
 				XRLabel created = designer.Label.Band.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
 				Assert.Equal("[Name]", Assert.Single(created.ExpressionBindings).Expression);
-				Assert.Same(created, designer.Panel.GetService<System.ComponentModel.Design.ISelectionService>().PrimarySelection);
+				Assert.Same(created, designer.Panel.GetService<ISelectionService>().PrimarySelection);
 			}
 		}
 		[Fact]
@@ -54,6 +56,43 @@ namespace Tests {
 				XRTable table = Assert.Single(designer.Label.Band.Controls.OfType<XRTable>());
 				XRTableRow row = Assert.Single(table.Rows.OfType<XRTableRow>());
 				Assert.Equal(new[] { "[Name]", "[InStock]" }, row.Cells.OfType<XRTableCell>().Select(x => x.ExpressionBindings.Single().Expression));
+			}
+		}
+		[Fact]
+		public void DroppingAFieldOnALabelBindsTheLabelsTextToIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 40, 10), 1, "Name");
+				ExpressionBinding binding = Assert.Single(designer.Label.ExpressionBindings);
+				Assert.Equal("Text", binding.PropertyName);
+				Assert.Equal("[Name]", binding.Expression);
+				Assert.Single(designer.Label.Band.Controls.OfType<XRControl>());
+			}
+		}
+		[Fact]
+		public void WithCtrlAFieldDroppedOnALabelMakesANewLabelInsteadOfBindingIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 40, 10), 1 | 8, "Name");
+				Assert.Empty(designer.Label.ExpressionBindings);
+				XRLabel created = designer.Label.Band.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
+				Assert.Equal("[Name]", Assert.Single(created.ExpressionBindings).Expression);
+			}
+		}
+		[Fact]
+		public void DroppingAFieldWithTheRightButtonOpensTheFieldDropMenuWhoseItemMakesTheControl() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 300, 75), 2, "InStock");
+				Assert.Single(designer.Label.Band.Controls.OfType<XRControl>());
+				ReportMenuCommandService menuService = (ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>();
+				menuService.ContextMenu.Items.Cast<ToolStripItem>().Single(item => item.Text == "Check Box").PerformClick();
+				menuService.ContextMenu.Close();
+				XRCheckBox created = Assert.Single(designer.Label.Band.Controls.OfType<XRCheckBox>());
+				Assert.Equal("[InStock]", Assert.Single(created.ExpressionBindings).Expression);
 			}
 		}
 	}
