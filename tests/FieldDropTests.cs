@@ -9,6 +9,7 @@ using DevExpress.Data.Browsing;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
 using Xunit;
 
 namespace Tests {
@@ -93,6 +94,24 @@ namespace Tests {
 				menuService.ContextMenu.Close();
 				XRCheckBox created = Assert.Single(designer.Label.Band.Controls.OfType<XRCheckBox>());
 				Assert.Equal("[InStock]", Assert.Single(created.ExpressionBindings).Expression);
+			}
+		}
+		[Fact]
+		public void DroppingAFieldOnACrossTabHeaderCellAssignsItToTheCellsField() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				CrossTabColumnField columnField = new CrossTabColumnField() { FieldName = "Category" };
+				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab", BoundsF = new RectangleF(200, 0, 200, 50) };
+				crossTab.ColumnFields.Add(columnField);
+				XRCrossTabCell cell = new XRCrossTabCell() { Name = "cell", Kind = CellKind.ColumnHeader, Field = columnField, BoundsF = new RectangleF(0, 0, 100, 25) };
+				crossTab.Controls.Add(cell);
+				designer.Label.Band.Controls.Add(crossTab);
+				designer.Host.Container.Add(crossTab);
+				designer.Host.Container.Add(cell);
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 260, 10), 1, "Name");
+				Assert.Equal("Name", Assert.Single(crossTab.ColumnFields).FieldName);
+				Assert.Empty(cell.ExpressionBindings);
 			}
 		}
 	}
