@@ -114,5 +114,24 @@ namespace Tests {
 				Assert.Empty(cell.ExpressionBindings);
 			}
 		}
+		[Fact]
+		public void DroppingAFieldOnTheRightEdgeOfACrossTabDataCellInsertsADataFieldAfterIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				CrossTabDataField dataField = new CrossTabDataField() { FieldName = "Price" };
+				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab", BoundsF = new RectangleF(200, 0, 200, 50) };
+				crossTab.DataFields.Add(dataField);
+				XRCrossTabCell cell = new XRCrossTabCell() { Name = "cell", Kind = CellKind.Data, Field = dataField, BoundsF = new RectangleF(0, 0, 100, 25) };
+				crossTab.Controls.Add(cell);
+				designer.Label.Band.Controls.Add(crossTab);
+				designer.Host.Container.Add(crossTab);
+				designer.Host.Container.Add(cell);
+				Application.DoEvents();
+				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+				RectangleF cellBounds = service.GetControlClientBounds(cell);
+				DragFields(service.View, service.View.PointToScreen(Point.Round(new PointF(cellBounds.Right, cellBounds.Y + 5))), 1, "Name");
+				Assert.Equal(new[] { "Price", "Name" }, crossTab.DataFields.Select(x => x.FieldName));
+				Assert.Equal(DataFieldLayout.Vertical, crossTab.LayoutOptions.DataFieldLayout);
+			}
+		}
 	}
 }

@@ -15,10 +15,10 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 		RowTotal,
 		RowGrandTotal,
 		DataField,
-		Data,
 		GrandTotal,
 		Corner,
 		ColumnHeader = ColumnField,
-		RowHeader = RowField
+		RowHeader = RowField,
+		Data = DataField
 	}
 }

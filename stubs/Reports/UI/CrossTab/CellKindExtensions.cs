@@ -15,7 +15,6 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 				case CellKind.RowTotal:
 					return CollectionKind.Row;
 				case CellKind.DataField:
-				case CellKind.Data:
 					return CollectionKind.Data;
 			}
 			return null;
