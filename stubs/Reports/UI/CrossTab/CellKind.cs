@@ -15,7 +15,10 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 		RowTotal,
 		RowGrandTotal,
 		DataField,
-		Data,
-		GrandTotal
+		GrandTotal,
+		Corner,
+		ColumnHeader = ColumnField,
+		RowHeader = RowField,
+		Data = DataField
 	}
 }

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Data.Browsing;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
+using Xunit;
+
+namespace Tests {
+	public class FieldDropTests {
+		public class Product {
+			public string Name { get; set; }
+			public bool InStock { get; set; }
+		}
+		static readonly List<Product> Products = new List<Product> { new Product { Name = "Tea", InStock = true } };
+		static void Send(Control view, string method, EventArgs e) {
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		static void DragFields(Control view, Point screenPoint, int keyState, params string[] members) {
+			DataObject data = new DataObject();
+			data.SetData(typeof(DataInfo[]), members.Select(x => new DataInfo(Products, x, x)).ToArray());
+			Send(view, "OnDragEnter", new DragEventArgs(data, keyState, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+			DragEventArgs over = new DragEventArgs(data, keyState, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Send(view, "OnDragOver", over);
+			Send(view, "OnDragDrop", new DragEventArgs(data, keyState, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
+		}
+		static Point BandPoint(OpenDesigner designer, float x, float y) {
+			IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+			RectangleF bandBounds = service.GetControlClientBounds(designer.Label.Band);
+			return service.View.PointToScreen(Point.Round(new PointF(bandBounds.X + x, bandBounds.Y + y)));
+		}
+
+		[Fact]
+		public void DroppingOneFieldOnABandCreatesALabelInThatBandBoundToTheField() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 300, 75), 1, "Name");
+				XRLabel created = designer.Label.Band.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
+				Assert.Equal("[Name]", Assert.Single(created.ExpressionBindings).Expression);
+				Assert.Same(created, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+			}
+		}
+		[Fact]
+		public void DroppingSeveralFieldsCreatesATableWithACellBoundToEachField() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 300, 75), 1, "Name", "InStock");
+				XRTable table = Assert.Single(designer.Label.Band.Controls.OfType<XRTable>());
+				XRTableRow row = Assert.Single(table.Rows.OfType<XRTableRow>());
+				Assert.Equal(new[] { "[Name]", "[InStock]" }, row.Cells.OfType<XRTableCell>().Select(x => x.ExpressionBindings.Single().Expression));
+			}
+		}
+		[Fact]
+		public void DroppingAFieldOnALabelBindsTheLabelsTextToIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 40, 10), 1, "Name");
+				ExpressionBinding binding = Assert.Single(designer.Label.ExpressionBindings);
+				Assert.Equal("Text", binding.PropertyName);
+				Assert.Equal("[Name]", binding.Expression);
+				Assert.Single(designer.Label.Band.Controls.OfType<XRControl>());
+			}
+		}
+		[Fact]
+		public void WithCtrlAFieldDroppedOnALabelMakesANewLabelInsteadOfBindingIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 40, 10), 1 | 8, "Name");
+				Assert.Empty(designer.Label.ExpressionBindings);
+				XRLabel created = designer.Label.Band.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
+				Assert.Equal("[Name]", Assert.Single(created.ExpressionBindings).Expression);
+			}
+		}
+		[Fact]
+		public void DroppingAFieldWithTheRightButtonOpensTheFieldDropMenuWhoseItemMakesTheControl() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 300, 75), 2, "InStock");
+				Assert.Single(designer.Label.Band.Controls.OfType<XRControl>());
+				ReportMenuCommandService menuService = (ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>();
+				menuService.ContextMenu.Items.Cast<ToolStripItem>().Single(item => item.Text == "Check Box").PerformClick();
+				menuService.ContextMenu.Close();
+				XRCheckBox created = Assert.Single(designer.Label.Band.Controls.OfType<XRCheckBox>());
+				Assert.Equal("[InStock]", Assert.Single(created.ExpressionBindings).Expression);
+			}
+		}
+		[Fact]
+		public void DroppingAFieldOnACrossTabHeaderCellAssignsItToTheCellsField() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				CrossTabColumnField columnField = new CrossTabColumnField() { FieldName = "Category" };
+				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab", BoundsF = new RectangleF(200, 0, 200, 50) };
+				crossTab.ColumnFields.Add(columnField);
+				XRCrossTabCell cell = new XRCrossTabCell() { Name = "cell", Kind = CellKind.ColumnHeader, Field = columnField, BoundsF = new RectangleF(0, 0, 100, 25) };
+				crossTab.Controls.Add(cell);
+				designer.Label.Band.Controls.Add(crossTab);
+				designer.Host.Container.Add(crossTab);
+				designer.Host.Container.Add(cell);
+				Application.DoEvents();
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				DragFields(view, BandPoint(designer, 260, 10), 1, "Name");
+				Assert.Equal("Name", Assert.Single(crossTab.ColumnFields).FieldName);
+				Assert.Empty(cell.ExpressionBindings);
+			}
+		}
+		[Fact]
+		public void DroppingAFieldOnTheRightEdgeOfACrossTabDataCellInsertsADataFieldAfterIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				CrossTabDataField dataField = new CrossTabDataField() { FieldName = "Price" };
+				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab", BoundsF = new RectangleF(200, 0, 200, 50) };
+				crossTab.DataFields.Add(dataField);
+				XRCrossTabCell cell = new XRCrossTabCell() { Name = "cell", Kind = CellKind.Data, Field = dataField, BoundsF = new RectangleF(0, 0, 100, 25) };
+				crossTab.Controls.Add(cell);
+				designer.Label.Band.Controls.Add(crossTab);
+				designer.Host.Container.Add(crossTab);
+				designer.Host.Container.Add(cell);
+				Application.DoEvents();
+				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+				RectangleF cellBounds = service.GetControlClientBounds(cell);
+				DragFields(service.View, service.View.PointToScreen(Point.Round(new PointF(cellBounds.Right, cellBounds.Y + 5))), 1, "Name");
+				Assert.Equal(new[] { "Price", "Name" }, crossTab.DataFields.Select(x => x.FieldName));
+				Assert.Equal(DataFieldLayout.Vertical, crossTab.LayoutOptions.DataFieldLayout);
+			}
+		}
+	}
+}
