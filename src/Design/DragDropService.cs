@@ -1,7 +1,8 @@
 /*
  * Hands the design view the handler for what is dragged over it: report controls dragged from
  * the view itself, or a component dragged from the Report Explorer, whose handler the explorer's
- * drag-drop service gives, or a toolbox item, whose control is created at the drop point
+ * drag-drop service gives, or a gallery item, whose handler the gallery's drag-drop service
+ * gives, or a toolbox item, whose control is created at the drop point
  * and whose other component is added to the report,
  * or data or a file that a control can be made of.
  */
@@ -26,6 +27,11 @@ namespace DevExpress.XtraReports.Design {
 				IReportExplorerDragDropService service = host.GetService(typeof(IReportExplorerDragDropService)) as IReportExplorerDragDropService;
 				IComponent component = data.GetData(ReportExplorerDataFormat) as IComponent;
 				return service != null && component != null ? service.GetDragHandler(component) : null;
+			}
+			DevExpress.XtraReports.ReportGallery.GalleryItem galleryItem;
+			if(data.TryGetGalleryItem(out galleryItem)) {
+				IReportGalleryDragDropService service = host.GetService(typeof(IReportGalleryDragDropService)) as IReportGalleryDragDropService;
+				return service != null ? service.GetDragHandler(galleryItem) : null;
 			}
 			System.Drawing.Design.ToolboxItem item = data.GetToolboxItem(host);
 			if(item != null) {

@@ -1,7 +1,7 @@
 /*
  * The root designer's design view: the report frame that shows the bands, and the services the
  * view and its drag handlers look up (band view infos, mouse targets, bounds adapters, designer
- * behaviours, splitting, drag and drop, capture painting, zoom and lock), added to the host when
+ * behaviours, splitting, drag and drop with the explorer's and the gallery's drag-drop services, capture painting, zoom and lock), added to the host when
  * the view is created. The view is laid out again and repainted when a component, the selection,
  * the zoom or the capture painting changes. A picked toolbox item creates its controls in the
  * container that takes them (cross-band controls in the report), at the drop point when there is
@@ -26,6 +26,8 @@ namespace DevExpress.XtraReports.Design {
 			ReportFrame frame = new ReportFrame(fDesignerHost);
 			fDesignerHost.AddService(typeof(IBandViewInfoService), frame);
 			fDesignerHost.AddService(typeof(IDragDropService), new DragDropService(fDesignerHost));
+			fDesignerHost.AddService(typeof(IReportExplorerDragDropService), new ReportExplorerDragDropService(fDesignerHost));
+			fDesignerHost.AddService(typeof(IReportGalleryDragDropService), new ReportGalleryDragDropService(fDesignerHost));
 			if(fDesignerHost.GetService(typeof(IToolboxService)) == null)
 				fDesignerHost.AddService(typeof(IToolboxService), new DevExpress.XtraReports.UserDesigner.Native.XRToolboxService());
 			fDesignerHost.AddService(typeof(IMouseTargetService), new MouseTargetService(fDesignerHost));

@@ -1,0 +1,16 @@
+/*
+ * Stand-in for the UI suite's drag-and-drop actions: what a drag between controls may do.
+ */
+using System;
+
+namespace DevExpress.Utils.DragDrop {
+	[Flags]
+	public enum DragDropActions {
+		None = 0,
+		Copy = 1,
+		Move = 2,
+		Link = 4,
+		Scroll = 8,
+		All = Copy | Move | Link | Scroll
+	}
+}

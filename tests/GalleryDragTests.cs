@@ -1,0 +1,94 @@
+using System;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.ReportGallery;
+using DevExpress.XtraReports.UserDesigner;
+using DevExpress.XtraReports.Extensions;
+using DevExpress.XtraReports.ReportGallery;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	public class GalleryDragTests {
+		sealed class GalleryPanel : IDisposable {
+			readonly string oldFolder = ReportGalleryExtension.Folder;
+			readonly string folder = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N"));
+			public readonly ReportGalleryDockPanel Panel;
+			public GalleryPanel(OpenDesigner designer) {
+				ReportGalleryExtension.Folder = folder;
+				designer.Panel.GetService<IServiceContainer>().RemoveService(typeof(IReportGalleryService));
+				Panel = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel };
+			}
+			public IReportGalleryService Service { get { return Panel; } }
+			public void Dispose() {
+				Panel.Dispose();
+				ReportGalleryExtension.Folder = oldFolder;
+				if(Directory.Exists(folder))
+					Directory.Delete(folder, true);
+			}
+		}
+		static void Send(Control view, string method, EventArgs e) {
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		static IBandViewInfoService ViewService(OpenDesigner designer) {
+			Application.DoEvents();
+			return designer.Panel.GetService<IBandViewInfoService>();
+		}
+		static DragDropEffects Drag(Control view, IDataObject data, Point screenPoint) {
+			Send(view, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Send(view, "OnDragOver", over);
+			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
+			return over.Effect;
+		}
+
+		[Fact]
+		public void AGalleryBandDraggedOntoTheViewAtABandsEdgeIsInsertedWithItsControls() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryPanel gallery = new GalleryPanel(designer)) {
+				PageHeaderBand header = new PageHeaderBand() { HeightF = 30 };
+				XRLabel oldTitle = new XRLabel() { Text = "Title" };
+				header.Controls.Add(oldTitle);
+				designer.Report.Bands.Add(header);
+				designer.Host.Container.Add(header, "header");
+				designer.Host.Container.Add(oldTitle, "title");
+				((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).SetSelectedComponents(new[] { header });
+				((IMenuCommandService)designer.Host.GetService(typeof(IMenuCommandService))).FindCommand(GalleryCommands.AddToGallery).Invoke();
+				GalleryItem item = gallery.Service.GetSelectedItem();
+				designer.Report.Bands.Remove(header);
+				designer.Host.DestroyComponent(oldTitle);
+				designer.Host.DestroyComponent(header);
+				IBandViewInfoService service = ViewService(designer);
+				Rectangle bounds = service.GetViewInfoByBand(designer.Label.Band).Bounds;
+				Point top = Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top)));
+				Assert.Equal(DragDropEffects.Copy, Drag(service.View, new DataObject(item), top));
+				PageHeaderBand added = (PageHeaderBand)designer.Report.Bands[BandKind.PageHeader];
+				Assert.NotSame(header, added);
+				XRLabel title = (XRLabel)designer.Host.Container.Components["title"];
+				Assert.Same(added, title.Parent);
+			}
+		}
+		[Fact]
+		public void AControlDraggedFromTheExplorerMovesIntoTheBandUnderTheDropPoint() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportHeaderBand header = new ReportHeaderBand() { HeightF = 100 };
+				designer.Report.Bands.Add(header);
+				designer.Host.Container.Add(header, "header");
+				IBandViewInfoService service = ViewService(designer);
+				Rectangle bounds = service.GetViewInfoByBand(header).Bounds;
+				Point target = Point.Round(service.ClientToScreen(new PointF(bounds.X + 120, bounds.Top + 50)));
+				Assert.Equal(DragDropEffects.Move, Drag(service.View, new DataObject("XR_ReportExplorerData", designer.Label), target));
+				Assert.Same(header, designer.Label.Parent);
+				Assert.DoesNotContain(designer.Label, designer.Report.Bands[BandKind.Detail].Controls);
+				Assert.Same(designer.Label, ((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).PrimarySelection);
+			}
+		}
+	}
+}
