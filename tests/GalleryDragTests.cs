@@ -90,5 +90,46 @@ namespace Tests {
 				Assert.Same(designer.Label, ((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).PrimarySelection);
 			}
 		}
+		static Point ScreenPointIn(IBandViewInfoService service, XRControl control, float dx, float dy) {
+			RectangleF bounds = service.GetControlClientBounds(control);
+			return Point.Round(service.ClientToScreen(new PointF(bounds.X + dx, bounds.Y + dy)));
+		}
+		[Fact]
+		public void AStyleDraggedFromTheExplorerOntoAControlBecomesItsStyle() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRControlStyle style = new XRControlStyle();
+				designer.Report.StyleSheet.Add(style);
+				designer.Host.Container.Add(style, "style");
+				IBandViewInfoService service = ViewService(designer);
+				Point target = ScreenPointIn(service, designer.Label, 10, 10);
+				Assert.Equal(DragDropEffects.Copy, Drag(service.View, new DataObject("XR_ReportExplorerData", style), target));
+				Assert.Equal("style", designer.Label.StyleName);
+			}
+		}
+		[Fact]
+		public void ADataSourceDraggedFromTheExplorerBecomesTheReportsDataSourceInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DevExpress.DataAccess.DataFederation.FederationDataSource dataSource = new DevExpress.DataAccess.DataFederation.FederationDataSource();
+				designer.Host.Container.Add(dataSource, "data");
+				IBandViewInfoService service = ViewService(designer);
+				int transactions = 0;
+				designer.Host.TransactionClosed += (s, e) => transactions++;
+				Point target = ScreenPointIn(service, designer.Label.Band, 200, 40);
+				Assert.Equal(DragDropEffects.Copy, Drag(service.View, new DataObject("XR_ReportExplorerData", dataSource), target));
+				Assert.Same(dataSource, designer.Report.DataSource);
+				Assert.Equal(1, transactions);
+			}
+		}
+		[Fact]
+		public void ABandDraggedFromTheExplorerHasNoHandlerAndDropsNothing() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				Point target = ScreenPointIn(service, detail, 200, 40);
+				Assert.Equal(DragDropEffects.None, Drag(service.View, new DataObject("XR_ReportExplorerData", detail), target));
+				Assert.Same(detail, designer.Report.Bands[BandKind.Detail]);
+				Assert.Same(detail, designer.Label.Parent);
+			}
+		}
 	}
 }
