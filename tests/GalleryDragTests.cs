@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
@@ -129,6 +130,40 @@ namespace Tests {
 				Assert.Equal(DragDropEffects.None, Drag(service.View, new DataObject("XR_ReportExplorerData", detail), target));
 				Assert.Same(detail, designer.Report.Bands[BandKind.Detail]);
 				Assert.Same(detail, designer.Label.Parent);
+			}
+		}
+		[Fact]
+		public void AGalleryControlDroppedOnABandIsCreatedThereAsANewControl() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GalleryItem item = ReportGalleryExtension.Instance.CreateGalleryItem(new[] { new XRLabel() { Text = "From gallery", SizeF = new SizeF(80, 20) } });
+				IBandViewInfoService service = ViewService(designer);
+				Point target = ScreenPointIn(service, designer.Label.Band, 200, 40);
+				Drag(service.View, new DataObject(item), target);
+				XRLabel added = designer.Label.Band.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
+				Assert.Equal("From gallery", added.Text);
+				Assert.NotNull(added.Site);
+			}
+		}
+		[Fact]
+		public void AGalleryStyleDroppedOnAControlBecomesItsStyle() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GalleryItem item = ReportGalleryExtension.Instance.CreateGalleryItem(new[] { new XRControlStyle() { Name = "galleryStyle" } });
+				IBandViewInfoService service = ViewService(designer);
+				Point target = ScreenPointIn(service, designer.Label, 10, 10);
+				Assert.Equal(DragDropEffects.Copy, Drag(service.View, new DataObject(item), target));
+				Assert.NotNull(designer.Label.StyleName);
+				Assert.Contains(designer.Report.StyleSheet.Cast<XRControlStyle>(), x => x.Name == designer.Label.StyleName);
+			}
+		}
+		[Fact]
+		public void AGalleryDataSourceDroppedOnTheReportBecomesItsDataSource() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GalleryItem item = ReportGalleryExtension.Instance.CreateGalleryItem(new[] { new DevExpress.DataAccess.DataFederation.FederationDataSource() });
+				IBandViewInfoService service = ViewService(designer);
+				Point target = ScreenPointIn(service, designer.Label.Band, 200, 40);
+				Assert.Equal(DragDropEffects.Copy, Drag(service.View, new DataObject(item), target));
+				Assert.IsType<DevExpress.DataAccess.DataFederation.FederationDataSource>(designer.Report.DataSource);
+				Assert.NotNull(((System.ComponentModel.IComponent)designer.Report.DataSource).Site);
 			}
 		}
 	}
