@@ -378,10 +378,12 @@ namespace Tests {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Band detail = designer.Label.Band;
 				DataInfo[] fields = { new DataInfo(null, "Name", "Name"), new DataInfo(null, "Price", "Price") };
-				Invoke(designer, BandCommands.BindFieldToXRLabel, new PointF(10, 20), new[] { fields[1] }, detail);
+				IBandViewInfoService bandViewSvc = designer.Panel.GetService<IBandViewInfoService>();
+				PointF screenPoint = PointF.Add(bandViewSvc.GetControlScreenBounds(detail).Location, new SizeF(10, 20));
+				Invoke(designer, BandCommands.BindFieldToXRLabel, screenPoint, new[] { fields[1] }, detail);
 				XRLabel label = Assert.IsType<XRLabel>(Selection(designer).Single());
 				Assert.Equal("[Price]", label.ExpressionBindings.Single().Expression);
-				Assert.Equal(new PointF(10, 20), label.BoundsF.Location);
+				Assert.Equal(bandViewSvc.ScreenToControl(new RectangleF(screenPoint, SizeF.Empty), detail).Location, label.BoundsF.Location);
 				Assert.Same(detail, label.Parent);
 				IDictionaryService dictionary = designer.Panel.GetService<IDictionaryService>();
 				dictionary.SetValue("DataInfos", fields);

@@ -46,6 +46,11 @@ namespace Tests {
 				XRLabel created = designer.Label.Band.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
 				Assert.Equal("[Name]", Assert.Single(created.ExpressionBindings).Expression);
 				Assert.Same(created, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+				PointF dropPoint = view.PointToClient(BandPoint(designer, 300, 75));
+				RectangleF labelBounds = service.GetControlClientBounds(created);
+				labelBounds.Inflate(20, 20);
+				Assert.True(labelBounds.Contains(dropPoint));
 			}
 		}
 		[Fact]

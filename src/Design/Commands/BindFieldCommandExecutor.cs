@@ -21,6 +21,9 @@ namespace DevExpress.XtraReports.Design.Commands {
 			if(data == null || data.Length == 0 || target == null)
 				return;
 			PointF location = GetParameter<PointF>();
+			IBandViewInfoService bandViewSvc = designerHost.GetService(typeof(IBandViewInfoService)) as IBandViewInfoService;
+			if(bandViewSvc != null)
+				location = bandViewSvc.ScreenToControl(new RectangleF(location, SizeF.Empty), target).Location;
 			XRControl control;
 			if(cmdID == BandCommands.BindFieldsToXRTable)
 				control = CreateTable(data, GetParameter<bool>());
