@@ -15,7 +15,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraReports.Design {
 	[ToolboxItem(false)]
-	public class PopupFieldNamePicker : UserControl, IPopupFieldNamePicker {
+	public partial class PopupFieldNamePicker : UserControl, IPopupFieldNamePicker {
 		const int MaxListDepth = 4;
 		class FieldNode : TreeListNode, INode {
 			readonly List<FieldNode> childNodes = new List<FieldNode>();

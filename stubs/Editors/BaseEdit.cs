@@ -24,7 +24,18 @@ namespace DevExpress.XtraEditors {
 		protected virtual RepositoryItem CreateRepositoryItemCore() {
 			return new RepositoryItem();
 		}
-		public string ErrorText { get; set; } = string.Empty;
+		string errorText = string.Empty;
+		public string ErrorText {
+			get { return errorText; }
+			set {
+				if(errorText == value)
+					return;
+				errorText = value;
+				OnErrorTextChanged();
+			}
+		}
+		protected virtual void OnErrorTextChanged() {
+		}
 		public virtual object EditValue {
 			get { return editValue; }
 			set {

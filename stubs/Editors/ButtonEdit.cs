@@ -27,6 +27,7 @@ namespace DevExpress.XtraEditors {
 		}
 		protected virtual void OnPressButton(EditorButtonObjectInfoArgs buttonInfo) {
 			ButtonClick?.Invoke(this, new ButtonPressedEventArgs(buttonInfo.Button));
+			Properties.RaiseButtonClick(this, new ButtonPressedEventArgs(buttonInfo.Button));
 		}
 	}
 }

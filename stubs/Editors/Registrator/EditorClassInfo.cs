@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Drawing;
 
 namespace DevExpress.XtraEditors.Registrator {
 	public partial class EditorClassInfo {
-		public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, ButtonEditPainter painter, bool designTimeVisible) {
+		public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, BaseEditPainter painter, bool designTimeVisible) {
 			Name = name;
 			EditorType = editorType;
 			PropertiesType = propertiesType;
@@ -19,7 +19,7 @@ namespace DevExpress.XtraEditors.Registrator {
 		public Type EditorType { get; private set; }
 		public Type PropertiesType { get; private set; }
 		public Type ViewInfoType { get; private set; }
-		public ButtonEditPainter Painter { get; private set; }
+		public BaseEditPainter Painter { get; private set; }
 		public bool DesignTimeVisible { get; private set; }
 	}
 }

@@ -20,9 +20,9 @@ namespace DevExpress.XtraEditors.Repository {
 			ReadOnly = item.ReadOnly;
 			NullText = item.NullText;
 		}
-		internal bool RaiseQueryPopUp() {
+		internal bool RaiseQueryPopUp(object sender) {
 			var args = new CancelEventArgs();
-			QueryPopUp?.Invoke(this, args);
+			QueryPopUp?.Invoke(sender, args);
 			return !args.Cancel;
 		}
 		void ISupportInitialize.BeginInit() {

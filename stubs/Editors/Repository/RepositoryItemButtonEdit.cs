@@ -7,7 +7,7 @@ namespace DevExpress.XtraEditors.Repository {
 	public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit {
 		readonly EditorButtonCollection buttons = new EditorButtonCollection();
 		public override string EditorTypeName { get { return "ButtonEdit"; } }
-		public EditorButtonCollection Buttons { get { return buttons; } }
+		public virtual EditorButtonCollection Buttons { get { return buttons; } }
 		public TextEditStyles TextEditStyle { get; set; }
 		public override BaseEdit CreateEditor() {
 			return new ButtonEdit();

@@ -3,14 +3,10 @@
  * property when an event runs.
  */
 namespace DevExpress.XtraReports.UI {
-	public partial class ExpressionBinding {
-		public ExpressionBinding(string eventName, string propertyName, string expression) {
+	public partial class ExpressionBinding : DevExpress.XtraReports.Expressions.BasicExpressionBinding {
+		public ExpressionBinding(string eventName, string propertyName, string expression) : base(propertyName, expression) {
 			EventName = eventName;
-			PropertyName = propertyName;
-			Expression = expression;
 		}
 		public string EventName { get; private set; }
-		public string PropertyName { get; private set; }
-		public string Expression { get; set; }
 	}
 }
