@@ -40,6 +40,8 @@ namespace DevExpress.XtraReports.Design {
 			if(fDesignerHost.GetService(typeof(DevExpress.Data.Browsing.Design.IDataContextService)) == null)
 				fDesignerHost.AddService(typeof(DevExpress.Data.Browsing.Design.IDataContextService), new DevExpress.Data.Browsing.Design.DataContextService());
 			fDesignerHost.AddService(typeof(IFieldListDragDropService), new FieldListDragDropService(fDesignerHost));
+			if(fDesignerHost.GetService(typeof(DevExpress.XtraReports.Services.IFavoritePropertyService)) == null)
+				fDesignerHost.AddService(typeof(DevExpress.XtraReports.Services.IFavoritePropertyService), new DevExpress.XtraReports.Services.FavoritePropertyService());
 			focusedControlService = new FocusedControlService();
 			focusedControlService.RegisterDefaultHandler(x => new CommandAdjuster().AdjustDesignerCommands(x));
 			fDesignerHost.AddService(typeof(IFocusedControlService), focusedControlService);
@@ -61,6 +63,7 @@ namespace DevExpress.XtraReports.Design {
 			fDesignerHost.RemoveService(typeof(IIdleService));
 			fDesignerHost.RemoveService(typeof(IFocusedControlService));
 			fDesignerHost.RemoveService(typeof(IDataBindingService));
+			fDesignerHost.RemoveService(typeof(DevExpress.XtraReports.Services.IFavoritePropertyService));
 			if(idleService != null) {
 				idleService.Idle -= OnIdle;
 				((IDisposable)idleService).Dispose();

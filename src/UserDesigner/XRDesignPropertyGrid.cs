@@ -26,7 +26,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			Controls.Add(propertyGrid);
 		}
 		protected virtual PropertyGridUserControl CreatePropertyGridUserControl() {
-			return new PropertyGridUserControl();
+			return new XRPropertyGridUserControl();
 		}
 		public PropertyGridUserControl PropertyGrid { get { return propertyGrid; } }
 		[DefaultValue(null)]

@@ -45,6 +45,7 @@ using DevExpress.XtraReports.UI.PivotGrid;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraVerticalGrid.Localization;
 using DevExpress.XtraReports.FavoriteProperties;
+using DevExpress.XtraReports.Services;
 using DevExpress.Data.Utils;
 using DevExpress.Utils.UI.Localization;
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace DevExpress.Utils {
 	public partial class SuperToolTip {
-		readonly List<ToolTipItem> items = new List<ToolTipItem>();
-		public List<ToolTipItem> Items { get { return items; } }
+		readonly ToolTipItemCollection items = new ToolTipItemCollection();
+		public ToolTipItemCollection Items { get { return items; } }
 	}
 }

@@ -23,7 +23,8 @@ namespace DevExpress.XtraVerticalGrid {
 		protected override PropertyDescriptorCollection GetRowProperties() {
 			if(selectedObjects.Length == 0)
 				return PropertyDescriptorCollection.Empty;
-			return selectedObjects.Length == 1 ? TypeDescriptor.GetProperties(selectedObjects[0]) : TypeDescriptor.GetProperties(selectedObjects[0].GetType());
+			PropertyDescriptorCollection properties = selectedObjects.Length == 1 ? TypeDescriptor.GetProperties(selectedObjects[0]) : TypeDescriptor.GetProperties(selectedObjects[0].GetType());
+			return FilterRowProperties(selectedObjects.Length == 1 ? selectedObjects[0] : selectedObjects, properties);
 		}
 	}
 }

@@ -24,6 +24,7 @@ namespace DevExpress.XtraReports.UI {
 					Site.Name = value;
 			}
 		}
+		[Bindable(true)]
 		public virtual string Text { get; set; } = string.Empty;
 		XRControl parent;
 		[Browsable(false)]

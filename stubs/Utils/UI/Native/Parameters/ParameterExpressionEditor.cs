@@ -1,5 +1,6 @@
 /*
- * Stand-in for the parameter model's editor of a parameter's expression property: it opens the
+ * Stand-in for the parameter model's editor of a parameter's expression property (a modal
+ * expression editor): it opens the
  * expression editor over the parameter when the adapter allows an expression there, and returns
  * the value unchanged otherwise.
  */
@@ -7,11 +8,13 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using DevExpress.Utils.UI.Native.ExpressionEditor;
+using DevExpress.DataAccess.Native.ExpressionEditor;
+using DevExpress.XtraReports.Expressions.Native;
 using DevExpress.XtraReports.Native.ExpressionEditor;
 using DevExpress.XtraReports.Parameters;
 
 namespace DevExpress.Utils.UI.Native.Parameters {
-	public partial class ParameterExpressionEditor : UITypeEditor {
+	public partial class ParameterExpressionEditor : ExpressionEditorUpperBase {
 		protected virtual IParameterModelAdapter GetParameterAdapter() {
 			return null;
 		}
@@ -23,8 +26,16 @@ namespace DevExpress.Utils.UI.Native.Parameters {
 			IParameterModelAdapter adapter = GetParameterAdapter();
 			if(parameter == null || provider == null || (adapter != null && !adapter.AllowEditExpression(parameter, context.PropertyDescriptor)))
 				return value;
-			var bootstrapper = new ParameterExpressionEditorBootstrapper(new ParameterExpressionEditorDescriptor(parameter), provider, ExpressionEditorSettings.CreateForParameterExpression(parameter.Type));
-			return new ExpressionEditorRunner(bootstrapper).Run(value as string);
+			return CreateExpressionEditorRunner(CreateExpressionEditorDescriptor(context, provider), provider, CreateExpressionEditorSettings(context, provider)).Run(value as string);
+		}
+		protected override IExpressionEditorDescriptor CreateExpressionEditorDescriptor(ITypeDescriptorContext context, IServiceProvider provider) {
+			return new ParameterExpressionEditorDescriptor((Parameter)context.Instance);
+		}
+		protected override ExpressionEditorSettingsBase CreateExpressionEditorSettings(ITypeDescriptorContext context, IServiceProvider serviceProvider) {
+			return ExpressionEditorSettings.CreateForParameterExpression(((Parameter)context.Instance).Type);
+		}
+		protected override ExpressionEditorRunner CreateExpressionEditorRunner(IExpressionEditorDescriptor descriptorInstance, IServiceProvider serviceProvider, ExpressionEditorSettingsBase settings) {
+			return new ExpressionEditorRunner(new ParameterExpressionEditorBootstrapper(descriptorInstance, serviceProvider, settings));
 		}
 	}
 }

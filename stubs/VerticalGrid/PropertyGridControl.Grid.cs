@@ -1,0 +1,240 @@
+/*
+ * Stand-in for the vertical grid library's property grid: classic or Office look, a handler that
+ * may replace the rows' descriptors, tabs (Office look) that each show their field names, a find
+ * panel filtering rows by caption, rows announced as added, a row menu with Reset raised on a
+ * right click of a row, custom drawing of row bricks and value cells, hit testing and tooltips,
+ * and the services of its service provider.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraVerticalGrid.Events;
+using DevExpress.XtraVerticalGrid.Localization;
+using DevExpress.XtraVerticalGrid.Rows;
+using DevExpress.XtraVerticalGrid.ViewInfo;
+
+namespace DevExpress.XtraVerticalGrid {
+	public partial class PropertyGridControl : IServiceProvider {
+		const int TabHeight = 24;
+		readonly TabCollection tabs = new TabCollection();
+		readonly List<BaseRow> rowObjects = new List<BaseRow>();
+		readonly BaseViewInfo viewInfo;
+		readonly FindPanel findPanel = new FindPanel() { Visible = false };
+		PropertyGridView activeViewType;
+		Tab selectedTab;
+		bool retrieving;
+		public PropertyGridControl() {
+			viewInfo = new BaseViewInfo(this);
+			OptionsFind.Changed += (s, e) => {
+				findPanel.Visible = OptionsFind.Visibility == FindPanelVisibility.Always;
+				Invalidate();
+			};
+			findPanel.FindTextChanged += (s, e) => RetrieveFields();
+			Controls.Add(findPanel);
+		}
+		public IServiceProvider ServiceProvider { get; set; }
+		public object GetService(Type serviceType) {
+			return ServiceProvider?.GetService(serviceType);
+		}
+		public ToolTipController ToolTipController { get; set; }
+		public PGridOptionsView OptionsView { get; } = new PGridOptionsView();
+		public PGridOptionsBehavior OptionsBehavior { get; } = new PGridOptionsBehavior();
+		public FindOptions OptionsFind { get; } = new FindOptions();
+		public BaseViewInfo ViewInfo { get { return viewInfo; } }
+		public BaseEdit ActiveEditor { get { return null; } }
+		public TabCollection Tabs { get { return tabs; } }
+		public PropertyGridView ActiveViewType {
+			get { return activeViewType; }
+			set {
+				if(activeViewType == value)
+					return;
+				activeViewType = value;
+				ActiveViewTypeChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
+		public bool IsClassic { get { return ActiveViewType == PropertyGridView.Classic; } }
+		public Tab SelectedTab {
+			get { return selectedTab; }
+			set {
+				if(selectedTab == value)
+					return;
+				Tab oldTab = selectedTab;
+				selectedTab = value;
+				SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(oldTab, value));
+				RetrieveFields();
+			}
+		}
+		public event EventHandler ActiveViewTypeChanged;
+		public event SelectedTabChangedEventHandler SelectedTabChanged;
+		public event CustomPropertyDescriptorsEventHandler CustomPropertyDescriptors;
+		public event PopupMenuShowingEventHandler RowBrickMenuShowing;
+		public event CustomDrawRowBrickEventHandler CustomDrawRowBrick;
+		public event CustomDrawRowValueCellEventHandler CustomDrawRowValueCell;
+		public event GetCustomRowCellEditEventHandler CustomRecordCellEdit;
+		public event RowChangedEventHandler RowChanged;
+		bool ShowTabs { get { return ActiveViewType == PropertyGridView.Office && tabs.Any(tab => tab.Visible); } }
+		protected override int RowsTop { get { return (findPanel.Visible ? findPanel.Height : 0) + (ShowTabs ? TabHeight : 0); } }
+		public IList<BaseRow> RowObjects { get { return rowObjects; } }
+		public PropertyDescriptor GetPropertyDescriptor(BaseRow row) {
+			return row?.Descriptor;
+		}
+		PropertyDescriptorCollection FilterRowProperties(object instance, PropertyDescriptorCollection properties) {
+			var args = new CustomPropertyDescriptorsEventArgs(new GridContext(this, instance), instance, properties);
+			CustomPropertyDescriptors?.Invoke(this, args);
+			IEnumerable<PropertyDescriptor> result = (args.Properties ?? PropertyDescriptorCollection.Empty).Cast<PropertyDescriptor>();
+			if(OptionsBehavior.PropertySort != PropertySort.NoSort)
+				result = result.OrderBy(property => property.DisplayName, StringComparer.OrdinalIgnoreCase);
+			if(ShowTabs && selectedTab != null) {
+				FieldNameCollection fieldNames = selectedTab.FieldNames ?? new FieldNameCollection();
+				result = result.Where(property => fieldNames.Contains(property.Name) || fieldNames.Contains(property.Name + ".*"));
+			}
+			string findText = findPanel.Visible ? findPanel.FindText : string.Empty;
+			if(!string.IsNullOrEmpty(findText))
+				result = result.Where(property => property.DisplayName.IndexOf(findText, StringComparison.OrdinalIgnoreCase) >= 0);
+			return new PropertyDescriptorCollection(result.ToArray());
+		}
+		public override void RetrieveFields() {
+			if(retrieving)
+				return;
+			retrieving = true;
+			try {
+				rowObjects.Clear();
+				base.RetrieveFields();
+				foreach(PropertyDescriptor property in Rows.ToArray()) {
+					BaseRow row = property.Converter != null && property.Converter.GetPropertiesSupported() ? (BaseRow)new PGridContainerEditorRow(property, property.Name) : new PGridEditorRow(property, property.Name);
+					RowChanged?.Invoke(this, new RowChangedEventArgs(row, RowChangeTypeEnum.Add));
+					if(!row.Visible) {
+						Rows.Remove(property);
+						continue;
+					}
+					var editArgs = new GetCustomRowCellEditEventArgs(row, null);
+					CustomRecordCellEdit?.Invoke(this, editArgs);
+					row.Properties.RowEdit = editArgs.RepositoryItem;
+					rowObjects.Add(row);
+				}
+				UpdateViewInfo();
+			} finally {
+				retrieving = false;
+			}
+		}
+		void UpdateViewInfo() {
+			viewInfo.RowInfos.Clear();
+			int captionWidth = Width / 2;
+			for(int i = 0; i < rowObjects.Count; i++) {
+				Rectangle caption = new Rectangle(0, RowsTop + i * RowPixels, captionWidth, RowPixels);
+				Rectangle value = new Rectangle(captionWidth, caption.Y, Width - captionWidth, RowPixels);
+				viewInfo.RowInfos[rowObjects[i]] = rowObjects[i] is PGridContainerEditorRow ? new PGridContainerEditorRowViewInfo(caption, value) : new BaseRowViewInfo(caption, value);
+			}
+			viewInfo.IsReady = true;
+		}
+		protected override void OnResize(EventArgs e) {
+			base.OnResize(e);
+			UpdateViewInfo();
+		}
+		IEnumerable<KeyValuePair<Tab, Rectangle>> GetTabBounds() {
+			if(!ShowTabs)
+				yield break;
+			int x = 0;
+			int top = findPanel.Visible ? findPanel.Height : 0;
+			foreach(Tab tab in tabs.Where(tab => tab.Visible)) {
+				int width = TextRenderer.MeasureText(tab.Caption, Font).Width + 12;
+				yield return new KeyValuePair<Tab, Rectangle>(tab, new Rectangle(x, top, width, TabHeight));
+				x += width;
+			}
+		}
+		public VGridHitInfo CalcHitInfo(Point point) {
+			VGridHitInfo hitInfo = new VGridHitInfo();
+			foreach(var tab in GetTabBounds())
+				if(tab.Value.Contains(point)) {
+					hitInfo.HitInfoType = HitInfoTypeEnum.TabCaption;
+					hitInfo.Tab = tab.Key;
+					return hitInfo;
+				}
+			foreach(var info in viewInfo.RowInfos) {
+				if(info.Value.CaptionBounds.Contains(point) || info.Value.ValueBounds.Contains(point)) {
+					hitInfo.Row = info.Key;
+					hitInfo.HitInfoType = info.Value.ValueBounds.Contains(point) ? HitInfoTypeEnum.Value : HitInfoTypeEnum.Row;
+					return hitInfo;
+				}
+			}
+			return hitInfo;
+		}
+		protected override void OnMouseUp(MouseEventArgs e) {
+			base.OnMouseUp(e);
+			VGridHitInfo hitInfo = CalcHitInfo(e.Location);
+			if(e.Button == MouseButtons.Left && hitInfo.HitInfoType == HitInfoTypeEnum.TabCaption && hitInfo.Tab.Enabled)
+				SelectedTab = hitInfo.Tab;
+			else if(e.Button == MouseButtons.Right && hitInfo.Row != null)
+				ShowRowBrickMenu(hitInfo.Row, e.Location);
+		}
+		protected override void OnMouseMove(MouseEventArgs e) {
+			base.OnMouseMove(e);
+			ToolTipController?.ShowInfo(this, e.Location);
+		}
+		internal DXPopupMenu ShowRowBrickMenu(BaseRow row, Point location) {
+			DXPopupMenu menu = new DXPopupMenu();
+			PropertyDescriptor property = row.Descriptor;
+			object component = SelectedObject;
+			DXMenuItem reset = new DXMenuItem(VGridLocalizer.Active.GetLocalizedString(VGridStringId.ResetPropertyMenuItem), (s, e) => {
+				foreach(object selected in SelectedObjects)
+					if(property.CanResetValue(selected))
+						property.ResetValue(selected);
+				RetrieveFields();
+			});
+			reset.Enabled = SelectedObjects.Any(selected => property.CanResetValue(selected));
+			menu.Items.Add(reset);
+			RowBrickMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(row, menu));
+			menu.ShowPopup(this, location);
+			return menu;
+		}
+		protected override void OnRowPainted(PaintEventArgs e, int index, Rectangle captionBounds, Rectangle valueBounds) {
+			if(index >= rowObjects.Count)
+				return;
+			BaseRow row = rowObjects[index];
+			using(GraphicsCache cache = new GraphicsCache(e.Graphics)) {
+				if(OptionsView.ShowRowBrick == DefaultBoolean.True) {
+					Rectangle brick = new Rectangle(captionBounds.Right - 12, captionBounds.Y + (captionBounds.Height - 8) / 2, 8, 8);
+					Action defaultDraw = () => e.Graphics.DrawRectangle(SystemPens.ControlDark, brick);
+					var brickArgs = new CustomDrawRowBrickEventArgs(row, cache, brick, new RowBrickInfo(), defaultDraw);
+					CustomDrawRowBrick?.Invoke(this, brickArgs);
+					if(!brickArgs.Handled)
+						defaultDraw();
+				}
+				RepositoryItem item = row.Properties.RowEdit ?? new RepositoryItem();
+				CustomDrawRowValueCell?.Invoke(this, new CustomDrawRowValueCellEventArgs(row, cache, valueBounds, item));
+				if(!item.Appearance.BorderColor.IsEmpty)
+					using(Pen pen = new Pen(item.Appearance.BorderColor))
+						e.Graphics.DrawRectangle(pen, Rectangle.Inflate(valueBounds, -1, -1));
+			}
+		}
+		protected override void OnPaint(PaintEventArgs e) {
+			base.OnPaint(e);
+			foreach(var tab in GetTabBounds()) {
+				if(tab.Key == selectedTab)
+					e.Graphics.FillRectangle(SystemBrushes.ControlLight, tab.Value);
+				TextRenderer.DrawText(e.Graphics, tab.Key.Caption, Font, tab.Value, tab.Key.Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+			}
+		}
+		class GridContext : ITypeDescriptorContext {
+			readonly PropertyGridControl grid;
+			public GridContext(PropertyGridControl grid, object instance) {
+				this.grid = grid;
+				Instance = instance;
+			}
+			public object Instance { get; private set; }
+			public IContainer Container { get { return ((Instance as object[])?.FirstOrDefault() as IComponent ?? Instance as IComponent)?.Site?.Container; } }
+			public PropertyDescriptor PropertyDescriptor { get { return null; } }
+			public bool OnComponentChanging() { return true; }
+			public void OnComponentChanged() { }
+			public object GetService(Type serviceType) { return grid.GetService(serviceType); }
+		}
+	}
+}
