@@ -3,7 +3,12 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Registrator;
+using DevExpress.XtraReports.Localization;
+using DevExpress.XtraReports.UserConfiguration;
+using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Editors.ExpressionEditor;
 using DevExpress.XtraReports.Design.Expressions;
@@ -18,7 +23,7 @@ namespace Tests {
 	public class PropertyGridTests {
 		static int CountTransactions(IDesignerHost host, Action action) {
 			int count = 0;
-			DesignerTransactionCloseEventHandler handler = (s, e) => { if(e.TransactionCommitted) count++; };
+			DesignerTransactionCloseEventHandler handler = (s, e) => { if(e.TransactionCommitted && e.LastTransaction) count++; };
 			host.TransactionClosed += handler;
 			try {
 				action();
@@ -72,6 +77,102 @@ namespace Tests {
 				Assert.True(beforePrint.CanResetValue(label));
 				Assert.Equal(1, CountTransactions(designer.Host, () => beforePrint.ResetValue(label)));
 				Assert.Empty(label.ExpressionBindings);
+			}
+		}
+
+		static XRPropertyGridUserControl GridOf(OpenDesigner designer) {
+			XRDesignPropertyGrid grid = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<PropertyGridDockPanel>().Single().Controls.OfType<XRDesignPropertyGrid>().Single();
+			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label });
+			return Assert.IsType<XRPropertyGridUserControl>(grid.PropertyGrid);
+		}
+		static BarButtonItem Button(XRPropertyGridUserControl grid, Func<BarButtonItem, bool> match) {
+			return grid.BarManager.Items.OfType<BarButtonItem>().Single(match);
+		}
+		static string[] RowNames(XRPropertyGridUserControl grid) {
+			return grid.PropertyGridControl.Rows.Select(row => row.Name).ToArray();
+		}
+
+		[Fact]
+		public void PropertyGridPanelShowsPropertiesFavoritesExpressionsTabsAndSearchAndKeepsItsSettings() {
+			using(var designer = new OpenDesigner()) {
+				XRPropertyGridUserControl grid = GridOf(designer);
+				PropertyGridControl control = grid.PropertyGridControl;
+				BarButtonItem showFavorites = Button(grid, item => item.Caption == "Show Favorites");
+				showFavorites.Down = false;
+				Assert.Contains("Text", RowNames(grid));
+				Assert.Contains("Name", RowNames(grid));
+
+				showFavorites.Down = true;
+				Assert.Equal(new[] { "Text" }, RowNames(grid));
+				object value;
+				Assert.True(new UserSettingsService().TryGetPropertyValue("PropertyGrid", "ShowFavorites", out value) && (bool)value);
+				showFavorites.Down = false;
+
+				Button(grid, item => item.Name == "buttonExpressions").Down = true;
+				Assert.All(control.Rows, row => Assert.IsType<ReflectExpressionPropertyDescriptor>(row));
+				Assert.Contains("Text", RowNames(grid));
+				Button(grid, item => item.Name == "buttonProperties").Down = true;
+				Assert.Contains("Name", RowNames(grid));
+
+				control.ActiveViewType = PropertyGridView.Office;
+				Tab favorites = control.Tabs[ReportStringId.PropertyGridTabCaption_Favorites.GetString()];
+				Assert.NotNull(favorites);
+				control.SelectedTab = favorites;
+				Assert.Equal(new[] { "Text" }, RowNames(grid));
+				Assert.True(new UserSettingsService().TryGetPropertyValue("PropertyGrid", "SelectedTab", out value));
+				Assert.Equal(favorites.Caption, value);
+				Tab misc = control.Tabs.First(tab => tab.Visible && tab != favorites);
+				control.SelectedTab = misc;
+				Assert.NotEmpty(RowNames(grid));
+				Assert.All(RowNames(grid), name => Assert.Contains(name, misc.FieldNames));
+				Assert.False(grid.ShowFavorites);
+
+				bool editorShown = false;
+				EventHandler close = null;
+				close = (sender, e) => {
+					Form form = Application.OpenForms.OfType<DevExpress.XtraReports.Design.FavoriteProperties.FavoritePropertyEditorForm>().FirstOrDefault();
+					if(form == null || !form.Visible)
+						return;
+					Application.Idle -= close;
+					editorShown = true;
+					form.DialogResult = DialogResult.Cancel;
+				};
+				Application.Idle += close;
+				LinkLabel editLink = control.Controls.OfType<LinkLabel>().Single();
+				typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editLink, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+				Assert.True(editorShown);
+
+				control.SelectedTab = control.Tabs.First(tab => tab.FieldNames.Contains("StyleName"));
+				control.Controls.OfType<FindPanel>().Single().FindText = "stylename";
+				Assert.Equal(new[] { "EvenStyleName", "OddStyleName", "StyleName" }, RowNames(grid));
+			}
+		}
+
+		[Fact]
+		public void RowMenuBindsThePropertyThroughTheExpressionEditorAndItsResetAlsoClearsTheExpression() {
+			using(var designer = new OpenDesigner()) {
+				XRPropertyGridUserControl grid = GridOf(designer);
+				PropertyGridControl control = grid.PropertyGridControl;
+				Button(grid, item => item.Caption == "Show Favorites").Down = false;
+				var text = control.RowObjects.Single(row => row.Properties.FieldName == "Text");
+				using(new DialogDriver(designer.Host, form => {
+					Assert.IsType<ReportsExpressionEditorView>(form).Expression = "[Name]";
+					return DialogResult.OK;
+				})) {
+					DXPopupMenu menu = control.ShowRowBrickMenu(text, System.Drawing.Point.Empty);
+					menu.Strip.Close();
+					DXMenuItem bind = menu.Items.Single(item => item.Caption.EndsWith("Template"));
+					Assert.Equal(1, CountTransactions(designer.Host, bind.GenerateClickEvent));
+				}
+				Assert.Equal("[Name]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
+
+				string resetCaption = DevExpress.XtraVerticalGrid.Localization.VGridLocalizer.Active.GetLocalizedString(DevExpress.XtraVerticalGrid.Localization.VGridStringId.ResetPropertyMenuItem);
+				DXPopupMenu second = control.ShowRowBrickMenu(text, System.Drawing.Point.Empty);
+				second.Strip.Close();
+				DXMenuItem reset = second.Items.Single(item => item.Caption == resetCaption && item.Visible);
+				Assert.False(second.Items.Single(item => item.Caption == resetCaption && !item.Visible).Enabled);
+				Assert.Equal(1, CountTransactions(designer.Host, reset.GenerateClickEvent));
+				Assert.Empty(designer.Label.ExpressionBindings);
 			}
 		}
 

@@ -9,11 +9,13 @@ using System.Windows.Forms;
 namespace DevExpress.Utils.Menu {
 	public partial class DXPopupMenu : DXSubMenuItem {
 		public event EventHandler BeforePopup;
+		internal ContextMenuStrip Strip { get; private set; }
 		public void ShowPopup(Control control, Point location) {
 			BeforePopup?.Invoke(this, EventArgs.Empty);
 			ContextMenuStrip strip = new ContextMenuStrip();
 			AddItems(strip.Items, this);
 			strip.Closed += (s, e) => control.BeginInvoke(new MethodInvoker(strip.Dispose));
+			Strip = strip;
 			strip.Show(control, location);
 		}
 		static void AddItems(ToolStripItemCollection target, DXSubMenuItem source) {
