@@ -161,7 +161,7 @@ namespace Tests {
 				})) {
 					DXPopupMenu menu = control.ShowRowBrickMenu(text, System.Drawing.Point.Empty);
 					menu.Strip.Close();
-					DXMenuItem bind = menu.Items.Single(item => item.Caption.EndsWith("Template"));
+					DXMenuItem bind = menu.Items.Single(item => item.Caption.EndsWith("Template Text"));
 					Assert.Equal(1, CountTransactions(designer.Host, bind.GenerateClickEvent));
 				}
 				Assert.Equal("[Name]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
@@ -173,6 +173,34 @@ namespace Tests {
 				Assert.False(second.Items.Single(item => item.Caption == resetCaption && !item.Visible).Enabled);
 				Assert.Equal(1, CountTransactions(designer.Host, reset.GenerateClickEvent));
 				Assert.Empty(designer.Label.ExpressionBindings);
+			}
+		}
+
+		[Fact]
+		public void PopupExpressionPickerPutsThePickedFieldInBracketsAndKeepsTheSummaryAroundIt() {
+			using(var designer = new OpenDesigner()) {
+				System.Data.DataSet dataSet = new System.Data.DataSet("Shop");
+				System.Data.DataTable products = dataSet.Tables.Add("Products");
+				products.Columns.Add("Name", typeof(string));
+				products.Columns.Add("Price", typeof(decimal));
+				designer.Report.DataSource = dataSet;
+				designer.Report.DataMember = "Products";
+				GridEditorService grid = new GridEditorService(designer, designer.Label, "Text");
+				string selected = null;
+				grid.DropDown = picker => {
+					using(Form host = new Form()) {
+						host.Controls.Add(picker);
+						host.Show();
+						TreeView tree = (TreeView)picker.Controls.Find("treeView", true).Single();
+						selected = tree.SelectedNode?.Name;
+						tree.SelectedNode = tree.Nodes.Find("Products.Price", true).Single();
+						host.Controls.Remove(picker);
+					}
+				};
+				var editor = new PopupExpressionValueEditor();
+				Assert.Equal("[Price]", editor.EditValue(grid, grid, "[Name]"));
+				Assert.Equal("Products.Name", selected);
+				Assert.Equal("sumMax([Price])", editor.EditValue(grid, grid, "sumMax([Name])"));
 			}
 		}
 

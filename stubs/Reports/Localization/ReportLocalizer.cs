@@ -1,5 +1,6 @@
 /*
- * Stand-in for the reporting engine's localizer: a readable text built from the string id.
+ * Stand-in for the reporting engine's localizer: a readable text built from the string id, with a
+ * place for the value of a template.
  */
 using System.Text.RegularExpressions;
 
@@ -10,7 +11,8 @@ namespace DevExpress.XtraReports.Localization {
 			int separator = name.IndexOf('_');
 			if(separator >= 0)
 				name = name.Substring(separator + 1);
-			return Regex.Replace(name, "(?<=[a-z])(?=[A-Z])", " ");
+			string text = Regex.Replace(name, "(?<=[a-z])(?=[A-Z])", " ");
+			return name.EndsWith("Template") ? text + " {0}" : text;
 		}
 	}
 }
