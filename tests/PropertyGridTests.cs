@@ -11,6 +11,7 @@ using DevExpress.XtraReports.UserConfiguration;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Editors.ExpressionEditor;
+using DevExpress.XtraReports.Design.BindingMapper;
 using DevExpress.XtraReports.Design.Expressions;
 using DevExpress.XtraReports.Design.Localization;
 using DevExpress.XtraReports.Native.ExpressionEditor;
@@ -201,6 +202,58 @@ namespace Tests {
 				Assert.Equal("[Price]", editor.EditValue(grid, grid, "[Name]"));
 				Assert.Equal("Products.Name", selected);
 				Assert.Equal("sumMax([Price])", editor.EditValue(grid, grid, "sumMax([Name])"));
+			}
+		}
+
+		sealed class DataSources : DevExpress.Data.Browsing.Design.IDataSourceCollectionProvider {
+			readonly object[] dataSources;
+			public DataSources(params object[] dataSources) {
+				this.dataSources = dataSources;
+			}
+			public object[] GetDataSourceCollection(IServiceProvider serviceProvider) {
+				return dataSources;
+			}
+		}
+		sealed class RecordingRow : DesignBindingMapInfo {
+			public BindingMapInfo Changed;
+			public override void OnBindingInfoChanged(BindingMapInfo bindingInfo) {
+				Changed = bindingInfo;
+			}
+		}
+
+		[Fact]
+		public void BindingMapCellPicksABindingForTheFocusedRowAndTellsTheOtherRows() {
+			using(var designer = new OpenDesigner()) {
+				System.Data.DataSet dataSet = new System.Data.DataSet("Shop");
+				System.Data.DataTable products = dataSet.Tables.Add("Products");
+				products.Columns.Add("Name", typeof(string));
+				products.Columns.Add("Price", typeof(decimal));
+				var services = new ServiceContainer(designer.Host);
+				services.AddService(typeof(DevExpress.Data.Browsing.Design.IDataSourceCollectionProvider), new DataSources(dataSet));
+				var first = new RecordingRow() { DesignBinding = new DevExpress.Data.Browsing.Design.DesignBinding(dataSet, "Products.Name") };
+				var second = new RecordingRow();
+				int changes = 0;
+				var picker = new DesignTreeListBindingPicker();
+				using(var item = new RepositoryItemBindingEdit(services, picker, () => changes++))
+				using(var form = new Form()) {
+					var treeList = new DevExpress.XtraTreeList.TreeList() { Dock = DockStyle.Fill };
+					form.Controls.Add(treeList);
+					treeList.DataSource = new System.Collections.Generic.List<DesignBindingMapInfo> { first, second };
+					treeList.SetFocusedNode(treeList.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(node => treeList.GetDataRecordByNode(node) == first));
+					var edit = (DevExpress.XtraEditors.PopupContainerEdit)item.CreateEditor();
+					treeList.Controls.Add(edit);
+					form.Show();
+					edit.ShowPopup();
+					TreeView tree = (TreeView)picker.Controls.Find("treeView", true).Single();
+					Assert.Equal("Products.Name", tree.SelectedNode.Name);
+					tree.SelectedNode = tree.Nodes.Find("Products.Price", true).Single();
+					edit.ClosePopup();
+					Assert.Equal(new DevExpress.Data.Browsing.Design.DesignBinding(dataSet, "Products.Price"), first.DesignBinding);
+					Assert.True(edit.IsModified);
+					Assert.Equal(1, changes);
+					Assert.Same(first, second.Changed);
+					Assert.Null(first.Changed);
+				}
 			}
 		}
 

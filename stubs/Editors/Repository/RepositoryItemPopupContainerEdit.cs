@@ -1,5 +1,6 @@
 /*
- * Stand-in for a popup container editor's settings: the control shown in its popup.
+ * Stand-in for a popup container editor's settings: the control shown in its popup; an editor it
+ * creates uses these settings and their events.
  */
 namespace DevExpress.XtraEditors.Repository {
 	public partial class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit {
@@ -7,7 +8,9 @@ namespace DevExpress.XtraEditors.Repository {
 		public PopupContainerControl PopupControl { get; set; }
 		public bool ShowPopupCloseButton { get; set; } = true;
 		public override BaseEdit CreateEditor() {
-			return new PopupContainerEdit();
+			PopupContainerEdit edit = new PopupContainerEdit();
+			edit.UseProperties(this);
+			return edit;
 		}
 	}
 }

@@ -2,6 +2,8 @@
  * Stand-in for the reporting engine's converter of expression field names: each bracketed data
  * field path of the report's data source is shown by the display names of its members.
  */
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -17,13 +19,19 @@ namespace DevExpress.XtraReports.Native {
 				return expression;
 			return Regex.Replace(expression, @"\[([^\[\]]+)\]", match => {
 				string path = match.Groups[1].Value;
-				string dataMember = report.DataMember ?? string.Empty;
+				List<PropertyDescriptor> accessors = new List<PropertyDescriptor>();
+				foreach(string part in (report.DataMember ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries)) {
+					PropertyDescriptor list = ListBindingHelper.GetListItemProperties(dataSource, accessors.ToArray()).Find(part, false);
+					if(list == null)
+						return match.Value;
+					accessors.Add(list);
+				}
 				string[] parts = path.Split('.');
 				for(int i = 0; i < parts.Length; i++) {
-					PropertyDescriptor property = ListBindingHelper.GetListItemProperties(dataSource, dataMember, null).Find(parts[i], false);
+					PropertyDescriptor property = ListBindingHelper.GetListItemProperties(dataSource, accessors.ToArray()).Find(parts[i], false);
 					if(property == null)
 						return match.Value;
-					dataMember = dataMember.Length == 0 ? parts[i] : dataMember + "." + parts[i];
+					accessors.Add(property);
 					parts[i] = property.DisplayName;
 				}
 				string result = string.Join(".", parts);
