@@ -24,6 +24,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			propertyGridControl = new CustomPropertyGridControl() { Dock = DockStyle.Fill };
 			Controls.Add(propertyGridControl);
 			CustomizeBarManger(barManager);
+			barManager.Form = this;
 		}
 		protected virtual void CustomizeBarManger(BarManager barManager) {
 			if(barManager.Bars.Count == 0)

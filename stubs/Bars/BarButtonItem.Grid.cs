@@ -24,6 +24,7 @@ namespace DevExpress.XtraBars {
 					foreach(BarButtonItem item in Manager.Items.OfType<BarButtonItem>().Where(item => item != this && item.GroupIndex == GroupIndex && item.Down).ToArray())
 						item.Down = false;
 				DownChanged?.Invoke(this, new ItemClickEventArgs(this));
+				Manager?.OnItemChanged();
 			}
 		}
 	}

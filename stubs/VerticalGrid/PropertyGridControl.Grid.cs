@@ -1,7 +1,7 @@
 /*
  * Stand-in for the vertical grid library's property grid: classic or Office look, a handler that
  * may replace the rows' descriptors, tabs (Office look) that each show their field names, a find
- * panel filtering rows by caption, rows announced as added, a row menu with Reset raised on a
+ * panel or a search box filtering rows by caption, rows announced as added, a row menu with Reset raised on a
  * right click of a row, custom drawing of row bricks and value cells, hit testing and tooltips,
  * and the services of its service provider.
  */
@@ -22,7 +22,7 @@ using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid.ViewInfo;
 
 namespace DevExpress.XtraVerticalGrid {
-	public partial class PropertyGridControl : IServiceProvider {
+	public partial class PropertyGridControl : IServiceProvider, ISearchControlClient {
 		const int TabHeight = 24;
 		readonly TabCollection tabs = new TabCollection();
 		readonly List<BaseRow> rowObjects = new List<BaseRow>();
@@ -31,6 +31,7 @@ namespace DevExpress.XtraVerticalGrid {
 		PropertyGridView activeViewType;
 		Tab selectedTab;
 		bool retrieving;
+		string searchText = string.Empty;
 		public PropertyGridControl() {
 			viewInfo = new BaseViewInfo(this);
 			OptionsFind.Changed += (s, e) => {
@@ -41,6 +42,10 @@ namespace DevExpress.XtraVerticalGrid {
 			Controls.Add(findPanel);
 		}
 		public IServiceProvider ServiceProvider { get; set; }
+		public void ApplyFindFilter(string filter) {
+			searchText = filter ?? string.Empty;
+			RetrieveFields();
+		}
 		public object GetService(Type serviceType) {
 			return ServiceProvider?.GetService(serviceType);
 		}
@@ -96,7 +101,7 @@ namespace DevExpress.XtraVerticalGrid {
 				FieldNameCollection fieldNames = selectedTab.FieldNames ?? new FieldNameCollection();
 				result = result.Where(property => fieldNames.Contains(property.Name) || fieldNames.Contains(property.Name + ".*"));
 			}
-			string findText = findPanel.Visible ? findPanel.FindText : string.Empty;
+			string findText = findPanel.Visible ? findPanel.FindText : searchText;
 			if(!string.IsNullOrEmpty(findText))
 				result = result.Where(property => property.DisplayName.IndexOf(findText, StringComparison.OrdinalIgnoreCase) >= 0);
 			return new PropertyDescriptorCollection(result.ToArray());
