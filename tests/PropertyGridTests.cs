@@ -205,6 +205,28 @@ namespace Tests {
 			}
 		}
 
+		[Fact]
+		public void ExpressionCellEllipsisRunsTheExpressionEditorOnTheControlAndTakesItsResult() {
+			using(var designer = new OpenDesigner())
+			using(var form = new Form()) {
+				var edit = new ExpressionEdit() { ServiceProvider = designer.Host, XRControl = designer.Label, EditValue = "[Name]" };
+				form.Controls.Add(edit);
+				form.Show();
+				string shown = null;
+				using(new DialogDriver(designer.Host, dialog => {
+					var view = Assert.IsType<ReportsExpressionEditorView>(dialog);
+					shown = view.Expression;
+					view.Expression = "Upper([Name])";
+					return DialogResult.OK;
+				})) {
+					edit.PerformClick(edit.Properties.Buttons.Single(button => button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis));
+				}
+				edit.ClosePopup();
+				Assert.Equal("[Name]", shown);
+				Assert.Equal("Upper([Name])", edit.EditValue);
+			}
+		}
+
 		sealed class DataSources : DevExpress.Data.Browsing.Design.IDataSourceCollectionProvider {
 			readonly object[] dataSources;
 			public DataSources(params object[] dataSources) {
