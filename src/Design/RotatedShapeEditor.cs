@@ -5,15 +5,12 @@
  * picked a different id.
  */
 using DevExpress.Utils.Drawing;
-using DevExpress.Utils.Gallery;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ButtonPanel;
 using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Shape;
-using DevExpress.XtraPrinting.Shape.Editor;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.XtraReports.UI;
 using System;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.ViewInfo;
 
 namespace DevExpress.XtraEditors {
@@ -55,7 +56,11 @@ namespace DevExpress.XtraEditors {
 		}
 		protected virtual bool CanFocusListBox { get { return false; } }
 		protected virtual string GetItemTextCore(int index) {
-			return items[index].ToString();
+			if(CustomItemDisplayText == null)
+				return items[index].ToString();
+			CustomItemDisplayTextEventArgs args = new CustomItemDisplayTextEventArgs(items[index].Value, items[index].ToString());
+			CustomItemDisplayText(this, args);
+			return args.DisplayText;
 		}
 		protected override void OnMouseDown(MouseEventArgs e) {
 			if(CanFocusListBox && !Focused)

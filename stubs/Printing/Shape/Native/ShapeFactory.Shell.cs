@@ -6,6 +6,6 @@ using System.Collections.Generic;
 
 namespace DevExpress.XtraPrinting.Shape.Native {
 	public static partial class ShapeFactory {
-		public static IEnumerable<ShapeId> ShapeNamesIds { get { return (ShapeId[])Enum.GetValues(typeof(ShapeId)); } }
+		public static ShapeId[] ShapeNamesIds { get { return (ShapeId[])Enum.GetValues(typeof(ShapeId)); } }
 	}
 }
