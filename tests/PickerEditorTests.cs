@@ -26,6 +26,15 @@ namespace Tests {
 			return value;
 		}
 
+		// Picks an entry of a drop-down list shown in a form, as a user's click does.
+		static void Pick(ListBox list, string item) {
+			using(Form host = new Form()) {
+				host.Controls.Add(list);
+				host.Show();
+				list.SelectedItem = item;
+				host.Controls.Remove(list);
+			}
+		}
 		[Fact]
 		public void ShapeEditorPicksAShapeByItsNameAndKeepsTheShapeWhenTheSameIdIsPicked() {
 			using(OpenDesigner designer = new OpenDesigner()) {
@@ -45,6 +54,28 @@ namespace Tests {
 				var before = shape.Shape;
 				grid.DropDown = control => { };
 				Assert.Same(before, EditAndSet(grid));
+			}
+		}
+
+		[Fact]
+		public void ScriptEditorAddsANewHandlerToTheScriptsAndListsItForAnotherControl() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService grid = new GridEditorService(designer, designer.Label.Scripts, "OnBeforePrint");
+				Assert.IsType<ScriptEditor>(grid.Editor);
+				grid.DropDown = control => Pick((ListBox)control, "(New)");
+				Assert.Equal("label_BeforePrint", EditAndSet(grid));
+				Assert.Equal("label_BeforePrint", designer.Label.Scripts.OnBeforePrint);
+				Assert.Contains("private void label_BeforePrint(object sender, System.EventArgs e) {", designer.Report.ScriptsSource);
+				Assert.Equal(TabIndices.Scripts, designer.Panel.GetService<ReportTabControl>().SelectedIndex);
+
+				XRLabel other = Add(designer, new XRLabel(), "label2");
+				GridEditorService otherGrid = new GridEditorService(designer, other.Scripts, "OnBeforePrint");
+				otherGrid.DropDown = control => {
+					Assert.Equal(new[] { "(New)", "label_BeforePrint" }, ((ListBox)control).Items.Cast<string>());
+					Pick((ListBox)control, "label_BeforePrint");
+				};
+				EditAndSet(otherGrid);
+				Assert.Equal("label_BeforePrint", other.Scripts.OnBeforePrint);
 			}
 		}
 	}

@@ -1,7 +1,7 @@
 /*
  * Panel that designs one report: it hosts a design surface, loads the report into it (the report
  * as the root component, then its bands and their controls, then the other components its class
- * declares), and shows the root designer's view.
+ * declares), and shows the root designer's view in the report's tabs.
  * Services are looked up in the surface first and then in the provider the panel was given.
  */
 using System;
@@ -32,8 +32,9 @@ namespace DevExpress.XtraReports.UserDesigner {
 			surface.BeginLoad(new ReportLoader(report));
 			if(!surface.IsLoaded)
 				throw new InvalidOperationException("The report could not be loaded: " + surface.LoadErrors.Count + " error(s)");
-			view = (Control)surface.View;
-			view.Dock = DockStyle.Fill;
+			IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+			view = new Design.ReportTabControl(host, (Control)surface.View) { Dock = DockStyle.Fill };
+			host.AddService(typeof(Design.ReportTabControl), view);
 			Controls.Add(view);
 			Activated?.Invoke(this, EventArgs.Empty);
 		}
