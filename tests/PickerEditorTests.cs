@@ -1,9 +1,13 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Design;
+using System.IO;
+using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraPrinting.Shape.Native;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
@@ -34,6 +38,28 @@ namespace Tests {
 				list.SelectedItem = item;
 				host.Controls.Remove(list);
 			}
+		}
+		// The image source editor with its file dialog answered by the given path, as a user's pick.
+		sealed class PickedImageSourceEditor : ImageSourceEditor, DevExpress.Utils.CommonDialogs.IOpenFileDialog {
+			public static string Path;
+			public PickedImageSourceEditor() {
+				typeof(FileNameEditor).GetField("openFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, this);
+			}
+			public string Filter { get; set; }
+			public int FilterIndex { get; set; }
+			public string FileName { get; set; }
+			public DevExpress.Utils.CommonDialogs.Internal.DialogResult ShowDialog() {
+				FileName = Path;
+				return DevExpress.Utils.CommonDialogs.Internal.DialogResult.OK;
+			}
+			public DevExpress.Utils.CommonDialogs.Internal.DialogResult ShowDialog(IWin32Window owner) {
+				return ShowDialog();
+			}
+			public void Dispose() {
+			}
+		}
+		static System.Collections.Generic.IEnumerable<Control> AllControls(Control control) {
+			return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(AllControls));
 		}
 		[Fact]
 		public void ShapeEditorPicksAShapeByItsNameAndKeepsTheShapeWhenTheSameIdIsPicked() {
@@ -76,6 +102,35 @@ namespace Tests {
 				};
 				EditAndSet(otherGrid);
 				Assert.Equal("label_BeforePrint", other.Scripts.OnBeforePrint);
+			}
+		}
+
+		[Fact]
+		public void ImageItemsEditorAddsPickedImagesUnderNewIdsAndPreviewsTheSelectedOne() {
+			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "picker-editor-tests.png");
+			using(Bitmap bitmap = new Bitmap(4, 3))
+				bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+			PickedImageSourceEditor.Path = path;
+			TypeDescriptionProvider editorProvider = TypeDescriptor.AddAttributes(typeof(ImageSource), new EditorAttribute(typeof(PickedImageSourceEditor), typeof(UITypeEditor)));
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					GridEditorService grid = new GridEditorService(designer, designer.Report, "ImageResources");
+					Assert.IsType<ImageItemCollectionEditor>(grid.Editor);
+					grid.Dialog = form => {
+						GridEditorService.Click(form, "addButton");
+						GridEditorService.Click(form, "addButton");
+						PictureEdit preview = AllControls(form).OfType<PictureEdit>().Single();
+						Assert.Equal(new Size(4, 3), ((Image)preview.EditValue).Size);
+						Assert.Equal(new[] { "imageItem1", "imageItem2" }, ((ListBox)form.Controls.Find("itemList", true).Single()).Items.Cast<string>());
+						return DialogResult.OK;
+					};
+					Assert.Same(designer.Report.ImageResources, grid.Edit());
+					Assert.Equal(new[] { "imageItem1", "imageItem2" }, designer.Report.ImageResources.Select(item => item.Id));
+					Assert.Equal(new Size(4, 3), designer.Report.ImageResources[1].ImageSource.Image.Size);
+				}
+			} finally {
+				TypeDescriptor.RemoveProvider(editorProvider, typeof(ImageSource));
+				File.Delete(path);
 			}
 		}
 	}
