@@ -50,7 +50,7 @@ namespace Tests {
 			public string FileName { get; set; }
 			public DevExpress.Utils.CommonDialogs.Internal.DialogResult ShowDialog() {
 				FileName = Path;
-				return DevExpress.Utils.CommonDialogs.Internal.DialogResult.OK;
+				return Path != null ? DevExpress.Utils.CommonDialogs.Internal.DialogResult.OK : DevExpress.Utils.CommonDialogs.Internal.DialogResult.Cancel;
 			}
 			public DevExpress.Utils.CommonDialogs.Internal.DialogResult ShowDialog(IWin32Window owner) {
 				return ShowDialog();
@@ -131,6 +131,37 @@ namespace Tests {
 			} finally {
 				TypeDescriptor.RemoveProvider(editorProvider, typeof(ImageSource));
 				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void ANewScriptHandlerForAnEventThatHasOneGetsAnUnusedName() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService grid = new GridEditorService(designer, designer.Label.Scripts, "OnBeforePrint");
+				grid.DropDown = control => Pick((ListBox)control, "(New)");
+				EditAndSet(grid);
+				Assert.Equal("label_BeforePrint1", EditAndSet(grid));
+				Assert.Contains("private void label_BeforePrint1(object sender, System.EventArgs e) {", designer.Report.ScriptsSource);
+				Assert.Contains("private void label_BeforePrint(object sender, System.EventArgs e) {", designer.Report.ScriptsSource);
+			}
+		}
+		[Fact]
+		public void ImageItemsEditorAddsNoItemWhenTheFilePickIsCancelled() {
+			PickedImageSourceEditor.Path = null;
+			TypeDescriptionProvider editorProvider = TypeDescriptor.AddAttributes(typeof(ImageSource), new EditorAttribute(typeof(PickedImageSourceEditor), typeof(UITypeEditor)));
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					GridEditorService grid = new GridEditorService(designer, designer.Report, "ImageResources");
+					grid.Dialog = form => {
+						GridEditorService.Click(form, "addButton");
+						Assert.Empty(((ListBox)form.Controls.Find("itemList", true).Single()).Items);
+						return DialogResult.OK;
+					};
+					grid.Edit();
+					Assert.Empty(designer.Report.ImageResources);
+				}
+			} finally {
+				TypeDescriptor.RemoveProvider(editorProvider, typeof(ImageSource));
 			}
 		}
 	}
