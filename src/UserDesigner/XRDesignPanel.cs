@@ -42,10 +42,13 @@ namespace DevExpress.XtraReports.UserDesigner {
 			if(surface == null)
 				return;
 			Deactivated?.Invoke(this, EventArgs.Empty);
+			Control oldView = view;
 			if(view != null)
 				Controls.Remove(view);
 			view = null;
 			surface.Dispose();
+			if(oldView != null)
+				oldView.Dispose();
 			surface = null;
 			Report = null;
 		}
