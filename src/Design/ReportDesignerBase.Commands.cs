@@ -67,6 +67,7 @@ namespace DevExpress.XtraReports.Design {
 				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
 			DeleteCommandExecutor deleteExecutor = new DeleteCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
+			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
 			AddFavoritePropertiesCommand();
 			AddReportCommands();
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);

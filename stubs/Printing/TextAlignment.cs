@@ -11,6 +11,9 @@ namespace DevExpress.XtraPrinting {
 		MiddleRight,
 		BottomLeft,
 		BottomCenter,
-		BottomRight
+		BottomRight,
+		TopJustify,
+		MiddleJustify,
+		BottomJustify
 	}
 }

@@ -1,11 +1,14 @@
 /*
- * Stand-in for the reporting engine's report control, its formatting part: the formatting rules
- * applied to it.
+ * Stand-in for the reporting engine's report control, its formatting part: the colours and the
+ * text alignment that the formatting commands set.
  */
-using System.Collections.ObjectModel;
-using System.ComponentModel;
+using System.Drawing;
+using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRControl {
+		public Color BackColor { get; set; } = Color.Transparent;
+		public Color ForeColor { get; set; } = Color.Black;
+		public TextAlignment TextAlignment { get; set; } = TextAlignment.TopLeft;
 	}
 }

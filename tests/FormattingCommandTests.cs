@@ -1,0 +1,39 @@
+using System.ComponentModel.Design;
+using System.Drawing;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
+using Xunit;
+
+namespace Tests {
+	public class FormattingCommandTests {
+		static XRLabel AddLabel(OpenDesigner designer) {
+			XRLabel label = new XRLabel() { Name = "label2", BoundsF = new RectangleF(0, 30, 100, 25) };
+			designer.Label.Parent.Controls.Add(label);
+			designer.Host.Container.Add(label);
+			return label;
+		}
+		[Fact]
+		public void FontStyleFollowsThePrimaryControlAndValuesApplyToTheSelection() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRLabel other = AddLabel(designer);
+				other.Font = new Font(other.Font, FontStyle.Bold);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { other, designer.Label }, SelectionTypes.Replace);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label }, SelectionTypes.Primary);
+				designer.Panel.ExecCommand(ReportCommand.FontBold);
+				Assert.True(designer.Label.Font.Bold && other.Font.Bold);
+				designer.Panel.ExecCommand(ReportCommand.FontBold);
+				Assert.False(designer.Label.Font.Bold || other.Font.Bold);
+				designer.Label.TextAlignment = TextAlignment.BottomLeft;
+				designer.Panel.ExecCommand(ReportCommand.JustifyCenter);
+				Assert.Equal(TextAlignment.BottomCenter, designer.Label.TextAlignment);
+				designer.Panel.ExecCommand(ReportCommand.FontSize, new object[] { "14" });
+				designer.Panel.ExecCommand(ReportCommand.BorderWidth, new object[] { 3f });
+				designer.Panel.ExecCommand(ReportCommand.ForeColor, new object[] { Color.Red });
+				Assert.Equal(14f, other.Font.Size);
+				Assert.Equal(3f, designer.Label.BorderWidth);
+				Assert.Equal(Color.Red, other.ForeColor);
+			}
+		}
+	}
+}
