@@ -167,7 +167,7 @@ namespace Tests {
 				object dataSource;
 				string dataMember;
 				new DataSourceFactory(designer.Host).CreateDataSource(model, out dataSource, out dataMember);
-				Assert.Null(dataSource);
+				Assert.IsType<DevExpress.DataAccess.Sql.SqlDataSource>(dataSource);
 				designer.Host.AddService(typeof(IWizardCustomizationService), new DataSourceService(orders));
 				new DataSourceFactory(designer.Host).CreateDataSource(model, out dataSource, out dataMember);
 				Assert.Same(orders, dataSource);

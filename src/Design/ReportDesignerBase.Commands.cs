@@ -69,10 +69,12 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
 			AddFavoritePropertiesCommand();
 			AddReportCommands();
+			AddWizardCommands();
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		partial void AddFavoritePropertiesCommand();
 		partial void AddReportCommands();
+		partial void AddWizardCommands();
 		protected override void PreFilterProperties(IDictionary properties) {
 			base.PreFilterProperties(properties);
 			properties["XRLanguage"] = TypeDescriptor.CreateProperty(typeof(ReportDesignerBase), "XRLanguage", typeof(string));

@@ -1,8 +1,16 @@
 /*
  * Calls on a wizard customization service that may be absent: without one the wizards keep their
- * own pages, and no data source is made from the model.
+ * own pages, and the data source is made from the model by default (a data source of the model's
+ * kind, a database one on the model's connection) unless the service makes it.
  */
+using DevExpress.DataAccess.DataFederation;
+using DevExpress.DataAccess.EntityFramework;
+using DevExpress.DataAccess.Excel;
+using DevExpress.DataAccess.Json;
+using DevExpress.DataAccess.ObjectBinding;
+using DevExpress.DataAccess.Sql;
 using DevExpress.DataAccess.UI.Wizard;
+using DevExpress.DataAccess.Wizard;
 using DevExpress.DataAccess.Wizard.Model;
 
 namespace DevExpress.XtraReports.Wizards {
@@ -16,8 +24,26 @@ namespace DevExpress.XtraReports.Wizards {
 		public static void CreateDataSourceSafely(this IWizardCustomizationService service, IDataSourceModel model, out object dataSource, out string dataMember) {
 			dataSource = null;
 			dataMember = null;
-			if(service != null)
-				service.TryCreateDataSource(model, out dataSource, out dataMember);
+			if(service != null && service.TryCreateDataSource(model, out dataSource, out dataMember))
+				return;
+			dataSource = CreateDefaultDataSource(model);
+			dataMember = null;
+		}
+		static object CreateDefaultDataSource(IDataSourceModel model) {
+			switch(model.DataSourceType) {
+				case DataSourceType.Sql:
+					return new SqlDataSource(model.DataConnection);
+				case DataSourceType.Excel:
+					return new ExcelDataSource();
+				case DataSourceType.Entity:
+					return new EFDataSource();
+				case DataSourceType.Object:
+					return new ObjectDataSource();
+				case DataSourceType.Json:
+					return new JsonDataSource();
+				default:
+					return new FederationDataSource();
+			}
 		}
 	}
 }

@@ -11,12 +11,7 @@ namespace DevExpress.XtraReports.Wizards.Native {
 			this.serviceProvider = serviceProvider;
 		}
 		public void CreateDataSource(IDataSourceModel model, out object dataSource, out string dataMember) {
-			if(serviceProvider == null) {
-				dataSource = null;
-				dataMember = null;
-				return;
-			}
-			var service = serviceProvider.GetService<IWizardCustomizationService>();
+			var service = serviceProvider?.GetService<IWizardCustomizationService>();
 			service.CreateDataSourceSafely(model, out dataSource, out dataMember);
 		}
 	}

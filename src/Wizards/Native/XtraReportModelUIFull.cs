@@ -1,7 +1,6 @@
 namespace DevExpress.XtraReports.Wizards.Native {
     using DevExpress.DataAccess.Native;
     using DevExpress.DataAccess.Native.EntityFramework;
-    using DevExpress.DataAccess.Native.ObjectBinding;
     using DevExpress.DataAccess.Native.Sql;
     using DevExpress.DataAccess.Sql;
     using DevExpress.DataAccess.UI.Design;

@@ -41,7 +41,7 @@ namespace DevExpress.DataAccess.UI.Wizard {
 		public OperationMode OperationMode { get; private set; }
 		public DataSourceWizardSettings Settings { get; private set; }
 		public ExcelSchemaProvider ExcelSchemaProvider { get; private set; }
-		public DataSourceTypes DataSourceTypes { get; private set; }
+		public DataSourceTypes DataSourceTypes { get; set; }
 		public ICustomQueryValidator CustomQueryValidator { get; private set; }
 		public IDataDirectoryPatchingService DataDirectoryPatchingService { get; private set; }
 		public IRepositoryItemsProvider RepositoryItemsProvider { get; set; }
