@@ -197,5 +197,75 @@ namespace Tests {
 				Assert.Equal(new IParameter[] { added }, service.Parameters);
 			}
 		}
+		static object[] Items(Form form, string list) {
+			return Find<ListBox>(form, list).Items.Cast<object>().ToArray();
+		}
+		[Fact]
+		public void WizardOffersCrossTabsOnlyToCrossTabDesignersAndFederationOnlyOverDataSourcesInTheHost() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				object[] reportTypes = null;
+				object[] dataSourceTypes = null;
+				Action<Form> answer = form => {
+					reportTypes = Items(form, "reportTypes");
+					Find<ListBox>(form, "reportTypes").SelectedItem = ReportType.Label;
+					Click(form, "buttonNext");
+					dataSourceTypes = Items(form, "dataSourceTypes");
+					Click(form, "buttonCancel");
+				};
+				AnswerDialog(f => f is WizardView, answer);
+				Assert.Null(new XtraReportModelUIFull<XtraReportModel>(designer.Host, null, designer.Report).BuildReportModel());
+				Assert.Contains(ReportType.Crosstab, reportTypes);
+				Assert.DoesNotContain(DataSourceType.Federation, dataSourceTypes);
+				((ReportDesignerBase)designer.Host.GetDesigner(designer.Report)).DefaultCrossTabControl = DefaultCrossTabControl.XRPivotGrid;
+				designer.Host.Container.Add(new DevExpress.DataAccess.DataFederation.FederationDataSource());
+				AnswerDialog(f => f is WizardView, answer);
+				new XtraReportModelUIFull<XtraReportModel>(designer.Host, null, designer.Report).BuildReportModel();
+				Assert.DoesNotContain(ReportType.Crosstab, reportTypes);
+				Assert.Contains(DataSourceType.Federation, dataSourceTypes);
+			}
+		}
+		[Fact]
+		public void MasterDetailLayoutWizardWorksOnTheDataSourceItselfAndOnADatabasesResultSchema() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(BindingSource orders = new BindingSource() { DataSource = typeof(Order) })
+			using(SqlDataSource sql = new SqlDataSource() { ResultSet = new object() }) {
+				designer.Host.AddService(typeof(ReportWizardSettings), new ReportWizardSettings() { UseMasterDetailReportWizard = true });
+				designer.Report.DataMember = "Orders";
+				AnswerDialog(f => f is WizardView, form => Click(form, "buttonFinish"));
+				XtraReportModel model = new XtraReportModelUIWithDataSource<XtraReportModel>(designer.Host, orders, designer.Report).BuildReportModel();
+				Assert.Same(orders, model.RealDataSource);
+				Assert.Null(model.DataSchema);
+				Assert.Equal("Orders", model.RealDataMember);
+				AnswerDialog(f => f is WizardView, form => Click(form, "buttonFinish"));
+				model = new XtraReportModelUIWithDataSource<XtraReportModel>(designer.Host, sql, designer.Report).BuildReportModel();
+				Assert.Same(sql.ResultSet, model.DataSchema);
+				Assert.Equal(DataSourceType.Xpo, model.DataSourceType);
+				Assert.Null(model.RealDataSource);
+			}
+		}
+		[Fact]
+		public void ADecliningCustomizationServiceLeavesTheDefaultDataSourceOnTheModelsConnection() {
+			SqlDataConnection connection = new SqlDataConnection() { Name = "db" };
+			XtraReportModel model = new XtraReportModel() { DataSourceType = DataSourceType.Sql, DataConnection = connection };
+			object dataSource;
+			string dataMember;
+			new DecliningService().CreateDataSourceSafely(model, out dataSource, out dataMember);
+			Assert.Same(connection, Assert.IsType<SqlDataSource>(dataSource).Connection);
+			Assert.Null(dataMember);
+		}
+		class DecliningService : IWizardCustomizationService {
+			public void CustomizeReportWizard(IWizardCustomization<XtraReportModel> tool) {
+			}
+			public void CustomizeDataSourceWizard(IWizardCustomization<XtraReportModel> tool) {
+			}
+			public bool TryCreateDataSource(IDataSourceModel model, out object dataSource, out string dataMember) {
+				dataSource = null;
+				dataMember = "declined";
+				return false;
+			}
+			public bool TryCreateReport(IDesignerHost designerHost, XtraReportModel model, object dataSource, string dataMember) {
+				return false;
+			}
+		}
 	}
 }
