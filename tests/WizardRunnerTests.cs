@@ -267,5 +267,18 @@ namespace Tests {
 				return false;
 			}
 		}
+		[Fact]
+		public void WizardMessagesCarryTheTitleTheRunnerGaveTheWizardWindow() {
+			IWizardRunnerContext context = XtraReportWizardRunnerBase<XtraReportModel>.CreateWizardRunnerContext(null, null);
+			using((Form)context.CreateWizardView("Orders Wizard", new System.Drawing.Size(400, 300))) {
+				string caption = null;
+				AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), form => {
+					caption = form.Text;
+					form.Close();
+				});
+				context.ShowMessage("No data");
+				Assert.Equal("Orders Wizard", caption);
+			}
+		}
 	}
 }
