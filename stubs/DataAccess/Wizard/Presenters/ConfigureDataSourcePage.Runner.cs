@@ -20,7 +20,9 @@ namespace DevExpress.DataAccess.Wizard.Presenters {
 			if(Client.ConnectionStorageService != null)
 				connections.Items.AddRange(Client.ConnectionStorageService.GetConnections().ToArray());
 			connections.SelectedItem = Model.DataConnection;
+			panel.Controls.Add(new Label() { Text = "Data source name:", AutoSize = true });
 			panel.Controls.Add(name);
+			panel.Controls.Add(new Label() { Text = "Connection:", AutoSize = true, Visible = connections.Visible });
 			panel.Controls.Add(connections);
 			return panel;
 		}

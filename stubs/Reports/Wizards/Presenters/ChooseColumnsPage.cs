@@ -32,7 +32,9 @@ namespace DevExpress.XtraReports.Wizards.Presenters {
 			columns = new CheckedListBox() { Name = "columns", Width = 300, Height = 300, CheckOnClick = true };
 			foreach(string field in GetFields())
 				columns.Items.Add(field, Model.Columns.Contains(field));
+			panel.Controls.Add(new Label() { Text = "Report title:", AutoSize = true });
 			panel.Controls.Add(title);
+			panel.Controls.Add(new Label() { Text = "Fields:", AutoSize = true });
 			panel.Controls.Add(columns);
 			return panel;
 		}
