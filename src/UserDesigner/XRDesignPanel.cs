@@ -1,7 +1,7 @@
 /*
  * Panel that designs one report: it hosts a design surface, loads the report into it (the report
  * as the root component, then its bands and their controls, then the other components its class
- * declares), and shows the root designer's view in the report's tabs.
+ * declares), and shows the root designer's view.
  * Services are looked up in the surface first and then in the provider the panel was given.
  */
 using System;
