@@ -1,9 +1,9 @@
 /*
  * The tabs of a report's design panel: the designer view, the preview, the HTML view and the
- * report's scripts. SelectScript gives an event of a component its script handler: a new one is
- * named after the component and the event and added to the scripts, otherwise the current one is
- * kept; the scripts page then shows the handler. Text typed on the scripts page is the report's
- * scripts.
+ * report's scripts; the tab commands select their page. SelectScript gives an event of a
+ * component its script handler: a new one is named after the component and the event and added to
+ * the scripts, otherwise the current one is kept; the scripts page then shows the handler. Text
+ * typed on the scripts page is the report's scripts.
  */
 using System;
 using System.ComponentModel;
@@ -28,6 +28,12 @@ namespace DevExpress.XtraReports.Design {
 			TabPages.Add(new TabPage("Preview"));
 			TabPages.Add(new TabPage("HTML View"));
 			TabPages.Add(CreatePage("Scripts", scriptsText));
+			IMenuCommandService menuService = host.GetService(typeof(IMenuCommandService)) as IMenuCommandService;
+			CommandID[] tabCommands = Commands.ReportTabControlCommands.AllCommands;
+			for(int i = 0; i < tabCommands.Length && menuService != null; i++) {
+				int index = i;
+				menuService.AddCommand(new MenuCommand((sender, e) => SelectedIndex = index, tabCommands[i]));
+			}
 		}
 		XtraReport Report { get { return host.RootComponent as XtraReport; } }
 		static TabPage CreatePage(string text, Control content) {

@@ -1,12 +1,13 @@
 using System.ComponentModel.Design;
 using System.Drawing;
 using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 
 namespace Tests {
-	public class FormattingCommandTests {
+	public class PanelCommandTests {
 		static XRLabel AddLabel(OpenDesigner designer) {
 			XRLabel label = new XRLabel() { Name = "label2", BoundsF = new RectangleF(0, 30, 100, 25) };
 			designer.Label.Parent.Controls.Add(label);
@@ -33,6 +34,14 @@ namespace Tests {
 				Assert.Equal(14f, other.Font.Size);
 				Assert.Equal(3f, designer.Label.BorderWidth);
 				Assert.Equal(Color.Red, other.ForeColor);
+			}
+		}
+		[Fact]
+		public void TabCommandsSelectTheirPage() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportTabControl tabs = (ReportTabControl)designer.Panel.GetService(typeof(ReportTabControl));
+				designer.Panel.ExecCommand(ReportCommand.ShowScriptsTab);
+				Assert.Equal(TabIndices.Scripts, tabs.SelectedIndex);
 			}
 		}
 	}
