@@ -13,9 +13,7 @@ using DevExpress.Data.Browsing;
 using DevExpress.XtraEditors.Filtering;
 using DevExpress.DataAccess.Native;
 using DevExpress.DataAccess.Native.Data;
-using DevExpress.Data.Native;
 using DevExpress.XtraFilterEditor;
-using DevExpress.Data.Helpers;
 using DevExpress.Utils.Design;
 using System.Linq;
 using DevExpress.XtraChartsDesignTime.DataProcessing.Filtering;
@@ -95,6 +93,15 @@ namespace DevExpress.XtraReports.Design {
 				}
 			}
 			return null;
+		}
+		static XRChart GetXRChart(object instance) {
+			return (instance as DevExpress.XtraCharts.Series)?.Owner as XRChart;
+		}
+		static object GetDataSource(object instance) {
+			return GetXRChart(instance)?.GetEffectiveDataSource();
+		}
+		static string GetDataMember(object instance) {
+			return GetXRChart(instance)?.GetEffectiveDataMember();
 		}
 		public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, System.IServiceProvider provider, object objValue) {
 			object instance = context != null ? context.Instance : null;

@@ -9,10 +9,7 @@ using DevExpress.DataAccess.Design;
 using DevExpress.Data;
 using System.Linq;
 using DevExpress.XtraReports.Design.FilterString;
-using DevExpress.Entity.Model;
-using DevExpress.DataAccess.EntityFramework;
 using DevExpress.DataAccess.Native;
-using DevExpress.DataAccess.Native.Sql;
 
 namespace DevExpress.XtraReports.Design {
 	using System.Windows.Forms;

@@ -18,7 +18,7 @@ namespace DevExpress.XtraReports.UserDesigner {
         public static DialogResult ShowFilterStringEditorDialog(XtraReportBase report, IWin32Window owner = null) {
             Guard.ArgumentNotNull(report, "report");
             var reportRoot = report.RootReport;
-            var serviceProvider = Wrap(report.Site ?? reportRoot, reportRoot, owner);
+            var serviceProvider = Wrap((IServiceProvider)report.Site ?? reportRoot, reportRoot, owner);
             var filterStringEditorHelper = new FilterStringEditorHelper(serviceProvider, report.RootReport, report.RootReport);
             var dialogResult = filterStringEditorHelper.EditFilterString(ReportHelper.GetEffectiveDataSource(report), report.DataMember, report.RootReport, report.FilterString, false);
             if(dialogResult != DialogResult.Cancel)

@@ -1,17 +1,21 @@
 /*
- * Filter editor dialog of a report: the user edits the filter string as text over the given data
- * source and parameters; when parameters may be added, a button asks RequestNewParameter for a new
- * parameter and inserts a reference to it into the filter.
+ * Filter editor dialog of a report: the user builds the filter string in a filter editor over the
+ * fields of the given data source; when parameters may be added, a button asks RequestNewParameter
+ * for a new parameter and inserts a reference to it into the filter.
  */
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.Data;
-using DevExpress.XtraReports.Native;
+using DevExpress.Data.Browsing;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Filtering;
+using DevExpress.XtraFilterEditor;
 using DevExpress.XtraReports.Native;
 
 namespace DevExpress.XtraReports.Design.FilterString {
 	class ReportFilterStringEditorForm : Form, IFilterStringContainer {
-		readonly TextBox filterEdit = new TextBox { Dock = DockStyle.Fill, Multiline = true };
+		readonly FilterEditorControl filterEditor = new FilterEditorControl { Dock = DockStyle.Fill, Name = "filterEditor" };
 		readonly Button newParameterButton = new Button { Text = "New Parameter...", AutoSize = true, Visible = false };
 		protected IServiceProvider ServiceProvider { get; private set; }
 		public event Func<Type, bool, IParameter> RequestNewParameter;
@@ -19,18 +23,19 @@ namespace DevExpress.XtraReports.Design.FilterString {
 			ServiceProvider = provider;
 			Text = "Filter Editor";
 			StartPosition = FormStartPosition.CenterParent;
-			filterEdit.Text = filterString ?? string.Empty;
+			filterEditor.FilterString = filterString;
 			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
 			var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 			var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
 			buttons.Controls.AddRange(new Control[] { cancel, ok, newParameterButton });
 			newParameterButton.Click += (s, e) => AddNewParameter();
-			Controls.Add(filterEdit);
+			Controls.Add(filterEditor);
 			Controls.Add(buttons);
 			AcceptButton = ok;
 			CancelButton = cancel;
 		}
-		public string FilterString { get { return filterEdit.Text; } }
+		protected FilterEditorControl FilterEditor { get { return filterEditor; } }
+		public string FilterString { get { return filterEditor.FilterString; } }
 		public object DataSource { get; private set; }
 		public string DataMember { get; private set; }
 		public IParameterSupplierBase ParameterSupplier { get; private set; }
@@ -39,11 +44,18 @@ namespace DevExpress.XtraReports.Design.FilterString {
 			DataMember = dataMember;
 			ParameterSupplier = parameterSupplier;
 			newParameterButton.Visible = canAddParameters;
+			var columns = new FilterColumnCollection();
+			foreach(PropertyDescriptor property in DataContext.GetListItemProperties(dataSource, dataMember))
+				columns.Add(new FilterColumn(property.Name, property.DisplayName, property.PropertyType));
+			filterEditor.FilterControl.SetFilterColumnsCollection(columns);
+			ModifyFilterControl(filterEditor.FilterControl);
+		}
+		protected virtual void ModifyFilterControl(FilterControl filterControl) {
 		}
 		internal IParameter AddNewParameter() {
 			IParameter parameter = RequestNewParameter?.Invoke(typeof(string), false);
 			if(parameter != null)
-				filterEdit.SelectedText = "?" + parameter.Name;
+				filterEditor.FilterControl.InsertText("?" + parameter.Name);
 			return parameter;
 		}
 	}

@@ -6,6 +6,5 @@ using DevExpress.Data;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class CalculatedField {
-		public string DataMember { get; set; }
 	}
 }

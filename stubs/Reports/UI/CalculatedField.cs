@@ -3,10 +3,11 @@
  * expression computes.
  */
 using System.ComponentModel;
+using System.Drawing.Design;
 using DevExpress.Data;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class CalculatedField : Component, ICalculatedField {
+	public partial class CalculatedField : DataContainerComponent, ICalculatedField {
 		string name;
 		public string Name {
 			get { return Site != null ? Site.Name : name; }
@@ -16,6 +17,7 @@ namespace DevExpress.XtraReports.UI {
 					Site.Name = value;
 			}
 		}
+		[Editor("DevExpress.XtraReports.Design.CalculatedFieldExpressionEditor, Designer", typeof(UITypeEditor))]
 		public string Expression { get; set; } = string.Empty;
 	}
 }

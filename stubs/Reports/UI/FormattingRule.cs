@@ -4,6 +4,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
 	[ToolboxItem(false)]
@@ -17,6 +18,7 @@ namespace DevExpress.XtraReports.UI {
 					Site.Name = value;
 			}
 		}
+		[Editor("DevExpress.XtraReports.Design.FormattingRuleExpressionEditor, Designer", typeof(UITypeEditor))]
 		public string Condition { get; set; } = string.Empty;
 		[Browsable(false)]
 		public FormattingRuleSheet Owner { get; internal set; }
