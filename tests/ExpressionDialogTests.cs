@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing.Design;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using DevExpress.DataAccess.UI.ExpressionEditor;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.FilterString;
+using DevExpress.XtraReports.Native.ExpressionEditor;
+using DevExpress.XtraReports.Parameters;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
+using Xunit;
+
+namespace Tests {
+	public class ExpressionDialogTests {
+		public class Product {
+			public string Name { get; set; }
+			public decimal Price { get; set; }
+			public bool InStock { get; set; }
+		}
+
+		// The property grid's context on one property of a component: its editor, and an editor
+		// service that shows a dialog modeless, lets the test fill it in, then clicks its OK button.
+		sealed class PropertyEditorContext : ITypeDescriptorContext, IWindowsFormsEditorService {
+			readonly IDesignerHost host;
+			readonly Func<Form, DialogResult> fill;
+			public PropertyEditorContext(OpenDesigner designer, object component, string propertyName, Func<Form, DialogResult> fill) {
+				host = designer.Host;
+				Instance = component;
+				PropertyDescriptor = TypeDescriptor.GetProperties(component)[propertyName];
+				this.fill = fill;
+			}
+			public object Instance { get; private set; }
+			public PropertyDescriptor PropertyDescriptor { get; private set; }
+			public IContainer Container { get { return host.Container; } }
+			public UITypeEditor Editor { get { return (UITypeEditor)PropertyDescriptor.GetEditor(typeof(UITypeEditor)); } }
+			public void EditAndSet() {
+				object value = Editor.EditValue(this, this, PropertyDescriptor.GetValue(Instance));
+				PropertyDescriptor.SetValue(Instance, value);
+			}
+			public object GetService(Type serviceType) {
+				return serviceType == typeof(IWindowsFormsEditorService) ? this : host.GetService(serviceType);
+			}
+			public void OnComponentChanged() {
+			}
+			public bool OnComponentChanging() {
+				return true;
+			}
+			public DialogResult ShowDialog(Form dialog) {
+				dialog.Show();
+				DialogResult button = fill(dialog);
+				if(button == DialogResult.OK)
+					((Button)dialog.AcceptButton).PerformClick();
+				else
+					dialog.DialogResult = button;
+				DialogResult result = dialog.DialogResult;
+				dialog.Close();
+				return result;
+			}
+			public void CloseDropDown() {
+			}
+			public void DropDownControl(Control control) {
+			}
+		}
+
+		static void AddComponent(OpenDesigner designer, IComponent component, string name) {
+			designer.Host.Container.Add(component, name);
+		}
+
+		[Fact]
+		public void CalculatedFieldAndFormattingRuleOpenTheReportExpressionEditorAndKeepTheAcceptedExpression() {
+			using(var designer = new OpenDesigner()) {
+				var field = new CalculatedField();
+				AddComponent(designer, field, "total");
+				designer.Report.CalculatedFields.Add(field);
+				var rule = new FormattingRule();
+				AddComponent(designer, rule, "expensive");
+				designer.Report.FormattingRuleSheet.Add(rule);
+
+				var fieldContext = new PropertyEditorContext(designer, field, "Expression", form => {
+					var view = Assert.IsType<DevExpress.XtraReports.Design.Editors.ExpressionEditor.ReportsExpressionEditorView>(form);
+					Assert.Equal("Expression Editor", view.Text);
+					view.Expression = "[Price] * 2";
+					return DialogResult.OK;
+				});
+				Assert.IsType<CalculatedFieldExpressionEditor>(fieldContext.Editor);
+				fieldContext.EditAndSet();
+				Assert.Equal("[Price] * 2", field.Expression);
+
+				var ruleContext = new PropertyEditorContext(designer, rule, "Condition", form => {
+					var view = Assert.IsType<DevExpress.XtraReports.Design.Editors.ExpressionEditor.ReportsExpressionEditorView>(form);
+					Assert.Equal("Condition Editor", view.Text);
+					view.Expression = "[Price] > 10";
+					return DialogResult.OK;
+				});
+				Assert.IsType<FormattingRuleExpressionEditor>(ruleContext.Editor);
+				ruleContext.EditAndSet();
+				Assert.Equal("[Price] > 10", rule.Condition);
+			}
+		}
+
+		[Fact]
+		public void ReportFilterStringEditorBuildsTheFilterOverTheReportFields() {
+			using(var designer = new OpenDesigner()) {
+				designer.Report.DataSource = new List<Product>();
+				using(new DialogDriver(designer.Host, form => {
+					var filterControl = DialogDriver.Find<FilterControl>(form);
+					Assert.Equal(new[] { "Name", "Price", "InStock" }, filterControl.FilterColumns.Select(c => c.FieldName));
+					filterControl.SelectColumn(filterControl.FilterColumns.ElementAt(1));
+					Assert.True(filterControl.AddCondition(">", "10"));
+					filterControl.SelectColumn(filterControl.FilterColumns.ElementAt(0));
+					Assert.True(filterControl.AddCondition("<>", "O'Neil"));
+					return DialogResult.OK;
+				})) {
+					var context = new PropertyEditorContext(designer, designer.Report, "FilterString", null);
+					Assert.IsType<FilterStringEditor>(context.Editor);
+					context.EditAndSet();
+				}
+				Assert.Equal("[Price] > 10 And [Name] <> 'O''Neil'", designer.Report.FilterString);
+			}
+		}
+
+		[Fact]
+		public void DialogRunnerSetsTheReportFilterInAChangeTheDesignerHears() {
+			using(var designer = new OpenDesigner()) {
+				designer.Report.FilterString = "[Price] > 1";
+				var changes = new List<string>();
+				((IComponentChangeService)designer.Host.GetService(typeof(IComponentChangeService))).ComponentChanged += (s, e) => changes.Add(e.Member?.Name + ":" + e.OldValue + "->" + e.NewValue);
+				DialogResult result;
+				using(new DialogDriver(designer.Host, form => {
+					var filterForm = Assert.IsAssignableFrom<ReportFilterStringEditorForm>(form);
+					Assert.IsNotType<FilterStringEditorForm>(form);
+					Assert.Equal("[Price] > 1", filterForm.FilterString);
+					DialogDriver.Find<FilterControl>(form).FilterString = "[Price] > 5";
+					return DialogResult.OK;
+				}))
+					result = XRDialogRunner.ShowFilterStringEditorDialog(designer.Report);
+				Assert.Equal(DialogResult.OK, result);
+				Assert.Equal("[Price] > 5", designer.Report.FilterString);
+				Assert.Equal(new[] { "FilterString:[Price] > 1->[Price] > 5" }, changes);
+			}
+		}
+	}
+}
