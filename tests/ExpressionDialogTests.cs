@@ -146,5 +146,122 @@ namespace Tests {
 				Assert.Equal(new[] { "FilterString:[Price] > 1->[Price] > 5" }, changes);
 			}
 		}
+		[Fact]
+		public void ChartSeriesFilterOffersTheSeriesColumnsWithTheFirstAsDefaultInBothFilterForms() {
+			using(var designer = new OpenDesigner()) {
+				var chart = new XRChart() { DataSource = new List<Product>() };
+				designer.Report.Bands[0].Controls.Add(chart);
+				Series series = chart.Series.Add("Series 1", ViewType.Bar);
+				var settings = (XRDesignMdiControllerDesignSettings)designer.Host.GetService(typeof(XRDesignMdiControllerDesignSettings));
+				var formTypes = new List<Type>();
+				using(new DialogDriver(designer.Host, form => {
+					formTypes.Add(form.GetType().BaseType);
+					var filterControl = DialogDriver.Find<FilterControl>(form);
+					Assert.Equal(new[] { "Name", "Price", "InStock" }, filterControl.FilterColumns.Select(c => c.FieldName));
+					Assert.Equal("Name", filterControl.Model.DefaultProperty.FieldName);
+					Assert.False(filterControl.AllowCreateDefaultClause);
+					Assert.True(filterControl.AddCondition("=", "Tea"));
+					return DialogResult.OK;
+				})) {
+					var context = new PropertyEditorContext(designer, series, "FilterString", null);
+					Assert.IsType<ChartSeriesFilterStringEditor>(context.Editor);
+					context.EditAndSet();
+					Assert.Equal("[Name] = 'Tea'", series.FilterString);
+					settings.UseLegacyFilterEditor = DevExpress.Utils.DefaultBoolean.False;
+					context.EditAndSet();
+				}
+				Assert.Equal("[Name] = 'Tea' And [Name] = 'Tea'", series.FilterString);
+				Assert.Equal(new[] { typeof(FilterStringEditorForm), typeof(ReportFilterStringEditorForm) }, formTypes);
+			}
+		}
+
+		[Fact]
+		public void CrossTabFilterAddsTheParameterCreatedInTheDialogToTheCrossTab() {
+			using(var designer = new OpenDesigner()) {
+				var crossTab = new XRCrossTab() { DataSource = new List<Product>() };
+				designer.Report.Bands[0].Controls.Add(crossTab);
+				AddComponent(designer, crossTab, "crossTab1");
+				((XRDesignMdiControllerDesignSettings)designer.Host.GetService(typeof(XRDesignMdiControllerDesignSettings))).UseLegacyFilterEditor = DevExpress.Utils.DefaultBoolean.False;
+				using(new DialogDriver(designer.Host, form => {
+					if(!(form is ReportFilterStringEditorForm))
+						return DialogResult.OK;
+					TextBox filterText = DialogDriver.Find<TextBox>(form);
+					filterText.Text = "[Price] > ";
+					filterText.SelectionStart = filterText.TextLength;
+					Button newParameter = FindAll<Button>(form).Single(b => b.Text == "New Parameter...");
+					Assert.True(newParameter.Visible);
+					newParameter.PerformClick();
+					return DialogResult.OK;
+				})) {
+					var context = new PropertyEditorContext(designer, crossTab, "FilterString", null);
+					Assert.IsType<CrossTabFilterStringEditor>(context.Editor);
+					context.EditAndSet();
+				}
+				XRControlParameter parameter = crossTab.Parameters.Single();
+				Assert.Equal("[Price] > ?" + parameter.Name, crossTab.FilterString);
+				Assert.Empty(designer.Report.Parameters);
+			}
+		}
+
+		[Fact]
+		public void LookUpFilterOffersOnlyTheParametersBeforeTheEditedOne() {
+			using(var designer = new OpenDesigner()) {
+				var first = new Parameter() { Name = "first" };
+				var edited = new Parameter() { Name = "edited" };
+				var last = new Parameter() { Name = "last" };
+				designer.Report.Parameters.Add(first);
+				designer.Report.Parameters.Add(edited);
+				designer.Report.Parameters.Add(last);
+				var settings = new DynamicListLookUpSettings() { DataSource = new List<Product>() };
+				edited.ValueSourceSettings = settings;
+				using(new DialogDriver(designer.Host, form => {
+					var filterForm = Assert.IsAssignableFrom<ReportFilterStringEditorForm>(form);
+					Assert.Equal(new[] { "first" }, filterForm.ParameterSupplier.GetIParameters().Select(p => p.Name));
+					Assert.Equal(3, DialogDriver.Find<FilterControl>(form).FilterColumns.Count());
+					DialogDriver.Find<FilterControl>(form).FilterString = "[Price] > ?first";
+					return DialogResult.OK;
+				})) {
+					var context = new PropertyEditorContext(designer, settings, "FilterString", null);
+					Assert.IsType<LookUpSettingsFilterStringEditor>(context.Editor);
+					context.EditAndSet();
+				}
+				Assert.Equal("[Price] > ?first", settings.FilterString);
+			}
+		}
+
+		[Fact]
+		public void ConditionEditorFormAcceptsOnlyABooleanCondition() {
+			using(var designer = new OpenDesigner()) {
+				designer.Report.DataSource = new List<Product>();
+				designer.Report.Parameters.Add(new Parameter() { Name = "flag", Type = typeof(bool) });
+				var total = new CalculatedField() { Name = "total", Expression = "[Price] * 2" };
+				designer.Report.CalculatedFields.Add(total);
+				var rule = new FormattingRule() { Condition = "[InStock]" };
+				designer.Report.FormattingRuleSheet.Add(rule);
+				using(var form = new FormattingRuleConditionEditorForm(rule, designer.Host)) {
+					form.Show();
+					Assert.Equal("[InStock]", form.Expression);
+					Assert.Contains("Variables", FindAll<ListBox>(form).First().Items.Cast<object>());
+					foreach(string condition in new[] { "[InStock]", "?flag", "[Price] > 10 And Not [InStock]", "Iif([Price] > 1, True, [InStock])", "StartsWith([Name], 'T')", "([total] >= 4)" }) {
+						form.Expression = condition;
+						Assert.True(form.Accept(), condition);
+					}
+					foreach(string condition in new[] { "[Price]", "[total]", "'a = b'", "Iif([InStock], 1, 2)", "[Price] > (1" }) {
+						form.Expression = condition;
+						Assert.False(form.Accept(), condition);
+						Assert.NotEqual(string.Empty, form.Warning);
+					}
+				}
+			}
+		}
+
+		static IEnumerable<T> FindAll<T>(Control parent) where T : Control {
+			foreach(Control control in parent.Controls) {
+				if(control is T found)
+					yield return found;
+				foreach(T inner in FindAll<T>(control))
+					yield return inner;
+			}
+		}
 	}
 }
