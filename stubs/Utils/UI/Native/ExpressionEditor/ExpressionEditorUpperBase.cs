@@ -1,8 +1,7 @@
 /*
- * Stand-in for the expression editor's property editor base: a modal editor that runs the expression
- * editor on a descriptor of the edited component (the one the context carries, or one the editor
- * makes), and falls back to the editor's own form when no descriptor can be made. It returns the
- * accepted expression, or the given value when the user cancels.
+ * Stand-in for the UI library's base of modal expression editors in a property grid: it builds
+ * (or takes from an expression context) the descriptor and settings of the edited expression, runs the editor and returns its result.
+ * With no descriptor, the editor's own form edits the expression, when the editor makes one.
  */
 using System;
 using System.ComponentModel;
@@ -20,16 +19,14 @@ namespace DevExpress.Utils.UI.Native.ExpressionEditor {
 			return UITypeEditorEditStyle.Modal;
 		}
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) {
-			if(context == null || provider == null)
-				return value;
 			IExpressionEditorDescriptor descriptor = (context as ExpressionTypeDescriptorContext)?.Descriptor ?? CreateExpressionEditorDescriptor(context, provider);
 			if(descriptor == null)
 				return EditInForm(context, provider, value);
 			ExpressionEditorSettingsBase settings = CreateExpressionEditorSettings(context, provider);
-			return CreateExpressionEditorRunner(descriptor, provider, settings).Run(value as string);
+			return CreateExpressionEditorRunner(descriptor, provider, settings).Run(value as string ?? string.Empty);
 		}
 		object EditInForm(ITypeDescriptorContext context, IServiceProvider provider, object value) {
-			using(ExpressionEditorForm form = CreateForm(context.Instance, provider.GetService(typeof(IDesignerHost)) as IDesignerHost, value)) {
+			using(ExpressionEditorForm form = CreateForm(context?.Instance, provider?.GetService(typeof(IDesignerHost)) as IDesignerHost, value)) {
 				if(form == null)
 					return value;
 				var editorService = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
@@ -38,8 +35,8 @@ namespace DevExpress.Utils.UI.Native.ExpressionEditor {
 			}
 		}
 		protected abstract IExpressionEditorDescriptor CreateExpressionEditorDescriptor(ITypeDescriptorContext context, IServiceProvider provider);
-		protected abstract ExpressionEditorRunner CreateExpressionEditorRunner(IExpressionEditorDescriptor descriptorInstance, IServiceProvider serviceProvider, ExpressionEditorSettingsBase settings);
 		protected abstract ExpressionEditorSettingsBase CreateExpressionEditorSettings(ITypeDescriptorContext context, IServiceProvider serviceProvider);
+		protected abstract ExpressionEditorRunner CreateExpressionEditorRunner(IExpressionEditorDescriptor descriptorInstance, IServiceProvider serviceProvider, ExpressionEditorSettingsBase settings);
 		protected virtual ExpressionEditorForm CreateForm(object instance, IDesignerHost designerHost, object value) {
 			return null;
 		}

@@ -1,6 +1,6 @@
 /*
- * Stand-in for the expression editor's context that hands a given descriptor to the editor while
- * passing everything else to the property grid's context.
+ * Stand-in for the UI library's context of an expression editor: the property grid's context with
+ * the descriptor of what the expression is edited for.
  */
 using System;
 using System.ComponentModel;
@@ -17,14 +17,8 @@ namespace DevExpress.Utils.UI.Native.ExpressionEditor {
 		public IContainer Container { get { return context?.Container; } }
 		public object Instance { get { return context?.Instance; } }
 		public PropertyDescriptor PropertyDescriptor { get { return context?.PropertyDescriptor; } }
-		public object GetService(Type serviceType) {
-			return context?.GetService(serviceType);
-		}
-		public void OnComponentChanged() {
-			context?.OnComponentChanged();
-		}
-		public bool OnComponentChanging() {
-			return context == null || context.OnComponentChanging();
-		}
+		public bool OnComponentChanging() { return context == null || context.OnComponentChanging(); }
+		public void OnComponentChanged() { context?.OnComponentChanged(); }
+		public object GetService(Type serviceType) { return context?.GetService(serviceType); }
 	}
 }

@@ -1,15 +1,20 @@
 /*
- * Stand-in for the expression editor's lookup of the component an expression is edited for: the
- * context's instance, or the first one when the property grid shows several.
+ * Stand-in for the UI library's helper finding the component an expression is edited for: the
+ * context's instance, the first of a multiple selection, or the control a row holds.
  */
+using System.Collections;
 using System.ComponentModel;
+using DevExpress.XtraReports.UI;
 
 namespace DevExpress.Utils.UI.Native.ExpressionEditor {
 	public static partial class TypeDescriptorContextExtensions {
 		public static object GetExpressionEditorComponent(this ITypeDescriptorContext context) {
 			object instance = context?.Instance;
-			object[] instances = instance as object[];
-			return instances != null ? (instances.Length > 0 ? instances[0] : null) : instance;
+			if(instance is object[] array)
+				instance = array.Length > 0 ? array[0] : null;
+			if(instance is IXRControlContainer container)
+				instance = container.Control;
+			return instance;
 		}
 	}
 }
