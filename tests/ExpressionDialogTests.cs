@@ -76,6 +76,7 @@ namespace Tests {
 		[Fact]
 		public void CalculatedFieldAndFormattingRuleOpenTheReportExpressionEditorAndKeepTheAcceptedExpression() {
 			using(var designer = new OpenDesigner()) {
+				designer.Report.DataSource = new List<Product>();
 				var field = new CalculatedField();
 				AddComponent(designer, field, "total");
 				designer.Report.CalculatedFields.Add(field);
@@ -86,6 +87,9 @@ namespace Tests {
 				var fieldContext = new PropertyEditorContext(designer, field, "Expression", form => {
 					var view = Assert.IsType<DevExpress.XtraReports.Design.Editors.ExpressionEditor.ReportsExpressionEditorView>(form);
 					Assert.Equal("Expression Editor", view.Text);
+					DialogDriver.Find<DevExpress.XtraReports.Design.Editors.ExpressionEditor.ReportsExpressionDocumentationControl>(form).SelectCategory(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.UD_ExpressionEditorCategoryFields));
+					TreeNode source = DialogDriver.Find<ExpressionFieldNamePicker>(form).Nodes.Cast<TreeNode>().Single(n => n.Nodes.Count > 0);
+					Assert.Equal(new[] { "Name", "Price", "InStock" }, source.Nodes.Cast<TreeNode>().Select(n => n.Text));
 					view.Expression = "[Price] * 2";
 					return DialogResult.OK;
 				});

@@ -11,6 +11,7 @@ namespace DevExpress.XtraReports.UI {
 		readonly CalculatedFieldCollection calculatedFields = new CalculatedFieldCollection();
 		public XtraReport() {
 			formattingRuleSheet = new FormattingRuleSheet(this);
+			calculatedFields.Owner = this;
 			styleSheet = new XRControlStyleSheet(this);
 		}
 		[Editor("DevExpress.XtraReports.Design.CalculatedFieldCollectionEditor, Designer", typeof(UITypeEditor))]
