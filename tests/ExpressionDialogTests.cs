@@ -259,6 +259,31 @@ namespace Tests {
 			}
 		}
 
+		[Fact]
+		public void DialogRunnerShowsTheFilterOwnedByTheGivenWindowAndKeepsTheFilterOnCancel() {
+			using(var designer = new OpenDesigner()) {
+				designer.Report.FilterString = "[Price] > 1";
+				var owners = new List<Form>();
+				DialogResult result;
+				using(var timer = new Timer { Interval = 50 }) {
+					timer.Tick += (s, e) => {
+						var form = Application.OpenForms.OfType<ReportFilterStringEditorForm>().FirstOrDefault();
+						if(form == null || !form.Visible)
+							return;
+						timer.Stop();
+						owners.Add(form.Owner);
+						DialogDriver.Find<FilterControl>(form).FilterString = "[Price] > 5";
+						((Button)form.CancelButton).PerformClick();
+					};
+					timer.Start();
+					result = XRDialogRunner.ShowFilterStringEditorDialog(designer.Report, (Form)designer.Tool.DesignForm);
+				}
+				Assert.Equal(DialogResult.Cancel, result);
+				Assert.Equal(new[] { (Form)designer.Tool.DesignForm }, owners);
+				Assert.Equal("[Price] > 1", designer.Report.FilterString);
+			}
+		}
+
 		static IEnumerable<T> FindAll<T>(Control parent) where T : Control {
 			foreach(Control control in parent.Controls) {
 				if(control is T found)
