@@ -131,6 +131,35 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void ReportFilterAddsTheParameterCreatedInTheDialogToTheReportAndTheDesignerButNotOnCancel() {
+			using(var designer = new OpenDesigner()) {
+				designer.Report.DataSource = new List<Product>();
+				((XRDesignMdiControllerDesignSettings)designer.Host.GetService(typeof(XRDesignMdiControllerDesignSettings))).UseLegacyFilterEditor = DevExpress.Utils.DefaultBoolean.False;
+				DialogResult filterButton = DialogResult.OK;
+				using(new DialogDriver(designer.Host, form => {
+					if(!(form is ReportFilterStringEditorForm))
+						return DialogResult.OK;
+					TextBox filterText = DialogDriver.Find<TextBox>(form);
+					filterText.Text = "[Name] = ";
+					filterText.SelectionStart = filterText.TextLength;
+					FindAll<Button>(form).Single(b => b.Text == "New Parameter...").PerformClick();
+					return filterButton;
+				})) {
+					var context = new PropertyEditorContext(designer, designer.Report, "FilterString", null);
+					filterButton = DialogResult.Cancel;
+					context.EditAndSet();
+					Assert.Equal("", designer.Report.FilterString);
+					Assert.Empty(designer.Report.Parameters);
+					filterButton = DialogResult.OK;
+					context.EditAndSet();
+				}
+				Parameter parameter = designer.Report.Parameters.Single();
+				Assert.Equal("[Name] = ?" + parameter.Name, designer.Report.FilterString);
+				Assert.Same(parameter, designer.Host.Container.Components[parameter.Name]);
+			}
+		}
+
+		[Fact]
 		public void DialogRunnerSetsTheReportFilterInAChangeTheDesignerHears() {
 			using(var designer = new OpenDesigner()) {
 				designer.Report.FilterString = "[Price] > 1";
