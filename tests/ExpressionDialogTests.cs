@@ -294,23 +294,61 @@ namespace Tests {
 				designer.Report.FilterString = "[Price] > 1";
 				var owners = new List<Form>();
 				DialogResult result;
-				using(var timer = new Timer { Interval = 50 }) {
-					timer.Tick += (s, e) => {
-						var form = Application.OpenForms.OfType<ReportFilterStringEditorForm>().FirstOrDefault();
-						if(form == null || !form.Visible)
-							return;
-						timer.Stop();
-						owners.Add(form.Owner);
-						DialogDriver.Find<FilterControl>(form).FilterString = "[Price] > 5";
-						((Button)form.CancelButton).PerformClick();
-					};
-					timer.Start();
+				using(WhenShown<ReportFilterStringEditorForm>(form => {
+					owners.Add(form.Owner);
+					DialogDriver.Find<FilterControl>(form).FilterString = "[Price] > 5";
+					((Button)form.CancelButton).PerformClick();
+				}))
 					result = XRDialogRunner.ShowFilterStringEditorDialog(designer.Report, (Form)designer.Tool.DesignForm);
-				}
 				Assert.Equal(DialogResult.Cancel, result);
 				Assert.Equal(new[] { (Form)designer.Tool.DesignForm }, owners);
 				Assert.Equal("[Price] > 1", designer.Report.FilterString);
 			}
+		}
+
+		[Fact]
+		public void DialogRunnerFiltersAReportOutsideTheDesignerOverItsOwnData() {
+			var report = new XtraReport() { DataSource = new List<Product>(), FilterString = "[Price] > 1" };
+			DialogResult result;
+			using(WhenShown<ReportFilterStringEditorForm>(form => {
+				var filterControl = DialogDriver.Find<FilterControl>(form);
+				Assert.Equal(3, filterControl.FilterColumns.Count());
+				filterControl.AddCondition("=", "?missing");
+				((Button)form.AcceptButton).PerformClick();
+			}))
+				result = XRDialogRunner.ShowFilterStringEditorDialog(report);
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal("[Price] > 1 And [Name] = ?missing", report.FilterString);
+		}
+
+		// Drives a modal dialog of the given type once it shows; a failure cancels the dialog and is
+		// thrown again when the driver is disposed.
+		sealed class ModalDriver<T> : IDisposable where T : Form {
+			readonly Timer timer = new Timer { Interval = 50 };
+			Exception error;
+			public ModalDriver(Action<T> fill) {
+				timer.Tick += (s, e) => {
+					T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+					if(form == null || !form.Visible)
+						return;
+					timer.Stop();
+					try {
+						fill(form);
+					} catch(Exception ex) {
+						error = ex;
+						form.DialogResult = DialogResult.Cancel;
+					}
+				};
+				timer.Start();
+			}
+			public void Dispose() {
+				timer.Dispose();
+				if(error != null)
+					throw new InvalidOperationException("The dialog was not driven", error);
+			}
+		}
+		static ModalDriver<T> WhenShown<T>(Action<T> fill) where T : Form {
+			return new ModalDriver<T>(fill);
 		}
 
 		static IEnumerable<T> FindAll<T>(Control parent) where T : Control {
