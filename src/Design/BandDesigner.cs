@@ -9,7 +9,7 @@ using DevExpress.XtraReports.UI;
 namespace DevExpress.XtraReports.Design {
 	[MouseTarget(typeof(MouseTargets.BandMouseTarget))]
 	public partial class BandDesigner : XRControlDesigner, IDesignFrame {
-		public Band Band { get { return (Band)Component; } }
+		public new Band Band { get { return (Band)Component; } }
 		public override bool CanHaveChildren { get { return true; } }
 		public bool Expanded {
 			get { return Band.Expanded; }

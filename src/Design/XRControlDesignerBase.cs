@@ -24,8 +24,9 @@ namespace DevExpress.XtraReports.Design {
 		public static bool CursorEquals(Cursor cursor) {
 			return Cursor.Current == cursor;
 		}
-		public static void RaiseComponentChanging(IComponentChangeService changeService, IComponent component, string propName) {
-			changeService?.OnComponentChanging(component, GetProperty(component, propName));
+		public static void RaiseComponentChanging(IComponentChangeService changeService, IComponent component, params string[] propNames) {
+			foreach(string propName in propNames ?? new string[] { null })
+				changeService?.OnComponentChanging(component, GetProperty(component, propName));
 		}
 		public static void RaiseComponentChanged(IComponentChangeService changeService, IComponent component, PropertyDescriptor property, object oldValue, object newValue) {
 			changeService?.OnComponentChanged(component, property, oldValue, newValue);

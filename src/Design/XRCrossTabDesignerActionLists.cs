@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
-using DevExpress.Data.Designer;
-using DevExpress.XtraPivotGrid.Designers;
 using DevExpress.XtraReports.Design.CrossTab;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;

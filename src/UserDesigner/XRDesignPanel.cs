@@ -2,7 +2,8 @@
  * Panel that designs one report: it hosts a design surface, loads the report into it (the report
  * as the root component, then its bands and their controls, then the other components its class
  * declares), and shows the root designer's view.
- * Services are looked up in the surface first and then in the provider the panel was given.
+ * Services are looked up in the surface first and then in the provider the panel was given; below
+ * that provider lies a UI service whose dialogs the panel owns, unless the provider has one.
  */
 using System;
 using System.ComponentModel;
@@ -28,7 +29,10 @@ namespace DevExpress.XtraReports.UserDesigner {
 		public void OpenReport(XtraReport report) {
 			CloseReport();
 			Report = report;
-			surface = parentProvider != null ? new DesignSurface(parentProvider) : new DesignSurface();
+			ServiceContainer services = new ServiceContainer(parentProvider);
+			if(parentProvider?.GetService(typeof(System.Windows.Forms.Design.IUIService)) == null)
+				services.AddService(typeof(System.Windows.Forms.Design.IUIService), new Native.UIService(this, parentProvider));
+			surface = new DesignSurface(services);
 			surface.BeginLoad(new ReportLoader(report));
 			if(!surface.IsLoaded)
 				throw new InvalidOperationException("The report could not be loaded: " + surface.LoadErrors.Count + " error(s)");

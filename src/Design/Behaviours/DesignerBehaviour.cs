@@ -8,7 +8,7 @@ using System.ComponentModel.Design;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design.Behaviours {
-	public class DesignerBehaviour : IDesignerBehaviour {
+	public partial class DesignerBehaviour : IDesignerBehaviour {
 		public DesignerBehaviour(IServiceProvider servProvider) {
 			ServiceProvider = servProvider;
 		}

@@ -9,7 +9,7 @@ using DevExpress.XtraReports.UI.CrossTab;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRCrossTab {
-		public IEnumerable<XRCrossTabCell> Cells { get { return Controls.OfType<XRCrossTabCell>(); } }
+		public List<XRCrossTabCell> Cells { get { return Controls.OfType<XRCrossTabCell>().ToList(); } }
 		public IList GetFieldCollection(CollectionKind? kind) {
 			return kind.HasValue ? (IList)GetFieldCollection(kind.Value) : null;
 		}

@@ -20,6 +20,6 @@ namespace DevExpress.XtraReports.UI {
 		[Editor(FieldCollectionEditor, typeof(UITypeEditor))]
 		public CrossTabFieldCollection<CrossTabRowField> RowFields { get { return rowFields; } }
 		[Browsable(false)]
-		public CrossTabModifier Modifier { get { return modifier ?? (modifier = new CrossTabModifier(this)); } }
+		public CrossTabModifier Modifier { get { return modifier ?? (modifier = new CrossTabModifier(this)); } set { modifier = value; } }
 	}
 }

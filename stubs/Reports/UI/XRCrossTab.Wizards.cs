@@ -1,11 +1,19 @@
 /*
- * Stand-in for the reporting engine's cross tab as a data container, with the styles its cells use.
+ * Stand-in for the reporting engine's cross tab as a data container, with the styles its cells and
+ * areas use.
  */
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DevExpress.XtraReports.UI {
 	public partial class XRCrossTab : XRControl, IDataContainer {
-		public List<XRControlStyle> AllStyles { get; } = new List<XRControlStyle>();
+		readonly List<XRControlStyle> allStyles = new List<XRControlStyle>();
+		public List<XRControlStyle> AllStyles {
+			get {
+				allStyles.AddRange(GetAreaStyles().Where(x => !allStyles.Contains(x)).ToList());
+				return allStyles;
+			}
+		}
 		public object DataAdapter { get; set; }
 		public object GetSerializableDataSource() {
 			return DataSource;

@@ -2,6 +2,6 @@
  * Stand-in for the reporting engine's cross-tab column field.
  */
 namespace DevExpress.XtraReports.UI.CrossTab {
-	public partial class CrossTabColumnField : CrossTabFieldBase {
+	public partial class CrossTabColumnField : CrossTabGroupFieldBase {
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the reporting engine's cross-tab modifier: a change of the cross tab's layout, after
- * which its cells are laid out again (this stand-in's cross tab holds no generated cells).
+ * which its cells are laid out again.
  */
 using System;
 
@@ -8,6 +8,7 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 	public partial class CrossTabModifier {
 		public virtual void UpdateCells(Action action) {
 			action();
+			RebuildCells();
 		}
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the reporting engine's cross-tab modifier: tells which of a cross tab's field
- * collections a value is, and replaces the fields of one collection.
+ * collections a value is, and replaces the fields of one collection, laying out the cells again.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +18,7 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 				return CollectionKind.Row;
 			return CollectionKind.Column;
 		}
-		public void UpdateFields(CollectionKind collectionKind, List<CrossTabFieldBase> fields) {
+		public virtual void UpdateFields(CollectionKind collectionKind, IList<CrossTabFieldBase> fields) {
 			switch(collectionKind) {
 				case CollectionKind.Data:
 					Replace(crossTab.DataFields, fields);
@@ -30,8 +30,9 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 					Replace(crossTab.RowFields, fields);
 					break;
 			}
+			RebuildCells();
 		}
-		static void Replace<T>(CrossTabFieldCollection<T> collection, List<CrossTabFieldBase> fields) where T : CrossTabFieldBase {
+		static void Replace<T>(CrossTabFieldCollection<T> collection, IList<CrossTabFieldBase> fields) where T : CrossTabFieldBase {
 			collection.Clear();
 			foreach(T field in fields.OfType<T>())
 				collection.Add(field);

@@ -2,6 +2,6 @@
  * Stand-in for the reporting engine's cross-tab row field.
  */
 namespace DevExpress.XtraReports.UI.CrossTab {
-	public partial class CrossTabRowField : CrossTabFieldBase {
+	public partial class CrossTabRowField : CrossTabGroupFieldBase {
 	}
 }

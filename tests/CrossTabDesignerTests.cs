@@ -1,0 +1,173 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Behaviours;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
+using Xunit;
+
+namespace Tests {
+	public class CrossTabDesignerTests {
+		static T Pick<T>(OpenDesigner designer) where T : XRControl {
+			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Report.Bands.OfType<DetailBand>().First() }, SelectionTypes.Replace);
+			var root = (ReportDesignerBase)designer.Host.GetDesigner(designer.Host.RootComponent);
+			root.ToolPicked(new ToolboxItem(typeof(T)));
+			return designer.Host.Container.Components.OfType<T>().Last();
+		}
+		static DesignerActionList List(IDesigner designer, string name) {
+			return ((ComponentDesigner)designer).ActionLists.Cast<DesignerActionList>().Single(x => x.GetType().Name == name);
+		}
+		// Sets a smart-tag item as the smart-tag panel does: through the list's property descriptor.
+		static void Set(DesignerActionList list, string property, object value) {
+			TypeDescriptor.GetProperties(list)[property].SetValue(list, value);
+		}
+		static object Get(DesignerActionList list, string property) {
+			return TypeDescriptor.GetProperties(list)[property].GetValue(list);
+		}
+		static void AnswerDialog(Func<Form, bool> match, DialogResult result) {
+			Timer timer = new Timer() { Interval = 50 };
+			timer.Tick += (sender, e) => {
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+				if(form == null)
+					return;
+				timer.Dispose();
+				form.DialogResult = result;
+			};
+			timer.Start();
+		}
+
+		[Fact]
+		public void NewCrossTabGetsSitedLayoutAndStylesAndItsSmartTagsEditIt() {
+			using(var designer = new OpenDesigner()) {
+				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
+				IDesigner crossTabDesigner = designer.Host.GetDesigner(crossTab);
+				Assert.IsType<XRCrossTabDesigner>(crossTabDesigner);
+				Assert.NotEmpty(crossTab.Cells);
+				Assert.All(crossTab.Cells, cell => Assert.Same(designer.Host.Container, cell.Site?.Container));
+				var styles = new[] { crossTab.CrossTabStyles.GeneralStyle, crossTab.CrossTabStyles.HeaderAreaStyle, crossTab.CrossTabStyles.DataAreaStyle, crossTab.CrossTabStyles.TotalAreaStyle };
+				Assert.All(styles, style => Assert.Same(designer.Host.Container, style?.Site?.Container));
+				Assert.Equal(4, styles.Select(x => x.Name).Distinct().Count());
+
+				var dataSet = new DataSet();
+				dataSet.Tables.Add("Orders");
+				Set(List(crossTabDesigner, "DataContainerDesignerActionList"), "DataSource", dataSet);
+				Assert.Same(dataSet, crossTab.DataSource);
+				Assert.Equal("Orders", crossTab.DataMember);
+				Set(List(crossTabDesigner, "XRCrossTabFilterDesignerActionList"), "FilterString", "[Amount] > 10");
+				Assert.Equal("[Amount] > 10", crossTab.FilterString);
+				var print = List(crossTabDesigner, "CrossTabPrintOptionsDesignerActionList");
+				Set(print, "PrintLayout", PrintLayout.AcrossThenDown);
+				Set(print, "RepeatRowHeaders", false);
+				Assert.Equal(PrintLayout.AcrossThenDown, crossTab.PrintOptions.PrintLayout);
+				Assert.False(crossTab.PrintOptions.RepeatRowHeaders);
+				Assert.False(TypeDescriptor.GetProperties(print)["RepeatColumnHeaders"].Converter.GetStandardValuesSupported(new Context(print)));
+				var layout = List(crossTabDesigner, "CrossTabLayoutOptionsDesignerActionList");
+				Set(layout, "RowTotalsPosition", TotalsPosition.BeforeData);
+				Assert.Equal(TotalsPosition.BeforeData, crossTab.LayoutOptions.RowTotalsPosition);
+				Assert.All(crossTab.Cells, cell => Assert.NotNull(cell.Site));
+			}
+		}
+		[Fact]
+		public void RevertToPivotGridSwapsInThePivotGridAndDropsTheStylesOnlyTheCrossTabUsed() {
+			using(var designer = new OpenDesigner()) {
+				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
+				IDesigner crossTabDesigner = designer.Host.GetDesigner(crossTab);
+				var verbs = List(crossTabDesigner, "XRCrossTabDesignerVerbActionList");
+				Assert.Empty(verbs.GetSortedActionItems());
+				crossTab.OriginalPivotGridLayout = "pivotGrid1";
+				crossTab.Modifier.InsertField(CollectionKind.Row, "Category", 0, null);
+				XRControlStyle general = crossTab.CrossTabStyles.GeneralStyle;
+				designer.Label.StyleName = crossTab.CrossTabStyles.DataAreaStyle.Name;
+				XRControlStyle shared = crossTab.CrossTabStyles.DataAreaStyle;
+				Band band = crossTab.Band;
+
+				var item = (DesignerActionMethodItem)verbs.GetSortedActionItems().Cast<DesignerActionItem>().Single();
+				AnswerDialog(form => form.GetType().Name.Contains("MessageBox"), DialogResult.Yes);
+				verbs.GetType().GetMethod(item.MemberName).Invoke(verbs, null);
+
+				Assert.True(crossTab.IsDisposed);
+				XRPivotGrid pivotGrid = band.Controls.OfType<XRPivotGrid>().Single();
+				Assert.Same(designer.Host.Container, pivotGrid.Site?.Container);
+				Assert.Equal("Category", pivotGrid.Fields.Single().FieldName);
+				Assert.Null(general.Site);
+				Assert.NotNull(shared.Site);
+				Assert.Same(pivotGrid, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+			}
+		}
+		[Fact]
+		public void DesignModifierSitesTheCellsOfAnInsertedFieldAndDestroysThoseOfARemovedOne() {
+			using(var designer = new OpenDesigner()) {
+				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
+				var changed = new List<string>();
+				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (s, e) => { if(e.Component == crossTab) changed.Add(e.Member?.Name); };
+				int cells = crossTab.Cells.Count;
+
+				crossTab.Modifier.InsertField(CollectionKind.Row, "Category", 0, null);
+				crossTab.Modifier.InsertField(CollectionKind.Row, "Product", 1, null);
+				Assert.Equal(cells + 1, crossTab.Cells.Count);
+				Assert.All(crossTab.Cells, cell => Assert.Same(designer.Host.Container, cell.Site?.Container));
+				Assert.Contains("RowFields", changed);
+				Assert.Contains("Cells", changed);
+				XRCrossTabCell productCell = crossTab.Cells.Single(x => x.Field == crossTab.RowFields[1]);
+
+				crossTab.Modifier.RemoveField(crossTab.RowFields[1]);
+				Assert.Equal(cells, crossTab.Cells.Count);
+				Assert.Null(productCell.Site);
+				Assert.Equal("Category", crossTab.RowFields.Single().FieldName);
+			}
+		}
+		[Fact]
+		public void NewSubBandGoesUnderTheSelectedBand() {
+			using(var designer = new OpenDesigner()) {
+				DetailBand detail = designer.Report.Bands.OfType<DetailBand>().First();
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { detail }, SelectionTypes.Replace);
+				var subBand = (SubBand)new ToolboxItem(typeof(SubBand)).CreateComponents(designer.Host, new Hashtable()).Single();
+				Assert.IsType<SubBandDesigner>(designer.Host.GetDesigner(subBand));
+				Assert.Same(subBand, detail.SubBands.Cast<SubBand>().Single());
+			}
+		}
+		[Fact]
+		public void HiddenColumnsOfACrossTabAreHatched() {
+			using(var designer = new OpenDesigner()) {
+				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
+				var crossTabDesigner = (XRControlDesigner)designer.Host.GetDesigner(crossTab);
+				IDesignerBehaviour behaviour = designer.Panel.GetService<IDesignerBehaviourService>().GetBehaviour(crossTabDesigner);
+				Assert.Equal("CrossTabDesignerBehaviour", behaviour.GetType().Name);
+				XRCrossTabCell cell = crossTab.Cells.First(x => x.Kind == CellKind.DataField);
+				crossTab.Modifier.SetColumnVisibility(cell.ColumnIndex, false);
+				var view = designer.Panel.GetService<IBandViewInfoService>();
+				RectangleF bounds = view.GetControlClientBounds(cell);
+				using(var bitmap = new Bitmap(800, 600))
+				using(Graphics graphics = Graphics.FromImage(bitmap)) {
+					graphics.Clear(Color.White);
+					behaviour.AdornControl(new ControlDrawEventArgs(new DrawEventArgs(new GdiGraphics(graphics), new VisualBrick { BrickOwner = crossTab }, bounds), false));
+					bool hatched = false;
+					for(int x = (int)bounds.Left + 1; x < (int)bounds.Right - 1 && !hatched; x++)
+						hatched = bitmap.GetPixel(x, (int)(bounds.Top + bounds.Height / 2)).ToArgb() != Color.White.ToArgb();
+					Assert.True(hatched);
+				}
+			}
+		}
+		class Context : ITypeDescriptorContext {
+			readonly object instance;
+			public Context(object instance) {
+				this.instance = instance;
+			}
+			public IContainer Container { get { return null; } }
+			public object Instance { get { return instance; } }
+			public PropertyDescriptor PropertyDescriptor { get { return null; } }
+			public object GetService(Type serviceType) { return null; }
+			public void OnComponentChanged() { }
+			public bool OnComponentChanging() { return true; }
+		}
+	}
+}
