@@ -126,6 +126,27 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void LabelSmartTagSetsItsTextLayoutOptions() {
+			using(var designer = new OpenDesigner()) {
+				Assert.NotNull(designer.Panel.GetService<XRSmartTagService>());
+				var changed = new List<string>();
+				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (s, e) => changed.Add(e.Member?.Name);
+				var list = List(designer.Host.GetDesigner(designer.Label), "XRLabelDesignerActionList3");
+				Assert.Equal(new[] { "AutoWidth", "Grow", "Shrink", "Multiline", "WordWrap" }, list.GetSortedActionItems().Cast<DesignerActionPropertyItem>().Select(x => x.MemberName));
+				Set(list, "AutoWidth", true);
+				Set(list, "Grow", false);
+				Set(list, "Shrink", true);
+				Set(list, "Multiline", false);
+				Set(list, "WordWrap", false);
+				Assert.True(designer.Label.AutoWidth);
+				Assert.False(designer.Label.CanGrow);
+				Assert.True(designer.Label.CanShrink);
+				Assert.False(designer.Label.Multiline);
+				Assert.False(designer.Label.WordWrap);
+				Assert.Equal(new[] { "AutoWidth", "CanGrow", "CanShrink", "Multiline", "WordWrap" }, changed);
+			}
+		}
+		[Fact]
 		public void NewSubBandGoesUnderTheSelectedBand() {
 			using(var designer = new OpenDesigner()) {
 				DetailBand detail = designer.Report.Bands.OfType<DetailBand>().First();

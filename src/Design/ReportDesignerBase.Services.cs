@@ -1,7 +1,7 @@
 /*
  * The designer services the root designer adds to the host besides the command ones: the report's
- * data-binding mode, the focused-control dispatch and the idle relay; and the report gallery's
- * commands. While the designer is open, each idle moment hands the focused control to the
+ * data-binding mode, the focused-control dispatch, the idle relay and the smart-tag refresh; and
+ * the report gallery's commands. While the designer is open, each idle moment hands the focused control to the
  * dispatch, so the commands follow the panel that has the focus, and all the designer's commands
  * come back once no panel that limits them has it. The active report, which gets new bands, is the
  * one that holds the selection, and the host tells whether it is still loading.
@@ -47,6 +47,7 @@ namespace DevExpress.XtraReports.Design {
 			idleService.Idle += OnIdle;
 			idleService.SetEnabled(true);
 			fDesignerHost.AddService(typeof(IIdleService), idleService);
+			fDesignerHost.AddService(typeof(XRSmartTagService), new XRSmartTagService(fDesignerHost));
 			IXRMenuCommandService xrMenuCommandService = fDesignerHost.GetService<IMenuCommandService>() as IXRMenuCommandService;
 			if(xrMenuCommandService != null && fDesignerHost.GetService<IXRMenuCommandService>() == null)
 				fDesignerHost.AddService(typeof(IXRMenuCommandService), xrMenuCommandService);
@@ -59,6 +60,7 @@ namespace DevExpress.XtraReports.Design {
 		void RemoveDesignServices() {
 			fDesignerHost.RemoveService(typeof(IXRMenuCommandService));
 			fDesignerHost.RemoveService(typeof(IIdleService));
+			fDesignerHost.RemoveService(typeof(XRSmartTagService));
 			fDesignerHost.RemoveService(typeof(IFocusedControlService));
 			fDesignerHost.RemoveService(typeof(IDataBindingService));
 			if(idleService != null) {

@@ -1,5 +1,6 @@
 /*
- * Base of the smart-tag lists of a report component: gathers the items a subclass fills in, and
+ * Base of the smart-tag lists of a report component: gathers the items a subclass fills in (after
+ * it has dropped what it remembered from the last fill), and
  * sets a property of the component (or of an object the component holds) as the property grid
  * would, so the change is announced to the designer host and can be undone.
  */
@@ -15,8 +16,11 @@ namespace DevExpress.XtraReports.Design {
 		protected IComponentChangeService ChangeService { get { return (IComponentChangeService)GetService(typeof(IComponentChangeService)); } }
 		public override DesignerActionItemCollection GetSortedActionItems() {
 			DesignerActionItemCollection actionItems = new DesignerActionItemCollection();
+			BeforeFillActionItemCollection();
 			FillActionItemCollection(actionItems);
 			return actionItems;
+		}
+		protected virtual void BeforeFillActionItemCollection() {
 		}
 		protected virtual void FillActionItemCollection(DesignerActionItemCollection actionItems) {
 		}

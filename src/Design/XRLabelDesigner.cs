@@ -2,6 +2,6 @@
  * Designer of a label.
  */
 namespace DevExpress.XtraReports.Design {
-	public class XRLabelDesigner : XRLabelDesignerBase {
+	public partial class XRLabelDesigner : XRLabelDesignerBase {
 	}
 }

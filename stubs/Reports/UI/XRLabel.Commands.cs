@@ -4,6 +4,5 @@
 namespace DevExpress.XtraReports.UI {
 	public partial class XRLabel {
 		public bool AutoWidth { get; set; }
-		public bool WordWrap { get; set; } = true;
 	}
 }

@@ -1,0 +1,13 @@
+/*
+ * Designer of a label: its smart tag offers the label's text layout options.
+ */
+using System.ComponentModel.Design;
+
+namespace DevExpress.XtraReports.Design {
+	public partial class XRLabelDesigner {
+		protected override void RegisterActionLists(DesignerActionListCollection list) {
+			base.RegisterActionLists(list);
+			list.Add(new XRLabelDesignerActionList3(this));
+		}
+	}
+}
