@@ -6,5 +6,7 @@ namespace DevExpress.XtraReports.Design {
         None = 0,
         Popup = 1,
         ContainsMouse = 2,
+        HotTracked = 4,
+        Pressed = 8,
     }
 }

@@ -1,7 +1,6 @@
 namespace DevExpress.XtraReports.Design {
     using System.Drawing;
     using System.Windows.Forms;
-    using DevExpress.XtraReports.Native.Extensions;
     using DevExpress.XtraReports.UI;
     using DevExpress.Utils;
     using DevExpress.XtraReports;

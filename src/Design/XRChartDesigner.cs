@@ -6,7 +6,7 @@ using DevExpress.XtraCharts.Design;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
-	public partial class XRChartDesigner : XRControlDesignerBase {
+	public partial class XRChartDesigner : XRControlDesigner {
 		public void ShowWizard() {
 			XRChart chart = (XRChart)Component;
 			using(SeriesCollectionForm form = new SeriesCollectionForm(chart.Chart)) {

@@ -24,6 +24,8 @@ namespace DevExpress.XtraReports.Design.Adapters {
 				return new BandBoundsAdapter(xrControl, servProvider);
 			if(xrControl is XRCrossBandControl)
 				return new CrossBandBoundsAdapter((XRCrossBandControl)xrControl, servProvider);
+			if(xrControl is XRTableRow)
+				return new TableRowBoundsAdapter((XRTableRow)xrControl, servProvider);
 			if (xrControl is XRTableCell)
 				return new TableCellBoundsAdapter((XRTableCell)xrControl, servProvider);
 			return new BoundsAdapter(xrControl, servProvider);

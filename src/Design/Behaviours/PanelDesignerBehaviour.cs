@@ -4,7 +4,6 @@
  */
 using System;
 using System.Drawing;
-using DevExpress.XtraReports.Native.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Localization;
 using System.Drawing.Imaging;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Internal;
 using DevExpress.Utils;
-using DevExpress.Utils.Win.Hook;
 
 namespace DevExpress.XtraReports.Design.VerticalBandScrolling {
 	static class FluentScrollbarExtensions {

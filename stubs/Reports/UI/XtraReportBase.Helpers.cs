@@ -14,8 +14,8 @@ namespace DevExpress.XtraReports.UI {
 		[Browsable(false)]
 		public List<DetailReportBand> DetailReportBands { get { return Bands.OfType<DetailReportBand>().ToList(); } }
 		[Browsable(false)]
-		public List<Band> VerticalBands {
-			get { return Bands.Where(x => x.BandKind == BandKind.VerticalHeader || x.BandKind == BandKind.VerticalDetail || x.BandKind == BandKind.VerticalTotal).ToList(); }
+		public List<VerticalBand> VerticalBands {
+			get { return Bands.OfType<VerticalBand>().ToList(); }
 		}
 		public static Band CreateBand(BandKind kind) {
 			switch(kind) {

@@ -1,0 +1,13 @@
+/*
+ * Designer of a chart control: the chart's design-time navigation, whose zoom rectangle its
+ * behaviour draws over the chart.
+ */
+using DevExpress.XtraCharts.Native;
+using DevExpress.XtraReports.Design.Behaviours;
+
+namespace DevExpress.XtraReports.Design {
+	[DesignerBehaviour(typeof(ChartDesignerBehaviour))]
+	public partial class XRChartDesigner {
+		public ChartNavigationController NavigationController { get; } = new ChartNavigationController();
+	}
+}
