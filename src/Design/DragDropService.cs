@@ -5,7 +5,8 @@
  * drag-drop service gives, or a gallery item, whose handler the gallery's drag-drop service
  * gives, or a toolbox item, whose control is created at the drop point
  * and whose other component is added to the report,
- * or data or a file that a control can be made of.
+ * or data or a file that a control can be made of, or any other file, a report layout that the
+ * report takes.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -48,6 +49,9 @@ namespace DevExpress.XtraReports.Design {
 			XRControl control;
 			if(new ClipboardHelper().TryCreateControl(data, out control))
 				return new FileControlDragHandler(host);
+			string path;
+			if(data.TryGetDropFilePath(out path))
+				return new FileDragHandler(host);
 			return null;
 		}
 	}

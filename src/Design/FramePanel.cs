@@ -1,6 +1,7 @@
 /*
  * The scrolling panel of the report's design view. It paints the bands under their captions with
- * their controls, the cross-band lines and boxes, the selection and the drag feedback. Mouse
+ * their controls and what the controls' behaviours adorn them with (vertical bands through their
+ * own painter), the cross-band lines and boxes, the selection and the drag feedback. Mouse
  * events go to the mouse target of the control under the pointer (of a band near its bottom
  * edge); a drag from an empty band area selects the controls its rectangle touches; drags over the
  * panel go to the handler the IDragDropService gives; a band's height follows the pointer while it
@@ -275,6 +276,10 @@ namespace DevExpress.XtraReports.Design {
 					captionPainter.Draw(new BandCaptionViewInfo(viewInfo, text, selected, viewInfo.Band.ActualLockedInUserDesigner), cache);
 				if(!viewInfo.Expanded)
 					continue;
+				if(viewInfo is VerticalBandViewInfo) {
+					DrawVerticalBand(graphics, viewInfo.Band);
+					continue;
+				}
 				Rectangle area = Rectangle.Round(viewInfo.BandBounds);
 				graphics.FillRectangle(Brushes.White, area);
 				graphics.DrawRectangle(SystemPens.ControlDark, area);
@@ -296,6 +301,7 @@ namespace DevExpress.XtraReports.Design {
 				graphics.DrawRectangle(Pens.Gray, rect);
 				TextRenderer.DrawText(graphics, control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
 				DrawControls(graphics, control, viewInfo);
+				AdornControl(graphics, control, bounds);
 			}
 		}
 		void DrawCrossBandControls(Graphics graphics) {

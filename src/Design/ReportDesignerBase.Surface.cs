@@ -1,7 +1,7 @@
 /*
  * The root designer's design view: the report frame that shows the bands, and the services the
  * view and its drag handlers look up (band view infos, mouse targets, bounds adapters, designer
- * behaviours, splitting, drag and drop with the explorer's and the gallery's drag-drop services, capture painting, zoom and lock), added to the host when
+ * behaviours, vertical-band scrolling, splitting, drag and drop with the explorer's and the gallery's drag-drop services, capture painting, zoom and lock), added to the host when
  * the view is created. The view is laid out again and repainted when a component, the selection,
  * the zoom or the capture painting changes. A picked toolbox item creates its controls in the
  * container that takes them (cross-band controls in the report), at the drop point when there is
@@ -34,6 +34,7 @@ namespace DevExpress.XtraReports.Design {
 			fDesignerHost.AddService(typeof(SplitService), new SplitService());
 			fDesignerHost.AddService(typeof(IBoundsAdapterService), new BoundsAdapterService(fDesignerHost));
 			fDesignerHost.AddService(typeof(IDesignerBehaviourService), new DesignerBehaviourService(fDesignerHost));
+			fDesignerHost.AddService(typeof(VerticalBandScrolling.IVerticalBandScrollService), new VerticalBandScrolling.VerticalBandScrollService(fDesignerHost, this));
 			CapturePaintService capturePaintService = new CapturePaintService();
 			fDesignerHost.AddService(typeof(CapturePaintService), capturePaintService);
 			capturePaintService.Changed += (s, e) => frame.Invalidate();

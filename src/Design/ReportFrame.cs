@@ -69,10 +69,25 @@ namespace DevExpress.XtraReports.Design {
 			float width = Zoom.ToScaledPixels(report.PageWidth, report.Dpi);
 			float leftMargin = Zoom.ToScaledPixels(report.Margins.Left, report.Dpi);
 			float bandWidth = Math.Max(0, width - leftMargin - Zoom.ToScaledPixels(report.Margins.Right, report.Dpi));
+			float? verticalLeft = null;
+			float verticalBottom = top;
 			foreach(Band band in report.Bands) {
+				float height = band.Expanded ? Zoom.ToScaledPixels(band.HeightF, band.Dpi) : 0;
+				if(band is VerticalBand) {
+					if(verticalLeft == null)
+						verticalLeft = left + leftMargin;
+					VerticalBandViewInfo verticalInfo = CreateVerticalBandViewInfo((VerticalBand)band, height, verticalLeft.Value, top);
+					verticalLeft += verticalInfo.BandWidth;
+					verticalBottom = Math.Max(verticalBottom, verticalInfo.BandBoundsF.Bottom);
+					result.Add(verticalInfo);
+					continue;
+				}
+				if(verticalLeft != null) {
+					verticalLeft = null;
+					top = verticalBottom;
+				}
 				RectangleF caption = new RectangleF(left, top, width, CaptionHeight);
 				top += CaptionHeight;
-				float height = band.Expanded ? Zoom.ToScaledPixels(band.HeightF, band.Dpi) : 0;
 				result.Add(new BandViewInfo(band, caption, new RectangleF(left + leftMargin, top, bandWidth, height)));
 				top += height;
 			}
@@ -81,8 +96,15 @@ namespace DevExpress.XtraReports.Design {
 		internal Size GetContentSize() {
 			XtraReport report = Report;
 			float height = 2 * Indent;
-			foreach(Band band in report.Bands)
-				height += CaptionHeight + (band.Expanded ? Zoom.ToScaledPixels(band.HeightF, band.Dpi) : 0);
+			float verticalHeight = 0;
+			foreach(Band band in report.Bands) {
+				float bandHeight = CaptionHeight + (band.Expanded ? Zoom.ToScaledPixels(band.HeightF, band.Dpi) : 0);
+				if(band is VerticalBand)
+					verticalHeight = Math.Max(verticalHeight, bandHeight);
+				else
+					height += bandHeight;
+			}
+			height += verticalHeight;
 			return new Size((int)Math.Ceiling(Zoom.ToScaledPixels(report.PageWidth, report.Dpi)) + 2 * Indent, (int)Math.Ceiling(height));
 		}
 		public BandViewInfo GetViewInfoByBand(Band band) {
@@ -120,6 +142,8 @@ namespace DevExpress.XtraReports.Design {
 			return GetControlClientBounds(control).Location;
 		}
 		public RectangleF GetControlClientBounds(XRControl xrControl) {
+			if(xrControl is XRCrossBandControl)
+				return GetCrossBandClientBounds((XRCrossBandControl)xrControl);
 			return GetControlClientBounds(xrControl, GetViewInfoByBand(xrControl.Band));
 		}
 		public RectangleF GetControlClientBounds(XRControl xrControl, BandViewInfo viewInfo) {
@@ -168,6 +192,7 @@ namespace DevExpress.XtraReports.Design {
 			viewInfos = null;
 			framePanel.ResetSelectionItems();
 			framePanel.AutoScrollMinSize = GetContentSize();
+			UpdateVerticalBandScrolling();
 			framePanel.Invalidate();
 			UpdateHRuler();
 			UpdateVRuler();

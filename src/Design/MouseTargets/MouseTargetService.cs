@@ -1,6 +1,7 @@
 /*
  * Finds the mouse target of a report control: the class named by the MouseTarget attribute of the
- * control's designer, made once per control; and makes the selection mark of a selected control.
+ * control's designer, made once per control; and makes the selection mark of a selected control,
+ * for a band its smart-tag button.
  */
 using System;
 using System.Collections.Generic;
@@ -35,8 +36,10 @@ namespace DevExpress.XtraReports.Design.MouseTargets {
 		}
 		public SelectionItemBase CreateSelectionItem(XRControl control) {
 			XRControlDesigner designer = host.GetDesigner(control) as XRControlDesigner;
-			if(designer == null || control is Band)
+			if(designer == null || control is XtraReportBase)
 				return null;
+			if(control is Band)
+				return new BandSmartTagSelectionItem((Band)control, designer, control.RootReport != null && control.RootReport.RightToLeftLayoutActual);
 			ISelectionService selectionService = host.GetService(typeof(ISelectionService)) as ISelectionService;
 			bool primary = selectionService != null && selectionService.PrimarySelection == control;
 			if(control is XRCrossBandControl)
