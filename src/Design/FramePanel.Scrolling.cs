@@ -6,7 +6,7 @@ using System.Drawing;
 namespace DevExpress.XtraReports.Design {
 	public partial class FramePanel {
 		public void Invalidate(RectangleF rect) {
-			Invalidate(Rectangle.Ceiling(rect));
+			base.Invalidate(Rectangle.Ceiling(rect));
 		}
 	}
 }

@@ -1,0 +1,261 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Internal;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.MouseTargets;
+using DevExpress.XtraReports.Design.View;
+using DevExpress.XtraReports.ReportGallery;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	public class SurfaceTests3 {
+		static void Send(Control view, string method, EventArgs e) {
+			Type type = view.GetType();
+			MethodInfo info = null;
+			for(; info == null && type != null; type = type.BaseType)
+				info = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, new[] { e.GetType() }, null);
+			info.Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		static IBandViewInfoService ViewService(OpenDesigner designer) {
+			((Form)designer.Tool.DesignForm).Size = new Size(1600, 1000);
+			Application.DoEvents();
+			IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+			service.InvalidateViewInfo();
+			return service;
+		}
+		static void Add(OpenDesigner designer, XRControl parent, XRControl control) {
+			if(parent is XtraReportBase)
+				((XtraReportBase)parent).Bands.Add((Band)control);
+			else if(parent is XRTable)
+				((XRTable)parent).Rows.Add((XRTableRow)control);
+			else
+				parent.Controls.Add(control);
+			designer.Host.Container.Add(control, control.Name);
+		}
+		static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
+			Send(view, method, new MouseEventArgs(button, 1, (int)Math.Round(clientPoint.X), (int)Math.Round(clientPoint.Y), 0));
+		}
+		static void MouseDrag(Control view, PointF from, PointF to) {
+			Mouse(view, "OnMouseMove", MouseButtons.None, from);
+			Mouse(view, "OnMouseDown", MouseButtons.Left, from);
+			Mouse(view, "OnMouseMove", MouseButtons.Left, to);
+			Mouse(view, "OnMouseUp", MouseButtons.Left, to);
+		}
+		static void Drag(Control view, IDataObject data, Point screenPoint) {
+			Send(view, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Send(view, "OnDragOver", over);
+			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
+		}
+		static Bitmap Paint(Control view) {
+			Bitmap bitmap = new Bitmap(view.Width, view.Height);
+			view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
+			return bitmap;
+		}
+		static int DarkPixels(Bitmap bitmap, RectangleF area) {
+			int count = 0;
+			Rectangle rect = Rectangle.Intersect(Rectangle.Round(area), new Rectangle(Point.Empty, bitmap.Size));
+			for(int x = rect.Left; x < rect.Right; x++)
+				for(int y = rect.Top; y < rect.Bottom; y++)
+					if(bitmap.GetPixel(x, y).GetBrightness() < 0.4f)
+						count++;
+			return count;
+		}
+		static void AnswerMessageBox(DialogResult result) {
+			Timer timer = new Timer() { Interval = 50 };
+			timer.Tick += (sender, e) => {
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+				if(form == null)
+					return;
+				timer.Dispose();
+				form.DialogResult = result;
+			};
+			timer.Start();
+		}
+
+		[Fact]
+		public void ASelectedBandShowsItsSmartTagButtonBesideTheCaptionTextAboveTheBand() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				SmartTagSelectionItem item = Assert.IsType<BandSmartTagSelectionItem>(designer.Panel.GetService<IMouseTargetService>().CreateSelectionItem(detail));
+				BandViewInfo viewInfo = service.GetViewInfoByBand(detail);
+				Assert.Equal(new RectangleF(viewInfo.TextBounds.Right + 2, viewInfo.Bounds.Top - 3, 11, 11), item.Bounds);
+				using(Bitmap bitmap = new Bitmap(200, 200))
+				using(Graphics graphics = Graphics.FromImage(bitmap)) {
+					graphics.Clear(Color.Red);
+					graphics.TranslateTransform(-item.Bounds.X + 50, -item.Bounds.Y + 50);
+					item.Draw(graphics);
+					Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(50, 55).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(52, 52).ToArgb());
+					Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(56, 55).ToArgb());
+				}
+			}
+		}
+		[Fact]
+		public void DraggingARowsBottomGripGrowsTheRowAndTheTableBelowItsFixedTop() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRTable table = new XRTable() { Name = "table", BoundsF = new RectangleF(0, 50, 300, 50) };
+				XRTableRow first = new XRTableRow() { Name = "row1", BoundsF = new RectangleF(0, 0, 300, 25) };
+				XRTableRow second = new XRTableRow() { Name = "row2", BoundsF = new RectangleF(0, 25, 300, 25) };
+				Add(designer, designer.Label.Band, table);
+				Add(designer, table, first);
+				Add(designer, table, second);
+				IBandViewInfoService service = ViewService(designer);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { first });
+				RectangleF rowBounds = service.GetControlClientBounds(first);
+				PointF grip = new PointF(rowBounds.X + rowBounds.Width / 2, rowBounds.Bottom);
+				MouseDrag(service.View, grip, new PointF(grip.X, grip.Y + 24));
+				Assert.Equal(50, table.TopF, 3);
+				Assert.Equal(75, table.HeightF, 3);
+				Assert.Equal(50, first.HeightF, 3);
+				Assert.Equal(25, second.HeightF, 3);
+			}
+		}
+		[Fact]
+		public void ADroppedLayoutFileReplacesTheLayoutOnceTheWarningIsConfirmed() {
+			string path = Path.Combine(Path.GetTempPath(), "layout-" + Guid.NewGuid().ToString("N") + ".repx");
+			XtraReport source = new XtraReport() { Name = "source" };
+			ReportHeaderBand header = new ReportHeaderBand() { Name = "fileHeader" };
+			header.Controls.Add(new XRLabel() { Name = "fileLabel", Text = "From file", BoundsF = new RectangleF(10, 10, 100, 25) });
+			source.Bands.Add(header);
+			File.WriteAllBytes(path, ComponentContent.Write(new IComponent[] { source }));
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					IBandViewInfoService service = ViewService(designer);
+					Point screen = Point.Round(service.ClientToScreen(new PointF(50, 50)));
+					AnswerMessageBox(DialogResult.Yes);
+					Drag(service.View, new DataObject(DataFormats.FileDrop, new[] { path }), screen);
+					Band band = Assert.Single(designer.Report.Bands.Cast<Band>());
+					Assert.IsType<ReportHeaderBand>(band);
+					XRControl label = Assert.Single(band.Controls.Cast<XRControl>());
+					Assert.Equal("From file", label.Text);
+					Assert.Same(label, designer.Host.Container.Components[label.Name]);
+				}
+			} finally {
+				File.Delete(path);
+			}
+		}
+		[Fact]
+		public void ADroppedLayoutFileLeavesTheLayoutWhenTheWarningIsDeclinedAndATextFileBecomesALabel() {
+			string layout = Path.Combine(Path.GetTempPath(), "layout-" + Guid.NewGuid().ToString("N") + ".repx");
+			string text = Path.Combine(Path.GetTempPath(), "note-" + Guid.NewGuid().ToString("N") + ".txt");
+			File.WriteAllBytes(layout, ComponentContent.Write(new IComponent[] { new XtraReport() { Name = "empty" } }));
+			File.WriteAllText(text, "A note");
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					IBandViewInfoService service = ViewService(designer);
+					Band detail = designer.Label.Band;
+					AnswerMessageBox(DialogResult.No);
+					Drag(service.View, new DataObject(DataFormats.FileDrop, new[] { layout }), Point.Round(service.ClientToScreen(new PointF(50, 50))));
+					Assert.Same(detail, Assert.Single(designer.Report.Bands.Cast<Band>()));
+					RectangleF bandBounds = service.GetViewInfoByBand(detail).BandBounds;
+					Drag(service.View, new DataObject(DataFormats.FileDrop, new[] { text }), Point.Round(service.ClientToScreen(new PointF(bandBounds.X + 200, bandBounds.Y + 40))));
+					Assert.Equal(2, detail.Controls.Count);
+					XRLabel label = Assert.IsType<XRLabel>(detail.Controls[1]);
+					Assert.Equal("A note", label.Text);
+				}
+			} finally {
+				File.Delete(layout);
+				File.Delete(text);
+			}
+		}
+		[Fact]
+		public void AnEmptyPanelShowsItsHintUntilAControlDraggedIntoItLandsInIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 250, 100) };
+				Add(designer, designer.Label.Band, panel);
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				RectangleF panelBounds = service.GetControlClientBounds(panel);
+				RectangleF middle = new RectangleF(panelBounds.X + 2, panelBounds.Y + panelBounds.Height / 2 - 8, panelBounds.Width - 4, 16);
+				using(Bitmap bitmap = Paint(view))
+					Assert.True(DarkPixels(bitmap, middle) > 10);
+				RectangleF labelBounds = service.GetControlClientBounds(designer.Label);
+				Point start = Point.Round(new PointF(labelBounds.X + 5, labelBounds.Y + 5));
+				Send(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, start.X, start.Y, 0));
+				DragDataObject data = ((FramePanel)view).CreateDragDataObject(designer.Label, view.PointToScreen(start));
+				Drag(view, new DataObject(data), view.PointToScreen(Point.Round(new PointF(panelBounds.X + 5, panelBounds.Y + 5))));
+				Assert.Same(panel, designer.Label.Parent);
+				using(Bitmap bitmap = Paint(view))
+					Assert.Equal(0, DarkPixels(bitmap, middle));
+			}
+		}
+		[Fact]
+		public void TheChartsZoomRectangleAndTheContainersHintAreDrawnOverThem() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRChart chart = new XRChart() { Name = "chart", BoundsF = new RectangleF(200, 0, 200, 100) };
+				PrintableComponentContainer container = new PrintableComponentContainer() { Name = "container", BoundsF = new RectangleF(420, 0, 200, 100) };
+				Add(designer, designer.Label.Band, chart);
+				Add(designer, designer.Label.Band, container);
+				((XRChartDesigner)designer.Host.GetDesigner(chart)).NavigationController.DragRectangle = new Rectangle(10, 20, 60, 30);
+				IBandViewInfoService service = ViewService(designer);
+				RectangleF chartBounds = service.GetControlClientBounds(chart);
+				RectangleF containerBounds = service.GetControlClientBounds(container);
+				using(Bitmap bitmap = Paint(service.View)) {
+					Assert.True(DarkPixels(bitmap, new RectangleF(chartBounds.X + 10, chartBounds.Y + 20, 61, 1)) > 10);
+					Assert.Equal(0, DarkPixels(bitmap, new RectangleF(chartBounds.X + 12, chartBounds.Y + 22, 56, 26)));
+					Assert.True(DarkPixels(bitmap, new RectangleF(containerBounds.X + 2, containerBounds.Y + containerBounds.Height / 2 - 8, containerBounds.Width - 4, 16)) > 10);
+				}
+			}
+		}
+		[Fact]
+		public void ACrossBandLineIsPaintedAsWideAsItIsOverTheVerticalBandsItCrosses() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band detail = designer.Label.Band;
+				designer.Report.Bands.Remove(detail);
+				designer.Host.Container.Remove(designer.Label);
+				designer.Host.Container.Remove(detail);
+				ReportHeaderBand header = new ReportHeaderBand() { Name = "header", HeightF = 50 };
+				VerticalDetailBand vertical = new VerticalDetailBand() { Name = "vertical", HeightF = 100, WidthF = 300 };
+				ReportFooterBand footer = new ReportFooterBand() { Name = "footer", HeightF = 50 };
+				Add(designer, designer.Report, header);
+				Add(designer, designer.Report, vertical);
+				Add(designer, designer.Report, footer);
+				XRCrossBandLine line = new XRCrossBandLine() { Name = "line", WidthF = 10, StartBand = header, StartPointF = new PointF(100, 10), EndBand = footer, EndPointF = new PointF(100, 40) };
+				designer.Report.CrossBandControls.Add(line);
+				designer.Host.Container.Add(line, line.Name);
+				IBandViewInfoService service = ViewService(designer);
+				RectangleF verticalBounds = service.GetViewInfoByBand(vertical).BandBounds;
+				RectangleF lineBounds = service.GetControlClientBounds(line);
+				Assert.Equal(service.GetViewInfoByBand(header).BandBounds.Left, verticalBounds.Left, 3);
+				Assert.Equal(service.GetViewInfoByBand(footer).CaptionBounds.Top, verticalBounds.Bottom, 3);
+				using(Bitmap bitmap = Paint(service.View)) {
+					Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel((int)lineBounds.X + 6, (int)verticalBounds.Y + 50).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel((int)lineBounds.X + 6, (int)service.GetViewInfoByBand(header).BandBounds.Y + 30).ToArgb());
+				}
+			}
+		}
+		[Fact]
+		public void ScrollingTheVerticalBandsShiftsThemAndTheyStayShiftedWhenLaidOutAgain() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				VerticalHeaderBand header = new VerticalHeaderBand() { Name = "vheader", HeightF = 100, WidthF = 300 };
+				VerticalDetailBand detail = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 400 };
+				Add(designer, designer.Report, header);
+				Add(designer, designer.Report, detail);
+				IBandViewInfoService service = ViewService(designer);
+				HFluentScrollbar scroll = Assert.Single(service.View.Controls.OfType<HFluentScrollbar>());
+				Assert.True(scroll.Visible);
+				Assert.Equal(672, scroll.Maximum);
+				float headerLeft = service.GetViewInfoByBand(header).BandBounds.Left;
+				float detailLeft = service.GetViewInfoByBand(detail).BandBounds.Left;
+				Assert.Equal(headerLeft + 288, detailLeft, 3);
+				scroll.Value = 40;
+				Send(scroll, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbTrack, 0, 40));
+				Assert.Equal(headerLeft - 40, service.GetViewInfoByBand(header).BandBounds.Left, 3);
+				Assert.Equal(detailLeft - 40, service.GetViewInfoByBand(detail).CaptionBounds.Left, 3);
+				service.InvalidateViewInfo();
+				Assert.Equal(detailLeft - 40, service.GetViewInfoByBand(detail).BandBounds.Left, 3);
+				Assert.Single(service.View.Controls.OfType<HFluentScrollbar>());
+			}
+		}
+	}
+}
