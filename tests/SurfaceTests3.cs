@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -69,16 +71,22 @@ namespace Tests {
 						count++;
 			return count;
 		}
-		static void AnswerMessageBox(DialogResult result) {
+		static List<string> AnswerMessageBox(params DialogResult[] results) {
+			List<string> captions = new List<string>();
 			Timer timer = new Timer() { Interval = 50 };
+			Form answered = null;
 			timer.Tick += (sender, e) => {
-				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && f != answered);
 				if(form == null)
 					return;
-				timer.Dispose();
-				form.DialogResult = result;
+				answered = form;
+				form.DialogResult = results[captions.Count];
+				captions.Add(form.Text);
+				if(captions.Count == results.Length)
+					timer.Dispose();
 			};
 			timer.Start();
+			return captions;
 		}
 
 		[Fact]
@@ -255,6 +263,91 @@ namespace Tests {
 				service.InvalidateViewInfo();
 				Assert.Equal(detailLeft - 40, service.GetViewInfoByBand(detail).BandBounds.Left, 3);
 				Assert.Single(service.View.Controls.OfType<HFluentScrollbar>());
+			}
+		}
+		[Fact]
+		public void InARightToLeftLayoutTheBandsSmartTagButtonStandsLeftOfTheCaptionText() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Report.RightToLeftLayoutActual = true;
+				IBandViewInfoService service = ViewService(designer);
+				Band detail = designer.Label.Band;
+				SmartTagSelectionItem item = (SmartTagSelectionItem)designer.Panel.GetService<IMouseTargetService>().CreateSelectionItem(detail);
+				BandViewInfo viewInfo = service.GetViewInfoByBand(detail);
+				Assert.True(item.RightToLeft);
+				Assert.Equal(new PointF(viewInfo.TextBounds.Left - 13, viewInfo.Bounds.Top - 3), item.Bounds.Location);
+				Assert.Null(designer.Panel.GetService<IMouseTargetService>().CreateSelectionItem(designer.Report));
+			}
+		}
+		[Fact]
+		public void DraggingARowsTopGripMovesTheTablesTopAndKeepsItsBottom() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRTable table = new XRTable() { Name = "table", BoundsF = new RectangleF(0, 50, 300, 50) };
+				XRTableRow first = new XRTableRow() { Name = "row1", BoundsF = new RectangleF(0, 0, 300, 25) };
+				XRTableRow second = new XRTableRow() { Name = "row2", BoundsF = new RectangleF(0, 25, 300, 25) };
+				Add(designer, designer.Label.Band, table);
+				Add(designer, table, first);
+				Add(designer, table, second);
+				IBandViewInfoService service = ViewService(designer);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { first });
+				RectangleF rowBounds = service.GetControlClientBounds(first);
+				PointF grip = new PointF(rowBounds.X + rowBounds.Width / 2, rowBounds.Top);
+				MouseDrag(service.View, grip, new PointF(grip.X, grip.Y - 24));
+				Assert.Equal(25, table.TopF, 3);
+				Assert.Equal(75, table.HeightF, 3);
+				Assert.Equal(50, first.HeightF, 3);
+				Assert.Equal(25, second.HeightF, 3);
+			}
+		}
+		[Fact]
+		public void ALayoutFileThatFailsToLoadIsReportedAndLeavesTheLayout() {
+			string path = Path.Combine(Path.GetTempPath(), "broken-" + Guid.NewGuid().ToString("N") + ".repx");
+			File.WriteAllText(path, "not a layout");
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					IBandViewInfoService service = ViewService(designer);
+					Band detail = designer.Label.Band;
+					List<string> captions = AnswerMessageBox(DialogResult.Yes, DialogResult.OK);
+					Drag(service.View, new DataObject(DataFormats.FileDrop, new[] { path }), Point.Round(service.ClientToScreen(new PointF(50, 50))));
+					Assert.Equal(2, captions.Count);
+					Assert.Equal(nameof(XtraReport), captions[1]);
+					Assert.Same(detail, Assert.Single(designer.Report.Bands.Cast<Band>()));
+					Assert.Same(designer.Label, Assert.Single(detail.Controls.Cast<XRControl>()));
+				}
+			} finally {
+				File.Delete(path);
+			}
+		}
+		[Fact]
+		public void AToolboxControlDroppedOnAPanelIsCreatedInsideIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 250, 100) };
+				Add(designer, designer.Label.Band, panel);
+				IBandViewInfoService service = ViewService(designer);
+				RectangleF panelBounds = service.GetControlClientBounds(panel);
+				IDataObject data = (IDataObject)designer.Panel.GetService<IToolboxService>().SerializeToolboxItem(new ToolboxItem(typeof(XRLabel)));
+				Drag(service.View, data, service.View.PointToScreen(Point.Round(new PointF(panelBounds.X + 48, panelBounds.Y + 24))));
+				XRLabel created = Assert.IsType<XRLabel>(Assert.Single(panel.Controls.Cast<XRControl>()));
+				Assert.Equal(new PointF(0, 12.5f), created.BoundsF.Location);
+			}
+		}
+		[Fact]
+		public void VerticalBandsThatFitTheirWidthGetNoVisibleScrollBarAndTheBarGoesWithTheBands() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				VerticalHeaderBand header = new VerticalHeaderBand() { Name = "vheader", HeightF = 100, WidthF = 200 };
+				VerticalDetailBand detail = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 200 };
+				Add(designer, designer.Report, header);
+				Add(designer, designer.Report, detail);
+				IBandViewInfoService service = ViewService(designer);
+				HFluentScrollbar scroll = Assert.Single(service.View.Controls.OfType<HFluentScrollbar>());
+				Assert.False(scroll.Visible);
+				Assert.Equal(0, designer.Panel.GetService<DevExpress.XtraReports.Design.VerticalBandScrolling.IVerticalBandScrollService>().GetScrollOffsetOf(detail));
+				IComponentChangeService changeService = designer.Panel.GetService<IComponentChangeService>();
+				changeService.OnComponentChanging(designer.Report, null);
+				designer.Report.Bands.Remove(header);
+				designer.Report.Bands.Remove(detail);
+				changeService.OnComponentChanged(designer.Report, null, null, null);
+				Assert.Empty(service.View.Controls.OfType<HFluentScrollbar>());
+				Assert.True(scroll.IsDisposed);
 			}
 		}
 	}
