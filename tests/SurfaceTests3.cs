@@ -350,5 +350,57 @@ namespace Tests {
 				Assert.True(scroll.IsDisposed);
 			}
 		}
+		static Bitmap PaintWith(Size size, Action<DevExpress.Utils.Drawing.GraphicsCache> paint) {
+			Bitmap bitmap = new Bitmap(size.Width, size.Height);
+			using(Graphics graphics = Graphics.FromImage(bitmap))
+			using(DevExpress.Utils.Drawing.GraphicsCache cache = new DevExpress.Utils.Drawing.GraphicsCache(graphics)) {
+				graphics.Clear(Color.Red);
+				paint(cache);
+			}
+			return bitmap;
+		}
+		[Fact]
+		public void TheTrayAndEditPanelPaintersFillTheirBoundsInTheirStylesColours() {
+			Rectangle bounds = new Rectangle(5, 5, 30, 20);
+			DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel(null);
+			DevExpress.Skins.SkinElement trayElement = DevExpress.Skins.ReportsSkins.GetSkin(lookAndFeel)[DevExpress.Skins.ReportsSkins.SkinComponentTrayBackground];
+			trayElement.Color.BackColor = Color.Green;
+			trayElement.Color.ForeColor = Color.Navy;
+			using(Bitmap bitmap = PaintWith(new Size(40, 30), cache => new ComponentTrayPainterFlat().DrawObject(cache, bounds)))
+				Assert.Equal(SystemColors.Control.ToArgb(), bitmap.GetPixel(20, 15).ToArgb());
+			using(Bitmap bitmap = PaintWith(new Size(40, 30), cache => new ComponentTrayPainterOffice2003().DrawObject(cache, bounds)))
+				Assert.Equal(Office2003PaintHelper.Colors.ComponentTrayBackground.ToArgb(), bitmap.GetPixel(20, 15).ToArgb());
+			ComponentTrayPainterSkin skinPainter = new ComponentTrayPainterSkin(lookAndFeel);
+			using(Bitmap bitmap = PaintWith(new Size(40, 30), cache => skinPainter.DrawObject(cache, bounds))) {
+				Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(4, 5).ToArgb());
+			}
+			Assert.Equal(Color.Navy, skinPainter.GetForeColor());
+			EditPanelViewInfo viewInfo = new EditPanelViewInfo(new Rectangle(10, 10, 20, 10), new System.Drawing.Printing.Margins(2, 2, 2, 2));
+			using(Bitmap bitmap = PaintWith(new Size(40, 30), cache => new EditPanelPainter().DrawObject(viewInfo, cache))) {
+				Assert.Equal(SystemColors.ControlDarkDark.ToArgb(), bitmap.GetPixel(8, 15).ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(9, 15).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(10, 15).ToArgb());
+				Assert.Equal(SystemColors.ControlDarkDark.ToArgb(), bitmap.GetPixel(15, 21).ToArgb());
+			}
+		}
+		[Fact]
+		public void AHotTrackedSmartTagTurnsItsArrowAroundAndAPressedOneKeepsItInTheHotColours() {
+			Color hot = Color.FromArgb(215, 226, 244);
+			Func<SmartTagState, Bitmap> paint = state => PaintWith(new Size(11, 11), cache => new SmartTagPainterFlat().DrawObject(new SmartTagViewInfo() { SmartTagRect = new RectangleF(0, 0, 11, 11), SmartTagState = state }, cache));
+			using(Bitmap bitmap = paint(SmartTagState.None)) {
+				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(0, 5).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(3, 5).ToArgb());
+				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(6, 5).ToArgb());
+			}
+			using(Bitmap bitmap = paint(SmartTagState.HotTracked | SmartTagState.Pressed)) {
+				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(3, 5).ToArgb());
+				Assert.Equal(hot.ToArgb(), bitmap.GetPixel(6, 5).ToArgb());
+			}
+			using(Bitmap bitmap = paint(SmartTagState.Pressed)) {
+				Assert.Equal(hot.ToArgb(), bitmap.GetPixel(3, 5).ToArgb());
+				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(6, 5).ToArgb());
+			}
+		}
 	}
 }
