@@ -36,7 +36,7 @@ namespace DevExpress.XtraReports.Design.MouseTargets {
 		}
 		public SelectionItemBase CreateSelectionItem(XRControl control) {
 			XRControlDesigner designer = host.GetDesigner(control) as XRControlDesigner;
-			if(designer == null || control is XtraReportBase)
+			if(designer == null || control is XtraReport)
 				return null;
 			if(control is Band)
 				return new BandSmartTagSelectionItem((Band)control, designer, control.RootReport != null && control.RootReport.RightToLeftLayoutActual);

@@ -13,10 +13,8 @@ using DevExpress.XtraReports.UI;
 namespace DevExpress.XtraReports.Design.View {
 	public class BandViewPainter : BandViewPainterBase<IBandViewInfo>, IBandViewPainter {
 		protected readonly IDesignerHost designerHost;
-		readonly PrintingSystem printingSystem;
 		public BandViewPainter(IServiceProvider serviceProvider, PrintingSystem printingSystem) {
 			designerHost = (IDesignerHost)serviceProvider.GetService(typeof(IDesignerHost));
-			this.printingSystem = printingSystem;
 		}
 		public Band Band { get; private set; }
 		protected XtraReport Report { get { return designerHost.RootComponent as XtraReport; } }
