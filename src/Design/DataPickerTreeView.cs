@@ -17,7 +17,6 @@ namespace DevExpress.XtraReports.Design {
 	using DevExpress.XtraReports.UserDesigner.Native;
 	using DevExpress.XtraReports.UI;
 	using DevExpress.XtraReports.Configuration;
-	using DevExpress.XtraReports.Design.DataContextWizard.Sql.UI;
 	using DevExpress.XtraReports.Services;
 	using DevExpress.XtraReports.Extensions;
 	using DevExpress.XtraReports.Localization;

@@ -4,6 +4,7 @@
  */
 namespace DevExpress.XtraReports.UI {
 	public partial class XtraReportBase : IDataContainer {
+		[System.ComponentModel.Editor("DevExpress.XtraReports.Design.DataAdapterEditor, Designer", typeof(System.Drawing.Design.UITypeEditor))]
 		public object DataAdapter { get; set; }
 		public object GetSerializableDataSource() {
 			return DataSource;

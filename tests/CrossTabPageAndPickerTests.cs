@@ -1,0 +1,90 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Data;
+using System.Drawing.Design;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using DevExpress.Design.TypePickEditor;
+using DevExpress.XtraReports.Design;
+using Xunit;
+
+namespace Tests {
+	public class CrossTabPageAndPickerTests {
+		[Fact]
+		public void DataSourceEditorPicksADataSetOfTheDesignerAndTheReportHoldsIt() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(DataSet dataSet = new DataSet()) {
+				designer.Host.Container.Add(dataSet, "dataSet1");
+				PickerEditorService service = new PickerEditorService(designer, designer.Report, "DataSource");
+				Assert.IsType<DataSourceEditor>(service.Editor);
+				service.Pick = "dataSet1";
+				service.SetValue(service.Edit());
+				Assert.Same(dataSet, designer.Report.DataSource);
+			}
+		}
+		[Fact]
+		public void DataAdapterEditorOffersOnlyDataAdaptersAndPicksNone() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(DataSet dataSet = new DataSet()) {
+				designer.Host.Container.Add(dataSet, "dataSet1");
+				System.Data.Common.DataAdapter adapter = new TestAdapter();
+				designer.Host.Container.Add(adapter, "adapter1");
+				designer.Report.DataAdapter = adapter;
+				PickerEditorService service = new PickerEditorService(designer, designer.Report, "DataAdapter");
+				Assert.IsType<DataAdapterEditor>(service.Editor);
+				service.Pick = null;
+				service.SetValue(service.Edit());
+				Assert.Equal(new[] { "adapter1" }, service.Offered);
+				Assert.Null(designer.Report.DataAdapter);
+			}
+		}
+		class TestAdapter : System.Data.Common.DataAdapter {
+		}
+	}
+
+	// Opens a type-picker property's editor the way the property grid does, and clicks the node
+	// named by Pick (the none node for null) in the drop-down.
+	sealed class PickerEditorService : ITypeDescriptorContext, IWindowsFormsEditorService {
+		readonly OpenDesigner designer;
+		readonly object component;
+		readonly PropertyDescriptor property;
+		public string Pick;
+		public string[] Offered;
+		public PickerEditorService(OpenDesigner designer, object component, string propertyName) {
+			this.designer = designer;
+			this.component = component;
+			property = TypeDescriptor.GetProperties(component)[propertyName];
+		}
+		public UITypeEditor Editor { get { return (UITypeEditor)property.GetEditor(typeof(UITypeEditor)); } }
+		public object Edit() {
+			return Editor.EditValue(this, this, property.GetValue(component));
+		}
+		public void SetValue(object value) {
+			property.SetValue(component, value);
+		}
+		public IContainer Container { get { return designer.Host.Container; } }
+		public object Instance { get { return component; } }
+		public PropertyDescriptor PropertyDescriptor { get { return property; } }
+		public void OnComponentChanged() {
+		}
+		public bool OnComponentChanging() {
+			return true;
+		}
+		public object GetService(Type serviceType) {
+			return serviceType == typeof(IWindowsFormsEditorService) ? this : designer.Host.GetService(serviceType);
+		}
+		public void CloseDropDown() {
+		}
+		public void DropDownControl(Control control) {
+			TypePickerTreeView tree = ((TypePickerPanel)control).Picker;
+			var nodes = tree.Nodes.Cast<TypePickerTreeView.PickerNode>().SelectMany(node => new[] { node }.Concat(node.Nodes.Cast<TypePickerTreeView.PickerNode>())).ToList();
+			Offered = nodes.Where(node => node.Kind == TypePickerTreeView.PickerNodeKind.Instance).Select(node => node.Text).ToArray();
+			tree.SelectedNode = Pick == null ? nodes.First(node => node.Kind == TypePickerTreeView.PickerNodeKind.None) : nodes.First(node => node.Text == Pick);
+		}
+		public DialogResult ShowDialog(Form dialog) {
+			throw new NotSupportedException();
+		}
+	}
+}
