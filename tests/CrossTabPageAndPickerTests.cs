@@ -7,7 +7,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.Design.TypePickEditor;
+using DevExpress.XtraGrid.Views.BandedGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.ReportGenerator.Data;
 using Xunit;
 
 namespace Tests {
@@ -38,6 +41,22 @@ namespace Tests {
 				service.SetValue(service.Edit());
 				Assert.Equal(new[] { "adapter1" }, service.Offered);
 				Assert.Null(designer.Report.DataAdapter);
+			}
+		}
+		[Fact]
+		public void SampleFormShowsTheCarTableInTheChosenView() {
+			using(SampleForm banded = new SampleForm(typeof(BandedGridView)))
+			using(SampleForm plain = new SampleForm(typeof(GridView))) {
+				banded.Show();
+				plain.Show();
+				BandedGridView bandedView = Assert.IsType<BandedGridView>(banded.GridView);
+				Assert.Equal(new[] { "Model", "MPG" }, bandedView.Bands.Select(band => band.Caption));
+				Assert.Equal(new[] { "Trademark", "Name", "MPG City", "MPG Highway" }, bandedView.Columns.Select(column => column.FieldName));
+				Assert.Equal(6, bandedView.GridControl.Rows.Count);
+				Assert.Equal("Camry", bandedView.GetRowCellValue(0, "Name"));
+				Assert.IsType<GridView>(plain.GridView);
+				Assert.Equal(4, plain.GridView.GridControl.Columns.Count);
+				Assert.Equal(6, plain.GridView.GridControl.Rows.Count);
 			}
 		}
 		class TestAdapter : System.Data.Common.DataAdapter {

@@ -18,6 +18,7 @@ namespace DevExpress.XtraEditors {
 		public void ShowPopup() {
 			if(IsPopupOpen || !Properties.RaiseQueryPopUp() || Properties.PopupControl == null)
 				return;
+			Properties.PopupControl.OwnerEdit = this;
 			dropDown = new ToolStripDropDown();
 			dropDown.Items.Add(new ToolStripControlHost(Properties.PopupControl));
 			dropDown.Closed += (s, e) => {

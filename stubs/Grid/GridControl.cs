@@ -15,6 +15,14 @@ namespace DevExpress.XtraGrid {
 			SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			RowHeadersVisible = false;
 		}
-		public GridView MainView { get; internal set; }
+		GridView mainView;
+		public GridView MainView {
+			get { return mainView; }
+			set {
+				mainView = value;
+				if(value != null && value.GridControl != this)
+					value.GridControl = this;
+			}
+		}
 	}
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository {
-	public partial class RepositoryItemLookUpEdit : RepositoryItem {
+	public partial class RepositoryItemLookUpEdit : RepositoryItemButtonEdit {
 		readonly List<LookUpColumnInfo> columns = new List<LookUpColumnInfo>();
 		public object DataSource { get; set; }
 		public string ValueMember { get; set; } = string.Empty;

@@ -7,18 +7,16 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Grid {
-	public partial class GridView : Component {
-		readonly List<GridColumn> columns = new List<GridColumn>();
-		public GridView(GridControl gridControl) {
+	public partial class GridView : DevExpress.XtraGrid.Views.Base.BaseView {
+		readonly GridColumnCollection columns;
+		public GridView(GridControl gridControl) : this() {
 			GridControl = gridControl;
 			gridControl.MainView = this;
 		}
-		public GridControl GridControl { get; private set; }
-		public IList<GridColumn> Columns { get { return columns.AsReadOnly(); } }
+		public GridColumnCollection Columns { get { return columns; } }
 		public GridColumn AddColumn(string fieldName, string caption) {
-			GridColumn column = new GridColumn() { FieldName = fieldName, Caption = caption };
+			GridColumn column = new GridColumn() { FieldName = fieldName, Caption = caption, Visible = true };
 			columns.Add(column);
-			GridControl.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = fieldName, HeaderText = caption, Name = fieldName, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
 			return column;
 		}
 		public object GetFocusedRow() {
