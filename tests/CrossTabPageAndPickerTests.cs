@@ -6,11 +6,20 @@ using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
+using System.Collections.Generic;
+using System.Reflection;
 using DevExpress.Design.TypePickEditor;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.ReportGenerator.Data;
+using DevExpress.XtraReports.Wizards.Native;
+using DevExpress.XtraReports.Wizards.Templates;
+using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 namespace Tests {
@@ -58,6 +67,54 @@ namespace Tests {
 				Assert.Equal(4, plain.GridView.GridControl.Columns.Count);
 				Assert.Equal(6, plain.GridView.GridControl.Rows.Count);
 			}
+		}
+		[Fact]
+		public void DataMemberPopupsWriteTheClickedFieldIntoTheGridCellOrTheEdit() {
+			using(DataSet dataSet = CreateCars())
+			using(Form form = new Form()) {
+				TemplateField field = new TemplateField() { Value = "Cars" };
+				GridControl grid = new GridControl() { DataSource = new BindingList<TemplateField> { field } };
+				GridView view = new GridView();
+				TemplateFieldDataMemberPopupContainer templatePopup = new TemplateFieldDataMemberPopupContainer();
+				view.Columns.AddRange(new[] { new GridColumn() { FieldName = "Value", Visible = true, ColumnEdit = new RepositoryItemPopupContainerEdit() { PopupControl = templatePopup } } });
+				grid.MainView = view;
+				CrossTabFieldDataMemberPopupContainer editPopup = new CrossTabFieldDataMemberPopupContainer();
+				PopupContainerEdit edit = new PopupContainerEdit();
+				edit.Properties.PopupControl = editPopup;
+				form.Controls.Add(grid);
+				form.Controls.Add(edit);
+				form.Show();
+				templatePopup.SetDataSource(dataSet, "Cars", true);
+				editPopup.SetDataSource(dataSet, "Cars", false);
+
+				view.FocusedRowHandle = 0;
+				view.ShowEditor();
+				((PopupContainerEdit)view.ActiveEditor).ShowPopup();
+				ClickField(templatePopup, dataSet, "Cars.Name");
+				Assert.Null(view.ActiveEditor);
+				Assert.Equal("Name", field.Value);
+				Assert.True(field.IsBindingValue);
+
+				edit.ShowPopup();
+				ClickField(editPopup, dataSet, "Cars.Trademark");
+				Assert.Equal("Trademark", edit.EditValue);
+				Assert.False(edit.IsPopupOpen);
+			}
+		}
+		internal static DataSet CreateCars() {
+			DataSet dataSet = new DataSet();
+			DataTable table = dataSet.Tables.Add("Cars");
+			table.Columns.Add("Trademark", typeof(string));
+			table.Columns.Add("Name", typeof(string));
+			table.Columns.Add("Price", typeof(decimal));
+			table.Rows.Add("Toyota", "Camry", 20000m);
+			return dataSet;
+		}
+		// A user's click on a field of the popup's tree.
+		static void ClickField(Control popup, object dataSource, string dataMember) {
+			SingleDataMemberFieldListTreeView tree = popup.Controls.OfType<SingleDataMemberFieldListTreeView>().Single();
+			tree.SelectDataMemberNode(dataSource, dataMember);
+			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { EventArgs.Empty });
 		}
 		class TestAdapter : System.Data.Common.DataAdapter {
 		}

@@ -3,7 +3,8 @@
  * (all of the data source's fields while it has none), the rows of the grid control's data
  * source reached by row handle (the row's index), and in-place editing. A click on a cell opens
  * the column's editor after ShowingEditor and CustomRowCellEdit; CloseEditor writes the editor's
- * value back to the row. Cells are painted through CustomDrawCell first.
+ * value back to the row when it was changed, and closes the editor's popup. Cells are painted
+ * through CustomDrawCell first.
  */
 using System;
 using System.Collections;
@@ -60,6 +61,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public event CustomRowCellEditEventHandler CustomRowCellEdit;
 		public event CancelEventHandler ShowingEditor;
 		public BaseEdit ActiveEditor { get; private set; }
+		bool editorModified;
 		internal void SyncColumns() {
 			if(gridControl == null)
 				return;
@@ -141,6 +143,8 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			editor.Click += (s, e) => item.RaiseClick(editor, e);
 			if(!string.IsNullOrEmpty(column.FieldName))
 				editor.EditValue = GetRowCellValue(rowHandle, column.FieldName);
+			editorModified = false;
+			editor.EditValueChanged += (s, e) => editorModified = true;
 			editor.Bounds = gridControl.GetCellDisplayRectangle(gridControl.CurrentCell.ColumnIndex, rowHandle, false);
 			gridControl.Controls.Add(editor);
 			ActiveEditor = editor;
@@ -151,8 +155,11 @@ namespace DevExpress.XtraGrid.Views.Grid {
 				return;
 			ActiveEditor = null;
 			GridColumn column = FocusedColumn;
-			if(column != null && !string.IsNullOrEmpty(column.FieldName))
+			if(editorModified && column != null && !string.IsNullOrEmpty(column.FieldName))
 				SetRowCellValue(FocusedRowHandle, column.FieldName, editor.EditValue);
+			PopupContainerEdit popupEdit = editor as PopupContainerEdit;
+			if(popupEdit != null)
+				popupEdit.ClosePopup();
 			gridControl.Controls.Remove(editor);
 			editor.Dispose();
 		}
