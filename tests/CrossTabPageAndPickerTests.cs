@@ -17,7 +17,11 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.ReportGenerator.Data;
+using DevExpress.Data;
+using DevExpress.XtraReports.UI.CrossTab;
+using DevExpress.XtraReports.Wizards.CrossTab;
 using DevExpress.XtraReports.Wizards.Native;
+using DevExpress.XtraReports.Wizards.Views;
 using DevExpress.XtraReports.Wizards.Templates;
 using DevExpress.XtraTreeList.Nodes;
 using Xunit;
@@ -100,6 +104,58 @@ namespace Tests {
 				Assert.Equal("Trademark", edit.EditValue);
 				Assert.False(edit.IsPopupOpen);
 			}
+		}
+		[Fact]
+		public void CrossTabPageTakesDraggedFieldsWithTheirSortOrderAndSummaryAndDropsDeletedOnes() {
+			using(DataSet dataSet = CreateCars())
+			using(Form form = new Form() { Size = new System.Drawing.Size(800, 500) }) {
+				ConfigureCrossTabPageView page = new ConfigureCrossTabPageView() { Dock = DockStyle.Fill };
+				form.Controls.Add(page);
+				form.Show();
+				page.Initialize(dataSet, "Cars", new CrossTabFieldInfoBase[] { new CrossTabRowFieldInfo() { FieldName = "Trademark" } });
+				SingleDataMemberFieldListTreeView tree = Find<SingleDataMemberFieldListTreeView>(page, "fieldList");
+				DragField(tree, "Cars.Name", Find<GridControl>(page, "columnFieldInfoGridControl"));
+				DragField(tree, "Cars.Price", Find<GridControl>(page, "dataFieldInfoGridControl"));
+				DragField(tree, "Cars.Name", Find<GridControl>(page, "rowFieldInfoGridControl"));
+				EditCell(Find<GridControl>(page, "columnFieldInfoGridControl"), 0, "SortOrder", ColumnSortOrder.Descending);
+				EditCell(Find<GridControl>(page, "dataFieldInfoGridControl"), 0, "SummaryType", SummaryType.Average);
+				GridView rows = Find<GridControl>(page, "rowFieldInfoGridControl").MainView;
+				rows.FocusedRowHandle = 0;
+				rows.FocusedColumn = rows.Columns.Single(column => column.Name == "rowFieldDeleteButton");
+				rows.ShowEditor();
+				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rows.ActiveEditor, new object[] { EventArgs.Empty });
+
+				IConfigureCrossTabPageView view = page;
+				CrossTabColumnFieldInfo columnField = view.GetColumnFieldInfo().Single();
+				Assert.Equal("Name", columnField.FieldName);
+				Assert.Equal(ColumnSortOrder.Descending, columnField.SortOrder);
+				Assert.Equal(new[] { "Name" }, view.GetRowFieldInfo().Select(field => field.FieldName));
+				CrossTabDataFieldInfo dataField = view.GetDataFieldInfo().Single();
+				Assert.Equal("Price", dataField.FieldName);
+				Assert.Equal(SummaryType.Average, dataField.SummaryType);
+			}
+		}
+		static T Find<T>(Control parent, string name) where T : Control {
+			return (T)parent.Controls.Find(name, true).Single();
+		}
+		// A user's drag of a field of the tree onto a grid: the tree's drag payload dropped there.
+		static void DragField(SingleDataMemberFieldListTreeView tree, string dataMember, GridControl grid) {
+			tree.SelectDataMemberNode(tree.DataMemberNode != null ? tree.DataMemberNode.DataSource : ((DevExpress.XtraReports.Native.DataMemberListNode)tree.Nodes[0]).DataSource, dataMember);
+			DataObject data = new DataObject();
+			data.SetData(typeof(TreeListNode), tree.FocusedNode);
+			DragEventArgs args = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			typeof(Control).GetMethod("OnDragOver", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { args });
+			Assert.Equal(DragDropEffects.Copy, args.Effect);
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { args });
+		}
+		// A user's pick in a cell's editor: the cell focused, its editor opened, set and closed.
+		static void EditCell(GridControl grid, int row, string fieldName, object value) {
+			GridView view = grid.MainView;
+			view.FocusedRowHandle = row;
+			view.FocusedColumn = view.Columns.Single(column => column.FieldName == fieldName);
+			view.ShowEditor();
+			view.ActiveEditor.EditValue = value;
+			view.CloseEditor();
 		}
 		internal static DataSet CreateCars() {
 			DataSet dataSet = new DataSet();

@@ -10,8 +10,7 @@ namespace DevExpress.XtraLayout {
 		public LayoutControlItem(Control control) {
 			Control = control;
 		}
-		public Control Control { get; private set; }
-		public TableLayoutItemOptions OptionsTableLayoutItem { get; } = new TableLayoutItemOptions();
+		public Control Control { get; set; }
 		public LayoutVisibility Visibility {
 			get { return visibility; }
 			set {

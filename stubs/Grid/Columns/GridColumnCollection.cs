@@ -11,11 +11,14 @@ namespace DevExpress.XtraGrid.Columns {
 			this.view = view;
 		}
 		public void AddRange(GridColumn[] columns) {
-			foreach(GridColumn column in columns)
+			foreach(GridColumn column in columns) {
+				column.View = view;
 				Items.Add(column);
+			}
 			view.SyncColumns();
 		}
 		protected override void InsertItem(int index, GridColumn item) {
+			item.View = view;
 			base.InsertItem(index, item);
 			view.SyncColumns();
 		}

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the grid library's base of views: a named component that shows a grid control's
- * data and can refresh it.
+ * data and can refresh it, and settles its settings when its batch initialization ends.
  */
 using System.ComponentModel;
 
@@ -12,6 +12,9 @@ namespace DevExpress.XtraGrid.Views.Base {
 		void ISupportInitialize.BeginInit() {
 		}
 		void ISupportInitialize.EndInit() {
+			OnEndInit();
+		}
+		protected virtual void OnEndInit() {
 		}
 	}
 }

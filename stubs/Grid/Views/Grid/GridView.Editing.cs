@@ -62,6 +62,9 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public event CancelEventHandler ShowingEditor;
 		public BaseEdit ActiveEditor { get; private set; }
 		bool editorModified;
+		protected override void OnEndInit() {
+			SyncColumns();
+		}
 		internal void SyncColumns() {
 			if(gridControl == null)
 				return;
