@@ -38,6 +38,9 @@ namespace Tests {
 				service.Pick = "dataSet1";
 				service.SetValue(service.Edit());
 				Assert.Same(dataSet, designer.Report.DataSource);
+				DevExpress.Utils.UniversalImageCollection images = (DevExpress.Utils.UniversalImageCollection)service.Tree.StateImageList;
+				Assert.Equal(4, images.Count);
+				Assert.All(Enumerable.Range(0, 4), index => Assert.IsType<DevExpress.Utils.Svg.SvgImage>(images[index]));
 			}
 		}
 		[Fact]
@@ -71,6 +74,15 @@ namespace Tests {
 				Assert.Equal(4, plain.GridView.GridControl.Columns.Count);
 				Assert.Equal(6, plain.GridView.GridControl.Rows.Count);
 			}
+		}
+		[Fact]
+		public void SampleFormFallsBackToThePlainViewForAViewDerivedFromABandedOne() {
+			using(SampleForm form = new SampleForm(typeof(DerivedBandedView))) {
+				Assert.False(form.GridView is BandedGridView);
+				Assert.Empty(form.GridView.Columns);
+			}
+		}
+		class DerivedBandedView : BandedGridView {
 		}
 		[Fact]
 		public void DataMemberPopupsWriteTheClickedFieldIntoTheGridCellOrTheEdit() {
@@ -157,6 +169,51 @@ namespace Tests {
 			view.ActiveEditor.EditValue = value;
 			view.CloseEditor();
 		}
+		[Fact]
+		public void DataMemberPopupSelectsTheEditsFieldOnFocusAndIgnoresAClickOnAList() {
+			using(DataSet dataSet = CreateCars())
+			using(Form form = new Form()) {
+				DataTable orders = dataSet.Tables.Add("Orders");
+				orders.Columns.Add("Car", typeof(string));
+				dataSet.Relations.Add("CarOrders", dataSet.Tables["Cars"].Columns["Name"], orders.Columns["Car"]);
+				CrossTabFieldDataMemberPopupContainer popup = new CrossTabFieldDataMemberPopupContainer();
+				PopupContainerEdit edit = new PopupContainerEdit() { EditValue = "Name" };
+				edit.Properties.PopupControl = popup;
+				form.Controls.Add(edit);
+				form.Show();
+				popup.SetDataSource(dataSet, "Cars", true);
+				edit.ShowPopup();
+				SingleDataMemberFieldListTreeView tree = popup.Controls.OfType<SingleDataMemberFieldListTreeView>().Single();
+				typeof(Control).GetMethod("OnGotFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { EventArgs.Empty });
+				Assert.Equal("Cars.Name", tree.DataMemberNode.DataMember);
+
+				ClickField(popup, dataSet, "Cars.CarOrders");
+				Assert.Equal("Name", edit.EditValue);
+				Assert.True(edit.IsPopupOpen);
+				ClickField(popup, dataSet, "Cars.CarOrders.Car");
+				Assert.Equal("CarOrders.Car", edit.EditValue);
+			}
+		}
+		[Fact]
+		public void CrossTabPageIgnoresDropsThatAreNoFieldAndSplitsTheGivenFieldsByKind() {
+			using(DataSet dataSet = CreateCars())
+			using(Form form = new Form()) {
+				ConfigureCrossTabPageView page = new ConfigureCrossTabPageView() { Dock = DockStyle.Fill };
+				form.Controls.Add(page);
+				form.Show();
+				CrossTabDataFieldInfo sum = new CrossTabDataFieldInfo() { FieldName = "Price" };
+				page.Initialize(dataSet, "Cars", new CrossTabFieldInfoBase[] { new CrossTabColumnFieldInfo() { FieldName = "Name" }, sum, new CrossTabColumnFieldInfo() { FieldName = "Trademark" } });
+				GridControl columns = Find<GridControl>(page, "columnFieldInfoGridControl");
+				DataObject data = new DataObject();
+				data.SetData(typeof(TreeListNode), new TreeListNode("Cars"));
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(columns, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+
+				Assert.Equal(new[] { "Name", "Trademark" }, page.GetColumnFieldInfo().Select(field => field.FieldName));
+				Assert.Empty(page.GetRowFieldInfo());
+				Assert.Same(sum, page.GetDataFieldInfo().Single());
+				Assert.Equal(2, columns.Rows.Count);
+			}
+		}
 		internal static DataSet CreateCars() {
 			DataSet dataSet = new DataSet();
 			DataTable table = dataSet.Tables.Add("Cars");
@@ -184,6 +241,7 @@ namespace Tests {
 		readonly PropertyDescriptor property;
 		public string Pick;
 		public string[] Offered;
+		public TypePickerTreeView Tree;
 		public PickerEditorService(OpenDesigner designer, object component, string propertyName) {
 			this.designer = designer;
 			this.component = component;
@@ -210,7 +268,7 @@ namespace Tests {
 		public void CloseDropDown() {
 		}
 		public void DropDownControl(Control control) {
-			TypePickerTreeView tree = ((TypePickerPanel)control).Picker;
+			TypePickerTreeView tree = Tree = ((TypePickerPanel)control).Picker;
 			var nodes = tree.Nodes.Cast<TypePickerTreeView.PickerNode>().SelectMany(node => new[] { node }.Concat(node.Nodes.Cast<TypePickerTreeView.PickerNode>())).ToList();
 			Offered = nodes.Where(node => node.Kind == TypePickerTreeView.PickerNodeKind.Instance).Select(node => node.Text).ToArray();
 			tree.SelectedNode = Pick == null ? nodes.First(node => node.Kind == TypePickerTreeView.PickerNodeKind.None) : nodes.First(node => node.Text == Pick);
