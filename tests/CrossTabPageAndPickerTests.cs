@@ -137,6 +137,7 @@ namespace Tests {
 				rows.ShowEditor();
 				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rows.ActiveEditor, new object[] { EventArgs.Empty });
 
+				Assert.Null(rows.ActiveEditor);
 				IConfigureCrossTabPageView view = page;
 				CrossTabColumnFieldInfo columnField = view.GetColumnFieldInfo().Single();
 				Assert.Equal("Name", columnField.FieldName);

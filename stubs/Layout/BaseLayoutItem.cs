@@ -17,7 +17,10 @@ namespace DevExpress.XtraLayout {
 		public Padding Padding { get; set; }
 		public Padding Spacing { get; set; }
 		public LayoutControlItem.TableLayoutItemOptions OptionsTableLayoutItem { get; } = new LayoutControlItem.TableLayoutItemOptions();
+		internal Rectangle Bounds { get; set; }
 		internal abstract void Arrange(Rectangle bounds);
+		internal virtual void Paint(System.Drawing.Graphics graphics) {
+		}
 		void ISupportInitialize.BeginInit() {
 		}
 		void ISupportInitialize.EndInit() {

@@ -1,5 +1,6 @@
 /*
- * Stand-in for the layout library's layout control: a panel whose controls its root group places.
+ * Stand-in for the layout library's layout control: a panel whose controls its root group places, and
+ * which paints the captions and borders of its groups.
  */
 using System.ComponentModel;
 using System.Drawing;
@@ -14,6 +15,11 @@ namespace DevExpress.XtraLayout {
 			base.OnLayout(levent);
 			if(Root != null)
 				Root.Arrange(ClientRectangle);
+		}
+		protected override void OnPaint(PaintEventArgs e) {
+			base.OnPaint(e);
+			if(Root != null)
+				Root.Paint(e.Graphics);
 		}
 		void ISupportInitialize.BeginInit() {
 		}

@@ -20,9 +20,20 @@ namespace DevExpress.XtraLayout {
 		public LayoutMode LayoutMode { get; set; }
 		public TableLayoutGroupOptions OptionsTableLayoutGroup { get; } = new TableLayoutGroupOptions();
 		public GroupCaptionImageOptions CaptionImageOptions { get; } = new GroupCaptionImageOptions();
+		internal override void Paint(Graphics graphics) {
+			if(GroupBordersVisible) {
+				Rectangle caption = new Rectangle(Bounds.X, Bounds.Y, Bounds.Width, CaptionHeight);
+				graphics.FillRectangle(SystemBrushes.ControlLight, caption);
+				TextRenderer.DrawText(graphics, Text, SystemFonts.DefaultFont, caption, SystemColors.ControlText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+				graphics.DrawRectangle(SystemPens.ControlDark, Bounds.X, Bounds.Y, Bounds.Width - 1, Bounds.Height - 1);
+			}
+			foreach(BaseLayoutItem item in Items)
+				item.Paint(graphics);
+		}
 		internal override void Arrange(Rectangle bounds) {
+			Bounds = bounds;
 			if(GroupBordersVisible)
-				bounds = new Rectangle(bounds.X, bounds.Y + CaptionHeight, bounds.Width, Math.Max(0, bounds.Height - CaptionHeight));
+				bounds = new Rectangle(bounds.X + 1, bounds.Y + CaptionHeight, Math.Max(0, bounds.Width - 2), Math.Max(0, bounds.Height - CaptionHeight - 1));
 			if(LayoutMode == LayoutMode.Table) {
 				int[] widths = Split(bounds.Width, OptionsTableLayoutGroup.ColumnDefinitions.Select(x => new KeyValuePair<SizeType, double>(x.SizeType, x.Width)).ToList());
 				int[] heights = Split(bounds.Height, OptionsTableLayoutGroup.RowDefinitions.Select(x => new KeyValuePair<SizeType, double>(x.SizeType, x.Height)).ToList());

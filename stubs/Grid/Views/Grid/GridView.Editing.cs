@@ -3,8 +3,8 @@
  * (all of the data source's fields while it has none), the rows of the grid control's data
  * source reached by row handle (the row's index), and in-place editing. A click on a cell opens
  * the column's editor after ShowingEditor and CustomRowCellEdit; CloseEditor writes the editor's
- * value back to the row when it was changed, and closes the editor's popup. Cells are painted
- * through CustomDrawCell first.
+ * value back to the row when it was changed, then hides the editor and its popup, as deleting a
+ * row does. Cells are painted through CustomDrawCell first.
  */
 using System;
 using System.Collections;
@@ -111,6 +111,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			RefreshData();
 		}
 		public void DeleteRow(int rowHandle) {
+			HideEditor();
 			IList list = DataList;
 			if(list != null && rowHandle >= 0 && rowHandle < list.Count)
 				list.RemoveAt(rowHandle);
@@ -154,12 +155,16 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		}
 		public void CloseEditor() {
 			BaseEdit editor = ActiveEditor;
+			GridColumn column = FocusedColumn;
+			if(editor != null && editorModified && column != null && !string.IsNullOrEmpty(column.FieldName))
+				SetRowCellValue(FocusedRowHandle, column.FieldName, editor.EditValue);
+			HideEditor();
+		}
+		public void HideEditor() {
+			BaseEdit editor = ActiveEditor;
 			if(editor == null)
 				return;
 			ActiveEditor = null;
-			GridColumn column = FocusedColumn;
-			if(editorModified && column != null && !string.IsNullOrEmpty(column.FieldName))
-				SetRowCellValue(FocusedRowHandle, column.FieldName, editor.EditValue);
 			PopupContainerEdit popupEdit = editor as PopupContainerEdit;
 			if(popupEdit != null)
 				popupEdit.ClosePopup();
