@@ -129,8 +129,8 @@ namespace Tests {
 				DragField(tree, "Cars.Name", Find<GridControl>(page, "columnFieldInfoGridControl"));
 				DragField(tree, "Cars.Price", Find<GridControl>(page, "dataFieldInfoGridControl"));
 				DragField(tree, "Cars.Name", Find<GridControl>(page, "rowFieldInfoGridControl"));
-				EditCell(Find<GridControl>(page, "columnFieldInfoGridControl"), 0, "SortOrder", ColumnSortOrder.Descending);
-				EditCell(Find<GridControl>(page, "dataFieldInfoGridControl"), 0, "SummaryType", SummaryType.Average);
+				PickInCell(Find<GridControl>(page, "columnFieldInfoGridControl"), 0, "SortOrder", "Descending");
+				PickInCell(Find<GridControl>(page, "dataFieldInfoGridControl"), 0, "SummaryType", "Average");
 				GridView rows = Find<GridControl>(page, "rowFieldInfoGridControl").MainView;
 				rows.FocusedRowHandle = 0;
 				rows.FocusedColumn = rows.Columns.Single(column => column.Name == "rowFieldDeleteButton");
@@ -161,13 +161,17 @@ namespace Tests {
 			Assert.Equal(DragDropEffects.Copy, args.Effect);
 			typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { args });
 		}
-		// A user's pick in a cell's editor: the cell focused, its editor opened, set and closed.
-		static void EditCell(GridControl grid, int row, string fieldName, object value) {
+		// A user's pick in a cell's lookup: the cell focused, its lookup opened, the entry shown
+		// under a name picked, and the editor closed.
+		static void PickInCell(GridControl grid, int row, string fieldName, string displayName) {
 			GridView view = grid.MainView;
 			view.FocusedRowHandle = row;
 			view.FocusedColumn = view.Columns.Single(column => column.FieldName == fieldName);
 			view.ShowEditor();
-			view.ActiveEditor.EditValue = value;
+			LookUpEdit lookUp = (LookUpEdit)view.ActiveEditor;
+			List<object> entries = ((System.Collections.IList)lookUp.Properties.DataSource).Cast<object>().ToList();
+			lookUp.ItemIndex = entries.FindIndex(entry => (string)TypeDescriptor.GetProperties(entry)["DisplayName"].GetValue(entry) == displayName);
+			Assert.Equal(displayName, lookUp.DisplayText);
 			view.CloseEditor();
 		}
 		[Fact]
