@@ -4,6 +4,7 @@
  */
 namespace DevExpress.XtraReports.Design {
 	public static class DesignSR {
+		public static string DataGridNewString { get { return "(New)"; } }
 		public static string PivotGridFrame_Fields_ColumnsText { get { return "Data source fields"; } }
 		public static string PivotGridFrame_Fields_DescriptionText1 { get { return "Choose the data source fields the pivot grid shows."; } }
 		public static string PivotGridFrame_Fields_DescriptionText2 { get { return "Select a field in the list to add it to the pivot grid."; } }

@@ -67,12 +67,15 @@ namespace DevExpress.XtraReports.Design {
 				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
 			DeleteCommandExecutor deleteExecutor = new DeleteCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
+			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
 			AddFavoritePropertiesCommand();
 			AddReportCommands();
+			AddWizardCommands();
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
 		}
 		partial void AddFavoritePropertiesCommand();
 		partial void AddReportCommands();
+		partial void AddWizardCommands();
 		protected override void PreFilterProperties(IDictionary properties) {
 			base.PreFilterProperties(properties);
 			properties["XRLanguage"] = TypeDescriptor.CreateProperty(typeof(ReportDesignerBase), "XRLanguage", typeof(string));
