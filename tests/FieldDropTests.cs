@@ -107,6 +107,8 @@ namespace Tests {
 				CrossTabColumnField columnField = new CrossTabColumnField() { FieldName = "Category" };
 				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab", BoundsF = new RectangleF(200, 0, 200, 50) };
 				crossTab.ColumnFields.Add(columnField);
+				crossTab.ColumnDefinitions.Add(new CrossTabColumnDefinition());
+				crossTab.RowDefinitions.Add(new CrossTabRowDefinition());
 				XRCrossTabCell cell = new XRCrossTabCell() { Name = "cell", Kind = CellKind.ColumnHeader, Field = columnField, BoundsF = new RectangleF(0, 0, 100, 25) };
 				crossTab.Controls.Add(cell);
 				designer.Label.Band.Controls.Add(crossTab);
@@ -125,6 +127,8 @@ namespace Tests {
 				CrossTabDataField dataField = new CrossTabDataField() { FieldName = "Price" };
 				XRCrossTab crossTab = new XRCrossTab() { Name = "crossTab", BoundsF = new RectangleF(200, 0, 200, 50) };
 				crossTab.DataFields.Add(dataField);
+				crossTab.ColumnDefinitions.Add(new CrossTabColumnDefinition());
+				crossTab.RowDefinitions.Add(new CrossTabRowDefinition());
 				XRCrossTabCell cell = new XRCrossTabCell() { Name = "cell", Kind = CellKind.Data, Field = dataField, BoundsF = new RectangleF(0, 0, 100, 25) };
 				crossTab.Controls.Add(cell);
 				designer.Label.Band.Controls.Add(crossTab);
