@@ -166,6 +166,11 @@ namespace Tests {
 					Assert.Equal(1, CountTransactions(designer.Host, bind.GenerateClickEvent));
 				}
 				Assert.Equal("[Name]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
+				text = control.RowObjects.Single(row => row.Properties.FieldName == "Text");
+				System.Drawing.Rectangle cell = control.ViewInfo[text].ValueBounds;
+				DevExpress.Utils.ToolTipControlInfo tip = control.ToolTipController.GetInfo(new System.Drawing.Point(cell.X + 2, cell.Y + 2));
+				Assert.Equal("[Name]", tip.Text);
+				Assert.EndsWith("Template Text", tip.Title);
 
 				string resetCaption = DevExpress.XtraVerticalGrid.Localization.VGridLocalizer.Active.GetLocalizedString(DevExpress.XtraVerticalGrid.Localization.VGridStringId.ResetPropertyMenuItem);
 				DXPopupMenu second = control.ShowRowBrickMenu(text, System.Drawing.Point.Empty);
