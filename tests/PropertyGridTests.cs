@@ -150,6 +150,22 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void DoubleClickedValueCellTakesTypedTextAsTheNewValueInOneTransaction() {
+			using(var designer = new OpenDesigner()) {
+				XRPropertyGridUserControl grid = GridOf(designer);
+				PropertyGridControl control = grid.PropertyGridControl;
+				Button(grid, item => item.Caption == "Show Favorites").Down = false;
+				var bookmark = control.RowObjects.Single(row => row.Properties.FieldName == "Bookmark");
+				control.ShowRowEditor(bookmark);
+				TextBox box = control.Controls.OfType<TextBox>().Single(textBox => !(textBox.Parent is FindPanel));
+				box.Text = "Chapter 1";
+				Assert.Equal(1, CountTransactions(designer.Host, () => typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) })));
+				Assert.Equal("Chapter 1", TypeDescriptor.GetProperties(designer.Label)["Bookmark"].GetValue(designer.Label));
+				Assert.DoesNotContain(box, control.Controls.OfType<TextBox>());
+			}
+		}
+
+		[Fact]
 		public void RowMenuBindsThePropertyThroughTheExpressionEditorAndItsResetAlsoClearsTheExpression() {
 			using(var designer = new OpenDesigner()) {
 				XRPropertyGridUserControl grid = GridOf(designer);
