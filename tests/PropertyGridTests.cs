@@ -301,10 +301,19 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void MultilineTextEditIsRegisteredAndItsEditorWrapsLines() {
-			using(var item = new RepositoryItemMultilineTextEdit()) {
-				Assert.Contains(EditorRegistrationInfo.Default.Editors, info => info.Name == "MultilineTextEdit" && info.PropertiesType == typeof(RepositoryItemMultilineTextEdit));
-				Assert.Equal("MultilineTextEdit", item.EditorTypeName);
+		public void MultilineTextEditIsRegisteredAndShowsAScrollBarOnlyWhileItsTextIsTallerThanTheEditor() {
+			using(var item = new RepositoryItemMultilineTextEdit())
+			using(var form = new Form()) {
+				Assert.Contains(EditorRegistrationInfo.Default.Editors, info => info.Name == "MultilineTextEdit" && info.EditorType == typeof(MultilineTextEdit) && info.PropertiesType == typeof(RepositoryItemMultilineTextEdit));
+				var edit = new MultilineTextEdit() { Width = 120, Height = 40 };
+				form.Controls.Add(edit);
+				form.Show();
+				edit.EditValue = string.Join(Environment.NewLine, Enumerable.Repeat("line", 8));
+				Application.DoEvents();
+				Assert.Equal(ScrollBars.Vertical, edit.Properties.ScrollBars);
+				edit.EditValue = "one";
+				Application.DoEvents();
+				Assert.Equal(ScrollBars.None, edit.Properties.ScrollBars);
 			}
 		}
 	}
