@@ -187,6 +187,11 @@ namespace Tests {
 				DevExpress.Utils.ToolTipControlInfo tip = control.ToolTipController.GetInfo(new System.Drawing.Point(cell.X + 2, cell.Y + 2));
 				Assert.Equal("[Name]", tip.Text);
 				Assert.EndsWith("Template Text", tip.Title);
+				control.ActiveViewType = PropertyGridView.Office;
+				using(var bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
+					control.DrawToBitmap(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, bitmap.Size));
+				control.ActiveViewType = PropertyGridView.Classic;
+				text = control.RowObjects.Single(row => row.Properties.FieldName == "Text");
 
 				string resetCaption = DevExpress.XtraVerticalGrid.Localization.VGridLocalizer.Active.GetLocalizedString(DevExpress.XtraVerticalGrid.Localization.VGridStringId.ResetPropertyMenuItem);
 				DXPopupMenu second = control.ShowRowBrickMenu(text, System.Drawing.Point.Empty);
