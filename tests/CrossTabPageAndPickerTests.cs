@@ -19,6 +19,10 @@ using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.ReportGenerator.Data;
 using DevExpress.Data;
 using DevExpress.XtraReports.UI.CrossTab;
+using DevExpress.DataAccess.UI.Wizard;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.Wizards;
 using DevExpress.XtraReports.Wizards.CrossTab;
 using DevExpress.XtraReports.Wizards.Native;
 using DevExpress.XtraReports.Wizards.Views;
@@ -148,12 +152,49 @@ namespace Tests {
 				Assert.Equal(SummaryType.Average, dataField.SummaryType);
 			}
 		}
+		[Fact]
+		public void ReportWizardShowsTheCrossTabPageAndTheReportGetsItsFields() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(DataSet dataSet = CreateCars()) {
+				designer.Host.Container.Add(dataSet, "cars");
+				designer.Report.DataSource = dataSet;
+				designer.Report.DataMember = "Cars";
+				Timer timer = new Timer() { Interval = 50 };
+				timer.Tick += (sender, e) => {
+					Form form = Application.OpenForms.OfType<WizardView>().FirstOrDefault(f => f.Visible);
+					if(form == null)
+						return;
+					timer.Dispose();
+					Find<ListBox>(form, "reportTypes").SelectedItem = ReportType.Crosstab;
+					ClickVisible(form, "buttonNext");
+					ClickVisible(form, "buttonNext");
+					ConfigureCrossTabPageView page = form.Controls.Find("ConfigureCrossTabPageView", true).OfType<ConfigureCrossTabPageView>().Single();
+					SingleDataMemberFieldListTreeView tree = Find<SingleDataMemberFieldListTreeView>(page, "fieldList");
+					DragField(tree, "Trademark", Find<GridControl>(page, "columnFieldInfoGridControl"));
+					DragField(tree, "Name", Find<GridControl>(page, "rowFieldInfoGridControl"));
+					DragField(tree, "Price", Find<GridControl>(page, "dataFieldInfoGridControl"));
+					PickInCell(Find<GridControl>(page, "dataFieldInfoGridControl"), 0, "SummaryType", "Max");
+					ClickVisible(form, "buttonNext");
+				};
+				timer.Start();
+				((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(VerbCommands.ReportWizard);
+
+				XRCrossTab crossTab = designer.Report.AllControls<XRCrossTab>().Single();
+				Assert.Equal("Trademark", crossTab.ColumnFields.Single().FieldName);
+				Assert.Equal("Name", crossTab.RowFields.Single().FieldName);
+				Assert.Equal("Price", crossTab.DataFields.Single().FieldName);
+				Assert.Equal(SummaryType.Max, crossTab.DataFields.Single().SummaryType);
+			}
+		}
+		static void ClickVisible(Form form, string name) {
+			form.Controls.Find(name, true).OfType<Button>().Single(button => button.Visible).PerformClick();
+		}
 		static T Find<T>(Control parent, string name) where T : Control {
 			return (T)parent.Controls.Find(name, true).Single();
 		}
 		// A user's drag of a field of the tree onto a grid: the tree's drag payload dropped there.
 		static void DragField(SingleDataMemberFieldListTreeView tree, string dataMember, GridControl grid) {
-			tree.SelectDataMemberNode(tree.DataMemberNode != null ? tree.DataMemberNode.DataSource : ((DevExpress.XtraReports.Native.DataMemberListNode)tree.Nodes[0]).DataSource, dataMember);
+			tree.SelectDataMemberNode(tree.Nodes.OfType<DevExpress.XtraReports.Native.DataMemberListNode>().First().DataSource, dataMember);
 			DataObject data = new DataObject();
 			data.SetData(typeof(TreeListNode), tree.FocusedNode);
 			DragEventArgs args = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);

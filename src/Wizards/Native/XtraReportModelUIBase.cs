@@ -77,6 +77,7 @@ namespace DevExpress.XtraReports.Wizards.Native {
         protected virtual void CustomizeBuildReportModel(IWizardCustomization<TWizardModel> customization, IWizardCustomizationService customizationService) {
             UrlResolver urlResolver = ServiceProvider.GetService<UrlResolver>() ?? UrlResolver.Instance;
             customization.RegisterInstance(urlResolver);
+            customization.RegisterPageView<Views.IConfigureCrossTabPageView, Views.ConfigureCrossTabPageView>();
 
             IWizardCustomization<XtraReportModel> reportCustomization = customization as IWizardCustomization<XtraReportModel>;
             if(customizationService != null && reportCustomization != null) {

@@ -4,6 +4,7 @@
  */
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
@@ -22,11 +23,14 @@ namespace DevExpress.Data.Browsing {
 			PropertyDescriptorCollection properties = GetSourceProperties(dataSource);
 			if(string.IsNullOrEmpty(dataMember))
 				return properties;
+			ITypedList typedList = dataSource as ITypedList ?? (dataSource is IListSource ? ((IListSource)dataSource).GetList() as ITypedList : null);
+			List<PropertyDescriptor> path = new List<PropertyDescriptor>();
 			foreach(string part in dataMember.Split('.')) {
 				PropertyDescriptor property = properties.Find(part, false);
 				if(property == null)
 					return PropertyDescriptorCollection.Empty;
-				properties = GetTypeProperties(property.PropertyType);
+				path.Add(property);
+				properties = typedList != null ? typedList.GetItemProperties(path.ToArray()) : GetTypeProperties(property.PropertyType);
 			}
 			return properties;
 		}

@@ -3,13 +3,16 @@
  * A standard report gets the title in its report header, a caption per field in its page header
  * and the fields side by side in its detail band; a vertical report a caption and field per row;
  * a label report the fields one under another; a cross-tab report a cross tab in its report header,
- * with a style for its cells. Template reports are left to the hooks. Each kind calls its before
- * and after hooks, and every build ends with AfterBuild.
+ * with a style for its cells and the column, row and data fields the model lays out. Template
+ * reports are left to the hooks. Each kind calls its before and after hooks, and every build ends
+ * with AfterBuild.
  */
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
+using DevExpress.XtraReports.Wizards.CrossTab;
 
 namespace DevExpress.XtraReports.Wizards {
 	public partial class WizardReportBuilder {
@@ -55,6 +58,7 @@ namespace DevExpress.XtraReports.Wizards {
 					XRCrossTab crossTab = (XRCrossTab)componentFactory(typeof(XRCrossTab));
 					crossTab.BoundsF = new RectangleF(0, 0, report.PageWidth, RowHeight * 2);
 					crossTab.AllStyles.Add(new XRControlStyle() { Name = "crossTabCellStyle" });
+					AddCrossTabFields(crossTab, model);
 					AddBand<ReportHeaderBand>(report).Controls.Add(crossTab);
 					AfterBuildCrossTabReport(report, model);
 					break;
@@ -64,6 +68,16 @@ namespace DevExpress.XtraReports.Wizards {
 					break;
 			}
 			AfterBuild(report, model);
+		}
+		static void AddCrossTabFields(XRCrossTab crossTab, ReportModel model) {
+			foreach(CrossTabFieldInfoBase info in model.CrossTabFieldInfo) {
+				if(info is CrossTabColumnFieldInfo)
+					crossTab.ColumnFields.Add(new CrossTabColumnField() { FieldName = info.FieldName, SortOrder = ((CrossTabColumnFieldInfo)info).SortOrder });
+				else if(info is CrossTabRowFieldInfo)
+					crossTab.RowFields.Add(new CrossTabRowField() { FieldName = info.FieldName, SortOrder = ((CrossTabRowFieldInfo)info).SortOrder });
+				else if(info is CrossTabDataFieldInfo)
+					crossTab.DataFields.Add(new CrossTabDataField() { FieldName = info.FieldName, SummaryType = ((CrossTabDataFieldInfo)info).SummaryType });
+			}
 		}
 		void AddTitle(XtraReport report, ReportModel model) {
 			if(!string.IsNullOrEmpty(model.ReportTitle))

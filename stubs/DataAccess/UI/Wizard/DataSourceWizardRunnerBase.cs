@@ -33,6 +33,7 @@ namespace DevExpress.DataAccess.UI.Wizard {
 					WizardPageBase<TModel> page = (WizardPageBase<TModel>)Activator.CreateInstance(type);
 					page.Model = model;
 					page.Client = client;
+					page.PageViewTypes = customization.GetPageViewType;
 					return page;
 				});
 				if(!finished)

@@ -3,7 +3,7 @@
  * When the model holds no data yet, the page first makes the data source the data source pages
  * described, through the client's factory, and keeps it in the model. It lists the fields of the
  * model's schema, or else of its data source and member; the checked fields and the title go into
- * the model. It is the last page.
+ * the model. It is the last page, but for a cross tab, whose fields the next page lays out.
  */
 using System;
 using System.ComponentModel;
@@ -51,7 +51,7 @@ namespace DevExpress.XtraReports.Wizards.Presenters {
 			Model.Columns = columns.CheckedItems.Cast<string>().ToArray();
 		}
 		public override Type GetNextPageType() {
-			return null;
+			return Model.ReportType == ReportType.Crosstab ? typeof(ConfigureCrossTabPage<TModel>) : null;
 		}
 	}
 }

@@ -1,6 +1,7 @@
 /*
- * The view of the wizard page that configures a cross tab: it is given the data source, data
- * member and the fields chosen so far, and gives back the column, row and data fields.
+ * Stand-in for the reporting engine's contract of the view of the wizard page that configures a
+ * cross tab: it is given the data source, data member and the fields chosen so far, and gives back
+ * the column, row and data fields.
  */
 using System.Collections.Generic;
 using DevExpress.XtraReports.Wizards.CrossTab;
