@@ -1,7 +1,7 @@
 /*
  * The designer services the root designer adds to the host besides the command ones: the report's
- * data-binding mode, the focused-control dispatch and the idle relay; and the report gallery's
- * commands. While the designer is open, each idle moment hands the focused control to the
+ * data-binding mode, the focused-control dispatch, the idle relay and the smart-tag refresh; and
+ * the report gallery's commands. While the designer is open, each idle moment hands the focused control to the
  * dispatch, so the commands follow the panel that has the focus, and all the designer's commands
  * come back once no panel that limits them has it. The active report, which gets new bands, is the
  * one that holds the selection, and the host tells whether it is still loading.
@@ -40,6 +40,8 @@ namespace DevExpress.XtraReports.Design {
 			if(fDesignerHost.GetService(typeof(DevExpress.Data.Browsing.Design.IDataContextService)) == null)
 				fDesignerHost.AddService(typeof(DevExpress.Data.Browsing.Design.IDataContextService), new DevExpress.Data.Browsing.Design.DataContextService());
 			fDesignerHost.AddService(typeof(IFieldListDragDropService), new FieldListDragDropService(fDesignerHost));
+			if(fDesignerHost.GetService(typeof(DevExpress.XtraReports.Services.IFavoritePropertyService)) == null)
+				fDesignerHost.AddService(typeof(DevExpress.XtraReports.Services.IFavoritePropertyService), new DevExpress.XtraReports.Services.FavoritePropertyService());
 			focusedControlService = new FocusedControlService();
 			focusedControlService.RegisterDefaultHandler(x => new CommandAdjuster().AdjustDesignerCommands(x));
 			fDesignerHost.AddService(typeof(IFocusedControlService), focusedControlService);
@@ -47,6 +49,7 @@ namespace DevExpress.XtraReports.Design {
 			idleService.Idle += OnIdle;
 			idleService.SetEnabled(true);
 			fDesignerHost.AddService(typeof(IIdleService), idleService);
+			fDesignerHost.AddService(typeof(XRSmartTagService), new XRSmartTagService(fDesignerHost));
 			IXRMenuCommandService xrMenuCommandService = fDesignerHost.GetService<IMenuCommandService>() as IXRMenuCommandService;
 			if(xrMenuCommandService != null && fDesignerHost.GetService<IXRMenuCommandService>() == null)
 				fDesignerHost.AddService(typeof(IXRMenuCommandService), xrMenuCommandService);
@@ -59,8 +62,10 @@ namespace DevExpress.XtraReports.Design {
 		void RemoveDesignServices() {
 			fDesignerHost.RemoveService(typeof(IXRMenuCommandService));
 			fDesignerHost.RemoveService(typeof(IIdleService));
+			fDesignerHost.RemoveService(typeof(XRSmartTagService));
 			fDesignerHost.RemoveService(typeof(IFocusedControlService));
 			fDesignerHost.RemoveService(typeof(IDataBindingService));
+			fDesignerHost.RemoveService(typeof(DevExpress.XtraReports.Services.IFavoritePropertyService));
 			if(idleService != null) {
 				idleService.Idle -= OnIdle;
 				((IDisposable)idleService).Dispose();

@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors {
 		}
 		public bool IsPopupOpen { get { return dropDown != null; } }
 		public void ShowPopup() {
-			if(IsPopupOpen || !Properties.RaiseQueryPopUp() || Properties.PopupControl == null)
+			if(IsPopupOpen || !Properties.RaiseQueryPopUp(this) || Properties.PopupControl == null)
 				return;
 			Properties.PopupControl.OwnerEdit = this;
 			dropDown = new ToolStripDropDown();
@@ -35,6 +35,7 @@ namespace DevExpress.XtraEditors {
 			base.OnPressButton(buttonInfo);
 		}
 		protected virtual void OnPopupClosed(PopupCloseMode closeMode) {
+			Properties.RaiseClosed(this, new DevExpress.XtraEditors.Controls.ClosedEventArgs(closeMode));
 		}
 	}
 }

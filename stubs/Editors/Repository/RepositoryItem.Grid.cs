@@ -1,14 +1,20 @@
 /*
- * Stand-in for the editors' repository item: its name, and the Click event its editors raise.
+ * Stand-in for the editors' repository item: its appearance, border style and the display text
+ * its handlers give a value.
  */
-using System;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository {
 	public partial class RepositoryItem {
-		public string Name { get; set; }
-		public event EventHandler Click;
-		internal void RaiseClick(BaseEdit editor, EventArgs e) {
-			Click?.Invoke(editor, e);
+		readonly AppearanceObject appearance = new AppearanceObject();
+		public AppearanceObject Appearance { get { return appearance; } }
+		public BorderStyles BorderStyle { get; set; }
+		public event CustomDisplayTextEventHandler CustomDisplayText;
+		internal string GetDisplayText(object value) {
+			var args = new CustomDisplayTextEventArgs(value, value == null ? string.Empty : System.Convert.ToString(value));
+			CustomDisplayText?.Invoke(this, args);
+			return args.DisplayText;
 		}
 	}
 }

@@ -1,5 +1,6 @@
 /*
- * Stand-in for the editors' drawing info of an editor: the settings it draws.
+ * Stand-in for the editors' view info of an editor: its settings, the editor showing them and
+ * whether the error icon shows.
  */
 using DevExpress.XtraEditors.Repository;
 
@@ -8,6 +9,8 @@ namespace DevExpress.XtraEditors.ViewInfo {
 		public BaseEditViewInfo(RepositoryItem item) {
 			Item = item;
 		}
-		public RepositoryItem Item { get; }
+		public RepositoryItem Item { get; private set; }
+		public BaseEdit OwnerEdit { get; set; }
+		public virtual bool ShowErrorIcon { get; set; }
 	}
 }

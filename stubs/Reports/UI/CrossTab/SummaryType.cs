@@ -1,12 +1,19 @@
 /*
- * Stand-in for the reporting engine's kinds of summary a cross-tab data field shows.
+ * Stand-in for the reporting engine's summary functions of a cross-tab data field.
  */
 namespace DevExpress.XtraReports.UI.CrossTab {
 	public enum SummaryType {
+		Count,
 		Sum,
-		Average,
 		Min,
 		Max,
-		Count
+		Average,
+		StdDev,
+		StdDevp,
+		Var,
+		Varp,
+		CountDistinct,
+		Median,
+		Mode
 	}
 }

@@ -1,0 +1,14 @@
+/*
+ * Stand-in for the reporting engine's cross-band line: its line style and effective colour.
+ */
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace DevExpress.XtraReports.UI {
+	public partial class XRCrossBandLine {
+		public DashStyle LineStyle { get; set; } = DashStyle.Solid;
+		public Color GetEffectiveForeColor() {
+			return ForeColor;
+		}
+	}
+}
