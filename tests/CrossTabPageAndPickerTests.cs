@@ -174,6 +174,7 @@ namespace Tests {
 					DragField(tree, "Name", Find<GridControl>(page, "rowFieldInfoGridControl"));
 					DragField(tree, "Price", Find<GridControl>(page, "dataFieldInfoGridControl"));
 					PickInCell(Find<GridControl>(page, "dataFieldInfoGridControl"), 0, "SummaryType", "Max");
+					PickInCell(Find<GridControl>(page, "columnFieldInfoGridControl"), 0, "SortOrder", "Descending");
 					ClickVisible(form, "buttonNext");
 				};
 				timer.Start();
@@ -181,6 +182,7 @@ namespace Tests {
 
 				XRCrossTab crossTab = designer.Report.AllControls<XRCrossTab>().Single();
 				Assert.Equal("Trademark", crossTab.ColumnFields.Single().FieldName);
+				Assert.Equal(XRColumnSortOrder.Descending, crossTab.ColumnFields.Single().SortOrder);
 				Assert.Equal("Name", crossTab.RowFields.Single().FieldName);
 				Assert.Equal("Price", crossTab.DataFields.Single().FieldName);
 				Assert.Equal(SummaryType.Max, crossTab.DataFields.Single().SummaryType);

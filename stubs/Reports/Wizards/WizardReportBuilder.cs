@@ -72,9 +72,9 @@ namespace DevExpress.XtraReports.Wizards {
 		static void AddCrossTabFields(XRCrossTab crossTab, ReportModel model) {
 			foreach(CrossTabFieldInfoBase info in model.CrossTabFieldInfo) {
 				if(info is CrossTabColumnFieldInfo)
-					crossTab.ColumnFields.Add(new CrossTabColumnField() { FieldName = info.FieldName, SortOrder = ((CrossTabColumnFieldInfo)info).SortOrder });
+					crossTab.ColumnFields.Add(new CrossTabColumnField() { FieldName = info.FieldName, SortOrder = (XRColumnSortOrder)((CrossTabColumnFieldInfo)info).SortOrder });
 				else if(info is CrossTabRowFieldInfo)
-					crossTab.RowFields.Add(new CrossTabRowField() { FieldName = info.FieldName, SortOrder = ((CrossTabRowFieldInfo)info).SortOrder });
+					crossTab.RowFields.Add(new CrossTabRowField() { FieldName = info.FieldName, SortOrder = (XRColumnSortOrder)((CrossTabRowFieldInfo)info).SortOrder });
 				else if(info is CrossTabDataFieldInfo)
 					crossTab.DataFields.Add(new CrossTabDataField() { FieldName = info.FieldName, SummaryType = ((CrossTabDataFieldInfo)info).SummaryType });
 			}
