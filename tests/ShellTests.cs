@@ -335,9 +335,9 @@ namespace Tests {
 		}
 		[Fact]
 		public void UserSettingsKeepTypedValuesForEveryDesignerOfTheProgram() {
-			new UserSettingsService().SetPropertyValue("PropertyGrid", "ShowFavorites", true);
+			new UserSettingsService().SetPropertyValue("Tests", "Flag", true);
 			object value;
-			Assert.True(new UserSettingsService().TryGetPropertyValue("PropertyGrid", "ShowFavorites", out value));
+			Assert.True(new UserSettingsService().TryGetPropertyValue("Tests", "Flag", out value));
 			Assert.True((bool)value);
 			Assert.False(new UserSettingsService().TryGetPropertyValue("PropertyGrid", "NoSuchSetting", out value));
 		}
