@@ -70,6 +70,8 @@ namespace Tests {
 				Assert.Equal(PrintLayout.AcrossThenDown, crossTab.PrintOptions.PrintLayout);
 				Assert.False(crossTab.PrintOptions.RepeatRowHeaders);
 				Assert.False(TypeDescriptor.GetProperties(print)["RepeatColumnHeaders"].Converter.GetStandardValuesSupported(new Context(print)));
+				Set(print, "PrintLayout", PrintLayout.Tabular);
+				Assert.True(TypeDescriptor.GetProperties(print)["RepeatColumnHeaders"].Converter.GetStandardValuesSupported(new Context(print)));
 				var layout = List(crossTabDesigner, "CrossTabLayoutOptionsDesignerActionList");
 				Set(layout, "RowTotalsPosition", TotalsPosition.BeforeData);
 				Assert.Equal(TotalsPosition.BeforeData, crossTab.LayoutOptions.RowTotalsPosition);
@@ -104,6 +106,31 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void DeletingACrossTabDestroysOnlyItsUnusedStylesAndANewDataSourceResetsTheMember() {
+			using(var designer = new OpenDesigner()) {
+				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
+				var crossTabDesigner = (XRControlDesigner)designer.Host.GetDesigner(crossTab);
+				var dataList = List(crossTabDesigner, "DataContainerDesignerActionList");
+				var dataSet = new DataSet();
+				dataSet.Tables.Add("Orders");
+				dataSet.Tables.Add("Customers");
+				Set(dataList, "DataSource", dataSet);
+				Set(dataList, "DataMember", "Customers");
+				Set(dataList, "DataSource", dataSet.Copy());
+				Assert.Equal("Customers", crossTab.DataMember);
+				Set(dataList, "DataSource", new List<string>());
+				Assert.Equal(string.Empty, crossTab.DataMember);
+
+				designer.Label.StyleName = crossTab.CrossTabStyles.HeaderAreaStyle.Name;
+				XRControlStyle shared = crossTab.CrossTabStyles.HeaderAreaStyle;
+				var own = new[] { crossTab.CrossTabStyles.GeneralStyle, crossTab.CrossTabStyles.DataAreaStyle, crossTab.CrossTabStyles.TotalAreaStyle };
+				crossTabDesigner.DeleteComponent();
+				Assert.True(crossTab.IsDisposed);
+				Assert.All(own, style => Assert.Null(style.Site));
+				Assert.NotNull(shared.Site);
+			}
+		}
+		[Fact]
 		public void DesignModifierSitesTheCellsOfAnInsertedFieldAndDestroysThoseOfARemovedOne() {
 			using(var designer = new OpenDesigner()) {
 				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
@@ -111,7 +138,10 @@ namespace Tests {
 				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (s, e) => { if(e.Component == crossTab) changed.Add(e.Member?.Name); };
 				int cells = crossTab.Cells.Count;
 
-				crossTab.Modifier.InsertField(CollectionKind.Row, "Category", 0, null);
+				var dataSet = new DataSet();
+				crossTab.Modifier.InsertField(CollectionKind.Row, "Category", 0, new DevExpress.Data.Browsing.DataInfo(dataSet, "Orders.Category", "Category"));
+				Assert.Same(dataSet, crossTab.DataSource);
+				Assert.Equal("Orders", crossTab.DataMember);
 				crossTab.Modifier.InsertField(CollectionKind.Row, "Product", 1, null);
 				Assert.Equal(cells + 1, crossTab.Cells.Count);
 				Assert.All(crossTab.Cells, cell => Assert.Same(designer.Host.Container, cell.Site?.Container));
