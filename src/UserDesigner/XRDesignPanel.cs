@@ -36,8 +36,9 @@ namespace DevExpress.XtraReports.UserDesigner {
 			surface.BeginLoad(new ReportLoader(report));
 			if(!surface.IsLoaded)
 				throw new InvalidOperationException("The report could not be loaded: " + surface.LoadErrors.Count + " error(s)");
-			view = (Control)surface.View;
-			view.Dock = DockStyle.Fill;
+			IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+			view = new Design.ReportTabControl(host, (Control)surface.View) { Dock = DockStyle.Fill };
+			host.AddService(typeof(Design.ReportTabControl), view);
 			Controls.Add(view);
 			Activated?.Invoke(this, EventArgs.Empty);
 		}
@@ -45,10 +46,13 @@ namespace DevExpress.XtraReports.UserDesigner {
 			if(surface == null)
 				return;
 			Deactivated?.Invoke(this, EventArgs.Empty);
+			Control oldView = view;
 			if(view != null)
 				Controls.Remove(view);
 			view = null;
 			surface.Dispose();
+			if(oldView != null)
+				oldView.Dispose();
 			surface = null;
 			Report = null;
 		}
