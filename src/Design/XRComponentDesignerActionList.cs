@@ -2,7 +2,8 @@
  * Base of the smart-tag lists of a report component: gathers the items a subclass fills in (after
  * it has dropped what it remembered from the last fill), and
  * sets a property of the component (or of an object the component holds) as the property grid
- * would, so the change is announced to the designer host and can be undone.
+ * would, so the change is announced to the designer host and can be undone. Services come from
+ * the component's site.
  */
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -12,6 +13,9 @@ namespace DevExpress.XtraReports.Design {
 		protected ComponentDesigner designer;
 		public XRComponentDesignerActionList(ComponentDesigner designer) : base(designer.Component) {
 			this.designer = designer;
+		}
+		protected new object GetService(System.Type serviceType) {
+			return Component?.Site?.GetService(serviceType);
 		}
 		protected IComponentChangeService ChangeService { get { return (IComponentChangeService)GetService(typeof(IComponentChangeService)); } }
 		public override DesignerActionItemCollection GetSortedActionItems() {

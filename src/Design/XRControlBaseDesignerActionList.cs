@@ -2,7 +2,8 @@
  * Base of the smart-tag lists of a report control: the control's designer, whether its in-place
  * text editor is open, a property item whose display name is a localized string, whether the
  * designer's data-binding mode allows expressions or data bindings, and a property's expression
- * (evaluated before printing), read and written with change notifications.
+ * (evaluated before printing), read and written with change notifications; the expression item of
+ * a property where expressions are allowed, else its binding item where bindings exist.
  */
 using System.ComponentModel.Design;
 using DevExpress.XtraReports.Localization;
@@ -37,6 +38,10 @@ namespace DevExpress.XtraReports.Design {
 			else
 				XRControl.ExpressionBindings.Add(new ExpressionBinding(EventName, propertyName, expression));
 			XRControlDesignerBase.RaiseComponentChanged(ChangeService, XRControl, "ExpressionBindings", null, null);
+		}
+		protected bool TryCreatePropertyItem(System.Func<DesignerActionPropertyItem> createExpressionItem, System.Func<DesignerActionPropertyItem> createBindingItem, out DesignerActionPropertyItem item) {
+			item = CanHaveExpressions ? createExpressionItem() : CanHaveDataBindings && DataBindingsExist ? createBindingItem() : null;
+			return item != null;
 		}
 		protected DesignerActionPropertyItem CreatePropertyItem(string memberName, ReportStringId displayNameId) {
 			return new DesignerActionPropertyItem(memberName, displayNameId.GetString());

@@ -6,7 +6,7 @@ using System.IO;
 using System;
 
 namespace DevExpress.XtraReports.UI {
-	public partial class XRRichText : XRControl {
+	public partial class XRRichText : XRFieldEmbeddableControl {
 		public string Rtf { get; set; }
 		public string Html { get; set; }
 		public void LoadFile(string fileName) {
