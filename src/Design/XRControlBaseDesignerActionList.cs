@@ -1,9 +1,10 @@
 /*
- * Base of the smart-tag lists of a report control: the control's designer, whether its in-place
- * text editor is open, a property item whose display name is a localized string, whether the
- * designer's data-binding mode allows expressions or data bindings, and a property's expression
- * (evaluated before printing), read and written with change notifications; the expression item of
- * a property where expressions are allowed, else its binding item where bindings exist.
+ * Base of the smart-tag lists of a report control: the control, its designer and the services of
+ * its site, whether its in-place text editor is open, a property item whose display name is a
+ * localized string, whether the designer's data-binding mode allows expressions or data bindings,
+ * and a property's expression (evaluated before printing), read and written with change
+ * notifications; the expression item of a property where expressions are allowed, else its
+ * binding item where bindings exist.
  */
 using System.ComponentModel.Design;
 using DevExpress.XtraReports.Localization;
@@ -17,6 +18,8 @@ namespace DevExpress.XtraReports.Design {
 		protected XRControlDesigner ControlDesigner { get { return (XRControlDesigner)designer; } }
 		protected bool IsInplaceEditingMode { get { return (designer as XRTextControlBaseDesigner)?.IsInplaceEditingMode ?? false; } }
 		protected XRControl XRControl { get { return (XRControl)Component; } }
+		protected XRControl Control { get { return XRControl; } }
+		protected System.IServiceProvider ServiceProvider { get { return Component.Site; } }
 		protected T GetService<T>() where T : class {
 			return GetService(typeof(T)) as T;
 		}

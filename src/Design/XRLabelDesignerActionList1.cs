@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Linq;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
-using DevExpress.Printing.Core.Native;
 using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.Native;
