@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel.Design;
 using DevExpress.XtraPrinting.Native;
-using DevExpress.XtraReports.Design.Adorners;
 using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.Design.MouseTargets {
