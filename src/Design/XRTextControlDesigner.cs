@@ -6,7 +6,7 @@ using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
-	public class XRTextControlDesigner : XRTextControlBaseDesigner {
+	public partial class XRTextControlDesigner : XRTextControlBaseDesigner {
 		protected bool HasExpressions {
 			get {
 				var service = GetService(typeof(IDataBindingService)) as IDataBindingService;
