@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
-	public abstract class InplaceTextEditorBase {
+	public abstract partial class InplaceTextEditorBase {
 		protected InplaceTextEditorBase(IDesignerHost designerHost, XRControl xrControl, string text, bool selectAll) {
 			DesignerHost = designerHost;
 			XRControl = xrControl;

@@ -7,7 +7,8 @@ using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
-	public partial class XRTableCellDesigner : XRControlDesignerBase {
+	[MouseTarget(typeof(MouseTargets.TableCellMouseTarget))]
+	public partial class XRTableCellDesigner : XRTextControlDesigner {
 		public IEnumerable<XRTableCell> GetColumnCells(XRTableCell cell) {
 			List<XRTableCell> cells = new List<XRTableCell>();
 			XRTable table = cell.Row?.Table;

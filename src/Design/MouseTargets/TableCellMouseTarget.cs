@@ -1,6 +1,5 @@
 using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.UI.Native;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

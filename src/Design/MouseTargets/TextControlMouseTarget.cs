@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.UI.Native;
 using System;
 using System.ComponentModel;
 

@@ -42,15 +42,15 @@ namespace DevExpress.XtraReports.UI {
 		[Browsable(false)]
 		public XRControlCollection Controls { get { return controls ?? (controls = new XRControlCollection(this)); } }
 		public RectangleF BoundsF {
-			get { return boundsF; }
+			get { return new RectangleF(LeftF, TopF, WidthF, HeightF); }
 			set { boundsF = value; }
 		}
 		public SizeF SizeF {
 			get { return boundsF.Size; }
 			set { boundsF.Size = value; }
 		}
-		public float LeftF { get { return boundsF.X; } set { boundsF.X = value; } }
-		public float TopF { get { return boundsF.Y; } set { boundsF.Y = value; } }
+		public virtual float LeftF { get { return boundsF.X; } set { boundsF.X = value; } }
+		public virtual float TopF { get { return boundsF.Y; } set { boundsF.Y = value; } }
 		public virtual float WidthF { get { return boundsF.Width; } set { boundsF.Width = value; } }
 		public virtual float HeightF { get { return boundsF.Height; } set { boundsF.Height = value; } }
 		[Browsable(false)]

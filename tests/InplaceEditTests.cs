@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Data.Browsing;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	public class InplaceEditTests {
+		public class Product {
+			public string Name { get; set; }
+		}
+		static void Send(Control control, string method, EventArgs e) {
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+			Application.DoEvents();
+		}
+		static Control View(OpenDesigner designer) {
+			Application.DoEvents();
+			return designer.Panel.GetService<IBandViewInfoService>().View;
+		}
+		static Point ClientPoint(OpenDesigner designer, XRControl control, float dx, float dy) {
+			RectangleF bounds = designer.Panel.GetService<IBandViewInfoService>().GetControlClientBounds(control);
+			return Point.Round(new PointF(bounds.X + dx, bounds.Y + dy));
+		}
+		static void Mouse(Control view, string method, MouseButtons button, Point point, int clicks = 1) {
+			Send(view, method, new MouseEventArgs(button, clicks, point.X, point.Y, 0));
+		}
+		static void DoubleClick(Control view, Point point) {
+			Mouse(view, "OnMouseMove", MouseButtons.None, point);
+			Mouse(view, "OnMouseDown", MouseButtons.Left, point);
+			Mouse(view, "OnMouseUp", MouseButtons.Left, point);
+			Mouse(view, "OnMouseDoubleClick", MouseButtons.Left, point, 2);
+		}
+		static void Click(Control view, Point point) {
+			Mouse(view, "OnMouseMove", MouseButtons.None, point);
+			Mouse(view, "OnMouseDown", MouseButtons.Left, point);
+			Mouse(view, "OnMouseUp", MouseButtons.Left, point);
+		}
+		static void Drag(Control control, IDataObject data, Point screenPoint, bool drop) {
+			Send(control, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Send(control, "OnDragOver", over);
+			if(drop)
+				Send(control, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
+		}
+		static XRTable AddTable(OpenDesigner designer, int rows, int columns) {
+			XRTable table = new XRTable() { BoundsF = new RectangleF(0, 50, 300, 60) };
+			designer.Label.Parent.Controls.Add(table);
+			designer.Host.Container.Add(table);
+			for(int i = 0; i < rows; i++) {
+				XRTableRow row = new XRTableRow();
+				table.Rows.Add(row);
+				designer.Host.Container.Add(row);
+				for(int j = 0; j < columns; j++) {
+					XRTableCell cell = new XRTableCell() { Text = i + "," + j };
+					row.Cells.Add(cell);
+					designer.Host.Container.Add(cell);
+				}
+			}
+			designer.Panel.GetService<IBandViewInfoService>().InvalidateViewInfo();
+			return table;
+		}
+		static TextBox Editor(Control view) {
+			return view.Controls.OfType<TextBox>().SingleOrDefault();
+		}
+
+		[Fact]
+		public void DoubleClickingALabelEditsItsTextInPlaceAndCommitsInATransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Control view = View(designer);
+				List<string> transactions = new List<string>();
+				designer.Host.TransactionOpened += (s, e) => transactions.Add(designer.Host.TransactionDescription);
+				DoubleClick(view, ClientPoint(designer, designer.Label, 20, 10));
+				TextBox editor = Editor(view);
+				Assert.Equal("Hello", editor.Text);
+				Assert.Equal(5, editor.SelectionLength);
+				editor.SelectedText = "Bye";
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label.Band });
+				Assert.Equal("Bye", designer.Label.Text);
+				Assert.Null(Editor(view));
+				Assert.Contains("Change label.Text", transactions);
+			}
+		}
+		[Fact]
+		public void EscapeClosesTheInplaceEditorWithoutChangingTheText() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Control view = View(designer);
+				DoubleClick(view, ClientPoint(designer, designer.Label, 20, 10));
+				TextBox editor = Editor(view);
+				editor.Text = "Bye";
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new KeyEventArgs(Keys.Escape) });
+				Assert.Null(Editor(view));
+				Assert.Equal("Hello", designer.Label.Text);
+			}
+		}
+		[Fact]
+		public void AFieldDroppedOnALabelWithEmbeddedFieldsIsInsertedAsAnEmbeddedField() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Label.Text = "Hello [Name]";
+				Control view = View(designer);
+				DataObject data = new DataObject();
+				data.SetData(typeof(DataInfo[]), new[] { new DataInfo(new List<Product>(), "Name", "Name") });
+				Point labelPoint = view.PointToScreen(ClientPoint(designer, designer.Label, 1, 10));
+				Drag(view, data, labelPoint, false);
+				TextBox editor = Editor(view);
+				Assert.NotNull(editor);
+				Send(view, "OnDragLeave", EventArgs.Empty);
+				Drag(editor, data, labelPoint, true);
+				Assert.Null(Editor(view));
+				Assert.Equal("[Name]Hello [Name]", designer.Label.Text);
+			}
+		}
+		[Fact]
+		public void ClickingATableCellsOuterEdgeSelectsItsRowOrColumn() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Control view = View(designer);
+				XRTable table = AddTable(designer, 2, 2);
+				ISelectionService selection = designer.Panel.GetService<ISelectionService>();
+				XRTableCell first = table.Rows[0].Cells[0];
+				Click(view, ClientPoint(designer, first, 1, 10));
+				Assert.Equal(new object[] { table.Rows[0] }, selection.GetSelectedComponents().Cast<object>().ToArray());
+				Click(view, ClientPoint(designer, first, 50, 1));
+				Assert.Equal(new object[] { first, table.Rows[1].Cells[0] }, selection.GetSelectedComponents().Cast<object>().ToArray());
+				XRTableCell last = table.Rows[1].Cells[1];
+				Click(view, ClientPoint(designer, last, 50, 15));
+				Assert.Equal(new object[] { last }, selection.GetSelectedComponents().Cast<object>().ToArray());
+				DoubleClick(view, ClientPoint(designer, first, 50, 15));
+				Assert.Equal("0,0", Editor(view).Text);
+			}
+		}
+	}
+}
