@@ -133,5 +133,20 @@ namespace Tests {
 				Assert.Equal("0,0", Editor(view).Text);
 			}
 		}
+		[Fact]
+		public void ArrowKeysOnTheDesignViewMoveAndResizeTheSelectedControls() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Control view = View(designer);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label });
+				float grid = designer.Report.SnapGridSize;
+				float pixel = ZoomService.GetInstance(designer.Host).FromScaledPixels(1f, designer.Label.Dpi);
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Right));
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Down));
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Shift | Keys.Right));
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Up));
+				Assert.Equal(new RectangleF(grid, pixel, 100 + grid, 25 - pixel), designer.Label.BoundsF);
+				Assert.NotNull(designer.Host.GetService(typeof(AdornerService)));
+			}
+		}
 	}
 }

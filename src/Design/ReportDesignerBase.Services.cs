@@ -52,12 +52,15 @@ namespace DevExpress.XtraReports.Design {
 				fDesignerHost.AddService(typeof(IXRMenuCommandService), xrMenuCommandService);
 			GalleryCommandExecutor galleryExecutor = new GalleryCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(galleryExecutor, galleryExecutor.OnCommandStatus, true, GalleryCommands.AllCommands);
+			fDesignerHost.AddService(typeof(AdornerService), new AdornerService());
+			commandHandler.AddCommandExecutor(new KeyMoveSizeCommandExecutor(fDesignerHost), null, true, KeyMoveSizeCommandExecutor.CommandIDs);
 		}
 		void OnIdle(object sender, EventArgs e) {
 			focusedControlService.HandleFocusedControl(fDesignerHost);
 		}
 		void RemoveDesignServices() {
 			fDesignerHost.RemoveService(typeof(IXRMenuCommandService));
+			fDesignerHost.RemoveService(typeof(AdornerService));
 			fDesignerHost.RemoveService(typeof(IIdleService));
 			fDesignerHost.RemoveService(typeof(IFocusedControlService));
 			fDesignerHost.RemoveService(typeof(IDataBindingService));
