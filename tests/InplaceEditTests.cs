@@ -27,8 +27,8 @@ namespace Tests {
 			RectangleF bounds = designer.Panel.GetService<IBandViewInfoService>().GetControlClientBounds(control);
 			return Point.Round(new PointF(bounds.X + dx, bounds.Y + dy));
 		}
-		static void Mouse(Control view, string method, MouseButtons button, Point point, int clicks = 1) {
-			Send(view, method, new MouseEventArgs(button, clicks, point.X, point.Y, 0));
+		static void Mouse(Control view, string method, MouseButtons button, Point point, int clicks = 1, int delta = 0) {
+			Send(view, method, new MouseEventArgs(button, clicks, point.X, point.Y, delta));
 		}
 		static void DoubleClick(Control view, Point point) {
 			Mouse(view, "OnMouseMove", MouseButtons.None, point);
@@ -146,6 +146,32 @@ namespace Tests {
 				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Up));
 				Assert.Equal(new RectangleF(grid, pixel, 100 + grid, 25 - pixel), designer.Label.BoundsF);
 				Assert.NotNull(designer.Host.GetService(typeof(AdornerService)));
+			}
+		}
+		// Holds Ctrl down in Mono's X11 keyboard state, which Control.ModifierKeys reads.
+		static void SetControlKeyDown(bool down) {
+			Type driverType = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+			object keyboard = driverType.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+			state[(int)Keys.ControlKey] = (byte)(down ? 0x80 : 0);
+		}
+		[Fact]
+		public void CtrlAndTheMouseWheelZoomTheDesignView() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Control view = View(designer);
+				ZoomService zoom = ZoomService.GetInstance(designer.Host);
+				Point point = ClientPoint(designer, designer.Label, 10, 10);
+				SetControlKeyDown(true);
+				try {
+					Mouse(view, "OnMouseWheel", MouseButtons.None, point, 0, 240);
+					Assert.Equal(1.2f, zoom.ZoomFactor, 3);
+					Mouse(view, "OnMouseWheel", MouseButtons.None, point, 0, -120);
+					Assert.Equal(1.1f, zoom.ZoomFactor, 3);
+				} finally {
+					SetControlKeyDown(false);
+				}
+				Mouse(view, "OnMouseWheel", MouseButtons.None, point, 0, -120);
+				Assert.Equal(1.1f, zoom.ZoomFactor, 3);
 			}
 		}
 	}

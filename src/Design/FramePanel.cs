@@ -60,6 +60,8 @@ namespace DevExpress.XtraReports.Design {
 			frame.InvalidateViewInfo();
 		}
 		protected override void OnMouseWheel(MouseEventArgs e) {
+			if(HandleMouseWheelZoom(e))
+				return;
 			base.OnMouseWheel(e);
 			frame.InvalidateViewInfo();
 		}
