@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Data.Browsing;
+using DevExpress.XtraEditors;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
 using Xunit;
@@ -172,6 +173,27 @@ namespace Tests {
 				}
 				Mouse(view, "OnMouseWheel", MouseButtons.None, point, 0, -120);
 				Assert.Equal(1.1f, zoom.ZoomFactor, 3);
+			}
+		}
+		[Fact]
+		public void TheFieldNamePopupWritesThePickedFieldOfTheReportsDataSourceToItsEditor() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(Form form = new Form()) {
+				designer.Report.DataSource = new List<Product> { new Product { Name = "Tea" } };
+				DataFieldNameRepositoryItem item = new DataFieldNameRepositoryItem() { DataSource = designer.Report.DataSource };
+				PopupContainerEdit edit = (PopupContainerEdit)item.CreateEditor();
+				edit.Properties.Assign(item);
+				form.Controls.Add(edit);
+				form.Show();
+				edit.ShowPopup();
+				Application.DoEvents();
+				Assert.True(edit.IsPopupOpen);
+				TreeView tree = (TreeView)item.PopupControl.Controls.Find("treeView", true).Single();
+				tree.SelectedNode = tree.Nodes.Find("Name", true).Single();
+				Application.DoEvents();
+				Assert.False(edit.IsPopupOpen);
+				Assert.Equal("Name", edit.EditValue);
+				form.Close();
 			}
 		}
 	}

@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors {
 		}
 		public bool IsPopupOpen { get { return dropDown != null; } }
 		public void ShowPopup() {
-			if(IsPopupOpen || !Properties.RaiseQueryPopUp() || Properties.PopupControl == null)
+			if(IsPopupOpen || !Properties.RaiseQueryPopUp(this) || Properties.PopupControl == null)
 				return;
 			dropDown = new ToolStripDropDown();
 			dropDown.Items.Add(new ToolStripControlHost(Properties.PopupControl));
@@ -34,6 +34,7 @@ namespace DevExpress.XtraEditors {
 			base.OnPressButton(buttonInfo);
 		}
 		protected virtual void OnPopupClosed(PopupCloseMode closeMode) {
+			Properties.RaiseClosed(this, closeMode);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the editors' repository item: the settings of an editor, which can create an
- * editor of its kind and copy settings from another item.
+ * editor of its kind and copy settings and event handlers from another item.
  */
 using System;
 using System.ComponentModel;
@@ -19,10 +19,11 @@ namespace DevExpress.XtraEditors.Repository {
 				return;
 			ReadOnly = item.ReadOnly;
 			NullText = item.NullText;
+			QueryPopUp += item.QueryPopUp;
 		}
-		internal bool RaiseQueryPopUp() {
+		internal bool RaiseQueryPopUp(object sender) {
 			var args = new CancelEventArgs();
-			QueryPopUp?.Invoke(this, args);
+			QueryPopUp?.Invoke(sender, args);
 			return !args.Cancel;
 		}
 		void ISupportInitialize.BeginInit() {
