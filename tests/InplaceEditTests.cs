@@ -9,6 +9,8 @@ using DevExpress.Data.Browsing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraRichEdit.Commands;
+using DevExpress.XtraRichEdit.Model;
 using Xunit;
 
 namespace Tests {
@@ -194,6 +196,39 @@ namespace Tests {
 				Assert.False(edit.IsPopupOpen);
 				Assert.Equal("Name", edit.EditValue);
 				form.Close();
+			}
+		}
+		[Fact]
+		public void TheInplaceRichEditorsClearFormattingResetsTheTextToTheRichTextControlsFontAndColor() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(Form form = new Form()) {
+				XRRichText richText = new XRRichText() { Font = new Font(FontFamily.GenericSansSerif, 14), ForeColor = Color.Red };
+				designer.Label.Band.Controls.Add(richText);
+				designer.Host.Container.Add(richText);
+				InplaceEditControl editor = new InplaceEditControl() { Text = "Hello" };
+				form.Controls.Add(editor);
+				form.Show();
+				Assert.Equal(ScrollUIMode.Touch, editor.Controls.OfType<ScrollBarBase>().Single().UIMode);
+				editor.SelectAll();
+				editor.SelectionFont = new Font(FontFamily.GenericMonospace, 8, FontStyle.Bold);
+				editor.SelectionColor = Color.Blue;
+				editor.Select(0, 0);
+				new InplaceRichEditCommandFactoryService(richText, editor, null).CreateCommand(RichEditCommandId.ClearFormatting).Execute();
+				editor.SelectAll();
+				Assert.Equal(FontFamily.GenericSansSerif.Name, editor.SelectionFont.FontFamily.Name);
+				Assert.Equal(14, editor.SelectionFont.Size, 1);
+				Assert.Equal(Color.Red.ToArgb(), editor.SelectionColor.ToArgb());
+				form.Close();
+			}
+		}
+		[Fact]
+		public void TheInplaceRichEditorRaisesItsDeferredChangesWithoutTheRulerOnes() {
+			using(InplaceEditControl editor = new InplaceEditControl()) {
+				DocumentModelChangeActions raised = DocumentModelChangeActions.None;
+				editor.InnerControl.DeferredEventsRaised += actions => raised = actions;
+				editor.InnerControl.DocumentModel.DeferredChangeActions = DocumentModelChangeActions.UpdateRuler | DocumentModelChangeActions.ResetRuler | DocumentModelChangeActions.RaiseContentChanged;
+				editor.InnerControl.RaiseDeferredEvents();
+				Assert.Equal(DocumentModelChangeActions.RaiseContentChanged, raised);
 			}
 		}
 	}
