@@ -231,5 +231,24 @@ namespace Tests {
 				Assert.Equal(DocumentModelChangeActions.RaiseContentChanged, raised);
 			}
 		}
+		[Fact]
+		public void ALabelsTextExpressionIsEditedInPlaceAndStoredBackAsItsBinding() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Label.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", "Text", "[Name]"));
+				Control view = View(designer);
+				DoubleClick(view, ClientPoint(designer, designer.Label, 20, 10));
+				TextBox editor = Editor(view);
+				Assert.Equal("[Name]", editor.Text);
+				Assert.True(EditableFieldTextBox.ControlHasExpressionBinding(editor));
+				editor.Text = "Upper([Name])";
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label.Band });
+				Assert.Equal("Upper([Name])", Assert.Single(designer.Label.ExpressionBindings).Expression);
+				Assert.Equal("Hello", designer.Label.Text);
+				DoubleClick(view, ClientPoint(designer, designer.Label, 20, 10));
+				Editor(view).Text = string.Empty;
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label.Band });
+				Assert.Empty(designer.Label.ExpressionBindings);
+			}
+		}
 	}
 }
