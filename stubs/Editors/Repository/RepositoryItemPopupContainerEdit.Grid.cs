@@ -1,6 +1,6 @@
 /*
  * Stand-in for a popup container editor's settings: the popup's least size, and the copy of the
- * popup settings to an in-place editor.
+ * popup settings and the Closed handlers to an in-place editor.
  */
 using System.Drawing;
 
@@ -16,6 +16,7 @@ namespace DevExpress.XtraEditors.Repository {
 			PopupControl = source.PopupControl;
 			ShowPopupCloseButton = source.ShowPopupCloseButton;
 			PopupFormMinSize = source.PopupFormMinSize;
+			Closed += source.Closed;
 		}
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the reporting engine's report control, its formatting part: the colours and the
+ * Stand-in for the reporting engine's report control, its formatting part: the back colour and the
  * text alignment that the formatting commands set.
  */
 using System.Drawing;
@@ -8,7 +8,6 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.XtraReports.UI {
 	public partial class XRControl {
 		public Color BackColor { get; set; } = Color.Transparent;
-		public Color ForeColor { get; set; } = Color.Black;
 		public TextAlignment TextAlignment { get; set; } = TextAlignment.TopLeft;
 	}
 }
