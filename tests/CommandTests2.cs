@@ -99,7 +99,11 @@ namespace Tests {
 				DataSourceCreator creator = new DataSourceCreator();
 				designer.Host.AddService(typeof(IWizardCustomizationService), creator);
 				Select(designer, sparkline);
-				AnswerDialog(f => f.Text == "Data Source Wizard", f => ((ListBox)f.Controls[0]).SelectedItem = DataSourceType.Json, DialogResult.OK);
+				AnswerDialog(f => f.Text == "Data Source Wizard", f => {
+					((ListBox)FindControl(f, "dataSourceTypes")).SelectedItem = DataSourceType.Json;
+					((Button)FindControl(f, "buttonNext")).PerformClick();
+					((Button)FindControl(f, "buttonFinish")).PerformClick();
+				}, DialogResult.None);
 				Invoke(designer, SparklineCommands.AddDataSource);
 				Assert.DoesNotContain(DataSourceType.Federation, creator.Offered);
 				Assert.Equal(DataSourceType.Json, creator.Created);

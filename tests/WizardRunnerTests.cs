@@ -157,8 +157,9 @@ namespace Tests {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				int components = designer.Host.Container.Components.Count;
 				AnswerDialog(f => f.Text == "Data Source Wizard", form => {
-					((ListBox)form.Controls[0]).SelectedItem = DataSourceType.Sql;
-					form.DialogResult = DialogResult.OK;
+					Find<ListBox>(form, "dataSourceTypes").SelectedItem = DataSourceType.Sql;
+					Click(form, "buttonNext");
+					Click(form, "buttonFinish");
 				});
 				Invoke(designer, ReportCommands.AddNewDataSource);
 				Assert.Equal(components + 1, designer.Host.Container.Components.Count);
@@ -173,8 +174,9 @@ namespace Tests {
 				designer.Host.Container.Add(sparkline);
 				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { sparkline }, SelectionTypes.Replace);
 				AnswerDialog(f => f.Text == "Data Source Wizard", form => {
-					((ListBox)form.Controls[0]).SelectedItem = DataSourceType.Json;
-					form.DialogResult = DialogResult.OK;
+					Find<ListBox>(form, "dataSourceTypes").SelectedItem = DataSourceType.Json;
+					Click(form, "buttonNext");
+					Click(form, "buttonFinish");
 				});
 				Invoke(designer, SparklineCommands.AddDataSource);
 				JsonDataSource dataSource = Assert.IsType<JsonDataSource>(sparkline.DataSource);

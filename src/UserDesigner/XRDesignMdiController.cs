@@ -33,6 +33,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			ActiveDesignPanel = panel;
 			ActiveDesignPanelChanged?.Invoke(this, EventArgs.Empty);
 			panel.OpenReport(report);
+			AddNewReportCommand(panel);
 			return panel;
 		}
 		public object GetService(Type serviceType) {

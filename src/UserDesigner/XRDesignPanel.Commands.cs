@@ -63,6 +63,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			{ ReportCommand.JustifyLeft, FormattingCommands.JustifyLeft },
 			{ ReportCommand.JustifyRight, FormattingCommands.JustifyRight },
 			{ ReportCommand.Language, LocalizationCommands.Language },
+			{ ReportCommand.NewReport, UICommands.NewReport },
 			{ ReportCommand.PageMargins, PageCommands.Margins },
 			{ ReportCommand.PageOrientation, PageCommands.Orientation },
 			{ ReportCommand.PageSetup, PageCommands.PageSetup },

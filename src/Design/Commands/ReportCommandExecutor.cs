@@ -125,7 +125,7 @@ namespace DevExpress.XtraReports.Design.Commands {
                     try {
                         var dataSourceAsComponent = dataSource as IComponent;
                         if(dataSourceAsComponent != null)
-                            designerHost.Container.Add(dataSourceAsComponent);
+                            designerHost.AddToContainer(dataSourceAsComponent, runner.WizardModel.DataSourceName, false);
                         var container = GetParameter<IDataContainer>();
                         if(container != null) {
                             TypeDescriptor.GetProperties(container)["DataSource"].SetValue(container, dataSource);

@@ -1,0 +1,129 @@
+using System;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.DataAccess.Json;
+using DevExpress.DataAccess.Wizard.Model;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.ReportGallery;
+using DevExpress.XtraReports.Extensions;
+using DevExpress.XtraReports.ReportGallery;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
+using Xunit;
+
+namespace Tests {
+	public class LooseEndTests {
+		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
+			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
+		}
+		// Works on the first modal dialog that matches once it shows; the work closes it.
+		static void AnswerDialog(Func<Form, bool> match, Action<Form> work) {
+			Timer timer = new Timer() { Interval = 50 };
+			timer.Tick += (sender, e) => {
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+				if(form == null)
+					return;
+				timer.Dispose();
+				work(form);
+			};
+			timer.Start();
+		}
+		static T Find<T>(Form form, string name) where T : Control {
+			return (T)form.Controls.Find(name, true).Single();
+		}
+		static void Click(Form form, string button) {
+			Find<Button>(form, button).PerformClick();
+		}
+
+		[Fact]
+		public void NewReportOpensTheDefaultReportOfTheUsersSettingsInANewPanel() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IDesignForm form = designer.Tool.DesignForm;
+				form.DesignMdiController.ReportSettings.Landscape = true;
+				XRDesignPanel oldPanel = designer.Panel;
+				oldPanel.ExecCommand(ReportCommand.NewReport);
+				XRDesignPanel panel = designer.Panel;
+				Assert.NotSame(oldPanel, panel);
+				Assert.NotSame(designer.Report, panel.Report);
+				Assert.True(panel.Report.Landscape);
+				Assert.Same(panel.Report, designer.Host.RootComponent);
+				Assert.NotNull(panel.Report.Bands[BandKind.Detail].Site);
+				Assert.Same(panel, form.DesignDockManager.XRDesignPanel);
+				Assert.True(Invoke(designer, UICommands.NewReport));
+				Assert.NotSame(panel, designer.Panel);
+			}
+		}
+		[Fact]
+		public void AddNewDataSourceAsksKindNameAndConnectionAndNamesTheDataSource() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				bool connectionShown = true;
+				AnswerDialog(f => f.Text == "Data Source Wizard", form => {
+					Find<ListBox>(form, "dataSourceTypes").SelectedItem = DataSourceType.Json;
+					Click(form, "buttonNext");
+					connectionShown = Find<ComboBox>(form, "connections").Visible;
+					Find<TextBox>(form, "dataSourceName").Text = "orders";
+					Click(form, "buttonNext");
+				});
+				Invoke(designer, ReportCommands.AddNewDataSource);
+				Assert.False(connectionShown);
+				Assert.IsType<JsonDataSource>(designer.Host.Container.Components["orders"]);
+			}
+		}
+		sealed class GalleryPanel : IDisposable {
+			readonly string oldFolder = ReportGalleryExtension.Folder;
+			readonly string folder = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N"));
+			public readonly ReportGalleryDockPanel Panel;
+			public GalleryPanel(OpenDesigner designer) {
+				ReportGalleryExtension.Folder = folder;
+				designer.Panel.GetService<IServiceContainer>().RemoveService(typeof(IReportGalleryService));
+				Panel = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel };
+			}
+			public void Dispose() {
+				Panel.Dispose();
+				ReportGalleryExtension.Folder = oldFolder;
+				if(Directory.Exists(folder))
+					Directory.Delete(folder, true);
+			}
+		}
+		static void Send(Control view, string method, EventArgs e) {
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		[Fact]
+		public void AGalleryReportDroppedOnTheSurfaceGivesTheReportItsLayoutOnceConfirmed() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryPanel gallery = new GalleryPanel(designer)) {
+				((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).SetSelectedComponents(new[] { designer.Report });
+				Assert.True(Invoke(designer, GalleryCommands.AddToGallery));
+				GalleryItem item = ((IReportGalleryService)gallery.Panel).GetSelectedItem();
+				Assert.Equal("Report", item.ItemKind);
+				designer.Label.Band.Controls.Remove(designer.Label);
+				designer.Host.DestroyComponent(designer.Label);
+				Application.DoEvents();
+				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+				Rectangle bounds = service.GetViewInfoByBand(designer.Report.Bands[BandKind.Detail]).Bounds;
+				Point target = Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top + 10)));
+				string question = null;
+				AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), form => {
+					question = form.Text;
+					form.DialogResult = DialogResult.Yes;
+				});
+				DataObject data = new DataObject(item);
+				DragEventArgs enter = new DragEventArgs(data, 1, target.X, target.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+				Send(service.View, "OnDragEnter", enter);
+				Assert.Equal(DragDropEffects.Copy, enter.Effect);
+				Send(service.View, "OnDragDrop", new DragEventArgs(data, 1, target.X, target.Y, DragDropEffects.Copy | DragDropEffects.Move, enter.Effect));
+				Assert.NotNull(question);
+				XRLabel label = designer.Report.AllControls<XRLabel>().Single();
+				Assert.Equal("Hello", label.Text);
+				Assert.Same(designer.Host.Container, label.Site.Container);
+			}
+		}
+	}
+}
