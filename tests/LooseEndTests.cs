@@ -125,5 +125,30 @@ namespace Tests {
 				Assert.Same(designer.Host.Container, label.Site.Container);
 			}
 		}
+		[Fact]
+		public void GroupHeadersInsertedFromTheBandsDialogFillTheGroupThatLacksOneThenOpenANewLevel() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GroupFooterBand footer = new GroupFooterBand() { Level = 3 };
+				designer.Report.Bands.Add(footer);
+				designer.Host.Container.Add(footer, "footer");
+				DialogResult result = DialogResult.None;
+				AnswerDialog(f => f is BandCollectionEditorForm, form => {
+					foreach(string kind in new[] { "GroupHeader", "GroupHeader" }) {
+						form.Controls.OfType<Button>().Single(x => x.Text == "Add").PerformClick();
+						ContextMenuStrip menu = ((ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>()).ContextMenu;
+						menu.Items.OfType<ToolStripMenuItem>().Single(x => x.Text == kind).PerformClick();
+						menu.Close();
+					}
+					form.Controls.OfType<Button>().Single(x => x.Text == "Close").PerformClick();
+					result = form.DialogResult;
+				});
+				object edited = new BandCollectionEditor().EditValue(null, designer.Host, designer.Report.Bands);
+				Assert.Equal(DialogResult.OK, result);
+				Assert.Same(designer.Report.Bands, edited);
+				Assert.Equal(new[] { 3, 4 }, designer.Report.Bands.OfType<GroupHeaderBand>().Select(x => x.Level).OrderBy(x => x).ToArray());
+				Assert.Equal(2, designer.Report.Groups.Count);
+				Assert.NotNull(designer.Report.Groups[0].Header);
+			}
+		}
 	}
 }

@@ -2,8 +2,9 @@
  * Inserts a band of the kind its command carries into the report that holds the selection (the
  * root report when nothing in a detail report is selected); a sub-band goes under the selected
  * band. A report holds at most one band of each kind but group headers, group footers, detail
- * reports and sub-bands, so such a band is only selected when the report has it already. The
- * insertion is one undoable change, and the new band is selected.
+ * reports and sub-bands, so such a band is only selected when the report has it already. A new
+ * group header or footer takes the level of a group that lacks it, else a level outside the
+ * existing groups. The insertion is one undoable change, and the new band is selected.
  */
 using System;
 using System.ComponentModel;
@@ -39,6 +40,8 @@ namespace DevExpress.XtraReports.Design.Commands {
 				if(parent == null || parent is XtraReportBase && kind == BandKind.SubBand)
 					return;
 				band = CreateBand(kind);
+				if(band is GroupBand)
+					((GroupBand)band).Level = GetFreeGroupLevel(report, kind);
 				string collectionName = kind == BandKind.SubBand ? "SubBands" : "Bands";
 				new TransactionHelper(designerHost).PerformInTransaction("Insert " + kind + " band", () => {
 					RaiseComponentChanging(parent, collectionName);
@@ -56,6 +59,15 @@ namespace DevExpress.XtraReports.Design.Commands {
 			if(report == null || multipleKinds.Contains(kind))
 				return null;
 			return report.Bands.FirstOrDefault(band => band.BandKind == kind);
+		}
+		static int GetFreeGroupLevel(XtraReportBase report, BandKind kind) {
+			foreach(XRGroup group in report.Groups) {
+				if(kind == BandKind.GroupHeader && group.Header == null)
+					return group.Footer.Level;
+				if(kind == BandKind.GroupFooter && group.Footer == null)
+					return group.Header.Level;
+			}
+			return report.Bands.OfType<GroupBand>().Select(band => band.Level + 1).DefaultIfEmpty(0).Max();
 		}
 		static Band CreateBand(BandKind kind) {
 			switch(kind) {
