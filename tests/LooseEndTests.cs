@@ -95,9 +95,8 @@ namespace Tests {
 			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
 			Application.DoEvents();
 		}
-		[Fact]
-		public void AGalleryReportDroppedOnTheSurfaceGivesTheReportItsLayoutOnceConfirmed() {
-			using(OpenDesigner designer = new OpenDesigner())
+		// Drops the report's own gallery item onto its surface after taking the label away, answering the confirmation.
+		static XRLabel[] DropGalleryReport(OpenDesigner designer, DialogResult answer) {
 			using(GalleryPanel gallery = new GalleryPanel(designer)) {
 				((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).SetSelectedComponents(new[] { designer.Report });
 				Assert.True(Invoke(designer, GalleryCommands.AddToGallery));
@@ -109,20 +108,34 @@ namespace Tests {
 				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
 				Rectangle bounds = service.GetViewInfoByBand(designer.Report.Bands[BandKind.Detail]).Bounds;
 				Point target = Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Top + 10)));
-				string question = null;
+				bool asked = false;
 				AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), form => {
-					question = form.Text;
-					form.DialogResult = DialogResult.Yes;
+					asked = true;
+					form.DialogResult = answer;
 				});
 				DataObject data = new DataObject(item);
 				DragEventArgs enter = new DragEventArgs(data, 1, target.X, target.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
 				Send(service.View, "OnDragEnter", enter);
 				Assert.Equal(DragDropEffects.Copy, enter.Effect);
 				Send(service.View, "OnDragDrop", new DragEventArgs(data, 1, target.X, target.Y, DragDropEffects.Copy | DragDropEffects.Move, enter.Effect));
-				Assert.NotNull(question);
-				XRLabel label = designer.Report.AllControls<XRLabel>().Single();
+				Assert.True(asked);
+				return designer.Report.AllControls<XRLabel>().ToArray();
+			}
+		}
+		[Fact]
+		public void AGalleryReportDroppedOnTheSurfaceGivesTheReportItsLayoutOnceConfirmed() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRLabel label = DropGalleryReport(designer, DialogResult.Yes).Single();
 				Assert.Equal("Hello", label.Text);
 				Assert.Same(designer.Host.Container, label.Site.Container);
+			}
+		}
+		[Fact]
+		public void AGalleryReportDropDeclinedLeavesTheReportAlone() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band detail = designer.Report.Bands[BandKind.Detail];
+				Assert.Empty(DropGalleryReport(designer, DialogResult.No));
+				Assert.Same(detail, designer.Report.Bands[BandKind.Detail]);
 			}
 		}
 		[Fact]
