@@ -20,8 +20,10 @@ namespace DevExpress.XtraEditors {
 				return;
 			Properties.PopupControl.OwnerEdit = this;
 			dropDown = new ToolStripDropDown();
-			dropDown.Items.Add(new ToolStripControlHost(Properties.PopupControl));
+			ToolStripControlHost host = new ToolStripControlHost(Properties.PopupControl);
+			dropDown.Items.Add(host);
 			dropDown.Closed += (s, e) => {
+				System.GC.SuppressFinalize(host);
 				dropDown = null;
 				OnPopupClosed(PopupCloseMode.Normal);
 			};
