@@ -44,5 +44,16 @@ namespace Tests {
 				Assert.Equal(TabIndices.Scripts, tabs.SelectedIndex);
 			}
 		}
+		[Fact]
+		public void ZoomCommandsStepTheZoomButNeverBelowATenth() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ZoomService zoom = ZoomService.GetInstance(designer.Host);
+				designer.Panel.ExecCommand(ReportCommand.ZoomIn);
+				Assert.Equal(1.1f, zoom.ZoomFactor, 3);
+				for(int i = 0; i < 12; i++)
+					designer.Panel.ExecCommand(ReportCommand.ZoomOut);
+				Assert.Equal(0.1f, zoom.ZoomFactor, 3);
+			}
+		}
 	}
 }

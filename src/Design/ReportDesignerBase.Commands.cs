@@ -68,6 +68,7 @@ namespace DevExpress.XtraReports.Design {
 			DeleteCommandExecutor deleteExecutor = new DeleteCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
 			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
+			commandHandler.AddCommandExecutor(new ZoomCommandExecutor(fDesignerHost), null, true, ZoomCommands.ZoomIn, ZoomCommands.ZoomOut);
 			AddFavoritePropertiesCommand();
 			AddReportCommands();
 			AddWizardCommands();

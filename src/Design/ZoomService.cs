@@ -1,6 +1,7 @@
 /*
  * Zoom of the design view: converts between report units of a given DPI and screen pixels at the
- * current zoom factor, and tells when the factor changes.
+ * current zoom factor, zooms in and out by steps of a tenth (never below a tenth), and tells when
+ * the factor changes.
  */
 using System;
 using System.ComponentModel.Design;
@@ -19,6 +20,8 @@ namespace DevExpress.XtraReports.Design {
 			}
 			return service;
 		}
+		const float ZoomStep = 0.1f;
+		const float MinZoomFactor = 0.1f;
 		float zoomFactor = 1f;
 		public event EventHandler ZoomChanged;
 		public float ZoomFactor {
@@ -29,6 +32,9 @@ namespace DevExpress.XtraReports.Design {
 				zoomFactor = value;
 				ZoomChanged?.Invoke(this, EventArgs.Empty);
 			}
+		}
+		public void ZoomBy(float steps) {
+			ZoomFactor = Math.Max(MinZoomFactor, ZoomFactor + ZoomStep * steps);
 		}
 		public float ToScaledPixels(float value, float dpi) {
 			return value * zoomFactor * GraphicsDpi.Pixel / dpi;

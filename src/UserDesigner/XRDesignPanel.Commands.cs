@@ -87,6 +87,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 			{ ReportCommand.VertSpaceDecrease, StandardCommands.VertSpaceDecrease },
 			{ ReportCommand.VertSpaceIncrease, StandardCommands.VertSpaceIncrease },
 			{ ReportCommand.VertSpaceMakeEqual, StandardCommands.VertSpaceMakeEqual },
+			{ ReportCommand.ZoomIn, ZoomCommands.ZoomIn },
+			{ ReportCommand.ZoomOut, ZoomCommands.ZoomOut },
 		};
 		void InvokeMenuCommand(ReportCommand command, object[] args) {
 			CommandID commandID;
