@@ -2,7 +2,9 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraPivotGrid;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.PivotGrid;
 using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 
@@ -53,6 +55,19 @@ namespace Tests {
 				for(int i = 0; i < 12; i++)
 					designer.Panel.ExecCommand(ReportCommand.ZoomOut);
 				Assert.Equal(0.1f, zoom.ZoomFactor, 3);
+			}
+		}
+		[Fact]
+		public void PivotFieldsGalleryAddsAFieldInThePickedAreaToTheSelectedPivotGrid() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRPivotGrid pivotGrid = new XRPivotGrid() { Name = "pivotGrid", BoundsF = new RectangleF(0, 30, 200, 100) };
+				designer.Label.Parent.Controls.Add(pivotGrid);
+				designer.Host.Container.Add(pivotGrid);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { pivotGrid }, SelectionTypes.Replace);
+				designer.Panel.ExecCommand(ReportCommand.PivotGridAddField, new object[] { PivotArea.DataArea });
+				XRPivotGridField field = Assert.Single(pivotGrid.Fields);
+				Assert.Equal(PivotArea.DataArea, field.Area);
+				Assert.Same(field, designer.Host.Container.Components[field.Name]);
 			}
 		}
 	}

@@ -69,6 +69,8 @@ namespace DevExpress.XtraReports.Design {
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
 			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
 			commandHandler.AddCommandExecutor(new ZoomCommandExecutor(fDesignerHost), null, true, ZoomCommands.ZoomIn, ZoomCommands.ZoomOut);
+			PivotGridCommandExecutor pivotGridExecutor = new PivotGridCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(pivotGridExecutor, pivotGridExecutor.OnCommandStatus, true, PivotGridCommands.AddField);
 			AddFavoritePropertiesCommand();
 			AddReportCommands();
 			AddWizardCommands();

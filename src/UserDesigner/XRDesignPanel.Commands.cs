@@ -69,6 +69,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			{ ReportCommand.PageSetup, PageCommands.PageSetup },
 			{ ReportCommand.PageSize, PageCommands.PaperKind },
 			{ ReportCommand.Paste, StandardCommands.Paste },
+			{ ReportCommand.PivotGridAddField, PivotGridCommands.AddField },
 			{ ReportCommand.Redo, StandardCommands.Redo },
 			{ ReportCommand.ScriptsSelectControl, ScriptsCommands.ScriptsSelectControl },
 			{ ReportCommand.ScriptsSelectEvent, ScriptsCommands.ScriptsSelectEvent },
