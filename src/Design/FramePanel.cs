@@ -73,8 +73,9 @@ namespace DevExpress.XtraReports.Design {
 				return null;
 			foreach(SelectionItemBase item in GetSelectionItems()) {
 				IMouseTarget itemTarget = item as IMouseTarget;
-				if(itemTarget != null && itemTarget.ContainsPoint(pt, null)) {
-					viewInfo = frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
+				BandViewInfo nearest = frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
+				if(itemTarget != null && itemTarget.ContainsPoint(pt, nearest)) {
+					viewInfo = nearest;
 					return itemTarget;
 				}
 			}
@@ -104,7 +105,7 @@ namespace DevExpress.XtraReports.Design {
 			if(service != null && selectionService != null)
 				foreach(object component in selectionService.GetSelectedComponents()) {
 					XRControl control = component as XRControl;
-					SelectionItemBase item = control != null && frame.GetViewInfoByBand(control.Band) != null ? service.CreateSelectionItem(control) : null;
+					SelectionItemBase item = control != null && (control is XRCrossBandControl || frame.GetViewInfoByBand(control.Band) != null) ? service.CreateSelectionItem(control) : null;
 					if(item != null)
 						items.Add(item);
 				}
@@ -287,9 +288,9 @@ namespace DevExpress.XtraReports.Design {
 				graphics.DrawRectangle(SystemPens.ControlDark, area);
 				DrawControls(graphics, viewInfo.Band, viewInfo);
 			}
-			DrawCrossBandControls(graphics);
 			foreach(SelectionItemBase item in GetSelectionItems())
 				item.Draw(graphics);
+			DrawCrossBandControls(graphics);
 			DrawCapture(graphics);
 			if(sizingViewInfo != null) {
 				using(Pen pen = new Pen(Color.Black) { DashStyle = DashStyle.Dot })

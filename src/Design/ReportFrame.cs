@@ -151,6 +151,8 @@ namespace DevExpress.XtraReports.Design {
 				return RectangleF.Empty;
 			if(xrControl is Band)
 				return viewInfo.BandBounds;
+			if(xrControl is XRCrossBandControl)
+				return GetCrossBandClientBounds((XRCrossBandControl)xrControl);
 			RectangleF bounds = Zoom.ToScaledPixels(xrControl.BoundsF, xrControl.Dpi);
 			PointF origin = xrControl.Parent is Band || xrControl.Parent == null ? viewInfo.BandBounds.Location : GetControlClientBounds(xrControl.Parent, viewInfo).Location;
 			bounds.Offset(origin);
@@ -183,6 +185,7 @@ namespace DevExpress.XtraReports.Design {
 			framePanel.StartSizing(viewInfo);
 		}
 		public void StartWidthChanging(BandViewInfo viewInfo) {
+			hRuler.State = viewInfo.RightToLeftLayout ? RulerState.LeftMarginChanged : RulerState.RightMarginChanged;
 			SplitService?.Start(new VertBandLogic(this, Zoom, viewInfo), framePanel, true);
 		}
 		public PointF SnapBandPoint(PointF basePoint, Band band, XRControl primaryControl, XRControl[] controls) {

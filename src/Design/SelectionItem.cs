@@ -1,13 +1,14 @@
 /*
  * Mark of a selected report control in the design view: a frame with eight sizing grips. Dragging
  * a grip shows the new bounds and, on release, hands them to the control's bounds adapter in one
- * undoable transaction.
+ * undoable transaction; a grip of a table cell with more cells selected resizes them as a column.
  */
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design.Adapters;
 using DevExpress.XtraReports.Design.View;
@@ -30,6 +31,7 @@ namespace DevExpress.XtraReports.Design {
 			fDesigner = designer;
 			this.primary = primary;
 			svcBandViewInfo = GetService(typeof(IBandViewInfoService)) as IBandViewInfoService;
+			fRect = svcBandViewInfo.GetControlClientBounds(ctl);
 		}
 		public bool IsDisposed { get { return fControl.IsDisposed; } }
 		object GetService(Type serviceType) {
@@ -92,7 +94,7 @@ namespace DevExpress.XtraReports.Design {
 				service.DragRects = null;
 			if(rect == fRect)
 				return;
-			IBoundsAdapter adapter = BoundsAdapterService.GetAdapter(fControl, fControl.Site);
+			IBoundsAdapter adapter = GetBoundsAdapter();
 			IDesignerHost host = GetService(typeof(IDesignerHost)) as IDesignerHost;
 			if(adapter == null || host == null)
 				return;
@@ -104,6 +106,13 @@ namespace DevExpress.XtraReports.Design {
 				transaction.Cancel();
 				throw;
 			}
+		}
+		IBoundsAdapter GetBoundsAdapter() {
+			ISelectionService selection = GetService(typeof(ISelectionService)) as ISelectionService;
+			XRControl[] cells = fControl is XRTableCell && selection != null ? new[] { fControl }.Concat(selection.GetSelectedComponents().OfType<XRTableCell>().Where(cell => cell != fControl)).ToArray() : new XRControl[0];
+			if(cells.Length > 1)
+				return new TableColumnBoundsAdapter(cells, fControl.Site, (Control.ModifierKeys & Keys.Shift) == Keys.Shift);
+			return BoundsAdapterService.GetAdapter(fControl, fControl.Site);
 		}
 		RectangleF GetResizedRect(Point pt) {
 			float dx = pt.X - mouseDownPoint.X;

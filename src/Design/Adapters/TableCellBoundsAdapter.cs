@@ -1,7 +1,7 @@
 /*
- * Applies a dragged width to a table cell. Proportional bounds keep the row's width: the cell
- * beside the moved edge takes up the change. Specified bounds change only this cell, so the row
- * grows or shrinks by the change.
+ * Applies a dragged width to a table cell, taken from the horizontal extent of a screen rectangle.
+ * Proportional bounds keep the row's width: the cell beside the moved edge takes up the change.
+ * Specified bounds change only this cell, so the row grows or shrinks by the change.
  */
 using System;
 using System.ComponentModel;
@@ -14,9 +14,10 @@ namespace DevExpress.XtraReports.Design.Adapters {
 		public TableCellBoundsAdapter(XRTableCell cell, IServiceProvider servProvider) : base(cell, servProvider) {
 		}
 		public override void SetScreenBounds(RectangleF screenRect) {
-			SetProportionalBounds(BandViewSvc.ScreenToControl(screenRect, XRControl.Parent));
+			SetProportionalBounds(screenRect);
 		}
-		public void SetProportionalBounds(RectangleF bounds) {
+		public void SetProportionalBounds(RectangleF screenBounds) {
+			RectangleF bounds = BandViewSvc.ScreenToControl(screenBounds, XRControl.Parent);
 			XRTableRow row = Cell.Row;
 			int index = row.Cells.IndexOf(Cell);
 			bool leftEdgeMoved = Math.Abs(bounds.X - Cell.LeftF) > 0.001f;
@@ -29,7 +30,8 @@ namespace DevExpress.XtraReports.Design.Adapters {
 			widths[neighbourIndex] = total - widths[index];
 			SetWidths(row, widths);
 		}
-		public void SetSpecifiedBounds(RectangleF bounds) {
+		public void SetSpecifiedBounds(RectangleF screenBounds) {
+			RectangleF bounds = BandViewSvc.ScreenToControl(screenBounds, XRControl.Parent);
 			XRTableRow row = Cell.Row;
 			float[] widths = GetWidths(row);
 			widths[row.Cells.IndexOf(Cell)] = Math.Max(0, bounds.Width);

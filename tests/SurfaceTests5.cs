@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.MouseTargets;
+using DevExpress.XtraReports.Design.Ruler;
+using DevExpress.XtraReports.Design.View;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	public class SurfaceTests5 {
+		static void Send(Control view, string method, EventArgs e) {
+			Type type = view.GetType();
+			MethodInfo info = null;
+			for(; info == null && type != null; type = type.BaseType)
+				info = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, new[] { e.GetType() }, null);
+			info.Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		static IBandViewInfoService ViewService(OpenDesigner designer) {
+			((Form)designer.Tool.DesignForm).Size = new Size(1600, 1000);
+			Application.DoEvents();
+			IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+			service.InvalidateViewInfo();
+			return service;
+		}
+		static void Add(OpenDesigner designer, XRControl parent, XRControl control) {
+			if(parent is XtraReportBase)
+				((XtraReportBase)parent).Bands.Add((Band)control);
+			else if(parent is XRTable)
+				((XRTable)parent).Rows.Add((XRTableRow)control);
+			else if(parent is XRTableRow)
+				((XRTableRow)parent).Cells.Add((XRTableCell)control);
+			else
+				parent.Controls.Add(control);
+			designer.Host.Container.Add(control, control.Name);
+		}
+		static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
+			Send(view, method, new MouseEventArgs(button, 1, (int)Math.Round(clientPoint.X), (int)Math.Round(clientPoint.Y), 0));
+		}
+		static void MouseDrag(Control view, PointF from, PointF to) {
+			Mouse(view, "OnMouseMove", MouseButtons.None, from);
+			Mouse(view, "OnMouseDown", MouseButtons.Left, from);
+			Mouse(view, "OnMouseMove", MouseButtons.Left, to);
+			Mouse(view, "OnMouseUp", MouseButtons.Left, to);
+		}
+		static void Drag(Control view, IDataObject data, Point screenPoint) {
+			Send(view, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Send(view, "OnDragOver", over);
+			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
+		}
+		// Holds a modifier key down in Mono's X11 keyboard state, which Control.ModifierKeys reads.
+		static void SetKeyDown(Keys key, bool down) {
+			Type driverType = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+			object keyboard = driverType.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+			state[(int)key] = (byte)(down ? 0x80 : 0);
+		}
+		static XRTable AddTable(OpenDesigner designer, int rows) {
+			XRTable table = new XRTable() { Name = "table", BoundsF = new RectangleF(0, 50, 300, 25 * rows) };
+			Add(designer, designer.Label.Band, table);
+			for(int i = 0; i < rows; i++) {
+				XRTableRow row = new XRTableRow() { Name = "row" + i, BoundsF = new RectangleF(0, 25 * i, 300, 25) };
+				Add(designer, table, row);
+				for(int j = 0; j < 2; j++)
+					Add(designer, row, new XRTableCell() { Name = "cell" + i + j, Weight = 150 });
+			}
+			return table;
+		}
+		static PointF RightGrip(IBandViewInfoService service, XRControl control) {
+			RectangleF bounds = service.GetControlClientBounds(control);
+			return new PointF(bounds.Right, bounds.Top + bounds.Height / 2);
+		}
+		static XRCrossBandLine AddCrossBandLine(OpenDesigner designer, out ReportFooterBand footer) {
+			footer = new ReportFooterBand() { Name = "footer", HeightF = 50 };
+			Add(designer, designer.Report, footer);
+			XRCrossBandLine line = new XRCrossBandLine() { Name = "line", WidthF = 10, StartBand = designer.Label.Band, StartPointF = new PointF(200, 10), EndBand = footer, EndPointF = new PointF(200, 40) };
+			designer.Report.CrossBandControls.Add(line);
+			designer.Host.Container.Add(line, line.Name);
+			return line;
+		}
+		[Fact]
+		public void DraggingTheRightGripOfASelectedColumnWidensItsCellsAndNarrowsTheNextOnesAndWithShiftTheTable() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRTable table = AddTable(designer, 2);
+				XRTableCell top = table.Rows[0].Cells[0], bottom = table.Rows[1].Cells[0];
+				IBandViewInfoService service = ViewService(designer);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { top, bottom });
+				PointF grip = RightGrip(service, bottom);
+				MouseDrag(service.View, grip, new PointF(grip.X + 48, grip.Y));
+				Assert.Equal(new[] { 200f, 100f, 200f, 100f }, table.Rows.Cast<XRTableRow>().SelectMany(row => row.Cells.Cast<XRTableCell>()).Select(cell => (float)Math.Round(cell.WidthF, 3)));
+				Assert.Equal(300, table.WidthF, 3);
+				grip = RightGrip(service, top);
+				SetKeyDown(Keys.ShiftKey, true);
+				try {
+					MouseDrag(service.View, grip, new PointF(grip.X + 48, grip.Y));
+				} finally {
+					SetKeyDown(Keys.ShiftKey, false);
+				}
+				Assert.Equal(350, table.WidthF, 3);
+				Assert.Equal(0, table.LeftF, 3);
+				Assert.Equal(250, top.WidthF, 3);
+				Assert.Equal(100, table.Rows[0].Cells[1].WidthF, 3);
+				Assert.Equal(250, bottom.WidthF, 3);
+			}
+		}
+		[Fact]
+		public void DraggingASingleCellsLeftGripMovesTheEdgeItSharesWithThePreviousCell() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRTable table = AddTable(designer, 1);
+				XRTableCell second = table.Rows[0].Cells[1];
+				IBandViewInfoService service = ViewService(designer);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { second });
+				RectangleF bounds = service.GetControlClientBounds(second);
+				PointF grip = new PointF(bounds.Left, bounds.Top + bounds.Height / 2);
+				MouseDrag(service.View, grip, new PointF(grip.X - 48, grip.Y));
+				Assert.Equal(100, table.Rows[0].Cells[0].WidthF, 3);
+				Assert.Equal(200, second.WidthF, 3);
+				Assert.Equal(new RectangleF(0, 50, 300, 25), table.BoundsF);
+			}
+		}
+		[Fact]
+		public void ASelectedCrossBandLinesGripsStandOnTheWholeLineWhicheverBandIsUnderThePointer() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportFooterBand footer;
+				XRCrossBandLine line = AddCrossBandLine(designer, out footer);
+				Band detail = designer.Label.Band;
+				IBandViewInfoService service = ViewService(designer);
+				SelectionItemBase item = designer.Panel.GetService<IMouseTargetService>().CreateSelectionItem(line);
+				Assert.Equal("CrossBandSelectionItem", item.GetType().Name);
+				RectangleF lineBounds = service.GetControlClientBounds(line);
+				Assert.Equal(service.GetViewInfoByBand(detail).BandBounds.Top + 9.6f, lineBounds.Top, 3);
+				Assert.Equal(service.GetViewInfoByBand(footer).BandBounds.Top + 38.4f, lineBounds.Bottom, 3);
+				Point bottomRight = Point.Round(new PointF(lineBounds.Right, lineBounds.Bottom));
+				Point topLeft = Point.Round(lineBounds.Location);
+				IMouseTarget target = (IMouseTarget)item;
+				Assert.True(target.ContainsPoint(bottomRight, service.GetViewInfoByBand(detail)));
+				Assert.True(target.ContainsPoint(topLeft, service.GetViewInfoByBand(footer)));
+				Assert.False(target.ContainsPoint(new Point(topLeft.X, topLeft.Y + 20), service.GetViewInfoByBand(detail)));
+			}
+		}
+		[Fact]
+		public void DraggingTheBottomGripOfASelectedCrossBandLineIntoItsStartBandEndsItThere() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportFooterBand footer;
+				XRCrossBandLine line = AddCrossBandLine(designer, out footer);
+				Band detail = designer.Label.Band;
+				IBandViewInfoService service = ViewService(designer);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { line });
+				RectangleF lineBounds = service.GetControlClientBounds(line);
+				PointF grip = new PointF(lineBounds.Left + lineBounds.Width / 2, lineBounds.Bottom);
+				MouseDrag(service.View, grip, new PointF(grip.X, service.GetViewInfoByBand(detail).BandBounds.Top + 72));
+				Assert.Same(detail, line.StartBand);
+				Assert.Equal(200, line.StartPointF.X, 3);
+				Assert.Equal(10, line.StartPointF.Y, 3);
+				Assert.Same(detail, line.EndBand);
+				Assert.Equal(200, line.EndPointF.X, 3);
+				Assert.Equal(75, line.EndPointF.Y, 0);
+				Assert.Equal(10, line.WidthF, 3);
+			}
+		}
+		static VerticalDetailBand AddVerticalBand(OpenDesigner designer) {
+			VerticalDetailBand band = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 300 };
+			Add(designer, designer.Report, band);
+			return band;
+		}
+		[Fact]
+		public void DraggingAVerticalBandsRightEdgeChangesItsWidth() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				VerticalDetailBand band = AddVerticalBand(designer);
+				IBandViewInfoService service = ViewService(designer);
+				RectangleF bounds = service.GetViewInfoByBand(band).BandBounds;
+				PointF edge = new PointF(bounds.Right - 1, bounds.Top + bounds.Height / 2);
+				Mouse(service.View, "OnMouseMove", MouseButtons.None, edge);
+				Assert.Equal(Cursors.SizeWE, service.View.Cursor);
+				MouseDrag(service.View, edge, new PointF(edge.X + 49, edge.Y));
+				Assert.Equal(350, band.WidthF, 3);
+				Assert.Equal(bounds.Width + 48, service.GetViewInfoByBand(band).BandBounds.Width, 3);
+			}
+		}
+		[Fact]
+		public void AVerticalBandWidthDragPreviewsOnTheRulerAndALostMouseCancelsIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				VerticalDetailBand band = AddVerticalBand(designer);
+				ReportFrame frame = (ReportFrame)ViewService(designer);
+				Control view = frame.View;
+				HRuler ruler = frame.HRuler;
+				int rightMargin = ruler.RightMargin;
+				RectangleF bounds = frame.GetViewInfoByBand(band).BandBounds;
+				PointF edge = new PointF(bounds.Right - 1, bounds.Top + bounds.Height / 2);
+				Mouse(view, "OnMouseMove", MouseButtons.None, edge);
+				Mouse(view, "OnMouseDown", MouseButtons.Left, edge);
+				Mouse(view, "OnMouseMove", MouseButtons.Left, new PointF(edge.X + 48, edge.Y));
+				int markX = ruler.PointToScreen(new Point(ruler.Sections[0].MarkingBounds.Right - ruler.RightMargin, 0)).X;
+				Assert.Equal(view.PointToScreen(Point.Round(new PointF(edge.X + 48, edge.Y))).X, markX);
+				view.Capture = false;
+				Send(view, "OnMouseCaptureChanged", EventArgs.Empty);
+				Assert.Equal(rightMargin, ruler.RightMargin);
+				Mouse(view, "OnMouseUp", MouseButtons.Left, new PointF(edge.X + 48, edge.Y));
+				Assert.Equal(300, band.WidthF, 3);
+			}
+		}
+	}
+}
