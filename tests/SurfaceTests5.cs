@@ -165,6 +165,33 @@ namespace Tests {
 				Assert.Equal(10, line.WidthF, 3);
 			}
 		}
+		[Fact]
+		public void CtrlDraggingASelectedControlCopiesItToTheDropPointInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				List<string> transactions = new List<string>();
+				designer.Host.TransactionOpened += (s, e) => transactions.Add(designer.Host.TransactionDescription);
+				List<bool> lastClosed = new List<bool>();
+				designer.Host.TransactionClosed += (s, e) => lastClosed.Add(e.LastTransaction);
+				RectangleF bounds = service.GetControlClientBounds(designer.Label);
+				Point start = Point.Round(new PointF(bounds.X + 10, bounds.Y + 10));
+				Send(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, start.X, start.Y, 0));
+				DragDataObject data = ((FramePanel)view).CreateDragDataObject(designer.Label, view.PointToScreen(start));
+				SetKeyDown(Keys.ControlKey, true);
+				try {
+					Drag(view, new DataObject(data), view.PointToScreen(new Point(start.X + 100, start.Y + 50)));
+				} finally {
+					SetKeyDown(Keys.ControlKey, false);
+				}
+				Assert.Equal(new RectangleF(0, 0, 100, 25), designer.Label.BoundsF);
+				XRLabel copy = designer.Label.Band.Controls.OfType<XRLabel>().Single(label => label != designer.Label);
+				Assert.Equal(new RectangleF(100, 50, 100, 25), copy.BoundsF);
+				Assert.Equal("Hello", copy.Text);
+				Assert.Equal(new[] { "Create component(s)", "Paste" }, transactions);
+				Assert.Equal(new[] { false, true }, lastClosed);
+			}
+		}
 		static VerticalDetailBand AddVerticalBand(OpenDesigner designer) {
 			VerticalDetailBand band = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 300 };
 			Add(designer, designer.Report, band);

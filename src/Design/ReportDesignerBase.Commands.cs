@@ -67,6 +67,7 @@ namespace DevExpress.XtraReports.Design {
 				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
 			DeleteCommandExecutor deleteExecutor = new DeleteCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
+			commandHandler.AddCommandExecutor(new ClipboardCommandExecutor(fDesignerHost), null, true, StandardCommands.Copy, StandardCommands.Paste);
 			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
 			AddFavoritePropertiesCommand();
 			AddReportCommands();
