@@ -133,12 +133,17 @@ namespace Tests {
 				Band detail = designer.Label.Band;
 				IBandViewInfoService service = ViewService(designer);
 				SelectionItemBase item = designer.Panel.GetService<IMouseTargetService>().CreateSelectionItem(line);
-				Assert.Equal("CrossBandSelectionItem", item.GetType().Name);
+				Assert.IsType<CrossBandSelectionItem>(item);
 				RectangleF lineBounds = service.GetControlClientBounds(line);
 				Assert.Equal(service.GetViewInfoByBand(detail).BandBounds.Top + 9.6f, lineBounds.Top, 3);
 				Assert.Equal(service.GetViewInfoByBand(footer).BandBounds.Top + 38.4f, lineBounds.Bottom, 3);
 				Point bottomRight = Point.Round(new PointF(lineBounds.Right, lineBounds.Bottom));
 				Point topLeft = Point.Round(lineBounds.Location);
+				using(Bitmap bitmap = new Bitmap(service.View.Width, service.View.Height))
+				using(Graphics graphics = Graphics.FromImage(bitmap)) {
+					item.Draw(graphics);
+					Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(bottomRight.X, bottomRight.Y).ToArgb());
+				}
 				IMouseTarget target = (IMouseTarget)item;
 				Assert.True(target.ContainsPoint(bottomRight, service.GetViewInfoByBand(detail)));
 				Assert.True(target.ContainsPoint(topLeft, service.GetViewInfoByBand(footer)));
