@@ -1,4 +1,5 @@
 using System.ComponentModel.Design;
+using System.Linq;
 using System.Drawing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Design;
@@ -68,6 +69,19 @@ namespace Tests {
 				XRPivotGridField field = Assert.Single(pivotGrid.Fields);
 				Assert.Equal(PivotArea.DataArea, field.Area);
 				Assert.Same(field, designer.Host.Container.Components[field.Name]);
+			}
+		}
+		[Fact]
+		public void CutRemovesTheSelectedControlAndPasteBringsItBackIntoTheSelectedBand() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band band = designer.Label.Band;
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label }, SelectionTypes.Replace);
+				designer.Panel.ExecCommand(ReportCommand.Cut);
+				Assert.Empty(band.Controls);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { band }, SelectionTypes.Replace);
+				designer.Panel.ExecCommand(ReportCommand.Paste);
+				XRLabel pasted = Assert.IsType<XRLabel>(Assert.Single(band.Controls.Cast<XRControl>()));
+				Assert.Equal("Hello", pasted.Text);
 			}
 		}
 	}

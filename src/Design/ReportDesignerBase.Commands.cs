@@ -67,7 +67,7 @@ namespace DevExpress.XtraReports.Design {
 				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
 			DeleteCommandExecutor deleteExecutor = new DeleteCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
-			commandHandler.AddCommandExecutor(new ClipboardCommandExecutor(fDesignerHost), null, true, StandardCommands.Copy, StandardCommands.Paste);
+			commandHandler.AddCommandExecutor(new ClipboardCommandExecutor(fDesignerHost), null, true, StandardCommands.Copy, StandardCommands.Cut, StandardCommands.Paste);
 			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
 			commandHandler.AddCommandExecutor(new ZoomCommandExecutor(fDesignerHost), null, true, ZoomCommands.ZoomIn, ZoomCommands.ZoomOut);
 			PivotGridCommandExecutor pivotGridExecutor = new PivotGridCommandExecutor(fDesignerHost);

@@ -1,8 +1,8 @@
 /*
- * Copies the selected report controls and pastes copies of them into the selected control: a copy
- * keeps the type, the browsable property values, the bounds and the child controls of each control
- * as they were when copied. Pasted controls join the designer's container under new names, in one
- * undoable change, and become the selection.
+ * Copies (or cuts: copies, then deletes) the selected report controls and pastes copies of them
+ * into the selected control: a copy keeps the type, the browsable property values, the bounds and
+ * the child controls of each control as they were when copied. Pasted controls join the designer's
+ * container under new names, in one undoable change, and become the selection.
  */
 using System;
 using System.Collections.Generic;
@@ -24,8 +24,10 @@ namespace DevExpress.XtraReports.Design.Commands {
 		public ClipboardCommandExecutor(IDesignerHost designerHost) : base(designerHost) {
 		}
 		public override void ExecCommand(CommandID cmdID) {
-			if(cmdID.Equals(StandardCommands.Copy)) {
+			if(cmdID.Equals(StandardCommands.Copy) || cmdID.Equals(StandardCommands.Cut)) {
 				copies = selectionServ.GetSelectedComponents().OfType<XRControl>().Where(control => !(control is Band) && control != designerHost.RootComponent).Select(Copy).ToList();
+				if(cmdID.Equals(StandardCommands.Cut) && copies.Count > 0)
+					((IMenuCommandService)designerHost.GetService(typeof(IMenuCommandService))).GlobalInvoke(StandardCommands.Delete);
 				return;
 			}
 			XRControl parent = selectionServ.PrimarySelection as XRControl;
