@@ -34,6 +34,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			ActiveDesignPanelChanged?.Invoke(this, EventArgs.Empty);
 			panel.OpenReport(report);
 			AddNewReportCommand(panel);
+			AddOpenSaveCommands(panel);
 			return panel;
 		}
 		public object GetService(Type serviceType) {
@@ -43,6 +44,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			if(disposing) {
 				ActiveDesignPanel?.Dispose();
 				ActiveDesignPanel = null;
+				DisposeFileDialogs();
 				serviceContainer.Dispose();
 			}
 			base.Dispose(disposing);
