@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Data.Browsing.Design;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Behaviours;
@@ -29,6 +30,9 @@ namespace Tests {
 		// Sets a smart-tag item as the smart-tag panel does: through the list's property descriptor.
 		static void Set(DesignerActionList list, string property, object value) {
 			TypeDescriptor.GetProperties(list)[property].SetValue(list, value);
+		}
+		static IEnumerable<string> Items(DesignerActionList list) {
+			return list.GetSortedActionItems().Cast<DesignerActionPropertyItem>().Select(x => x.MemberName);
 		}
 		static object Get(DesignerActionList list, string property) {
 			return TypeDescriptor.GetProperties(list)[property].GetValue(list);
@@ -174,6 +178,134 @@ namespace Tests {
 				Assert.False(designer.Label.Multiline);
 				Assert.False(designer.Label.WordWrap);
 				Assert.Equal(new[] { "AutoWidth", "CanGrow", "CanShrink", "Multiline", "WordWrap" }, changed);
+			}
+		}
+		[Fact]
+		public void CellSmartTagsEditTheFieldsTextAndGridOfTheCrossTab() {
+			using(var designer = new OpenDesigner()) {
+				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
+				XRCrossTabCell rowCell = crossTab.Cells.Single(x => x.Kind == CellKind.RowField);
+				IDesigner rowDesigner = designer.Host.GetDesigner(rowCell);
+				Assert.Equal("XRCrossTabCellDesigner", rowDesigner.GetType().Name);
+				var rowList = List(rowDesigner, "XRCrossTabCellDesignerActionList");
+				Set(rowList, "FieldName", "Category");
+				Assert.Equal("Category", crossTab.RowFields.Single().FieldName);
+				Assert.All(crossTab.Cells, cell => Assert.Same(designer.Host.Container, cell.Site?.Container));
+				Set(rowList, "FieldName", "Region");
+				Set(rowList, "SortOrder", XRColumnSortOrder.Descending);
+				Set(rowList, "GroupInterval", GroupInterval.Alphabetical);
+				CrossTabRowField field = crossTab.RowFields.Single();
+				Assert.Equal("Region", field.FieldName);
+				Assert.Equal(XRColumnSortOrder.Descending, field.SortOrder);
+				Assert.Equal(GroupInterval.Alphabetical, field.GroupInterval);
+
+				XRCrossTabCell dataCell = crossTab.Cells.First(x => x.Kind == CellKind.DataField);
+				IDesigner dataDesigner = designer.Host.GetDesigner(dataCell);
+				var dataList = List(dataDesigner, "XRCrossTabCellDesignerActionList");
+				Set(dataList, "FieldName", "Amount");
+				Set(dataList, "SummaryType", SummaryType.Average);
+				Set(dataList, "FormatString", "{0:n2}");
+				Assert.Equal(SummaryType.Average, crossTab.DataFields.Single().SummaryType);
+				Assert.Equal("{0:n2}", dataCell.TextFormatString);
+				Exception wrong = Assert.ThrowsAny<Exception>(() => Set(dataList, "FormatString", "{0"));
+				Assert.IsType<FormatException>(wrong.InnerException ?? wrong);
+				Assert.DoesNotContain(dataList.GetSortedActionItems().Cast<DesignerActionItem>(), x => (x as DesignerActionPropertyItem)?.MemberName == "Text");
+
+				XRCrossTabCell corner = crossTab.Cells.Single(x => x.Kind == CellKind.Corner);
+				Set(List(designer.Host.GetDesigner(corner), "XRCrossTabCellDesignerActionList"), "Text", "Sales");
+				Assert.Equal("Sales", corner.Text);
+
+				var gridList = List(dataDesigner, "XRCrossTabCellDesignerActionList2");
+				Set(gridList, "ColumnVisible", false);
+				Set(gridList, "ColumnAutoWidthMode", DevExpress.XtraReports.UI.AutoSizeMode.GrowOnly);
+				Assert.False(crossTab.ColumnDefinitions[dataCell.ColumnIndex].Visible);
+				Assert.Equal(DevExpress.XtraReports.UI.AutoSizeMode.GrowOnly, dataCell.ColumnAutoWidthMode);
+
+				float width = crossTab.WidthF;
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { dataCell }, SelectionTypes.Replace);
+				((XRControlDesigner)dataDesigner).SetBounds(new RectangleF(dataCell.LeftF, dataCell.TopF, dataCell.WidthF + 20, dataCell.HeightF));
+				Assert.Equal(width + 20, crossTab.WidthF, 3);
+
+				Set(rowList, "FieldName", string.Empty);
+				Assert.Empty(crossTab.RowFields);
+			}
+		}
+		[Fact]
+		public void PressingTheOuterEdgeOfACrossTabCellSelectsItsRowOrColumn() {
+			using(var designer = new OpenDesigner()) {
+				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
+				var view = designer.Panel.GetService<IBandViewInfoService>();
+				var mouseTargets = designer.Panel.GetService<DevExpress.XtraReports.Design.MouseTargets.IMouseTargetService>();
+				var selection = designer.Panel.GetService<ISelectionService>();
+				XRCrossTabCell right = crossTab.Cells.First(x => x.ColumnIndex + x.ColumnSpan == crossTab.ColumnDefinitions.Count && x.RowSpan == 1);
+				RectangleF bounds = view.GetControlClientBounds(right);
+				var target = mouseTargets.GetMouseTarget(right);
+				Assert.Equal("CrossTabCellMouseTarget", target.GetType().Name);
+				target.HandleMouseDown(this, new BandMouseEventArgs(new MouseEventArgs(MouseButtons.Left, 1, (int)bounds.Right - 1, (int)(bounds.Top + bounds.Height / 2), 0)));
+				Assert.Equal(crossTab.Cells.Where(x => x.RowIndex == right.RowIndex).OrderBy(x => x.Name), selection.GetSelectedComponents().Cast<XRCrossTabCell>().OrderBy(x => x.Name));
+
+				XRCrossTabCell top = crossTab.Cells.First(x => x.RowIndex == 0 && x.ColumnSpan == 1 && x.ColumnIndex > 0);
+				bounds = view.GetControlClientBounds(top);
+				mouseTargets.GetMouseTarget(top).HandleMouseDown(this, new BandMouseEventArgs(new MouseEventArgs(MouseButtons.Left, 1, (int)(bounds.Left + bounds.Width / 2), (int)bounds.Top + 1, 0)));
+				Assert.Equal(crossTab.Cells.Where(x => x.ColumnIndex == top.ColumnIndex).OrderBy(x => x.Name), selection.GetSelectedComponents().Cast<XRCrossTabCell>().OrderBy(x => x.Name));
+			}
+		}
+		[Fact]
+		public void TextSmartTagsFollowTheBindingModeOfLabelsAndRichText() {
+			using(var designer = new OpenDesigner()) {
+				var textList = List(designer.Host.GetDesigner(designer.Label), "XRControlTextDesignerActionList");
+				Assert.Equal(new[] { "Text", "TextExpression" }, Items(textList));
+				Set(textList, "TextExpression", "[Name]");
+				Assert.Equal("[Name]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
+				Set(textList, "TextExpression", string.Empty);
+				Assert.Null(designer.Label.ExpressionBindings["BeforePrint", "Text"]);
+
+				designer.Panel.GetService<IDataBindingService>().ResetMode(DataBindingMode.Bindings);
+				var dataSet = new DataSet();
+				designer.Report.DataSource = dataSet;
+				designer.Report.DataMember = "Orders";
+				Set(textList, "Text", "Dear [Name],");
+				Assert.Equal(new[] { "Text", "MailMergeBinding" }, Items(textList));
+				Set(textList, "MailMergeBinding", new DesignBinding(dataSet, "Orders.Customer"));
+				Assert.Equal("Dear [Customer],", designer.Label.Text);
+				DesignBinding binding = (DesignBinding)TypeDescriptor.GetProperties(textList)["MailMergeBinding"].GetValue(textList);
+				Assert.Equal("Orders.Customer", binding.DataMember);
+
+				var richText = new XRRichText();
+				designer.Host.Container.Add(richText, "richText1");
+				designer.Report.Bands.OfType<DetailBand>().First().Controls.Add(richText);
+				IDesigner richDesigner = designer.Host.GetDesigner(richText);
+				Assert.Equal("XRRichTextDesigner", richDesigner.GetType().Name);
+				var richList = List(richDesigner, "XRRichTextBoxBaseDesignerActionList1");
+				Assert.Empty(Items(richList));
+				designer.Panel.GetService<IDataBindingService>().ResetMode(DataBindingMode.Expressions);
+				Assert.Equal(new[] { "RtfExpression" }, Items(richList));
+				Set(richList, "RtfExpression", "[Notes]");
+				Assert.Equal("[Notes]", richText.ExpressionBindings["BeforePrint", "Rtf"].Expression);
+				Set(List(richDesigner, "XRRichTextDesignerActionList3"), "Grow", false);
+				Assert.False(richText.CanGrow);
+			}
+		}
+		[Fact]
+		public void TableCellSmartTagOffersItsTextAndLayoutButNoAutoWidth() {
+			using(var designer = new OpenDesigner()) {
+				XRTable table = new XRTable() { BoundsF = new System.Drawing.RectangleF(0, 50, 300, 30) };
+				designer.Label.Parent.Controls.Add(table);
+				designer.Host.Container.Add(table);
+				XRTableRow row = new XRTableRow();
+				table.Rows.Add(row);
+				designer.Host.Container.Add(row);
+				XRTableCell cell = new XRTableCell();
+				row.Cells.Add(cell);
+				designer.Host.Container.Add(cell);
+				IDesigner cellDesigner = designer.Host.GetDesigner(cell);
+				var textList = List(cellDesigner, "XRControlTextDesignerActionList");
+				Set(textList, "Text", "Total");
+				Assert.Equal("Total", cell.Text);
+				var layoutList = List(cellDesigner, "XRTableCellDesignerActionList");
+				Assert.Equal(new[] { "Grow", "Shrink", "Multiline", "WordWrap" }, Items(layoutList));
+				Set(layoutList, "Grow", false);
+				Assert.False(cell.CanGrow);
 			}
 		}
 		[Fact]
