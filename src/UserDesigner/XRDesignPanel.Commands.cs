@@ -69,6 +69,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			{ ReportCommand.PageSetup, PageCommands.PageSetup },
 			{ ReportCommand.PageSize, PageCommands.PaperKind },
 			{ ReportCommand.Paste, StandardCommands.Paste },
+			{ ReportCommand.PivotGridAddField, PivotGridCommands.AddField },
 			{ ReportCommand.Redo, StandardCommands.Redo },
 			{ ReportCommand.ScriptsSelectControl, ScriptsCommands.ScriptsSelectControl },
 			{ ReportCommand.ScriptsSelectEvent, ScriptsCommands.ScriptsSelectEvent },
@@ -87,6 +88,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 			{ ReportCommand.VertSpaceDecrease, StandardCommands.VertSpaceDecrease },
 			{ ReportCommand.VertSpaceIncrease, StandardCommands.VertSpaceIncrease },
 			{ ReportCommand.VertSpaceMakeEqual, StandardCommands.VertSpaceMakeEqual },
+			{ ReportCommand.ZoomIn, ZoomCommands.ZoomIn },
+			{ ReportCommand.ZoomOut, ZoomCommands.ZoomOut },
 		};
 		void InvokeMenuCommand(ReportCommand command, object[] args) {
 			CommandID commandID;
