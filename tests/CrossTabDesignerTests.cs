@@ -253,10 +253,12 @@ namespace Tests {
 		[Fact]
 		public void TextSmartTagsFollowTheBindingModeOfLabelsAndRichText() {
 			using(var designer = new OpenDesigner()) {
-				var textList = List(designer.Host.GetDesigner(designer.Label), "XRControlTextDesignerActionList");
-				Assert.Equal(new[] { "Text", "TextExpression" }, Items(textList));
+				var textList = List(designer.Host.GetDesigner(designer.Label), "XRLabelDesignerActionList1");
+				Assert.Equal(new[] { "Text", "TextExpression", "FormatString", "Summary" }, Items(textList));
 				Set(textList, "TextExpression", "[Name]");
 				Assert.Equal("[Name]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
+				Set(textList, "FormatString", "{0:0.00}");
+				Assert.Equal("{0:0.00}", designer.Label.TextFormatString);
 				Set(textList, "TextExpression", string.Empty);
 				Assert.Null(designer.Label.ExpressionBindings["BeforePrint", "Text"]);
 
@@ -265,7 +267,7 @@ namespace Tests {
 				designer.Report.DataSource = dataSet;
 				designer.Report.DataMember = "Orders";
 				Set(textList, "Text", "Dear [Name],");
-				Assert.Equal(new[] { "Text", "MailMergeBinding" }, Items(textList));
+				Assert.Equal(new[] { "Text", "MailMergeBinding", "FormatString" }, Items(textList));
 				Set(textList, "MailMergeBinding", new DesignBinding(dataSet, "Orders.Customer"));
 				Assert.Equal("Dear [Customer],", designer.Label.Text);
 				DesignBinding binding = (DesignBinding)TypeDescriptor.GetProperties(textList)["MailMergeBinding"].GetValue(textList);

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
 using System.IO;
@@ -162,6 +163,23 @@ namespace Tests {
 				}
 			} finally {
 				TypeDescriptor.RemoveProvider(editorProvider, typeof(ImageSource));
+			}
+		}
+		[Fact]
+		public void RunningSummaryDropDownOfTheLabelsSmartTagWrapsTheTextExpressionAndUnwrapsItForNone() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Label.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", "Text", "[Price]"));
+				DesignerActionList list = ((ComponentDesigner)designer.Host.GetDesigner(designer.Label)).ActionLists.OfType<XRLabelDesignerActionList1>().Single();
+				AdditionalEditorAttribute additional = TypeDescriptor.GetProperties(list)["Summary"].Attributes.OfType<AdditionalEditorAttribute>().Single();
+				UITypeEditor editor = (UITypeEditor)Activator.CreateInstance(additional.EditorType);
+				GridEditorService grid = new GridEditorService(designer, designer.Label, "Summary");
+				grid.DropDown = control => Pick((ListBox)control, "Report");
+				editor.EditValue(grid, grid, designer.Label.Summary);
+				Assert.Equal(SummaryRunning.Report, designer.Label.Summary.Running);
+				Assert.Equal("sumSum([Price])", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
+				grid.DropDown = control => Pick((ListBox)control, "None");
+				editor.EditValue(grid, grid, designer.Label.Summary);
+				Assert.Equal("[Price]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
 			}
 		}
 	}

@@ -1,6 +1,6 @@
 /*
- * Designer of a label: its smart tag offers the label's text (with its expression and bindings) and
- * the label's text layout options.
+ * Designer of a label: its smart tag offers the label's text (with its expression and bindings), its
+ * summary and format string, and the label's text layout options.
  */
 using System.ComponentModel.Design;
 
@@ -8,7 +8,7 @@ namespace DevExpress.XtraReports.Design {
 	public partial class XRLabelDesigner {
 		protected override void RegisterActionLists(DesignerActionListCollection list) {
 			base.RegisterActionLists(list);
-			list.Add(new XRControlTextDesignerActionList(this));
+			list.Add(new XRLabelDesignerActionList1(this));
 			list.Add(new XRLabelDesignerActionList3(this));
 		}
 	}

@@ -1,12 +1,18 @@
 /*
  * Stand-in for the reporting engine's analyzer of a summary expression: whether an expression is
- * one summary function call, which function, and its weight operand for a weighted average.
+ * one summary function call, which function, and its weight operand for a weighted average; the
+ * names of the summary functions.
  */
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
+using DevExpress.XtraReports.Expressions.Native;
 
-namespace DevExpress.XtraReports.Expressions.Native {
+namespace DevExpress.XtraReports.Native {
 	public partial class SummaryExpressionAnalyzer {
+		public static string[] GetFuncNames() {
+			return Enum.GetNames(typeof(ExpressionSummaryFunc)).Select(name => "sum" + name).ToArray();
+		}
 		public ExpressionSummaryFunc Func { get; private set; }
 		public string FirstOperand { get; private set; }
 		public string SecondOperand { get; private set; }
