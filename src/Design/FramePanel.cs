@@ -268,6 +268,7 @@ namespace DevExpress.XtraReports.Design {
 			base.OnPaint(e);
 			Graphics graphics = e.Graphics;
 			ISelectionService selectionService = SelectionService;
+			DrawEditPanel(graphics);
 			foreach(BandViewInfo viewInfo in frame.BandViewInfos) {
 				IDesignFrame designFrame = host.GetDesigner(viewInfo.Band) as IDesignFrame;
 				string text = designFrame != null ? designFrame.Text : viewInfo.Band.Name;
@@ -286,6 +287,7 @@ namespace DevExpress.XtraReports.Design {
 				DrawControls(graphics, viewInfo.Band, viewInfo);
 			}
 			DrawCrossBandControls(graphics);
+			DrawComponentTray(graphics);
 			foreach(SelectionItemBase item in GetSelectionItems())
 				item.Draw(graphics);
 			DrawCapture(graphics);

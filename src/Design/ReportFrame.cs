@@ -105,6 +105,8 @@ namespace DevExpress.XtraReports.Design {
 					height += bandHeight;
 			}
 			height += verticalHeight;
+			if(framePanel.GetTrayComponents().Count > 0)
+				height += FramePanel.TrayHeight + ReportFrame.Indent;
 			return new Size((int)Math.Ceiling(Zoom.ToScaledPixels(report.PageWidth, report.Dpi)) + 2 * Indent, (int)Math.Ceiling(height));
 		}
 		public BandViewInfo GetViewInfoByBand(Band band) {

@@ -32,6 +32,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 			ServiceContainer services = new ServiceContainer(parentProvider);
 			if(parentProvider?.GetService(typeof(System.Windows.Forms.Design.IUIService)) == null)
 				services.AddService(typeof(System.Windows.Forms.Design.IUIService), new Native.UIService(this, parentProvider));
+			if(parentProvider?.GetService(typeof(ITypeDiscoveryService)) == null)
+				services.AddService(typeof(ITypeDiscoveryService), new Native.TypeDiscoveryService());
 			surface = new DesignSurface(services);
 			surface.BeginLoad(new ReportLoader(report));
 			if(!surface.IsLoaded)

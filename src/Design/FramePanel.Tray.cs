@@ -1,0 +1,62 @@
+/*
+ * The page's edit panel framed under the bands, and the component tray under them: a strip that
+ * names the report's non-visual components (those that are no report controls and are visible at
+ * design time), painted by the flat painters.
+ */
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraReports.Design.View;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.XtraReports.Design {
+	public partial class FramePanel {
+		internal const int TrayHeight = 40;
+		const int TrayItemSpacing = 10;
+		readonly EditPanelPainterBase editPanelPainter = new EditPanelPainter();
+		readonly ComponentTrayPainter trayPainter = new ComponentTrayPainterFlat();
+		internal List<IComponent> GetTrayComponents() {
+			List<IComponent> components = new List<IComponent>();
+			foreach(IComponent component in host.Container.Components) {
+				if(component is XRControl || component == host.RootComponent)
+					continue;
+				DesignTimeVisibleAttribute visible = (DesignTimeVisibleAttribute)TypeDescriptor.GetAttributes(component)[typeof(DesignTimeVisibleAttribute)];
+				if(visible == null || visible.Visible)
+					components.Add(component);
+			}
+			return components;
+		}
+		internal Rectangle TrayBounds {
+			get {
+				Rectangle bandBounds = BandBounds;
+				if(bandBounds.IsEmpty || GetTrayComponents().Count == 0)
+					return Rectangle.Empty;
+				return new Rectangle(bandBounds.Left, bandBounds.Bottom + ReportFrame.Indent, bandBounds.Width, TrayHeight);
+			}
+		}
+		void DrawEditPanel(Graphics graphics) {
+			Rectangle bandBounds = BandBounds;
+			if(bandBounds.IsEmpty)
+				return;
+			using(GraphicsCache cache = new GraphicsCache(graphics))
+				editPanelPainter.DrawObject(new EditPanelViewInfo(bandBounds, new Margins(1, 1, 1, 1)), cache);
+		}
+		void DrawComponentTray(Graphics graphics) {
+			Rectangle bounds = TrayBounds;
+			if(bounds.IsEmpty)
+				return;
+			using(GraphicsCache cache = new GraphicsCache(graphics))
+				trayPainter.DrawObject(cache, bounds);
+			int left = bounds.Left + TrayItemSpacing;
+			foreach(IComponent component in GetTrayComponents()) {
+				string name = component.Site != null ? component.Site.Name : component.GetType().Name;
+				Size size = TextRenderer.MeasureText(graphics, name, Font);
+				TextRenderer.DrawText(graphics, name, Font, new Rectangle(left, bounds.Top, size.Width, bounds.Height), trayPainter.GetForeColor(), TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				left += size.Width + TrayItemSpacing;
+			}
+		}
+	}
+}

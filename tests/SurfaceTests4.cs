@@ -1,0 +1,111 @@
+using System;
+using System.ComponentModel.Design;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	public class SurfaceTests4 {
+		static void Send(Control view, string method, EventArgs e) {
+			Type type = view.GetType();
+			MethodInfo info = null;
+			for(; info == null && type != null; type = type.BaseType)
+				info = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, new[] { e.GetType() }, null);
+			info.Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
+			Send(view, method, new MouseEventArgs(button, 1, (int)Math.Round(clientPoint.X), (int)Math.Round(clientPoint.Y), 0));
+		}
+		static IBandViewInfoService ViewService(OpenDesigner designer) {
+			((Form)designer.Tool.DesignForm).Size = new Size(1600, 1000);
+			Application.DoEvents();
+			IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+			service.InvalidateViewInfo();
+			return service;
+		}
+		static Bitmap Paint(Control view) {
+			Bitmap bitmap = new Bitmap(view.Width, view.Height);
+			view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
+			return bitmap;
+		}
+		static int DarkPixels(Bitmap bitmap, RectangleF area) {
+			int count = 0;
+			Rectangle rect = Rectangle.Intersect(Rectangle.Round(area), new Rectangle(Point.Empty, bitmap.Size));
+			for(int x = rect.Left; x < rect.Right; x++)
+				for(int y = rect.Top; y < rect.Bottom; y++)
+					if(bitmap.GetPixel(x, y).GetBrightness() < 0.4f)
+						count++;
+			return count;
+		}
+		// Mono's Windows Forms reads Control.ModifierKeys from its X11 keyboard's key state table.
+		static void HoldShift(bool held) {
+			Type type = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+			object keyboard = type.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			byte[] table = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
+			table[(int)Keys.ShiftKey] = (byte)(held ? 0x80 : 0);
+		}
+
+		[Fact]
+		public void AShiftDragOnAChartShowsItsZoomRectangleUntilTheButtonIsReleased() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRChart chart = new XRChart() { Name = "chart", BoundsF = new RectangleF(200, 0, 200, 100) };
+				designer.Label.Band.Controls.Add(chart);
+				designer.Host.Container.Add(chart, chart.Name);
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				RectangleF bounds = service.GetControlClientBounds(chart);
+				HoldShift(true);
+				try {
+					Mouse(view, "OnMouseMove", MouseButtons.None, new PointF(bounds.X + 10, bounds.Y + 20));
+					Mouse(view, "OnMouseDown", MouseButtons.Left, new PointF(bounds.X + 10, bounds.Y + 20));
+					Mouse(view, "OnMouseMove", MouseButtons.Left, new PointF(bounds.X + 70, bounds.Y + 50));
+					using(Bitmap bitmap = Paint(view)) {
+						Assert.True(DarkPixels(bitmap, new RectangleF(bounds.X + 10, bounds.Y + 20, 61, 1)) > 10);
+						Assert.Equal(0, DarkPixels(bitmap, new RectangleF(bounds.X + 12, bounds.Y + 22, 56, 26)));
+					}
+					Mouse(view, "OnMouseUp", MouseButtons.Left, new PointF(bounds.X + 70, bounds.Y + 50));
+				} finally {
+					HoldShift(false);
+				}
+				using(Bitmap bitmap = Paint(view))
+					Assert.Equal(0, DarkPixels(bitmap, new RectangleF(bounds.X + 10, bounds.Y + 20, 61, 1)));
+				Assert.Equal(new RectangleF(200, 0, 200, 100), chart.BoundsF);
+			}
+		}
+		[Fact]
+		public void ADataSetAddedToTheReportShowsInTheTrayUnderTheFramedBands() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(DataSet dataSet = new DataSet()) {
+				IBandViewInfoService service = ViewService(designer);
+				FramePanel view = (FramePanel)service.View;
+				Assert.True(view.TrayBounds.IsEmpty);
+				designer.Host.Container.Add(dataSet, "dataSet1");
+				service.InvalidateViewInfo();
+				Rectangle tray = view.TrayBounds;
+				Assert.Equal(view.BandBounds.Left, tray.Left);
+				Assert.True(tray.Top > view.BandBounds.Bottom);
+				using(Bitmap bitmap = Paint(view)) {
+					Assert.Equal(SystemColors.Control.ToArgb(), bitmap.GetPixel(tray.Left + 2, tray.Bottom - 2).ToArgb());
+					Assert.True(DarkPixels(bitmap, tray) > 10);
+					Assert.Equal(SystemColors.ControlDarkDark.ToArgb(), bitmap.GetPixel(view.BandBounds.Left - 1, view.BandBounds.Top + 5).ToArgb());
+				}
+			}
+		}
+		[Fact]
+		public void TheDataSourcePickerOffersTheLoadedDataSetTypeAndPickingItAddsADataSet() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				PickerEditorService service = new PickerEditorService(designer, designer.Report, "DataSource");
+				service.Pick = typeof(DataSet).FullName;
+				service.SetValue(service.Edit());
+				DataSet dataSet = Assert.IsType<DataSet>(designer.Report.DataSource);
+				Assert.Contains(dataSet, designer.Host.Container.Components.Cast<object>());
+			}
+		}
+	}
+}
