@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;
 using System.Drawing;
@@ -6,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.MouseTargets;
 using DevExpress.XtraReports.UI;
 using Xunit;
 
@@ -105,6 +107,44 @@ namespace Tests {
 				service.SetValue(service.Edit());
 				DataSet dataSet = Assert.IsType<DataSet>(designer.Report.DataSource);
 				Assert.Contains(dataSet, designer.Host.Container.Components.Cast<object>());
+			}
+		}
+			class BandActions : DesignerActionList {
+			public int Runs;
+			public BandActions(IComponent component) : base(component) {
+			}
+			public float Height { get { return ((Band)Component).HeightF; } }
+			public void Run() {
+				Runs++;
+			}
+			public override DesignerActionItemCollection GetSortedActionItems() {
+				return new DesignerActionItemCollection { new DesignerActionPropertyItem("Height", "Height"), new DesignerActionMethodItem(this, "Run", "Run it") };
+			}
+		}
+		[Fact]
+		public void ClickingABandsSmartTagButtonOpensAPopupOfItsDesignersActionItems() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band detail = designer.Label.Band;
+				BandActions actions = new BandActions(detail);
+				((ComponentDesigner)designer.Host.GetDesigner(detail)).ActionLists.Add(actions);
+				IBandViewInfoService service = ViewService(designer);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { detail });
+				SmartTagSelectionItem item = (SmartTagSelectionItem)designer.Panel.GetService<IMouseTargetService>().CreateSelectionItem(detail);
+				PointF center = new PointF(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
+				Mouse(service.View, "OnMouseMove", MouseButtons.None, center);
+				Mouse(service.View, "OnMouseDown", MouseButtons.Left, center);
+				Mouse(service.View, "OnMouseUp", MouseButtons.Left, center);
+				SmartTagSelectionItem clicked = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
+				ContextMenuStrip popup = clicked.Popup;
+				Assert.True(popup.Visible);
+				Assert.True(clicked.SmartTagState.HasFlag(SmartTagState.Popup));
+				Assert.Equal(new[] { "Height: 100", "Run it" }, popup.Items.Cast<ToolStripItem>().Select(x => x.Text));
+				popup.Items[1].PerformClick();
+				Assert.Equal(1, actions.Runs);
+				popup.Close();
+				Application.DoEvents();
+				Assert.False(clicked.SmartTagState.HasFlag(SmartTagState.Popup));
+				popup.Dispose();
 			}
 		}
 	}

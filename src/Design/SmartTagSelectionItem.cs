@@ -8,7 +8,7 @@ using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design {
-	public abstract class SmartTagSelectionItem : SelectionItemBase {
+	public abstract partial class SmartTagSelectionItem : SelectionItemBase {
 		protected XRControl fControl;
 		protected XRControlDesignerBase fDesigner;
 		protected IBandViewInfoService svcBandViewInfo;
