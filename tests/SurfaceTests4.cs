@@ -88,7 +88,6 @@ namespace Tests {
 				FramePanel view = (FramePanel)service.View;
 				Assert.True(view.TrayBounds.IsEmpty);
 				designer.Host.Container.Add(dataSet, "dataSet1");
-				service.InvalidateViewInfo();
 				Rectangle tray = view.TrayBounds;
 				Assert.Equal(view.BandBounds.Left, tray.Left);
 				Assert.True(tray.Top > view.BandBounds.Bottom);
