@@ -146,5 +146,26 @@ namespace Tests {
 				popup.Dispose();
 			}
 		}
+			[Fact]
+		public void TheAdapterPickerOffersOnlyAdapterTypesAndABandWithNoActionItemsOpensNoPopup() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				PickerEditorService picker = new PickerEditorService(designer, designer.Report, "DataAdapter");
+				picker.Pick = null;
+				picker.SetValue(picker.Edit());
+				string[] types = picker.Tree.Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<DevExpress.Design.TypePickEditor.TypePickerTreeView.PickerNode>()).Where(node => node.Kind == DevExpress.Design.TypePickEditor.TypePickerTreeView.PickerNodeKind.Type).Select(node => node.Text).ToArray();
+				Assert.Contains(typeof(System.Data.OleDb.OleDbDataAdapter).FullName, types);
+				Assert.DoesNotContain(typeof(DataSet).FullName, types);
+				Band detail = designer.Label.Band;
+				IBandViewInfoService service = ViewService(designer);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { detail });
+				SmartTagSelectionItem item = (SmartTagSelectionItem)designer.Panel.GetService<IMouseTargetService>().CreateSelectionItem(detail);
+				PointF center = new PointF(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
+				Mouse(service.View, "OnMouseDown", MouseButtons.Left, center);
+				Mouse(service.View, "OnMouseUp", MouseButtons.Left, center);
+				SmartTagSelectionItem clicked = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
+				Assert.False(clicked.SmartTagState.HasFlag(SmartTagState.Popup));
+				Assert.Null(clicked.Popup);
+			}
+		}
 	}
 }

@@ -48,8 +48,11 @@ namespace DevExpress.XtraReports.Design {
 			foreach(DesignerActionList list in fDesigner.ActionLists)
 				foreach(DesignerActionItem item in list.GetSortedActionItems())
 					popup.Items.Add(CreatePopupItem(list, item));
-			if(popup.Items.Count == 0)
+			if(popup.Items.Count == 0) {
+				popup.Dispose();
+				Popup = null;
 				return;
+			}
 			SetState(view, SmartTagState | SmartTagState.Pressed | SmartTagState.Popup);
 			popup.Closed += (sender, e) => SetState(view, SmartTagState & ~(SmartTagState.Pressed | SmartTagState.Popup));
 			RectangleF bounds = Bounds;
