@@ -271,6 +271,7 @@ namespace DevExpress.XtraReports.Design {
 			base.OnPaint(e);
 			Graphics graphics = e.Graphics;
 			ISelectionService selectionService = SelectionService;
+			DrawEditPanel(graphics);
 			foreach(BandViewInfo viewInfo in frame.BandViewInfos) {
 				IDesignFrame designFrame = host.GetDesigner(viewInfo.Band) as IDesignFrame;
 				string text = designFrame != null ? designFrame.Text : viewInfo.Band.Name;
@@ -288,6 +289,7 @@ namespace DevExpress.XtraReports.Design {
 				graphics.DrawRectangle(SystemPens.ControlDark, area);
 				DrawControls(graphics, viewInfo.Band, viewInfo);
 			}
+			DrawComponentTray(graphics);
 			foreach(SelectionItemBase item in GetSelectionItems())
 				item.Draw(graphics);
 			DrawCrossBandControls(graphics);
