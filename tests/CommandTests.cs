@@ -23,6 +23,7 @@ using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UserDesigner;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class CommandTests {
@@ -36,9 +37,6 @@ namespace Tests {
 		}
 		static void Select(OpenDesigner designer, params object[] components) {
 			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
-		}
-		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
-			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
 		}
 		static XRTable AddTable(OpenDesigner designer, int rows, int columns) {
 			XRTable table = AddControl(designer, new XRTable() { BoundsF = new RectangleF(0, 50, 300, 90) });

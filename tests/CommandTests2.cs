@@ -18,6 +18,7 @@ using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class CommandTests2 {
@@ -26,9 +27,6 @@ namespace Tests {
 		}
 		static void Select(OpenDesigner designer, params object[] components) {
 			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
-		}
-		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
-			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
 		}
 		// Answers the first modal dialog that matches once it shows, after letting the test work on it.
 		static void AnswerDialog(Func<Form, bool> match, Action<Form> work, DialogResult result) {

@@ -8,19 +8,10 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class DropTests {
-		static void Send(Control view, string method, EventArgs e) {
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
-			Application.DoEvents();
-		}
-		static void Drag(Control view, IDataObject data, Point screenPoint) {
-			Send(view, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
-			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
-			Send(view, "OnDragOver", over);
-			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
-		}
 
 		[Fact]
 		public void DroppingAToolboxItemCreatesTheControlAtTheDropPointInTheBand() {

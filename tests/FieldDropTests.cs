@@ -11,6 +11,7 @@ using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.CrossTab;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class FieldDropTests {
@@ -19,10 +20,6 @@ namespace Tests {
 			public bool InStock { get; set; }
 		}
 		static readonly List<Product> Products = new List<Product> { new Product { Name = "Tea", InStock = true } };
-		static void Send(Control view, string method, EventArgs e) {
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
-			Application.DoEvents();
-		}
 		static void DragFields(Control view, Point screenPoint, int keyState, params string[] members) {
 			DataObject data = new DataObject();
 			data.SetData(typeof(DataInfo[]), members.Select(x => new DataInfo(Products, x, x)).ToArray());

@@ -14,6 +14,7 @@ using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.ReportGallery;
 using DevExpress.XtraReports.UI;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class GalleryDragTests {
@@ -33,10 +34,6 @@ namespace Tests {
 				if(Directory.Exists(folder))
 					Directory.Delete(folder, true);
 			}
-		}
-		static void Send(Control view, string method, EventArgs e) {
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
-			Application.DoEvents();
 		}
 		static IBandViewInfoService ViewService(OpenDesigner designer) {
 			Application.DoEvents();

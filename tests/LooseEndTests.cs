@@ -16,24 +16,10 @@ using DevExpress.XtraReports.ReportGallery;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class LooseEndTests {
-		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
-			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
-		}
-		// Works on the first modal dialog that matches once it shows; the work closes it.
-		static void AnswerDialog(Func<Form, bool> match, Action<Form> work) {
-			Timer timer = new Timer() { Interval = 50 };
-			timer.Tick += (sender, e) => {
-				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-				if(form == null)
-					return;
-				timer.Dispose();
-				work(form);
-			};
-			timer.Start();
-		}
 		static T Find<T>(Form form, string name) where T : Control {
 			return (T)form.Controls.Find(name, true).Single();
 		}
@@ -90,10 +76,6 @@ namespace Tests {
 				if(Directory.Exists(folder))
 					Directory.Delete(folder, true);
 			}
-		}
-		static void Send(Control view, string method, EventArgs e) {
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
-			Application.DoEvents();
 		}
 		// Drops the report's own gallery item onto its surface after taking the label away, answering the confirmation.
 		static XRLabel[] DropGalleryReport(OpenDesigner designer, DialogResult answer) {

@@ -11,13 +11,10 @@ using DevExpress.XtraReports.Design.Ruler;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class SurfaceTests {
-		static void Send(Control view, string method, EventArgs e) {
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { e });
-			Application.DoEvents();
-		}
 		static IBandViewInfoService ViewService(OpenDesigner designer) {
 			Application.DoEvents();
 			return designer.Panel.GetService<IBandViewInfoService>();
@@ -26,21 +23,9 @@ namespace Tests {
 			RectangleF bounds = service.GetControlClientBounds(control);
 			return new PointF(bounds.X + dx, bounds.Y + dy);
 		}
-		static void Drag(Control view, IDataObject data, Point screenPoint) {
-			Send(view, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
-			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
-			Send(view, "OnDragOver", over);
-			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
-		}
 
 		static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
 			Send(view, method, new MouseEventArgs(button, 1, (int)clientPoint.X, (int)clientPoint.Y, 0));
-		}
-		static void MouseDrag(Control view, PointF from, PointF to) {
-			Mouse(view, "OnMouseMove", MouseButtons.None, from);
-			Mouse(view, "OnMouseDown", MouseButtons.Left, from);
-			Mouse(view, "OnMouseMove", MouseButtons.Left, to);
-			Mouse(view, "OnMouseUp", MouseButtons.Left, to);
 		}
 
 		[Fact]

@@ -10,41 +10,10 @@ using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.MouseTargets;
 using DevExpress.XtraReports.UI;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class SurfaceTests4 {
-		static void Send(Control view, string method, EventArgs e) {
-			Type type = view.GetType();
-			MethodInfo info = null;
-			for(; info == null && type != null; type = type.BaseType)
-				info = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, new[] { e.GetType() }, null);
-			info.Invoke(view, new object[] { e });
-			Application.DoEvents();
-		}
-		static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
-			Send(view, method, new MouseEventArgs(button, 1, (int)Math.Round(clientPoint.X), (int)Math.Round(clientPoint.Y), 0));
-		}
-		static IBandViewInfoService ViewService(OpenDesigner designer) {
-			((Form)designer.Tool.DesignForm).Size = new Size(1600, 1000);
-			Application.DoEvents();
-			IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
-			service.InvalidateViewInfo();
-			return service;
-		}
-		static Bitmap Paint(Control view) {
-			Bitmap bitmap = new Bitmap(view.Width, view.Height);
-			view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
-			return bitmap;
-		}
-		static int DarkPixels(Bitmap bitmap, RectangleF area) {
-			int count = 0;
-			Rectangle rect = Rectangle.Intersect(Rectangle.Round(area), new Rectangle(Point.Empty, bitmap.Size));
-			for(int x = rect.Left; x < rect.Right; x++)
-				for(int y = rect.Top; y < rect.Bottom; y++)
-					if(bitmap.GetPixel(x, y).GetBrightness() < 0.4f)
-						count++;
-			return count;
-		}
 		// Mono's Windows Forms reads Control.ModifierKeys from its X11 keyboard's key state table.
 		static void HoldShift(bool held) {
 			Type type = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");

@@ -11,50 +11,10 @@ using DevExpress.XtraReports.Design.Ruler;
 using DevExpress.XtraReports.Design.View;
 using DevExpress.XtraReports.UI;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class SurfaceTests5 {
-		static void Send(Control view, string method, EventArgs e) {
-			Type type = view.GetType();
-			MethodInfo info = null;
-			for(; info == null && type != null; type = type.BaseType)
-				info = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, new[] { e.GetType() }, null);
-			info.Invoke(view, new object[] { e });
-			Application.DoEvents();
-		}
-		static IBandViewInfoService ViewService(OpenDesigner designer) {
-			((Form)designer.Tool.DesignForm).Size = new Size(1600, 1000);
-			Application.DoEvents();
-			IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
-			service.InvalidateViewInfo();
-			return service;
-		}
-		static void Add(OpenDesigner designer, XRControl parent, XRControl control) {
-			if(parent is XtraReportBase)
-				((XtraReportBase)parent).Bands.Add((Band)control);
-			else if(parent is XRTable)
-				((XRTable)parent).Rows.Add((XRTableRow)control);
-			else if(parent is XRTableRow)
-				((XRTableRow)parent).Cells.Add((XRTableCell)control);
-			else
-				parent.Controls.Add(control);
-			designer.Host.Container.Add(control, control.Name);
-		}
-		static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
-			Send(view, method, new MouseEventArgs(button, 1, (int)Math.Round(clientPoint.X), (int)Math.Round(clientPoint.Y), 0));
-		}
-		static void MouseDrag(Control view, PointF from, PointF to) {
-			Mouse(view, "OnMouseMove", MouseButtons.None, from);
-			Mouse(view, "OnMouseDown", MouseButtons.Left, from);
-			Mouse(view, "OnMouseMove", MouseButtons.Left, to);
-			Mouse(view, "OnMouseUp", MouseButtons.Left, to);
-		}
-		static void Drag(Control view, IDataObject data, Point screenPoint) {
-			Send(view, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
-			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
-			Send(view, "OnDragOver", over);
-			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
-		}
 		// Holds a modifier key down in Mono's X11 keyboard state, which Control.ModifierKeys reads.
 		static void SetKeyDown(Keys key, bool down) {
 			Type driverType = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");

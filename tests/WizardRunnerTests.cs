@@ -17,6 +17,7 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Wizards;
 using DevExpress.XtraReports.Wizards.Native;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class WizardRunnerTests {
@@ -42,21 +43,6 @@ namespace Tests {
 			public bool TryCreateReport(IDesignerHost designerHost, XtraReportModel model, object dataSource, string dataMember) {
 				return false;
 			}
-		}
-		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
-			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
-		}
-		// Works on the first modal dialog that matches once it shows; the work closes it.
-		static void AnswerDialog(Func<Form, bool> match, Action<Form> work) {
-			Timer timer = new Timer() { Interval = 50 };
-			timer.Tick += (sender, e) => {
-				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-				if(form == null)
-					return;
-				timer.Dispose();
-				work(form);
-			};
-			timer.Start();
 		}
 		static T Find<T>(Form form, string name) where T : Control {
 			return (T)form.Controls.Find(name, true).Single();

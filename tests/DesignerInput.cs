@@ -1,0 +1,88 @@
+/*
+ * What the tests send to the designer as a user would: mouse and drag messages to the design view,
+ * commands through the menu command service, answers to the dialogs it shows; and reading back
+ * what the view painted.
+ */
+using System;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.UI;
+
+namespace Tests {
+	static class DesignerInput {
+		internal static void Send(Control view, string method, EventArgs e) {
+			Type type = view.GetType();
+			MethodInfo info = null;
+			for(; info == null && type != null; type = type.BaseType)
+				info = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, new[] { e.GetType() }, null);
+			info.Invoke(view, new object[] { e });
+			Application.DoEvents();
+		}
+		internal static void Mouse(Control view, string method, MouseButtons button, PointF clientPoint) {
+			Send(view, method, new MouseEventArgs(button, 1, (int)Math.Round(clientPoint.X), (int)Math.Round(clientPoint.Y), 0));
+		}
+		internal static void MouseDrag(Control view, PointF from, PointF to) {
+			Mouse(view, "OnMouseMove", MouseButtons.None, from);
+			Mouse(view, "OnMouseDown", MouseButtons.Left, from);
+			Mouse(view, "OnMouseMove", MouseButtons.Left, to);
+			Mouse(view, "OnMouseUp", MouseButtons.Left, to);
+		}
+		internal static void Drag(Control view, IDataObject data, Point screenPoint) {
+			Send(view, "OnDragEnter", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+			DragEventArgs over = new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Send(view, "OnDragOver", over);
+			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
+		}
+		internal static IBandViewInfoService ViewService(OpenDesigner designer) {
+			((Form)designer.Tool.DesignForm).Size = new Size(1600, 1000);
+			Application.DoEvents();
+			IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
+			service.InvalidateViewInfo();
+			return service;
+		}
+		internal static void Add(OpenDesigner designer, XRControl parent, XRControl control) {
+			if(parent is XtraReportBase)
+				((XtraReportBase)parent).Bands.Add((Band)control);
+			else if(parent is XRTable)
+				((XRTable)parent).Rows.Add((XRTableRow)control);
+			else if(parent is XRTableRow)
+				((XRTableRow)parent).Cells.Add((XRTableCell)control);
+			else
+				parent.Controls.Add(control);
+			designer.Host.Container.Add(control, control.Name);
+		}
+		internal static Bitmap Paint(Control view) {
+			Bitmap bitmap = new Bitmap(view.Width, view.Height);
+			view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
+			return bitmap;
+		}
+		internal static int DarkPixels(Bitmap bitmap, RectangleF area) {
+			int count = 0;
+			Rectangle rect = Rectangle.Intersect(Rectangle.Round(area), new Rectangle(Point.Empty, bitmap.Size));
+			for(int x = rect.Left; x < rect.Right; x++)
+				for(int y = rect.Top; y < rect.Bottom; y++)
+					if(bitmap.GetPixel(x, y).GetBrightness() < 0.4f)
+						count++;
+			return count;
+		}
+		internal static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
+			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
+		}
+		// Works on the first modal dialog that matches once it shows; the work closes it.
+		internal static void AnswerDialog(Func<Form, bool> match, Action<Form> work) {
+			Timer timer = new Timer() { Interval = 50 };
+			timer.Tick += (sender, e) => {
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+				if(form == null)
+					return;
+				timer.Dispose();
+				work(form);
+			};
+			timer.Start();
+		}
+	}
+}
