@@ -1,13 +1,16 @@
 /*
  * Deletes the selected components that may be deleted, with the controls they hold, as one
  * undoable change: each leaves its parent's collection and the designer's container. The parent
- * of the first deleted control is selected afterwards, or the report.
+ * of the first deleted control is selected afterwards, or the report. A chart's series or
+ * annotation, selected as a stand-in component, leaves its chart.
  */
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Linq;
+using DevExpress.XtraCharts;
+using DevExpress.XtraCharts.Design;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design.Commands {
@@ -46,6 +49,11 @@ namespace DevExpress.XtraReports.Design.Commands {
 					Delete(child);
 			if(component.Site != null)
 				designerHost.DestroyComponent(component);
+			FakeComponent chartPart = component as FakeComponent;
+			if(chartPart != null && chartPart.Parent is XRChart) {
+				((XRChart)chartPart.Parent).Series.Remove(chartPart.Object as Series);
+				((XRChart)chartPart.Parent).Annotations.Remove(chartPart.Object as Annotation);
+			}
 			if(parent != null)
 				XRControlDesignerBase.RaiseCollectionChanged(parent, changeServ);
 		}

@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data.Browsing;
+using DevExpress.DataAccess.DataFederation;
+using DevExpress.DataAccess.Json;
+using DevExpress.DataAccess.UI.Wizard;
+using DevExpress.DataAccess.Wizard;
+using DevExpress.DataAccess.Wizard.Model;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraCharts;
+using DevExpress.XtraCharts.Design;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.ParameterEditor;
+using DevExpress.XtraReports.Extensions;
+using DevExpress.XtraReports.Parameters;
+using DevExpress.XtraReports.ReportGallery;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
+using DevExpress.XtraReports.Wizards;
+using Xunit;
+
+namespace Tests {
+	public class CoverageTests {
+		static MenuCommand FindCommand(OpenDesigner designer, CommandID id) {
+			return designer.Panel.GetService<IMenuCommandService>().FindCommand(id);
+		}
+		static void Select(OpenDesigner designer, params object[] components) {
+			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
+		}
+		static object[] Selection(OpenDesigner designer) {
+			return designer.Panel.GetService<ISelectionService>().GetSelectedComponents().Cast<object>().ToArray();
+		}
+		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
+			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
+		}
+		static T AddControl<T>(OpenDesigner designer, T control) where T : XRControl {
+			designer.Label.Parent.Controls.Add(control);
+			designer.Host.Container.Add(control);
+			return control;
+		}
+		// Answers the first modal dialog that matches once it shows, after letting the test work on it.
+		static void AnswerDialog(Func<Form, bool> match, Action<Form> work, DialogResult result) {
+			Timer timer = new Timer() { Interval = 50 };
+			timer.Tick += (sender, e) => {
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+				if(form == null)
+					return;
+				timer.Dispose();
+				if(work != null)
+					work(form);
+				if(result != DialogResult.None)
+					form.DialogResult = result;
+			};
+			timer.Start();
+		}
+		static IEnumerable<Control> AllControls(Control parent) {
+			foreach(Control control in parent.Controls) {
+				yield return control;
+				foreach(Control inner in AllControls(control))
+					yield return inner;
+			}
+		}
+		static bool IsMessageBox(Form form) {
+			return form.GetType().Name.Contains("MessageBox");
+		}
+		static int CountTransactions(IDesignerHost host, Action action) {
+			int count = 0;
+			DesignerTransactionCloseEventHandler handler = (s, e) => { if(e.TransactionCommitted && e.LastTransaction) count++; };
+			host.TransactionClosed += handler;
+			try {
+				action();
+			} finally {
+				host.TransactionClosed -= handler;
+			}
+			return count;
+		}
+
+		[Fact]
+		public void ChartCommandsEditAndRemoveTheChartsPartsThroughTheirDialogs() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRChart chart = AddControl(designer, new XRChart());
+				Select(designer, chart);
+				bool inTransaction = false;
+				AnswerDialog(f => f is SeriesCollectionForm, f => { inTransaction = designer.Host.InTransaction; chart.Series.Add("Sales", ViewType.Bar); }, DialogResult.OK);
+				Invoke(designer, ChartCommands.RunDesigner);
+				Assert.True(inTransaction);
+				Assert.Equal("Sales", chart.Series.Single().Name);
+				inTransaction = false;
+				AnswerDialog(f => f is SeriesCollectionForm, f => { inTransaction = designer.Host.InTransaction; chart.Series.Add("Costs", ViewType.Line); }, DialogResult.OK);
+				Invoke(designer, ChartCommands.EditSeries);
+				Assert.True(inTransaction);
+				Assert.Equal(new[] { "Sales", "Costs" }, chart.Series.Select(s => s.Name));
+
+				Select(designer, new FakeComponent(chart.Series[1], chart));
+				Assert.True(FindCommand(designer, ChartCommands.RemoveSeries).Enabled);
+				Invoke(designer, ChartCommands.RemoveSeries);
+				Assert.Equal(new[] { "Sales" }, chart.Series.Select(s => s.Name));
+				Assert.Equal(new object[] { chart }, Selection(designer));
+
+				Invoke(designer, ChartCommands.AddImageAnnotation);
+				Annotation image = chart.Annotations.Single();
+				inTransaction = false;
+				AnswerDialog(f => f is AnnotationCollectionEditorForm, f => { inTransaction = designer.Host.InTransaction; chart.Annotations.AddTextAnnotation(); }, DialogResult.OK);
+				Invoke(designer, ChartCommands.EditAnnotations);
+				Assert.True(inTransaction);
+				Assert.Equal(2, chart.Annotations.Count);
+				Select(designer, new FakeComponent(image, chart));
+				Invoke(designer, ChartCommands.RemoveAnnotation);
+				Assert.DoesNotContain(image, chart.Annotations);
+				Assert.Single(chart.Annotations);
+
+				Palette green = new Palette("Green");
+				chart.PaletteRepository.Add(green.Name, green);
+				chart.AppearanceRepository.Add(new ChartAppearance("Forest", "Green"));
+				List<string> changed = new List<string>();
+				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (sender, e) => changed.Add(e.Component.ToString());
+				AnswerDialog(f => f is PaletteEditorForm, f => ((PaletteEditorForm)f).CurrentPalette = green, DialogResult.OK);
+				Select(designer, chart);
+				Invoke(designer, ChartCommands.EditPalettes);
+				Assert.Equal("Green", chart.PaletteName);
+				Assert.Equal("Forest", chart.AppearanceName);
+				Assert.Contains(chart.ToString(), changed);
+			}
+		}
+		class DataSourceCreator : IWizardCustomizationService {
+			public void CustomizeReportWizard(IWizardCustomization<XtraReportModel> tool) {
+			}
+			public void CustomizeDataSourceWizard(IWizardCustomization<XtraReportModel> tool) {
+			}
+			public bool TryCreateDataSource(IDataSourceModel model, out object dataSource, out string dataMember) {
+				dataSource = new FederationDataSource();
+				dataMember = "Orders";
+				return true;
+			}
+			public bool TryCreateReport(IDesignerHost designerHost, XtraReportModel model, object dataSource, string dataMember) {
+				return false;
+			}
+		}
+		[Fact]
+		public void ANewDataSourceAddedFromAChartIsSitedAndAssignedToTheChart() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRChart chart = AddControl(designer, new XRChart());
+				designer.Host.AddService(typeof(IWizardCustomizationService), new DataSourceCreator());
+				Select(designer, chart);
+				Assert.True(FindCommand(designer, ChartCommands.AddDataSource).Enabled);
+				AnswerDialog(f => f.Text == "Data Source Wizard", null, DialogResult.OK);
+				Invoke(designer, ChartCommands.AddDataSource);
+				FederationDataSource dataSource = Assert.IsType<FederationDataSource>(chart.DataSource);
+				Assert.Same(designer.Host.Container, dataSource.Site.Container);
+				Assert.Equal("Orders", chart.DataMember);
+			}
+		}
+		[Fact]
+		public void EditCalculatedFieldsAddsTheFieldTheEditorCreatesInOneTransaction() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				AnswerDialog(f => f is CalculatedFieldCollectionEditorForm, f => ((Button)f.Controls.Find("addButton", true).Single()).PerformClick(), DialogResult.OK);
+				Assert.Equal(1, CountTransactions(designer.Host, () => Invoke(designer, ReportCommands.EditCalculatedFields)));
+				CalculatedField field = Assert.IsType<CalculatedField>(designer.Report.CalculatedFields.Cast<object>().Single());
+				Assert.Same(designer.Host.Container, field.Site.Container);
+			}
+		}
+		[Fact]
+		public void ReportExplorerEditsAndClearsStylesAndFormattingRulesAndAddsADataSource() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				AnswerDialog(f => f is StyleSheetEditorForm, f => ((Button)f.Controls.Find("addButton", true).Single()).PerformClick(), DialogResult.OK);
+				Invoke(designer, ReportExplorerCommands.EditStyles);
+				XRControlStyle style = designer.Report.StyleSheet.Single();
+				Assert.NotNull(style.Site);
+				AnswerDialog(f => f is FormattingRuleSheetEditorForm, f => ((Button)f.Controls.Find("addButton", true).Single()).PerformClick(), DialogResult.OK);
+				Invoke(designer, ReportExplorerCommands.EditFormattingRules);
+				FormattingRule rule = designer.Report.FormattingRuleSheet.Single();
+				Assert.NotNull(rule.Site);
+
+				AnswerDialog(IsMessageBox, null, DialogResult.No);
+				Invoke(designer, ReportExplorerCommands.ClearStyles);
+				Assert.Single(designer.Report.StyleSheet);
+				AnswerDialog(IsMessageBox, null, DialogResult.Yes);
+				Invoke(designer, ReportExplorerCommands.ClearStyles);
+				Assert.Empty(designer.Report.StyleSheet);
+				Assert.Null(style.Site);
+				AnswerDialog(IsMessageBox, null, DialogResult.Yes);
+				Invoke(designer, ReportExplorerCommands.ClearFormattingRules);
+				Assert.Empty(designer.Report.FormattingRuleSheet);
+				Assert.Null(rule.Site);
+				Assert.Equal(new object[] { designer.Report }, Selection(designer));
+
+				designer.Host.AddService(typeof(IWizardCustomizationService), new DataSourceCreator());
+				AnswerDialog(f => f.Text == "Data Source Wizard", null, DialogResult.OK);
+				Invoke(designer, ReportExplorerCommands.AddDataSource);
+				Assert.Single(designer.Host.Container.Components.OfType<FederationDataSource>());
+			}
+		}
+		[Fact]
+		public void FieldsDroppedAsACheckBoxOrAPictureBoxAreBoundToTheField() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Band detail = designer.Label.Band;
+				DataInfo[] fields = { new DataInfo(null, "InStock", "In stock") };
+				IDictionaryService dictionary = designer.Panel.GetService<IDictionaryService>();
+				dictionary.SetValue("DataInfos", fields);
+				dictionary.SetValue("TargetControl", detail);
+				ReportMenuCommandService menuService = (ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>();
+				menuService.ShowContextMenu(MenuCommandServiceCommands.FieldDropMenu, 0, 40);
+				menuService.ContextMenu.Items.Cast<ToolStripItem>().Single(item => item.Text == "Check Box").PerformClick();
+				menuService.ContextMenu.Close();
+				XRCheckBox checkBox = Assert.IsType<XRCheckBox>(Selection(designer).Single());
+				Assert.Equal("In stock", checkBox.Text);
+				ExpressionBinding binding = checkBox.ExpressionBindings.Single();
+				Assert.Equal("Checked", binding.PropertyName);
+				Assert.Equal("[InStock]", binding.Expression);
+				Assert.Same(detail, checkBox.Parent);
+				Assert.NotNull(checkBox.Site);
+				menuService.ShowContextMenu(MenuCommandServiceCommands.FieldDropMenu, 0, 40);
+				menuService.ContextMenu.Items.Cast<ToolStripItem>().Single(item => item.Text == "Picture Box").PerformClick();
+				menuService.ContextMenu.Close();
+				XRPictureBox pictureBox = Assert.IsType<XRPictureBox>(Selection(designer).Single());
+				binding = pictureBox.ExpressionBindings.Single();
+				Assert.Equal("ImageSource", binding.PropertyName);
+				Assert.Equal("[InStock]", binding.Expression);
+				Assert.Same(detail, pictureBox.Parent);
+				Assert.NotNull(pictureBox.Site);
+			}
+		}
+		[Fact]
+		public void RangeBoundaryExpressionsFromTheParameterEditorAreWrittenShownAgainAndCleared() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				using(new DialogDriver(designer.Host, form => {
+					IParameterEditorView view = DialogDriver.Find<ParameterEditorContentControl>(form);
+					view.Name = "period";
+					view.Type = typeof(DateTime);
+					view.ValueSource = ValueSourceSettingsType.StaticRange;
+					view.RangeSettings.StartParameterExpression = "AddDays(Today(), -7)";
+					view.RangeSettings.EndParameterExpression = "Today()";
+					return DialogResult.OK;
+				}))
+					Invoke(designer, ReportCommands.AddParameter);
+				Parameter parameter = designer.Report.Parameters["period"];
+				RangeParametersSettings range = Assert.IsType<RangeParametersSettings>(parameter.ValueSourceSettings);
+				Assert.Equal("AddDays(Today(), -7)", range.StartParameter.ExpressionBindings["Value"].Expression);
+				Assert.Equal("Today()", range.EndParameter.ExpressionBindings["Value"].Expression);
+				string shownStart = null;
+				using(new DialogDriver(designer.Host, form => {
+					IParameterEditorView view = DialogDriver.Find<ParameterEditorContentControl>(form);
+					shownStart = view.RangeSettings.StartParameterExpression;
+					view.RangeSettings.StartParameterExpression = "";
+					view.RangeSettings.EndParameterExpression = "AddDays(Today(), 1)";
+					return DialogResult.OK;
+				}))
+					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
+				Assert.Equal("AddDays(Today(), -7)", shownStart);
+				Assert.Null(range.StartParameter.ExpressionBindings["Value"]);
+				Assert.Equal("AddDays(Today(), 1)", range.EndParameter.ExpressionBindings["Value"].Expression);
+			}
+		}
+		[Fact]
+		public void ShowingLocalizablePropertiesRefreshesThePropertyGridRows() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRDesignPropertyGrid panelGrid = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<PropertyGridDockPanel>().Single().Controls.OfType<XRDesignPropertyGrid>().Single();
+				Select(designer, designer.Label);
+				XRPropertyGridUserControl grid = Assert.IsType<XRPropertyGridUserControl>(panelGrid.PropertyGrid);
+				Func<string[]> rows = () => grid.PropertyGridControl.Rows.Select(row => row.Name).ToArray();
+				Assert.Contains("Name", rows());
+				Invoke(designer, LocalizationCommands.ShowLocalizableProperties);
+				Assert.DoesNotContain("Name", rows());
+				Invoke(designer, LocalizationCommands.ShowLocalizableProperties);
+				Assert.Contains("Name", rows());
+			}
+		}
+		[Fact]
+		public void RibbonDesignerDialogOverloadsShowTheReportModallyWithTheHiddenPanelsHidden() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				List<string> seen = new List<string>();
+				Action<DesignDockPanelType> answer = hidden => AnswerDialog(f => f is XRDesignRibbonForm, f => {
+					XRDesignRibbonForm form = (XRDesignRibbonForm)f;
+					seen.Add(form.Modal + " " + (form.DesignMdiController.ActiveDesignPanel.Report == designer.Report) + " " +
+						form.DesignDockManager.GetDesignDockPanels().Where(p => !p.Visible).Aggregate(DesignDockPanelType.None, (all, p) => all | p.PanelType));
+					f.Close();
+				}, DialogResult.None);
+				answer(DesignDockPanelType.None);
+				designer.Tool.ShowRibbonDesignerDialog();
+				answer(DesignDockPanelType.None);
+				designer.Tool.ShowRibbonDesignerDialog(null);
+				answer(DesignDockPanelType.ErrorList);
+				designer.Tool.ShowRibbonDesignerDialog(null, DesignDockPanelType.ErrorList | DesignDockPanelType.ReportExplorer);
+				Assert.Equal(new[] { "True True None", "True True None", "True True ReportExplorer, ErrorList" }, seen);
+			}
+		}
+	}
+}
