@@ -18,6 +18,7 @@ using DevExpress.XtraCharts.Design;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Design.ParameterEditor;
+using DevExpress.XtraReports.Design.ReportGallery;
 using DevExpress.XtraReports.Extensions;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.ReportGallery;
@@ -67,6 +68,16 @@ namespace Tests {
 					yield return inner;
 			}
 		}
+		// Types a path into the file dialog that shows next and presses its Open or Save button, after
+		// moving it to the home folder (the dialog starts in a desktop folder that may not exist).
+		static void AnswerFileDialog(string path) {
+			AnswerDialog(f => AllControls(f).Any(c => c.GetType().Name == "DirComboBox"), f => {
+				Control home = AllControls(f).First(c => c.GetType().Name == "PopupButton" && c.Text == "Personal");
+				typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(home, new object[] { EventArgs.Empty });
+				AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				AllControls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
+			}, DialogResult.None);
+		}
 		static bool IsMessageBox(Form form) {
 			return form.GetType().Name.Contains("MessageBox");
 		}
@@ -83,7 +94,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void ChartCommandsEditAndRemoveTheChartsPartsThroughTheirDialogs() {
+		public void ChartCommandsEditSaveLoadAndRemoveTheChartsPartsThroughTheirDialogs() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				XRChart chart = AddControl(designer, new XRChart());
 				Select(designer, chart);
@@ -97,6 +108,22 @@ namespace Tests {
 				Invoke(designer, ChartCommands.EditSeries);
 				Assert.True(inTransaction);
 				Assert.Equal(new[] { "Sales", "Costs" }, chart.Series.Select(s => s.Name));
+
+				string path = Path.Combine(Path.GetTempPath(), "chart-" + Guid.NewGuid().ToString("N") + ".xml");
+				try {
+					chart.AppearanceName = "Dark";
+					AnswerFileDialog(path);
+					Invoke(designer, ChartCommands.Save);
+					Assert.True(File.Exists(path));
+					chart.Series.Clear();
+					chart.AppearanceName = "Light";
+					AnswerFileDialog(path);
+					Assert.Equal(1, CountTransactions(designer.Host, () => Invoke(designer, ChartCommands.Load)));
+					Assert.Equal(new[] { "Sales", "Costs" }, chart.Series.Select(s => s.Name));
+					Assert.Equal("Dark", chart.AppearanceName);
+				} finally {
+					File.Delete(path);
+				}
 
 				Select(designer, new FakeComponent(chart.Series[1], chart));
 				Assert.True(FindCommand(designer, ChartCommands.RemoveSeries).Enabled);
@@ -289,6 +316,64 @@ namespace Tests {
 				answer(DesignDockPanelType.ErrorList);
 				designer.Tool.ShowRibbonDesignerDialog(null, DesignDockPanelType.ErrorList | DesignDockPanelType.ReportExplorer);
 				Assert.Equal(new[] { "True True None", "True True None", "True True ReportExplorer, ErrorList" }, seen);
+			}
+		}
+		[Fact]
+		public void GalleryCommandsCutAddComponentsApplyAReportLayoutAndSaveAndLoadTheGallery() {
+			string oldFolder = ReportGalleryExtension.Folder;
+			string folder = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N"));
+			string file = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N") + ".xml");
+			ReportGalleryExtension.Folder = folder;
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					designer.Panel.GetService<IServiceContainer>().RemoveService(typeof(IReportGalleryService));
+					using(ReportGalleryDockPanel panel = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel }) {
+						IReportGalleryService service = (IReportGalleryService)designer.Host.GetService(typeof(IReportGalleryService));
+						Func<string, GalleryItem> item = name => service.GetGalleryItems().SingleOrDefault(x => x.DisplayName == name);
+						Select(designer, designer.Label);
+						FindCommand(designer, GalleryCommands.AddToGallery).Invoke(null);
+						GalleryItem label = item("label");
+						FindCommand(designer, GalleryCommands.CutGalleryItem).Invoke(label);
+						Assert.Null(item("label"));
+						FindCommand(designer, GalleryCommands.PasteGalleryItem).Invoke(item("Controls"));
+						Assert.NotNull(item("label"));
+
+						JsonDataSource json = new JsonDataSource();
+						GalleryItem component = ReportGalleryExtension.Instance.CreateGalleryItem(new[] { json });
+						FindCommand(designer, GalleryCommands.AddToReportComponents).Invoke(component);
+						JsonDataSource added = Assert.IsType<JsonDataSource>(Selection(designer).Single());
+						Assert.NotSame(json, added);
+						Assert.Same(designer.Host.Container, added.Site.Container);
+
+						XtraReport layout = new XtraReport();
+						layout.Bands.Add(new PageHeaderBand() { Name = "header" });
+						GalleryItem report = ReportGalleryExtension.Instance.CreateGalleryItem(new[] { layout });
+						AnswerDialog(IsMessageBox, null, DialogResult.No);
+						FindCommand(designer, GalleryCommands.ApplyLayoutToReport).Invoke(report);
+						Assert.Equal(new[] { "detail" }, designer.Report.Bands.Cast<Band>().Select(x => x.Name));
+						AnswerDialog(IsMessageBox, null, DialogResult.Yes);
+						FindCommand(designer, GalleryCommands.ApplyLayoutToReport).Invoke(report);
+						Assert.Equal(new[] { "header" }, designer.Report.Bands.Cast<Band>().Select(x => x.Name));
+						Assert.Null(designer.Host.Container.Components["label"]);
+
+						int count = service.GetGalleryItems().Count;
+						AnswerFileDialog(file);
+						FindCommand(designer, GalleryCommands.SaveGalleryAs).Invoke(null);
+						Assert.True(File.Exists(file));
+						FindCommand(designer, GalleryCommands.DeleteGalleryItem).Invoke(item("label"));
+						Assert.Null(item("label"));
+						AnswerFileDialog(file);
+						AnswerDialog(IsMessageBox, null, DialogResult.Yes);
+						FindCommand(designer, GalleryCommands.LoadGallery).Invoke(null);
+						Assert.NotNull(item("label"));
+						Assert.Equal(count, service.GetGalleryItems().Count);
+					}
+				}
+			} finally {
+				ReportGalleryExtension.Folder = oldFolder;
+				if(Directory.Exists(folder))
+					Directory.Delete(folder, true);
+				File.Delete(file);
 			}
 		}
 	}
