@@ -303,17 +303,17 @@ namespace Tests {
 		public void RibbonDesignerDialogOverloadsShowTheReportModallyWithTheHiddenPanelsHidden() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				List<string> seen = new List<string>();
-				Action<DesignDockPanelType> answer = hidden => AnswerDialog(f => f is XRDesignRibbonForm, f => {
+				Action answer = () => AnswerDialog(f => f is XRDesignRibbonForm, f => {
 					XRDesignRibbonForm form = (XRDesignRibbonForm)f;
 					seen.Add(form.Modal + " " + (form.DesignMdiController.ActiveDesignPanel.Report == designer.Report) + " " +
 						form.DesignDockManager.GetDesignDockPanels().Where(p => !p.Visible).Aggregate(DesignDockPanelType.None, (all, p) => all | p.PanelType));
 					f.Close();
 				}, DialogResult.None);
-				answer(DesignDockPanelType.None);
+				answer();
 				designer.Tool.ShowRibbonDesignerDialog();
-				answer(DesignDockPanelType.None);
+				answer();
 				designer.Tool.ShowRibbonDesignerDialog(null);
-				answer(DesignDockPanelType.ErrorList);
+				answer();
 				designer.Tool.ShowRibbonDesignerDialog(null, DesignDockPanelType.ErrorList | DesignDockPanelType.ReportExplorer);
 				Assert.Equal(new[] { "True True None", "True True None", "True True ReportExplorer, ErrorList" }, seen);
 			}
