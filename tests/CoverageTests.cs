@@ -104,9 +104,12 @@ namespace Tests {
 				Assert.True(inTransaction);
 				Assert.Equal("Sales", chart.Series.Single().Name);
 				inTransaction = false;
+				List<object> changedComponents = new List<object>();
+				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (sender, e) => changedComponents.Add(e.Component);
 				AnswerDialog(f => f is SeriesCollectionForm, f => { inTransaction = designer.Host.InTransaction; chart.Series.Add("Costs", ViewType.Line); }, DialogResult.OK);
 				Invoke(designer, ChartCommands.EditSeries);
 				Assert.True(inTransaction);
+				Assert.Equal(new object[] { chart }, changedComponents);
 				Assert.Equal(new[] { "Sales", "Costs" }, chart.Series.Select(s => s.Name));
 
 				string path = Path.Combine(Path.GetTempPath(), "chart-" + Guid.NewGuid().ToString("N") + ".xml");
