@@ -212,8 +212,10 @@ namespace Tests {
 				Invoke(designer, ReportExplorerCommands.ClearStyles);
 				Assert.Single(designer.Report.StyleSheet);
 				AnswerDialog(IsMessageBox, null, DialogResult.Yes);
+				designer.Label.StyleName = style.Name;
 				Invoke(designer, ReportExplorerCommands.ClearStyles);
 				Assert.Empty(designer.Report.StyleSheet);
+				Assert.Empty(designer.Label.StyleName);
 				Assert.Null(style.Site);
 				AnswerDialog(IsMessageBox, null, DialogResult.Yes);
 				Invoke(designer, ReportExplorerCommands.ClearFormattingRules);
@@ -297,7 +299,7 @@ namespace Tests {
 				Func<string[]> rows = () => grid.PropertyGridControl.Rows.Select(row => row.Name).ToArray();
 				Assert.Contains("Name", rows());
 				Invoke(designer, LocalizationCommands.ShowLocalizableProperties);
-				Assert.DoesNotContain("Name", rows());
+				Assert.Equal(new[] { "Text" }, rows());
 				Invoke(designer, LocalizationCommands.ShowLocalizableProperties);
 				Assert.Contains("Name", rows());
 			}

@@ -1,6 +1,7 @@
 /*
  * Stand-in for the reporting engine's report control: a component with a name, a text and bounds
- * in report units (hundredths of an inch), held in its parent's Controls collection.
+ * in report units (hundredths of an inch), held in its parent's Controls collection; its text is
+ * localizable.
  */
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -24,7 +25,7 @@ namespace DevExpress.XtraReports.UI {
 					Site.Name = value;
 			}
 		}
-		[Bindable(true)]
+		[Bindable(true), DevExpress.XtraReports.Localization.XRLocalizable(true)]
 		public virtual string Text { get; set; } = string.Empty;
 		XRControl parent;
 		[Browsable(false)]

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the reporting engine's control style: a named set of appearance settings controls
  * can use. A setting counts as set once assigned, until it is reset; the colors are edited in the
- * designer by the project's style color editor, and the style by the project's style designer.
+ * designer by the project's style color editor, and the style by the project's style designer. It
+ * keeps its name when it leaves the designer, so the controls using it can be told.
  */
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,14 @@ namespace DevExpress.XtraReports.UI {
 		}
 		void Set(string name, object value) {
 			values[name] = value;
+		}
+		public override ISite Site {
+			get { return base.Site; }
+			set {
+				if(base.Site != null)
+					name = base.Site.Name;
+				base.Site = value;
+			}
 		}
 		public string Name {
 			get { return Site != null ? Site.Name : name; }
