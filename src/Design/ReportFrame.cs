@@ -2,13 +2,15 @@
  * Design view of a report: lays the report's bands out one under another, each under a caption and
  * between the page margins, at the zoom of the ZoomService, and converts between screen pixels,
  * the view's client pixels and the report units of any control. The panel inside it paints the
- * bands and takes the mouse and the drags; the rulers above and beside it follow the layout.
+ * bands and takes the mouse and the drags; the rulers above and beside it follow the layout (the
+ * one above follows the vertical bands when they scroll).
  */
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using DevExpress.XtraReports.Design.Ruler;
@@ -48,8 +50,11 @@ namespace DevExpress.XtraReports.Design {
 		public void UpdateHRuler() {
 			XtraReport report = Report;
 			Point scroll = framePanel.AutoScrollPosition;
-			hRuler.SetSection(framePanel.Left + Indent + scroll.X, (int)Math.Round(Zoom.ToScaledPixels(report.PageWidth, report.Dpi)));
-			hRuler.LeftMargin = (int)Math.Round(Zoom.ToScaledPixels(report.Margins.Left, report.Dpi));
+			int leftMargin = (int)Math.Round(Zoom.ToScaledPixels(report.Margins.Left, report.Dpi));
+			VerticalBandViewInfo firstVerticalBand = BandViewInfos.OfType<VerticalBandViewInfo>().FirstOrDefault();
+			int left = firstVerticalBand != null ? (int)Math.Round(firstVerticalBand.BandBoundsF.Left) - leftMargin : Indent + scroll.X;
+			hRuler.SetSection(framePanel.Left + left, (int)Math.Round(Zoom.ToScaledPixels(report.PageWidth, report.Dpi)));
+			hRuler.LeftMargin = leftMargin;
 			hRuler.RightMargin = (int)Math.Round(Zoom.ToScaledPixels(report.Margins.Right, report.Dpi));
 			hRuler.Invalidate();
 		}
