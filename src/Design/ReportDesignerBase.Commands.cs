@@ -76,6 +76,7 @@ namespace DevExpress.XtraReports.Design {
 			AddReportCommands();
 			AddWizardCommands();
 			AddControlCommandExecutor(new BarCodeCommandExecutor(fDesignerHost), BarCodeCommands.Symbology, BarCodeCommands.AutoModule, BarCodeCommands.ShowText);
+			AddLayoutCommands();
 		}
 		partial void AddFavoritePropertiesCommand();
 		partial void AddReportCommands();

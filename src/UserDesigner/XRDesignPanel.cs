@@ -39,6 +39,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
 			view = new Design.ReportTabControl(host, (Control)surface.View) { Dock = DockStyle.Fill };
 			host.AddService(typeof(Design.ReportTabControl), view);
+			host.AddService(typeof(UndoEngine), new Design.ReportUndoEngine(host));
 			Controls.Add(view);
 			Activated?.Invoke(this, EventArgs.Empty);
 		}
