@@ -120,6 +120,19 @@ namespace Tests {
 				designer.Panel.ExecCommand(ReportCommand.AlignTop);
 				Assert.False(Enabled(designer, StandardCommands.Redo));
 				Assert.Equal(new RectangleF(10, 10, 60, 30), other.BoundsF);
+				XRControl band = other.Parent;
+				Select(designer, designer.Label);
+				designer.Panel.ExecCommand(ReportCommand.BringToFront);
+				Assert.Same(designer.Label, band.Controls[1]);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(new XRControl[] { designer.Label, other }, band.Controls.ToArray());
+				Select(designer, other);
+				designer.Panel.GetService<IMenuCommandService>().FindCommand(StandardCommands.Delete).Invoke();
+				Assert.Null(other.Site);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Same(designer.Host.Container, other.Site.Container);
+				Assert.Same(band, other.Parent);
+				Assert.Contains(other, band.Controls);
 			}
 		}
 	}
