@@ -50,6 +50,17 @@ namespace Tests {
 				designer.Panel.ExecCommand(ReportCommand.SizeToControl);
 				Assert.Equal(new SizeF(100, 20), other.SizeF);
 				Assert.Equal(new RectangleF(50, 10, 100, 20), designer.Label.BoundsF);
+				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 100, 50) };
+				designer.Label.Parent.Controls.Add(panel);
+				designer.Host.Container.Add(panel, "panel");
+				XRLabel inner = new XRLabel() { Name = "inner", BoundsF = new RectangleF(5, 5, 40, 10) };
+				panel.Controls.Add(inner);
+				designer.Host.Container.Add(inner, "inner");
+				Select(designer, designer.Label, inner);
+				Assert.False(Enabled(designer, StandardCommands.AlignLeft));
+				Select(designer, designer.Label, inner, other);
+				designer.Panel.ExecCommand(ReportCommand.AlignTop);
+				Assert.Equal(new PointF(5, 5), inner.BoundsF.Location);
 			}
 		}
 		[Fact]
@@ -94,10 +105,18 @@ namespace Tests {
 				designer.Panel.ExecCommand(ReportCommand.SizeToGrid);
 				float grid = designer.Report.SnapGridSize;
 				Assert.Equal(new RectangleF(grid, 2 * grid, 2 * grid, grid), other.BoundsF);
+				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 100, 50) };
+				band.Controls.Add(panel);
+				designer.Host.Container.Add(panel, "panel");
+				XRLabel inner = new XRLabel() { Name = "inner", BoundsF = new RectangleF(0, 0, 40, 10) };
+				panel.Controls.Add(inner);
+				designer.Host.Container.Add(inner, "inner");
+				Select(designer, other, inner);
 				designer.Panel.ExecCommand(ReportCommand.CenterHorizontally);
 				designer.Panel.ExecCommand(ReportCommand.CenterVertically);
 				float bandWidth = designer.Report.PageWidth - designer.Report.Margins.Left - designer.Report.Margins.Right;
 				Assert.Equal(new PointF((bandWidth - 2 * grid) / 2, (band.HeightF - grid) / 2), other.BoundsF.Location);
+				Assert.Equal(new PointF(30, 20), inner.BoundsF.Location);
 			}
 		}
 		[Fact]

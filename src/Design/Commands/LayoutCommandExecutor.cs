@@ -3,7 +3,8 @@
  * the primary selection, sizing to its width or height, spacing the controls evenly, wider,
  * narrower or with no gaps, bringing them to the front or sending them to the back of their
  * parent, centring them in their parent, and snapping their location or size to the report's
- * grid. Commands relative to the primary selection act on the controls that share its parent.
+ * grid. Commands relative to the primary selection act on the controls that share its parent;
+ * centring moves the controls of each parent together.
  */
 using System;
 using System.Collections;
@@ -31,7 +32,7 @@ namespace DevExpress.XtraReports.Design.Commands {
 
 		public LayoutCommandExecutor(IDesignerHost designerHost) : base(designerHost) { }
 		protected override string ModifiedPropertyName { get { return "BoundsF"; } }
-		protected override string TransactionDescription { get { return cmdID.ToString(); } }
+		protected override string TransactionDescription { get { return IsOrderCommand ? "Reorder controls" : "Lay out controls"; } }
 		protected override string[] ActualModifiedPropertyNames {
 			get { return IsOrderCommand ? new string[0] : boundsPropertyNames; }
 		}
@@ -124,17 +125,19 @@ namespace DevExpress.XtraReports.Design.Commands {
 			}
 		}
 		void Center(XRControl[] controls) {
-			XRControl parent = controls[0].Parent;
-			RectangleF union = controls.Select(c => c.BoundsF).Aggregate(RectangleF.Union);
-			SizeF parentSize = parent is Band && RootReport != null
-				? new SizeF(RootReport.PageWidth - RootReport.Margins.Left - RootReport.Margins.Right, parent.HeightF)
-				: parent.SizeF;
-			float dx = cmdID == StandardCommands.CenterHorizontally ? (parentSize.Width - union.Width) / 2 - union.Left : 0;
-			float dy = cmdID == StandardCommands.CenterVertically ? (parentSize.Height - union.Height) / 2 - union.Top : 0;
-			foreach(XRControl control in controls) {
-				RectangleF bounds = control.BoundsF;
-				bounds.Offset(dx, dy);
-				newBounds[control] = bounds;
+			foreach(IGrouping<XRControl, XRControl> group in controls.GroupBy(c => c.Parent)) {
+				XRControl parent = group.Key;
+				RectangleF union = group.Select(c => c.BoundsF).Aggregate(RectangleF.Union);
+				SizeF parentSize = parent is Band && RootReport != null
+					? new SizeF(RootReport.PageWidth - RootReport.Margins.Left - RootReport.Margins.Right, parent.HeightF)
+					: parent.SizeF;
+				float dx = cmdID == StandardCommands.CenterHorizontally ? (parentSize.Width - union.Width) / 2 - union.Left : 0;
+				float dy = cmdID == StandardCommands.CenterVertically ? (parentSize.Height - union.Height) / 2 - union.Top : 0;
+				foreach(XRControl control in group) {
+					RectangleF bounds = control.BoundsF;
+					bounds.Offset(dx, dy);
+					newBounds[control] = bounds;
+				}
 			}
 		}
 		protected override void ModifyControl(XRControl xrControl) {
