@@ -66,7 +66,7 @@ namespace DevExpress.XtraReports.Design.Commands {
 				Center(controls);
 			else if(!IsOrderCommand)
 				foreach(XRControl control in controls)
-					newBounds[control] = GetBounds(control.BoundsF, PrimaryControl.BoundsF);
+					newBounds[control] = GetBounds(control.BoundsF, PrimaryControl != null ? PrimaryControl.BoundsF : control.BoundsF);
 		}
 		RectangleF GetBounds(RectangleF bounds, RectangleF primary) {
 			if(cmdID == StandardCommands.AlignLeft)
