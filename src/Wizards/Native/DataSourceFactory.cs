@@ -11,7 +11,12 @@ namespace DevExpress.XtraReports.Wizards.Native {
 			this.serviceProvider = serviceProvider;
 		}
 		public void CreateDataSource(IDataSourceModel model, out object dataSource, out string dataMember) {
-			var service = serviceProvider?.GetService<IWizardCustomizationService>();
+			if(serviceProvider == null) {
+				dataSource = null;
+				dataMember = null;
+				return;
+			}
+			var service = serviceProvider.GetService<IWizardCustomizationService>();
 			service.CreateDataSourceSafely(model, out dataSource, out dataMember);
 		}
 	}
