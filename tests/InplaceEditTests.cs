@@ -90,6 +90,18 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void UndoWhileEditingInPlaceUndoesTheTypingBeforeTheDesignersChanges() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Control view = View(designer);
+				DoubleClick(view, ClientPoint(designer, designer.Label, 20, 10));
+				TextBox editor = Editor(view);
+				editor.SelectedText = "Bye";
+				designer.Panel.ExecCommand(DevExpress.XtraReports.UserDesigner.ReportCommand.Undo);
+				Assert.Equal("Hello", editor.Text);
+				Assert.Same(editor, Editor(view));
+			}
+		}
+		[Fact]
 		public void EscapeClosesTheInplaceEditorWithoutChangingTheText() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Control view = View(designer);

@@ -14,6 +14,7 @@ namespace DevExpress.XtraReports.Design {
 	public partial class XRTextControlBaseDesigner : XRControlDesigner {
 		InplaceTextEditorBase inplaceEditor;
 		public bool IsInplaceEditingMode { get { return inplaceEditor != null; } }
+		internal InplaceTextEditorBase ActiveInplaceEditor { get { return inplaceEditor; } }
 		public InplaceTextEditorBaseEx InplaceEditor { get { return inplaceEditor as InplaceTextEditorBaseEx; } }
 		protected virtual InplaceTextEditorBase GetInplaceEditor(string text, bool selectAll) {
 			return new InplaceTextEditor(fDesignerHost, (XRFieldEmbeddableControl)XRControl, text, selectAll);
