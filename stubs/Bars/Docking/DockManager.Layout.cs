@@ -1,6 +1,7 @@
 /*
  * Stand-in for the docking library's dock layout: the text of each panel, its docking side, size
- * and visibility written as XML, and read back onto the panels of the same text.
+ * and visibility written as XML, and read back onto the panels of the same text (a panel docked at
+ * a side then takes its share of that side's strip).
  */
 using System;
 using System.IO;

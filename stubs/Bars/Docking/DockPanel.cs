@@ -1,7 +1,7 @@
 /*
  * Stand-in for the docking library's dock panel: a captioned panel that a dock manager holds and
  * docks on the manager's form at the side its docking style names, with its text in a caption bar
- * above its content.
+ * above its content. Its dock manager lays it out again when its side or visibility changes.
  */
 using System;
 using System.Drawing;
@@ -24,9 +24,18 @@ namespace DevExpress.XtraBars.Docking {
 			set {
 				dockingStyle = value;
 				Dock = ToDockStyle(value);
+				if(DockManager != null)
+					DockManager.PlacePanel(this);
 			}
 		}
 		DockingStyle dockingStyle = DockingStyle.Float;
+		internal bool Shown { get; private set; } = true;
+		protected override void SetVisibleCore(bool value) {
+			base.SetVisibleCore(value);
+			Shown = value;
+			if(DockManager != null)
+				DockManager.UpdateStrip(Parent);
+		}
 		protected override void OnTextChanged(EventArgs e) {
 			base.OnTextChanged(e);
 			Invalidate();
@@ -37,7 +46,7 @@ namespace DevExpress.XtraBars.Docking {
 			e.Graphics.FillRectangle(SystemBrushes.ActiveCaption, caption);
 			TextRenderer.DrawText(e.Graphics, Text, Font, caption, SystemColors.ActiveCaptionText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
 		}
-		static DockStyle ToDockStyle(DockingStyle style) {
+		internal static DockStyle ToDockStyle(DockingStyle style) {
 			switch(style) {
 				case DockingStyle.Top: return DockStyle.Top;
 				case DockingStyle.Bottom: return DockStyle.Bottom;
