@@ -71,9 +71,9 @@ namespace DevExpress.XtraReports.Design {
 			IMouseTargetService service = host.GetService(typeof(IMouseTargetService)) as IMouseTargetService;
 			if(service == null)
 				return null;
+			BandViewInfo nearest = frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
 			foreach(SelectionItemBase item in GetSelectionItems()) {
 				IMouseTarget itemTarget = item as IMouseTarget;
-				BandViewInfo nearest = frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
 				if(itemTarget != null && itemTarget.ContainsPoint(pt, nearest)) {
 					viewInfo = nearest;
 					return itemTarget;
@@ -310,19 +310,14 @@ namespace DevExpress.XtraReports.Design {
 			}
 		}
 		void DrawCrossBandControls(Graphics graphics) {
-			XtraReport report = frame.Report;
-			ZoomService zoom = ZoomService.GetInstance(host);
-			foreach(XRCrossBandControl control in report.CrossBandControls) {
-				BandViewInfo startViewInfo = control.StartBand != null ? frame.GetViewInfoByBand(control.StartBand) : null;
-				BandViewInfo endViewInfo = control.EndBand != null ? frame.GetViewInfoByBand(control.EndBand) : null;
-				if(startViewInfo == null || endViewInfo == null)
+			foreach(XRCrossBandControl control in frame.Report.CrossBandControls) {
+				RectangleF bounds = frame.GetControlClientBounds(control);
+				if(bounds == RectangleF.Empty)
 					continue;
-				PointF start = frame.ControlToClient(control.StartPointF, control.StartBand);
-				PointF end = frame.ControlToClient(control.EndPointF, control.EndBand);
 				if(control is XRCrossBandBox)
-					graphics.DrawRectangle(Pens.Black, Rectangle.Round(RectangleF.FromLTRB(start.X, start.Y, end.X + zoom.ToScaledPixels(control.WidthF, control.Dpi), end.Y)));
+					graphics.DrawRectangle(Pens.Black, Rectangle.Round(bounds));
 				else
-					graphics.DrawLine(Pens.Black, start, end);
+					graphics.DrawLine(Pens.Black, frame.ControlToClient(control.StartPointF, control.StartBand), frame.ControlToClient(control.EndPointF, control.EndBand));
 			}
 		}
 		void DrawCapture(Graphics graphics) {

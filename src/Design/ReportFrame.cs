@@ -149,17 +149,15 @@ namespace DevExpress.XtraReports.Design {
 			return GetControlClientBounds(control).Location;
 		}
 		public RectangleF GetControlClientBounds(XRControl xrControl) {
-			if(xrControl is XRCrossBandControl)
-				return GetCrossBandClientBounds((XRCrossBandControl)xrControl);
 			return GetControlClientBounds(xrControl, GetViewInfoByBand(xrControl.Band));
 		}
 		public RectangleF GetControlClientBounds(XRControl xrControl, BandViewInfo viewInfo) {
+			if(xrControl is XRCrossBandControl)
+				return GetCrossBandClientBounds((XRCrossBandControl)xrControl);
 			if(viewInfo == null)
 				return RectangleF.Empty;
 			if(xrControl is Band)
 				return viewInfo.BandBounds;
-			if(xrControl is XRCrossBandControl)
-				return GetCrossBandClientBounds((XRCrossBandControl)xrControl);
 			RectangleF bounds = Zoom.ToScaledPixels(xrControl.BoundsF, xrControl.Dpi);
 			PointF origin = xrControl.Parent is Band || xrControl.Parent == null ? viewInfo.BandBounds.Location : GetControlClientBounds(xrControl.Parent, viewInfo).Location;
 			bounds.Offset(origin);

@@ -11,10 +11,9 @@ namespace DevExpress.XtraReports.Design.Ruler {
 	public abstract class RulerSection {
 		protected Rectangle fMarkingBounds;
 		protected int fLength;
-		protected Font fFont;
+		protected static readonly Font fFont = new Font(FontFamily.GenericSansSerif, 7f);
 		protected RulerSection(int workPlaceLength) {
 			fLength = workPlaceLength;
-			fFont = new Font(FontFamily.GenericSansSerif, 7f);
 		}
 		public RulerBase Ruler { get; internal set; }
 		public abstract int ViewInfoIndex { get; }
