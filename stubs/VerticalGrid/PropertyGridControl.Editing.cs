@@ -5,6 +5,7 @@
  * transaction.
  */
 using System;
+using System.Linq;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
@@ -93,7 +94,7 @@ namespace DevExpress.XtraVerticalGrid {
 			}
 			public PropertyDescriptor PropertyDescriptor { get; private set; }
 			public object Instance { get; private set; }
-			public IContainer Container { get { return (Instance as IComponent)?.Site?.Container; } }
+			public IContainer Container { get { return ((Instance as object[])?.FirstOrDefault() as IComponent ?? Instance as IComponent)?.Site?.Container; } }
 			public bool OnComponentChanging() { return true; }
 			public void OnComponentChanged() { }
 			public object GetService(Type serviceType) {

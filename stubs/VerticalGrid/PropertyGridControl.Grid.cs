@@ -92,7 +92,7 @@ namespace DevExpress.XtraVerticalGrid {
 			return row?.Descriptor;
 		}
 		PropertyDescriptorCollection FilterRowProperties(object instance, PropertyDescriptorCollection properties) {
-			var args = new CustomPropertyDescriptorsEventArgs(new GridContext(this, instance), instance, properties);
+			var args = new CustomPropertyDescriptorsEventArgs(new RowEditorContext(this, null, instance), instance, properties);
 			CustomPropertyDescriptors?.Invoke(this, args);
 			IEnumerable<PropertyDescriptor> result = (args.Properties ?? PropertyDescriptorCollection.Empty).Cast<PropertyDescriptor>();
 			if(OptionsBehavior.PropertySort != PropertySort.NoSort)
@@ -187,7 +187,6 @@ namespace DevExpress.XtraVerticalGrid {
 		internal DXPopupMenu ShowRowBrickMenu(BaseRow row, Point location) {
 			DXPopupMenu menu = new DXPopupMenu();
 			PropertyDescriptor property = row.Descriptor;
-			object component = SelectedObject;
 			DXMenuItem reset = new DXMenuItem(VGridLocalizer.Active.GetLocalizedString(VGridStringId.ResetPropertyMenuItem), (s, e) => {
 				foreach(object selected in SelectedObjects)
 					if(property.CanResetValue(selected))
@@ -227,19 +226,6 @@ namespace DevExpress.XtraVerticalGrid {
 					e.Graphics.FillRectangle(SystemBrushes.ControlLight, tab.Value);
 				TextRenderer.DrawText(e.Graphics, tab.Key.Caption, Font, tab.Value, tab.Key.Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 			}
-		}
-		class GridContext : ITypeDescriptorContext {
-			readonly PropertyGridControl grid;
-			public GridContext(PropertyGridControl grid, object instance) {
-				this.grid = grid;
-				Instance = instance;
-			}
-			public object Instance { get; private set; }
-			public IContainer Container { get { return ((Instance as object[])?.FirstOrDefault() as IComponent ?? Instance as IComponent)?.Site?.Container; } }
-			public PropertyDescriptor PropertyDescriptor { get { return null; } }
-			public bool OnComponentChanging() { return true; }
-			public void OnComponentChanged() { }
-			public object GetService(Type serviceType) { return grid.GetService(serviceType); }
 		}
 	}
 }

@@ -33,14 +33,12 @@ namespace DevExpress.XtraBars.Docking {
 		internal void PlacePanel(DockPanel panel) {
 			if(hookedForm == null || !panels.Contains(panel))
 				return;
-			Control oldParent = panel.Parent;
 			Panel strip = StripOf(panel.DockingStyle);
 			if(strip != null) {
 				panel.Dock = DockStyle.None;
 				strip.Controls.Add(panel);
 			} else
 				hookedForm.Controls.Add(panel);
-			UpdateStrip(oldParent);
 			UpdateStrip(strip);
 			KeepPanelsAtEdges();
 		}

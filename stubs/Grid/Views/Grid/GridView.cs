@@ -11,7 +11,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		readonly GridColumnCollection columns;
 		public GridView(GridControl gridControl) : this() {
 			GridControl = gridControl;
-			gridControl.MainView = this;
 		}
 		public GridColumnCollection Columns { get { return columns; } }
 		public GridColumn AddColumn(string fieldName, string caption) {
