@@ -1,7 +1,8 @@
 /*
  * Calls on a wizard customization service that may be absent: without one the wizards keep their
  * own pages, and the data source is made from the model by default (a data source of the model's
- * kind, a database one on the model's connection) unless the service makes it.
+ * kind, a database one on the model's connection, a JSON one on its JSON, an object one on its
+ * type) unless the service makes it.
  */
 using DevExpress.DataAccess.DataFederation;
 using DevExpress.DataAccess.EntityFramework;
@@ -38,9 +39,9 @@ namespace DevExpress.XtraReports.Wizards {
 				case DataSourceType.Entity:
 					return new EFDataSource();
 				case DataSourceType.Object:
-					return new ObjectDataSource();
+					return new ObjectDataSource() { ObjectType = model.ObjectType };
 				case DataSourceType.Json:
-					return new JsonDataSource();
+					return new JsonDataSource() { Json = model.Json };
 				default:
 					return new FederationDataSource();
 			}

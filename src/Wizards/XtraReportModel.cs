@@ -2,6 +2,7 @@
  * The designer's report wizard model: the report's layout choices together with the data source
  * the wizard builds for it.
  */
+using System;
 using DevExpress.DataAccess.Sql;
 using DevExpress.DataAccess.Wizard;
 using DevExpress.DataAccess.Wizard.Model;
@@ -11,5 +12,7 @@ namespace DevExpress.XtraReports.Wizards {
 		public string DataSourceName { get; set; }
 		public DataSourceType DataSourceType { get; set; }
 		public SqlDataConnection DataConnection { get; set; }
+		public string Json { get; set; }
+		public Type ObjectType { get; set; }
 	}
 }

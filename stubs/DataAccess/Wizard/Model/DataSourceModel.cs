@@ -1,6 +1,7 @@
 /*
  * Stand-in for the data layer's data source wizard model.
  */
+using System;
 using DevExpress.DataAccess.Sql;
 using DevExpress.DataAccess.Wizard;
 
@@ -9,5 +10,7 @@ namespace DevExpress.DataAccess.Wizard.Model {
 		public DataSourceType DataSourceType { get; set; }
 		public SqlDataConnection DataConnection { get; set; }
 		public string DataSourceName { get; set; }
+		public string Json { get; set; }
+		public Type ObjectType { get; set; }
 	}
 }

@@ -1,6 +1,7 @@
 /*
  * Stand-in for the data layer's model that a data source wizard fills in.
  */
+using System;
 using DevExpress.DataAccess.Sql;
 using DevExpress.DataAccess.Wizard;
 
@@ -9,5 +10,7 @@ namespace DevExpress.DataAccess.Wizard.Model {
 		string DataSourceName { get; set; }
 		DataSourceType DataSourceType { get; set; }
 		SqlDataConnection DataConnection { get; set; }
+		string Json { get; set; }
+		Type ObjectType { get; set; }
 	}
 }
