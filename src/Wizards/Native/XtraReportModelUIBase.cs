@@ -9,6 +9,7 @@ namespace DevExpress.XtraReports.Wizards.Native {
     using DevExpress.XtraPrinting;
     using DevExpress.XtraPrinting.Native;
     using DevExpress.XtraReports.Design;
+    using DevExpress.XtraReports.Extensions;
     using DevExpress.XtraReports.UI;
     using System;
     using System.ComponentModel.Design;
@@ -92,6 +93,8 @@ namespace DevExpress.XtraReports.Wizards.Native {
             var reportDesigner = designerHost.GetDesigner(designerHost.RootComponent) as ReportDesignerBase;
             if (reportDesigner != null && reportDesigner.DefaultCrossTabControl == DefaultCrossTabControl.XRPivotGrid)
                 settings.ReportTypes.Remove(ReportType.Crosstab);
+            if(designerHost.GetService<ITemplateProvider>() == null)
+                settings.ReportTypes.Remove(ReportType.Template);
 
             return settings;
         }
