@@ -1,10 +1,12 @@
 /*
  * Adds a new field, created through the designer host, in the area sent with the command to each
- * selected pivot grid, in one transaction.
+ * selected pivot grid, in one transaction; the designer command shows the pivot grid designer for
+ * each selected pivot grid, in one transaction.
  */
 using System;
 using System.ComponentModel.Design;
 using DevExpress.XtraPivotGrid;
+using DevExpress.XtraReports.Design.Frames;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.PivotGrid;
 
@@ -20,6 +22,11 @@ namespace DevExpress.XtraReports.Design.Commands {
 			XRPivotGrid pivotGrid = xrControl as XRPivotGrid;
 			if(pivotGrid == null)
 				return;
+			if(cmdID == VerbCommands.PivotGridDesigner) {
+				using(PivotGridDesignerForm form = new PivotGridDesignerForm(pivotGrid, designerHost))
+					DialogRunner.ShowDialog(form, designerHost);
+				return;
+			}
 			XRPivotGridField field = (XRPivotGridField)designerHost.CreateComponent(typeof(XRPivotGridField));
 			field.Area = GetParameter(PivotArea.RowArea);
 			pivotGrid.Fields.Add(field);

@@ -1,8 +1,10 @@
 /*
  * Stand-in for the pivot grid designer's printing page: a checked list of the print options, by
- * the option's path; the list is made once the page loads.
+ * the option's path; the list is made once the page loads, each checked as the pivot grid's option
+ * is set, and checking one sets the option on the pivot grid.
  */
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraPivotGrid.Frames {
@@ -10,7 +12,12 @@ namespace DevExpress.XtraPivotGrid.Frames {
 		readonly CheckedListBox optionList = new CheckedListBox() { Dock = DockStyle.Fill, IntegralHeight = false };
 		public PivotGridPrinting() {
 			Controls.Add(optionList);
+			optionList.ItemCheck += (sender, e) => {
+				object owner;
+				FindOption((string)optionList.Items[e.Index], out owner)?.SetValue(owner, e.NewValue == CheckState.Checked);
+			};
 		}
+		public object PivotGrid { get; set; }
 		public List<string> OptionItems { get; } = new List<string>();
 		public CheckedListBox OptionList { get { return optionList; } }
 		protected virtual void CreateOptionItems() {
@@ -22,8 +29,16 @@ namespace DevExpress.XtraPivotGrid.Frames {
 			OptionItems.Clear();
 			CreateOptionItems();
 			optionList.Items.Clear();
-			foreach(string item in OptionItems)
-				optionList.Items.Add(item);
+			foreach(string item in OptionItems) {
+				object owner;
+				PropertyDescriptor option = FindOption(item, out owner);
+				optionList.Items.Add(item, option != null && (bool)option.GetValue(owner));
+			}
+		}
+		PropertyDescriptor FindOption(string path, out object owner) {
+			string[] parts = path.Split('.');
+			owner = PivotGrid != null ? TypeDescriptor.GetProperties(PivotGrid)[parts[0]]?.GetValue(PivotGrid) : null;
+			return owner != null ? TypeDescriptor.GetProperties(owner)[parts[1]] : null;
 		}
 	}
 }
