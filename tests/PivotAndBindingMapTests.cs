@@ -2,6 +2,9 @@ using System.ComponentModel.Design;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraReports.Design.BindingMapper;
+using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Design.Frames;
 using DevExpress.XtraReports.UI;
 using Xunit;
@@ -34,6 +37,38 @@ namespace Tests {
 				Assert.Equal("Amount", pivotGrid.Fields.Single().FieldName);
 				Assert.Same(pivotGrid.Fields[0], designer.Host.Container.Components[pivotGrid.Fields[0].Site.Name]);
 				Assert.True(pivotGrid.OptionsPrint.PrintColumnHeaders);
+			}
+		}
+		[Fact]
+		public void RebindingALabelInTheBindingMapChangesOnlyThatLabelAndUndoRevertsIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DataSet dataSet = new DataSet("Shop");
+				DataTable products = dataSet.Tables.Add("Products");
+				products.Columns.Add("Name");
+				products.Columns.Add("Price", typeof(decimal));
+				products.Columns.Add("Category");
+				designer.Report.DataSource = dataSet;
+				designer.Label.DataBindings.Add(new XRBinding("Text", dataSet, "Products.Name"));
+				XRLabel price = new XRLabel() { Name = "price" };
+				XRBinding priceBinding = new XRBinding("Text", dataSet, "Products.Price");
+				price.DataBindings.Add(priceBinding);
+				DesignerInput.Add(designer, designer.Label.Parent, price);
+				DesignerInput.AnswerDialog(f => f is BindingMapForm, f => {
+					DevExpress.XtraTreeList.TreeList tree = ((BindingMapForm)f).TreeList;
+					tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(node => node.Text == "label").Nodes[0];
+					PopupContainerEdit edit = tree.Controls.OfType<PopupContainerEdit>().Single();
+					edit.ShowPopup();
+					TreeView picker = (TreeView)edit.Properties.PopupControl.Controls.Find("treeView", true).Single();
+					picker.SelectedNode = picker.Nodes.Find("Products.Category", true).Single();
+					edit.ClosePopup();
+					f.DialogResult = DialogResult.OK;
+				});
+				DesignerInput.Invoke(designer, VerbCommands.EditBindings);
+				Assert.Equal("Products.Category", designer.Label.DataBindings["Text"].DataMember);
+				Assert.Same(priceBinding, price.DataBindings.Single());
+				Assert.Equal("Products.Price", priceBinding.DataMember);
+				DesignerInput.Invoke(designer, StandardCommands.Undo);
+				Assert.Equal("Products.Name", designer.Label.DataBindings.Single().DataMember);
 			}
 		}
 	}

@@ -55,6 +55,7 @@ namespace DevExpress.XtraReports.Design {
 				ReportExplorerCommands.ClearFormattingRules, ReportExplorerCommands.SelectControlsWithFormattingRule, ReportExplorerCommands.AddDataSource,
 				ReportExplorerCommands.AssignStyleToXRControl, ReportExplorerCommands.AssignRuleToXRControl);
 			commandHandler.AddCommandExecutor(new EditStylesCommandExecutor(fDesignerHost), null, true, UICommands.EditStyles);
+			commandHandler.AddCommandExecutor(new EditBindingsCommandExecutor(fDesignerHost), null, true, VerbCommands.EditBindings);
 			NavigateToControlCommandExecutor navigateExecutor = new NavigateToControlCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(navigateExecutor, navigateExecutor.OnStatus, true, UICommands.NavigateToControl);
 			InsertBandCommandExecutor insertBandExecutor = new InsertBandCommandExecutor(fDesignerHost);
