@@ -55,6 +55,7 @@ namespace DevExpress.XtraReports.Design {
 				ReportExplorerCommands.ClearFormattingRules, ReportExplorerCommands.SelectControlsWithFormattingRule, ReportExplorerCommands.AddDataSource,
 				ReportExplorerCommands.AssignStyleToXRControl, ReportExplorerCommands.AssignRuleToXRControl);
 			commandHandler.AddCommandExecutor(new EditStylesCommandExecutor(fDesignerHost), null, true, UICommands.EditStyles);
+			commandHandler.AddCommandExecutor(new EditBindingsCommandExecutor(fDesignerHost), null, true, VerbCommands.EditBindings);
 			NavigateToControlCommandExecutor navigateExecutor = new NavigateToControlCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(navigateExecutor, navigateExecutor.OnStatus, true, UICommands.NavigateToControl);
 			InsertBandCommandExecutor insertBandExecutor = new InsertBandCommandExecutor(fDesignerHost);
@@ -71,7 +72,7 @@ namespace DevExpress.XtraReports.Design {
 			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
 			commandHandler.AddCommandExecutor(new ZoomCommandExecutor(fDesignerHost), null, true, ZoomCommands.ZoomIn, ZoomCommands.ZoomOut);
 			PivotGridCommandExecutor pivotGridExecutor = new PivotGridCommandExecutor(fDesignerHost);
-			commandHandler.AddCommandExecutor(pivotGridExecutor, pivotGridExecutor.OnCommandStatus, true, PivotGridCommands.AddField);
+			commandHandler.AddCommandExecutor(pivotGridExecutor, pivotGridExecutor.OnCommandStatus, true, PivotGridCommands.AddField, VerbCommands.PivotGridDesigner);
 			AddFavoritePropertiesCommand();
 			AddReportCommands();
 			AddWizardCommands();

@@ -1,0 +1,75 @@
+using System.ComponentModel.Design;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraReports.Design.BindingMapper;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.Frames;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tests {
+	public class PivotAndBindingMapTests {
+		[Fact]
+		public void ThePivotGridVerbOpensItsDesignerThatListsTheTableFieldsAddsAFieldAndSetsAPrintOption() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DataTable table = new DataTable("Sales");
+				table.Columns.Add("Product");
+				table.Columns.Add("Region");
+				table.Columns.Add("Amount", typeof(decimal));
+				XRPivotGrid pivotGrid = new XRPivotGrid() { Name = "pivotGrid", DataSource = table };
+				DesignerInput.Add(designer, designer.Label.Parent, pivotGrid);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { pivotGrid });
+				string[] listed = null;
+				DesignerInput.AnswerDialog(f => f is PivotGridDesignerForm, f => {
+					PivotGridDesignerForm form = (PivotGridDesignerForm)f;
+					listed = form.Fields.FieldList.Items.Cast<object>().Select(x => form.Fields.FieldList.GetItemText(x)).ToArray();
+					form.Fields.FieldList.SelectedIndex = 2;
+					form.AddButton.PerformClick();
+					form.Pages.SelectedIndex = 1;
+					Application.DoEvents();
+					form.Printing.OptionList.SetItemChecked(form.Printing.OptionList.Items.IndexOf("OptionsPrint.PrintColumnHeaders"), true);
+					form.Close();
+				});
+				designer.Host.GetDesigner(pivotGrid).Verbs.Cast<DesignerVerb>().Single().Invoke();
+				Assert.Equal(new[] { "Product", "Region", "Amount" }, listed);
+				Assert.Equal("Amount", pivotGrid.Fields.Single().FieldName);
+				Assert.Same(pivotGrid.Fields[0], designer.Host.Container.Components[pivotGrid.Fields[0].Site.Name]);
+				Assert.True(pivotGrid.OptionsPrint.PrintColumnHeaders);
+			}
+		}
+		[Fact]
+		public void RebindingALabelInTheBindingMapChangesOnlyThatLabelAndUndoRevertsIt() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DataSet dataSet = new DataSet("Shop");
+				DataTable products = dataSet.Tables.Add("Products");
+				products.Columns.Add("Name");
+				products.Columns.Add("Price", typeof(decimal));
+				products.Columns.Add("Category");
+				designer.Report.DataSource = dataSet;
+				designer.Label.DataBindings.Add(new XRBinding("Text", dataSet, "Products.Name"));
+				XRLabel price = new XRLabel() { Name = "price" };
+				XRBinding priceBinding = new XRBinding("Text", dataSet, "Products.Price");
+				price.DataBindings.Add(priceBinding);
+				DesignerInput.Add(designer, designer.Label.Parent, price);
+				DesignerInput.AnswerDialog(f => f is BindingMapForm, f => {
+					DevExpress.XtraTreeList.TreeList tree = ((BindingMapForm)f).TreeList;
+					tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(node => node.Text == "label").Nodes[0];
+					PopupContainerEdit edit = tree.Controls.OfType<PopupContainerEdit>().Single();
+					edit.ShowPopup();
+					TreeView picker = (TreeView)edit.Properties.PopupControl.Controls.Find("treeView", true).Single();
+					picker.SelectedNode = picker.Nodes.Find("Products.Category", true).Single();
+					edit.ClosePopup();
+					f.DialogResult = DialogResult.OK;
+				});
+				DesignerInput.Invoke(designer, VerbCommands.EditBindings);
+				Assert.Equal("Products.Category", designer.Label.DataBindings["Text"].DataMember);
+				Assert.Same(priceBinding, price.DataBindings.Single());
+				Assert.Equal("Products.Price", priceBinding.DataMember);
+				DesignerInput.Invoke(designer, StandardCommands.Undo);
+				Assert.Equal("Products.Name", designer.Label.DataBindings.Single().DataMember);
+			}
+		}
+	}
+}
