@@ -96,7 +96,7 @@ namespace DevExpress.XtraReports.Design {
             // ShouldCopy is read again at drop time, so the key state when the mouse is released
             // decides between copy and move.
             if(ShouldCopy)
-                CopySelectedControls(parent, controlScreenRects);
+                CopySelectedControls(parent, controls, controlScreenRects);
             else {
                 // The undo entry names the control when only one is moved, otherwise it gives the
                 // count, for example "Move 3 component(s)".
@@ -110,14 +110,13 @@ namespace DevExpress.XtraReports.Design {
                 }
             }
         }
-        void CopySelectedControls(XRControl parent, RectangleF[] controlScreenRects) {
+        void CopySelectedControls(XRControl parent, XRControl[] controls, RectangleF[] controlScreenRects) {
             DesignerTransaction tran = Host.CreateTransaction("Create component(s)");
             try {
-                // Copying reuses the standard Copy and Paste commands. Only XRControls from the
-                // current selection are copied, the target parent is selected as the paste
-                // destination, and the pasted controls become the new selection.
-                object[] previousSelection = ReportDesigner.GetSelectedComponents();
-                ReportDesigner.SelectComponents(previousSelection.OfType<XRControl>().ToArray());
+                // Copying reuses the standard Copy and Paste commands. The dragged controls are
+                // copied, the target parent is selected as the paste destination, and the pasted
+                // controls become the new selection.
+                ReportDesigner.SelectComponents(controls);
                 ((IMenuCommandService)MenuCommandService).GlobalInvoke(StandardCommands.Copy);
                 ReportDesigner.SelectComponents(new[] { parent });
                 ((IMenuCommandService)MenuCommandService).GlobalInvoke(StandardCommands.Paste);
