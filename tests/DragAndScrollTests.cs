@@ -41,5 +41,33 @@ namespace Tests {
 				Assert.Equal(new RectangleF(100, 0, 100, 25), copy.BoundsF);
 			}
 		}
+		[Fact]
+		public void AToolboxControlIsCreatedWithThePreviewsSizeCentredOnTheDropPoint() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Label.Band.HeightF = 200;
+				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(0, 100, 500, 100) };
+				Add(designer, designer.Label.Band, panel);
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				CapturePaintService paint = designer.Panel.GetService<CapturePaintService>();
+				IToolboxService toolbox = designer.Panel.GetService<IToolboxService>();
+				foreach(Type type in new[] { typeof(XRLabel), typeof(XRTable) })
+					foreach(XRControl target in new XRControl[] { designer.Label.Band, panel }) {
+						RectangleF area = service.GetControlClientBounds(target);
+						Point point = Point.Round(new PointF(area.X + 300, area.Y + 48)), screen = view.PointToScreen(point);
+						IDataObject data = (IDataObject)toolbox.SerializeToolboxItem(new ToolboxItem(type));
+						Send(view, "OnDragEnter", new DragEventArgs(data, 1, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.None));
+						Send(view, "OnDragOver", new DragEventArgs(data, 1, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.None));
+						SizeF preview = paint.DragRects[0].Size;
+						Send(view, "OnDragDrop", new DragEventArgs(data, 1, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+						XRControl created = (XRControl)designer.Panel.GetService<ISelectionService>().PrimarySelection;
+						Assert.IsType(type, created);
+						Assert.Same(target, created.Parent);
+						RectangleF bounds = service.GetControlClientBounds(created);
+						Assert.Equal(preview, bounds.Size);
+						Assert.Equal(point, Point.Round(new PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)));
+					}
+			}
+		}
 	}
 }

@@ -157,17 +157,17 @@ namespace DevExpress.XtraReports.Design {
         }
         protected override void AddControlsOnDrop(XRControl container, System.Drawing.PointF basePoint, System.Drawing.RectangleF[] relRects) {
             if(tbxItem == null) return;
-            RectangleF screenRect = BandViewSvc.ControlViewToScreen(new RectangleF(basePoint, SizeF.Empty), container.Band);
-            DoToolPicked(tbxItem, screenRect.Location);
+            RectangleF screenRect = BandViewSvc.ControlViewToScreen(new RectangleF(basePoint, relRects[0].Size), container.Band);
+            DoToolPicked(tbxItem, screenRect);
             tbxItem = null;
         }
         public override void HandleDragLeave(object sender, EventArgs e) {
             base.HandleDragLeave(sender, e);
             tbxItem = null;
         }
-        protected void DoToolPicked(System.Drawing.Design.ToolboxItem tbxItem, PointF dropPoint) {
+        protected void DoToolPicked(System.Drawing.Design.ToolboxItem tbxItem, RectangleF dropBounds) {
             CapturePaintService capturePaintSvc = Host.GetService(typeof(CapturePaintService)) as CapturePaintService;
-            capturePaintSvc.DragBounds = new RectangleF(dropPoint, SizeF.Empty);
+            capturePaintSvc.DragBounds = dropBounds;
             this.ReportDesigner.ToolPicked(tbxItem);
             capturePaintSvc.DragBounds = Rectangle.Empty;
         }

@@ -68,7 +68,7 @@ namespace DevExpress.XtraReports.Design {
 					}
 					XRControl parent = ParentSearchHelper.FindParent(Report, control.GetType(), fDesignerHost);
 					if(dragBounds != RectangleF.Empty)
-						control.BoundsF = new RectangleF(bandViewService.ScreenToControl(new RectangleF(dragBounds.Location, SizeF.Empty), parent).Location, control.SizeF);
+						control.BoundsF = bandViewService.ScreenToControl(dragBounds, parent);
 					XRControlDesignerBase.RaiseComponentChanging(changeService, parent, nameof(XRControl.Controls));
 					parent.Controls.Add(control);
 					XRControlDesignerBase.RaiseComponentChanged(changeService, parent, TypeDescriptor.GetProperties(parent)[nameof(XRControl.Controls)], null, null);
