@@ -69,5 +69,31 @@ namespace Tests {
 					}
 			}
 		}
+		[Fact]
+		public void ClicksAndAThumbDragOnTheVerticalBandsScrollBarShiftTheBandsByItsValue() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				VerticalDetailBand band = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 2000 };
+				Add(designer, designer.Report, band);
+				IBandViewInfoService service = ViewService(designer);
+				HFluentScrollbar scroll = service.View.Controls.OfType<HFluentScrollbar>().Single();
+				float left = service.GetViewInfoByBand(band).BandBounds.Left;
+				Func<float> shift = () => left - service.GetViewInfoByBand(band).BandBounds.Left;
+				Point end = new Point(scroll.Width - 30, scroll.Height / 2);
+				for(int i = 0; i < 2; i++) {
+					Mouse(scroll, "OnMouseDown", MouseButtons.Left, end);
+					Mouse(scroll, "OnMouseUp", MouseButtons.Left, end);
+				}
+				Assert.Equal(2 * scroll.LargeChange, scroll.Value);
+				Assert.Equal(scroll.Value, shift());
+				Point thumb = new Point(19 + (scroll.Width - 38) * scroll.Value / (scroll.Maximum + 1) + 5, scroll.Height / 2);
+				Mouse(scroll, "OnMouseDown", MouseButtons.Left, thumb);
+				Mouse(scroll, "OnMouseMove", MouseButtons.Left, new Point(thumb.X + 20, thumb.Y));
+				Mouse(scroll, "OnMouseUp", MouseButtons.Left, new Point(thumb.X + 20, thumb.Y));
+				Assert.True(scroll.Value > 2 * scroll.LargeChange);
+				Assert.Equal(scroll.Value, shift());
+				service.InvalidateViewInfo();
+				Assert.Equal(scroll.Value, shift());
+			}
+		}
 	}
 }

@@ -18,6 +18,7 @@ namespace DevExpress.XtraReports.Design.VerticalBandScrolling {
 	internal class VerticalBandScrollService : IVerticalBandScrollService, IDisposable {
 		const int HScrollHeight = 19;
 		readonly Dictionary<FluentScrollbar, XtraReportBase> scrollBandContainer = new Dictionary<FluentScrollbar, XtraReportBase>();
+		readonly Dictionary<FluentScrollbar, int> shownValues = new Dictionary<FluentScrollbar, int>();
 		readonly IReportDesigner designer;
 		readonly ZoomService zoomService;
 		protected IServiceProvider ServiceProvider { get; }
@@ -68,6 +69,7 @@ namespace DevExpress.XtraReports.Design.VerticalBandScrolling {
 					scrollBandContainer.Add(scroll, report);
 					SetScrollValue(scroll, report.VerticalBands);
 				}
+				shownValues[scroll] = scroll.Value;
 				SubscribeEvents(scroll);
 			}
 		}
@@ -106,8 +108,9 @@ namespace DevExpress.XtraReports.Design.VerticalBandScrolling {
 			scrollBar.TopLevelDemand -= OnScrollTopLevelDemand;
 		}
 		void OnScrolling(object sender, ScrollEventArgs e) {
-			float offsetX = e.OldValue - e.NewValue;
+			float offsetX = shownValues[(FluentScrollbar)sender] - e.NewValue;
 			if(offsetX == 0) return;
+			shownValues[(FluentScrollbar)sender] = e.NewValue;
 			var viewInfos = GetViewInfos((FluentScrollbar)sender);
 			RectangleF firstViewInfoBounds = RectangleF.Union(viewInfos.First().BoundsF, viewInfos.Last().BoundsF);
 			viewInfos.ForEach(x => x.ApplyLocationOffset(offsetX, 0));
@@ -138,6 +141,7 @@ namespace DevExpress.XtraReports.Design.VerticalBandScrolling {
 			try {
 				UnsubscribeEvents(scroll);
 				this.scrollBandContainer.Remove(scroll);
+				shownValues.Remove(scroll);
 			}
 			finally {
 				scroll.Dispose();
