@@ -84,5 +84,12 @@ namespace Tests {
 			};
 			timer.Start();
 		}
+		// Holds a modifier key down in Mono's X11 keyboard state, which Control.ModifierKeys reads.
+		internal static void SetKeyDown(Keys key, bool down) {
+			Type driverType = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+			object keyboard = driverType.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+			state[(int)key] = (byte)(down ? 0x80 : 0);
+		}
 	}
 }

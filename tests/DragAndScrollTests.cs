@@ -3,7 +3,6 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Internal;
 using DevExpress.XtraReports.Design;
@@ -13,13 +12,6 @@ using static Tests.DesignerInput;
 
 namespace Tests {
 	public class DragAndScrollTests {
-		// Holds a modifier key down in Mono's X11 keyboard state, which Control.ModifierKeys reads.
-		static void SetKeyDown(Keys key, bool down) {
-			Type driverType = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-			object keyboard = driverType.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
-			state[(int)key] = (byte)(down ? 0x80 : 0);
-		}
 		[Fact]
 		public void PressingALabelWithCtrlHeldAndDraggingItCopiesItToTheDropPoint() {
 			using(OpenDesigner designer = new OpenDesigner()) {
