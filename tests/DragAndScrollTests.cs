@@ -1,0 +1,91 @@
+using System;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Internal;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.UI;
+using Xunit;
+using static Tests.DesignerInput;
+
+namespace Tests {
+	public class DragAndScrollTests {
+		[Fact]
+		public void PressingALabelWithCtrlHeldAndDraggingItCopiesItToTheDropPoint() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				IBandViewInfoService service = ViewService(designer);
+				FramePanel view = (FramePanel)service.View;
+				RectangleF bounds = service.GetControlClientBounds(designer.Label);
+				Point start = Point.Round(new PointF(bounds.X + 10, bounds.Y + 10));
+				Mouse(view, "OnMouseDown", MouseButtons.Left, start);
+				Mouse(view, "OnMouseUp", MouseButtons.Left, start);
+				SetKeyDown(Keys.ControlKey, true);
+				try {
+					Mouse(view, "OnMouseDown", MouseButtons.Left, start);
+					Drag(view, new DataObject(view.CreateDragDataObject(designer.Label, view.PointToScreen(start))), view.PointToScreen(new Point(start.X + 100, start.Y)));
+				} finally {
+					SetKeyDown(Keys.ControlKey, false);
+				}
+				Assert.Equal(new RectangleF(0, 0, 100, 25), designer.Label.BoundsF);
+				XRLabel copy = designer.Label.Band.Controls.OfType<XRLabel>().Single(label => label != designer.Label);
+				Assert.Equal(new RectangleF(100, 0, 100, 25), copy.BoundsF);
+			}
+		}
+		[Fact]
+		public void AToolboxControlIsCreatedWithThePreviewsSizeCentredOnTheDropPoint() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				designer.Label.Band.HeightF = 200;
+				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(0, 100, 500, 100) };
+				Add(designer, designer.Label.Band, panel);
+				IBandViewInfoService service = ViewService(designer);
+				Control view = service.View;
+				CapturePaintService paint = designer.Panel.GetService<CapturePaintService>();
+				IToolboxService toolbox = designer.Panel.GetService<IToolboxService>();
+				foreach(Type type in new[] { typeof(XRLabel), typeof(XRTable) })
+					foreach(XRControl target in new XRControl[] { designer.Label.Band, panel }) {
+						RectangleF area = service.GetControlClientBounds(target);
+						Point point = Point.Round(new PointF(area.X + 300, area.Y + 48)), screen = view.PointToScreen(point);
+						IDataObject data = (IDataObject)toolbox.SerializeToolboxItem(new ToolboxItem(type));
+						Send(view, "OnDragEnter", new DragEventArgs(data, 1, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.None));
+						Send(view, "OnDragOver", new DragEventArgs(data, 1, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.None));
+						SizeF preview = paint.DragRects[0].Size;
+						Send(view, "OnDragDrop", new DragEventArgs(data, 1, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+						XRControl created = (XRControl)designer.Panel.GetService<ISelectionService>().PrimarySelection;
+						Assert.IsType(type, created);
+						Assert.Same(target, created.Parent);
+						RectangleF bounds = service.GetControlClientBounds(created);
+						Assert.Equal(preview, bounds.Size);
+						Assert.Equal(point, Point.Round(new PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)));
+					}
+			}
+		}
+		[Fact]
+		public void ClicksAndAThumbDragOnTheVerticalBandsScrollBarShiftTheBandsByItsValue() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				VerticalDetailBand band = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 2000 };
+				Add(designer, designer.Report, band);
+				IBandViewInfoService service = ViewService(designer);
+				HFluentScrollbar scroll = service.View.Controls.OfType<HFluentScrollbar>().Single();
+				float left = service.GetViewInfoByBand(band).BandBounds.Left;
+				Func<float> shift = () => left - service.GetViewInfoByBand(band).BandBounds.Left;
+				Point end = new Point(scroll.Width - 30, scroll.Height / 2);
+				for(int i = 0; i < 2; i++) {
+					Mouse(scroll, "OnMouseDown", MouseButtons.Left, end);
+					Mouse(scroll, "OnMouseUp", MouseButtons.Left, end);
+				}
+				Assert.Equal(2 * scroll.LargeChange, scroll.Value);
+				Assert.Equal(scroll.Value, shift());
+				Point thumb = new Point(19 + (scroll.Width - 38) * scroll.Value / (scroll.Maximum + 1) + 5, scroll.Height / 2);
+				Mouse(scroll, "OnMouseDown", MouseButtons.Left, thumb);
+				Mouse(scroll, "OnMouseMove", MouseButtons.Left, new Point(thumb.X + 20, thumb.Y));
+				Mouse(scroll, "OnMouseUp", MouseButtons.Left, new Point(thumb.X + 20, thumb.Y));
+				Assert.True(scroll.Value > 2 * scroll.LargeChange);
+				Assert.Equal(scroll.Value, shift());
+				service.InvalidateViewInfo();
+				Assert.Equal(scroll.Value, shift());
+			}
+		}
+	}
+}
