@@ -1,6 +1,6 @@
 /*
  * Designer of a rich text control: its smart tag offers the rich text's binding, format string and
- * expression, its HTML source, and its layout options.
+ * expression, its HTML source, and its layout options. Its in-place editor is a rich one.
  */
 using System.ComponentModel.Design;
 
@@ -11,6 +11,9 @@ namespace DevExpress.XtraReports.Design {
 			list.Add(new XRRichTextBoxBaseDesignerActionList1(this));
 			list.Add(new XRRichTextBoxBaseDesignerActionList2(this));
 			list.Add(new XRRichTextDesignerActionList3(this));
+		}
+		protected override InplaceTextEditorBase GetInplaceEditor(string text, bool selectAll) {
+			return new InplaceRichTextEditor(fDesignerHost, (DevExpress.XtraReports.UI.XRRichText)XRControl, text, selectAll);
 		}
 	}
 }
