@@ -83,6 +83,9 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
                     return new ScriptsSelectControlItemLogic(barEditItem);
                 case ReportCommand.ScriptsSelectEvent:
                     return new ScriptsSelectEventItemLogic(barEditItem);
+                case ReportCommand.FontName:
+                case ReportCommand.FontSize:
+                    return new FontItemLogic(barEditItem);
                 default:
                     throw new Exception("Missing Edit logic for " + barEditItem.Command.ToString());
             }
