@@ -1,14 +1,21 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Utils.CommonDialogs;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.UserDesigner.Native;
 using Xunit;
+using CommonDialogResult = DevExpress.Utils.CommonDialogs.Internal.DialogResult;
 
 namespace Tests {
 	public class RibbonDesignerTests {
@@ -22,8 +29,29 @@ namespace Tests {
 			form = (XRDesignRibbonForm)designer.Tool.RibbonDesignForm;
 			Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label, other });
 		}
-		static T Item<T>(RibbonControl ribbon, ReportCommand command) where T : BarItem {
-			return ribbon.Items.OfType<T>().First(item => ((ISupportReportCommand)item).Command == command);
+		static T Linked<T>(RibbonPage page, XRDesignRibbonPageGroupKind kind, ReportCommand command) where T : BarItem {
+			List<BarItem> links = page.Groups.Cast<XRDesignRibbonPageGroup>().First(group => group.Kind == kind).ItemLinks;
+			return links.Concat(links.OfType<BarButtonGroup>().SelectMany(group => group.ItemLinks)).OfType<T>().First(item => ((ISupportReportCommand)item).Command == command);
+		}
+		T Home<T>(XRDesignRibbonPageGroupKind kind, ReportCommand command) where T : BarItem {
+			return Linked<T>(form.RibbonControl.Pages.OfType<XRHomeRibbonPage>().Single(), kind, command);
+		}
+		// The file the user picks in the open or save dialog.
+		sealed class PickedFile : IOpenFileDialog, ISaveFileDialog {
+			public string Filter { get; set; }
+			public int FilterIndex { get; set; }
+			public string FileName { get; set; }
+			public CommonDialogResult ShowDialog() {
+				return CommonDialogResult.OK;
+			}
+			public CommonDialogResult ShowDialog(IWin32Window owner) {
+				return ShowDialog();
+			}
+			public void Dispose() {
+			}
+		}
+		void Pick(string field, string path) {
+			typeof(XRDesignMdiController).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form.DesignMdiController, new PickedFile() { FileName = path });
 		}
 
 		[Fact]
@@ -33,12 +61,39 @@ namespace Tests {
 				RibbonControl ribbon = new RibbonControl();
 				new LegacyXRDesignRibbonControllerConfigurator(ribbon, null).Configure();
 				form.RibbonController.RibbonControl = ribbon;
-				CommandBarEditItem fontName = Item<CommandBarEditItem>(ribbon, ReportCommand.FontName);
+				RibbonPage designPage = ribbon.Pages.Cast<RibbonPage>().Single();
+				CommandBarEditItem fontName = Linked<CommandBarEditItem>(designPage, XRDesignRibbonPageGroupKind.Font, ReportCommand.FontName);
 				string name = ((RepositoryItemComboBox)fontName.Edit).Items.Cast<string>().First(item => item != designer.Label.Font.Name);
 				fontName.EditValue = name;
-				Item<CommandBarEditItem>(ribbon, ReportCommand.FontSize).EditValue = 20f;
+				Linked<CommandBarEditItem>(designPage, XRDesignRibbonPageGroupKind.Font, ReportCommand.FontSize).EditValue = 20f;
 				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(name, 20f), Tuple.Create(label.Font.Name, label.Font.Size)));
 				ribbon.Dispose();
+			}
+		}
+		[Fact]
+		public void RibbonFormMakesSavesAndOpensReportsAndZooms() {
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".repx");
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					ShowRibbonWithTwoLabelsSelected(designer);
+					ZoomService zoom = ZoomService.GetInstance(Panel.GetService<IDesignerHost>());
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Zoom, ReportCommand.ZoomIn).PerformClick();
+					Assert.Equal(1.1f, zoom.ZoomFactor, 3);
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Zoom, ReportCommand.ZoomOut).PerformClick();
+					Assert.Equal(1f, zoom.ZoomFactor, 3);
+					Pick("saveFileDialog", path);
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.SaveFile).PerformClick();
+					Assert.True(File.Exists(path));
+					form.DesignMdiController.ReportSettings.Landscape = true;
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.NewReport).PerformClick();
+					Assert.True(Panel.Report.Landscape);
+					Assert.Empty(Panel.Report.Bands[BandKind.Detail].Controls);
+					Pick("openFileDialog", path);
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.OpenFile).PerformClick();
+					Assert.Equal(new[] { "label", "other" }, Panel.Report.Bands[BandKind.Detail].Controls.Cast<XRControl>().Select(control => control.Name));
+				}
+			} finally {
+				File.Delete(path);
 			}
 		}
 	}

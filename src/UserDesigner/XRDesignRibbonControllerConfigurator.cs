@@ -45,6 +45,10 @@ namespace DevExpress.XtraReports.UserDesigner {
 			AddEditItems(characterCombCommands);
 			AddBarItems(chartCommands);
 			AddBarItems(new[] { ReportCommand.PivotGridAddField });
+			CreateMainBarItems();
+			CreateZoomItems();
+			CreateFontItems();
+			CreateApplicationMenu();
 		}
 		protected void CreateLocalizationItems() {
 			AddBarItem(new CommandBarEditItem(ReportCommand.Language) { Edit = new RepositoryItemLookUpEdit() }, RibbonItemStyles.Default, -1, null);
@@ -59,12 +63,14 @@ namespace DevExpress.XtraReports.UserDesigner {
 		}
 		protected override void CreatePageGroups() {
 			RibbonPage homePage = AddPage(typeof(XRHomeRibbonPage));
+			CreateReportGroup(homePage);
 			AddLinks(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.Clipboard), ReportCommand.Cut, ReportCommand.Copy, ReportCommand.Paste);
 			AddLinks(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.Edit), ReportCommand.Undo, ReportCommand.Redo);
 			CreateFontGroup(homePage);
 			AddButtonGroup(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.TextAlignment), justifyCommands);
 			AddLinks(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.Borders), ReportCommand.BorderWidth, ReportCommand.BorderDashStyle);
 			AddLinks(CreatePageGroup(homePage, XRDesignRibbonPageGroupKind.Styles), ReportCommand.StyleName);
+			CreateZoomGroup(homePage);
 
 			RibbonPage layoutPage = AddPage(typeof(XRLayoutRibbonPage));
 			RibbonPageGroup alignmentGroup = CreatePageGroup(layoutPage, XRDesignRibbonPageGroupKind.Alignment);
@@ -107,6 +113,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 		}
 		void CreateFontGroup(RibbonPage page) {
 			RibbonPageGroup fontGroup = CreatePageGroup(page, XRDesignRibbonPageGroupKind.Font);
+			AddLink(fontGroup.ItemLinks, fontNameEditItem, false, true);
+			AddLink(fontGroup.ItemLinks, fontSizeEditItem, false, true);
 			AddButtonGroup(fontGroup, colorCommands);
 			AddButtonGroup(fontGroup, fontCommands);
 		}
