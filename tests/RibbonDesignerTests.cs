@@ -36,6 +36,9 @@ namespace Tests {
 		T Home<T>(XRDesignRibbonPageGroupKind kind, ReportCommand command) where T : BarItem {
 			return Linked<T>(form.RibbonControl.Pages.OfType<XRHomeRibbonPage>().Single(), kind, command);
 		}
+		static void Pick(CommandBarEditItem item, Func<object, bool> choice) {
+			item.EditValue = ((RepositoryItemComboBox)item.Edit).Items.First(choice);
+		}
 		// The file the user picks in the open or save dialog.
 		sealed class PickedFile : IOpenFileDialog, ISaveFileDialog {
 			public string Filter { get; set; }
@@ -50,7 +53,7 @@ namespace Tests {
 			public void Dispose() {
 			}
 		}
-		void Pick(string field, string path) {
+		void PickFile(string field, string path) {
 			typeof(XRDesignMdiController).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form.DesignMdiController, new PickedFile() { FileName = path });
 		}
 
@@ -63,10 +66,9 @@ namespace Tests {
 				form.RibbonController.RibbonControl = ribbon;
 				RibbonPage designPage = ribbon.Pages.Cast<RibbonPage>().Single();
 				CommandBarEditItem fontName = Linked<CommandBarEditItem>(designPage, XRDesignRibbonPageGroupKind.Font, ReportCommand.FontName);
-				string name = ((RepositoryItemComboBox)fontName.Edit).Items.Cast<string>().First(item => item != designer.Label.Font.Name);
-				fontName.EditValue = name;
-				Linked<CommandBarEditItem>(designPage, XRDesignRibbonPageGroupKind.Font, ReportCommand.FontSize).EditValue = 20f;
-				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(name, 20f), Tuple.Create(label.Font.Name, label.Font.Size)));
+				Pick(fontName, name => !Equals(name, designer.Label.Font.Name));
+				Pick(Linked<CommandBarEditItem>(designPage, XRDesignRibbonPageGroupKind.Font, ReportCommand.FontSize), size => Equals(size, 20f));
+				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(fontName.EditValue, 20f), Tuple.Create((object)label.Font.Name, label.Font.Size)));
 				ribbon.Dispose();
 			}
 		}
@@ -81,19 +83,32 @@ namespace Tests {
 					Assert.Equal(1.1f, zoom.ZoomFactor, 3);
 					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Zoom, ReportCommand.ZoomOut).PerformClick();
 					Assert.Equal(1f, zoom.ZoomFactor, 3);
-					Pick("saveFileDialog", path);
+					PickFile("saveFileDialog", path);
 					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.SaveFile).PerformClick();
 					Assert.True(File.Exists(path));
 					form.DesignMdiController.ReportSettings.Landscape = true;
 					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.NewReport).PerformClick();
 					Assert.True(Panel.Report.Landscape);
 					Assert.Empty(Panel.Report.Bands[BandKind.Detail].Controls);
-					Pick("openFileDialog", path);
+					PickFile("openFileDialog", path);
 					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.OpenFile).PerformClick();
 					Assert.Equal(new[] { "label", "other" }, Panel.Report.Bands[BandKind.Detail].Controls.Cast<XRControl>().Select(control => control.Name));
 				}
 			} finally {
 				File.Delete(path);
+			}
+		}
+		[Fact]
+		public void ColourEditorsSetThePickedColoursAndUndoRevertsThem() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ShowRibbonWithTwoLabelsSelected(designer);
+				Tuple<Color, Color> colours = Tuple.Create(other.ForeColor, other.BackColor);
+				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.ForeColor), colour => Equals(colour, Color.Red));
+				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.BackColor), colour => Equals(colour, Color.Yellow));
+				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(Color.Red, Color.Yellow), Tuple.Create(label.ForeColor, label.BackColor)));
+				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
+				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
+				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(colours, Tuple.Create(label.ForeColor, label.BackColor)));
 			}
 		}
 	}

@@ -136,8 +136,10 @@ namespace DevExpress.XtraReports.UserDesigner {
 			});
 		}
 		protected void CreateFormattingBarItems() {
+			AddBarItem(new CommandBarEditItem(ReportCommand.BackColor), RibbonItemStyles.Default, -1, null);
+			AddBarItem(new CommandBarEditItem(ReportCommand.ForeColor), RibbonItemStyles.Default, -1, null);
 			AddBarItems(new[] {
-				ReportCommand.BackColor, ReportCommand.ForeColor, ReportCommand.FontBold, ReportCommand.FontItalic, ReportCommand.FontUnderline,
+				ReportCommand.FontBold, ReportCommand.FontItalic, ReportCommand.FontUnderline,
 				ReportCommand.JustifyLeft, ReportCommand.JustifyCenter, ReportCommand.JustifyRight, ReportCommand.JustifyJustify
 			});
 		}

@@ -86,6 +86,9 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
                 case ReportCommand.FontName:
                 case ReportCommand.FontSize:
                     return new FontItemLogic(barEditItem);
+                case ReportCommand.ForeColor:
+                case ReportCommand.BackColor:
+                    return new ColorItemLogic(barEditItem);
                 default:
                     throw new Exception("Missing Edit logic for " + barEditItem.Command.ToString());
             }

@@ -3,6 +3,8 @@
  * on (empty otherwise), and a value the user enters runs the item's command with it.
  */
 using System;
+using System.Collections.Generic;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraReports.UserDesigner.Native {
 	public abstract class EditItemLogic : CommandBarItemLogicBase {
@@ -21,6 +23,11 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 			} finally {
 				settingValue = false;
 			}
+		}
+		protected void SetChoices(IEnumerable<object> choices) {
+			RepositoryItemComboBox edit = new RepositoryItemComboBox();
+			edit.Items.AddRange(choices);
+			BarEditItem.Edit = edit;
 		}
 		protected override void ResetBarItemValue() {
 			SetBarItemValue(null);

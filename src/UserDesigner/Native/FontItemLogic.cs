@@ -4,7 +4,6 @@
  */
 using System.Drawing;
 using System.Linq;
-using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.UserDesigner.Native {
@@ -13,9 +12,7 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 		public FontItemLogic(CommandBarEditItem barEditItem) : base(barEditItem) {
 		}
 		public override void Init() {
-			RepositoryItemComboBox edit = new RepositoryItemComboBox();
-			edit.Items.AddRange(Command == ReportCommand.FontName ? FontFamily.Families.Select(family => family.Name).Cast<object>() : sizes.Cast<object>());
-			BarEditItem.Edit = edit;
+			SetChoices(Command == ReportCommand.FontName ? FontFamily.Families.Select(family => family.Name).Cast<object>() : sizes.Cast<object>());
 		}
 		protected override object GetValueFromComponent(object component) {
 			XRControl control = component as XRControl;
