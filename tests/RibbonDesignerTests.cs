@@ -9,8 +9,10 @@ using System.Windows.Forms;
 using DevExpress.Utils.CommonDialogs;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraBars.Ribbon.Gallery;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.UserDesigner.Native;
@@ -109,6 +111,18 @@ namespace Tests {
 				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
 				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
 				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(colours, Tuple.Create(label.ForeColor, label.BackColor)));
+			}
+		}
+		[Fact]
+		public void StyleAddedInTheReportExplorerShowsInTheGalleryAtOnceAndApplies() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ShowRibbonWithTwoLabelsSelected(designer);
+				((IMenuCommandServiceEx)Panel.GetService<IMenuCommandService>()).GlobalInvoke(ReportExplorerCommands.AddStyle);
+				InRibbonGallery styles = Home<CommandGalleryBarItem>(XRDesignRibbonPageGroupKind.Styles, ReportCommand.StyleName).Gallery;
+				GalleryItem style = styles.Groups[0].Items.Single();
+				Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label });
+				styles.PerformItemClick(style);
+				Assert.Equal("xrControlStyle1", designer.Label.StyleName);
 			}
 		}
 	}

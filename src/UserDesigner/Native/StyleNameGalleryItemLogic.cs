@@ -1,6 +1,7 @@
 /*
  * Ribbon gallery of the report's styles: lists the styles of the panel's report each time a panel
- * activates, checks the style of the selected controls and gives them the style the user picks.
+ * activates or the report's style sheet changes, checks the style of the selected controls and
+ * gives them the style the user picks.
  */
 using System;
 using DevExpress.XtraReports.UI;
@@ -26,6 +27,8 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 			return control != null ? control.StyleName : null;
 		}
 		protected override bool RefreshOnComponentChanged(object component, string propertyName) {
+			if(component is XtraReport && propertyName == "StyleSheet")
+				FillItems();
 			return component is XRControl && propertyName == "StyleName";
 		}
 	}
