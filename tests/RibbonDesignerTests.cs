@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Utils.CommonDialogs;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraBars.Ribbon.Gallery;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
+using DevExpress.XtraReports.UserDesigner.Native;
+using Xunit;
+using CommonDialogResult = DevExpress.Utils.CommonDialogs.Internal.DialogResult;
+
+namespace Tests {
+	public class RibbonDesignerTests {
+		XRDesignRibbonForm form;
+		XRLabel other;
+		XRDesignPanel Panel { get { return form.DesignMdiController.ActiveDesignPanel; } }
+		void ShowRibbonWithTwoLabelsSelected(OpenDesigner designer) {
+			other = new XRLabel() { Name = "other", BoundsF = new RectangleF(0, 30, 100, 25) };
+			designer.Label.Parent.Controls.Add(other);
+			designer.Tool.ShowRibbonDesigner();
+			form = (XRDesignRibbonForm)designer.Tool.RibbonDesignForm;
+			Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label, other });
+		}
+		static T Linked<T>(RibbonPage page, XRDesignRibbonPageGroupKind kind, ReportCommand command) where T : BarItem {
+			List<BarItem> links = page.Groups.Cast<XRDesignRibbonPageGroup>().First(group => group.Kind == kind).ItemLinks;
+			return links.Concat(links.OfType<BarButtonGroup>().SelectMany(group => group.ItemLinks)).OfType<T>().First(item => ((ISupportReportCommand)item).Command == command);
+		}
+		T Home<T>(XRDesignRibbonPageGroupKind kind, ReportCommand command) where T : BarItem {
+			return Linked<T>(form.RibbonControl.Pages.OfType<XRHomeRibbonPage>().Single(), kind, command);
+		}
+		static void Pick(CommandBarEditItem item, Func<object, bool> choice) {
+			item.EditValue = ((RepositoryItemComboBox)item.Edit).Items.First(choice);
+		}
+		// The file the user picks in the open or save dialog.
+		sealed class PickedFile : IOpenFileDialog, ISaveFileDialog {
+			public string Filter { get; set; }
+			public int FilterIndex { get; set; }
+			public string FileName { get; set; }
+			public CommonDialogResult ShowDialog() {
+				return CommonDialogResult.OK;
+			}
+			public CommonDialogResult ShowDialog(IWin32Window owner) {
+				return ShowDialog();
+			}
+			public void Dispose() {
+			}
+		}
+		void PickFile(string field, string path) {
+			typeof(XRDesignMdiController).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form.DesignMdiController, new PickedFile() { FileName = path });
+		}
+
+		[Fact]
+		public void LegacyRibbonJoinsTheControllerAndSetsThePickedFontNameAndSize() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ShowRibbonWithTwoLabelsSelected(designer);
+				RibbonControl ribbon = new RibbonControl();
+				new LegacyXRDesignRibbonControllerConfigurator(ribbon, null).Configure();
+				form.RibbonController.RibbonControl = ribbon;
+				RibbonPage designPage = ribbon.Pages.Cast<RibbonPage>().Single();
+				CommandBarEditItem fontName = Linked<CommandBarEditItem>(designPage, XRDesignRibbonPageGroupKind.Font, ReportCommand.FontName);
+				Pick(fontName, name => !Equals(name, designer.Label.Font.Name));
+				Pick(Linked<CommandBarEditItem>(designPage, XRDesignRibbonPageGroupKind.Font, ReportCommand.FontSize), size => Equals(size, 20f));
+				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(fontName.EditValue, 20f), Tuple.Create((object)label.Font.Name, label.Font.Size)));
+				ribbon.Dispose();
+			}
+		}
+		[Fact]
+		public void RibbonFormMakesSavesAndOpensReportsAndZooms() {
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".repx");
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					ShowRibbonWithTwoLabelsSelected(designer);
+					ZoomService zoom = ZoomService.GetInstance(Panel.GetService<IDesignerHost>());
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Zoom, ReportCommand.ZoomIn).PerformClick();
+					Assert.Equal(1.1f, zoom.ZoomFactor, 3);
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Zoom, ReportCommand.ZoomOut).PerformClick();
+					Assert.Equal(1f, zoom.ZoomFactor, 3);
+					PickFile("saveFileDialog", path);
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.SaveFile).PerformClick();
+					Assert.True(File.Exists(path));
+					form.DesignMdiController.ReportSettings.Landscape = true;
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.NewReport).PerformClick();
+					Assert.True(Panel.Report.Landscape);
+					Assert.Empty(Panel.Report.Bands[BandKind.Detail].Controls);
+					PickFile("openFileDialog", path);
+					Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Report, ReportCommand.OpenFile).PerformClick();
+					Assert.Equal(new[] { "label", "other" }, Panel.Report.Bands[BandKind.Detail].Controls.Cast<XRControl>().Select(control => control.Name));
+				}
+			} finally {
+				File.Delete(path);
+			}
+		}
+		[Fact]
+		public void ColourEditorsSetThePickedColoursAndUndoRevertsThem() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ShowRibbonWithTwoLabelsSelected(designer);
+				Tuple<Color, Color> colours = Tuple.Create(other.ForeColor, other.BackColor);
+				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.ForeColor), colour => Equals(colour, Color.Red));
+				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.BackColor), colour => Equals(colour, Color.Yellow));
+				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(Color.Red, Color.Yellow), Tuple.Create(label.ForeColor, label.BackColor)));
+				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
+				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
+				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(colours, Tuple.Create(label.ForeColor, label.BackColor)));
+			}
+		}
+		[Fact]
+		public void StyleAddedInTheReportExplorerShowsInTheGalleryAtOnceAndApplies() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ShowRibbonWithTwoLabelsSelected(designer);
+				((IMenuCommandServiceEx)Panel.GetService<IMenuCommandService>()).GlobalInvoke(ReportExplorerCommands.AddStyle);
+				InRibbonGallery styles = Home<CommandGalleryBarItem>(XRDesignRibbonPageGroupKind.Styles, ReportCommand.StyleName).Gallery;
+				GalleryItem style = styles.Groups[0].Items.Single();
+				Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label });
+				styles.PerformItemClick(style);
+				Assert.Equal("xrControlStyle1", designer.Label.StyleName);
+			}
+		}
+	}
+}
