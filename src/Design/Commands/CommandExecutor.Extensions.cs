@@ -35,6 +35,7 @@ namespace DevExpress.XtraReports.Design.Commands {
 			try {
 				var labels = this.selectionServ.GetSelectedComponents().OfType<XRLabel>().Where(x => !( x is XRTableCell)).ToArray();
 				if(labels.Length < 2) {
+					transaction.Cancel();
 					return;
 				}
 				var container = labels[0].Parent;

@@ -80,6 +80,11 @@ namespace DevExpress.XtraReports.Design.Commands {
 				if(handler.IsLocked(CommandID))
 					return;
 				executor.Parameters = arg as object[] ?? (arg != null ? new object[] { arg } : null);
+				if(executor.Parameters == null || executor.Parameters.Length == 0) {
+					UpdateStatus();
+					if(!Enabled)
+						return;
+				}
 				executor.ExecCommand(CommandID);
 				UpdateStatus();
 			}
