@@ -1,5 +1,8 @@
 using System.ComponentModel.Design;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design.ParameterEditor;
+using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
 using Xunit;
@@ -15,6 +18,31 @@ namespace Tests {
 				Assert.False(designer.Host.InTransaction);
 				Assert.Same(designer.Label, designer.Report.Bands[0].Controls.Single());
 				Assert.NotNull(designer.Label.Site);
+			}
+		}
+		static void TypeRow(DataGridView grid, params string[] texts) {
+			int row = grid.NewRowIndex;
+			for(int i = 0; i < texts.Length; i++) {
+				grid.CurrentCell = grid[i, row];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = texts[i];
+				grid.EndEdit();
+			}
+		}
+		[Fact]
+		public void StaticListTypedIntoTheGridIsSavedWithExactlyTheTypedValues() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(new DialogDriver(designer.Host, form => {
+				((IParameterEditorView)DialogDriver.Find<ParameterEditorContentControl>(form)).ValueSource = ValueSourceSettingsType.StaticList;
+				DataGridView grid = DialogDriver.Find<DataGridView>(DialogDriver.Find<ParameterEditorStaticLookUpValuesControl>(form));
+				TypeRow(grid, "1", "Small");
+				TypeRow(grid, "3", "Large");
+				return DialogResult.OK;
+			})) {
+				Invoke(designer, ReportCommands.AddParameter);
+				var settings = Assert.IsType<StaticListLookUpSettings>(designer.Report.Parameters.Cast<Parameter>().Single().ValueSourceSettings);
+				Assert.Equal(new object[] { 1, 3 }, settings.LookUpValues.Select(x => x.Value));
+				Assert.Equal(new[] { "Small", "Large" }, settings.LookUpValues.Select(x => x.Description));
 			}
 		}
 	}

@@ -1,7 +1,9 @@
 /*
  * Grid of a static list's look-up values: one row a value with its description. The list it edits
- * is any list of objects with Value and Description properties; new rows add new items to it.
+ * is any list of objects with Value and Description properties; the grid's rows, typed text converted
+ * to each property's type, are written back into it as new items when the list is read.
  */
+using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -10,7 +12,6 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 	[ToolboxItem(false)]
 	public class ParameterEditorStaticLookUpValuesControl : UserControl {
 		readonly DataGridView grid = new DataGridView();
-		readonly BindingSource bindingSource = new BindingSource();
 		IList lookUpValues;
 		public ParameterEditorStaticLookUpValuesControl() {
 			grid.Dock = DockStyle.Fill;
@@ -23,11 +24,32 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 		}
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public IList LookUpValues {
-			get { return lookUpValues; }
+			get {
+				if(lookUpValues == null)
+					return null;
+				PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(lookUpValues);
+				Type itemType = ListBindingHelper.GetListItemType(lookUpValues);
+				lookUpValues.Clear();
+				foreach(DataGridViewRow row in grid.Rows) {
+					if(row.IsNewRow)
+						continue;
+					object item = Activator.CreateInstance(itemType);
+					foreach(DataGridViewColumn column in grid.Columns) {
+						PropertyDescriptor property = properties[column.DataPropertyName];
+						if(row.Cells[column.Index].Value is string text)
+							property.SetValue(item, property.Converter.ConvertFromString(text));
+					}
+					lookUpValues.Add(item);
+				}
+				return lookUpValues;
+			}
 			set {
 				lookUpValues = value;
-				bindingSource.DataSource = value ?? new ArrayList();
-				grid.DataSource = bindingSource;
+				grid.Rows.Clear();
+				foreach(object item in value ?? new ArrayList()) {
+					PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(item);
+					grid.Rows.Add(properties["Value"].Converter.ConvertToString(properties["Value"].GetValue(item)), properties["Description"].GetValue(item));
+				}
 				grid.Enabled = value != null;
 			}
 		}
