@@ -105,7 +105,7 @@ namespace DevExpress.XtraReports.Design {
 			if(service != null && selectionService != null)
 				foreach(object component in selectionService.GetSelectedComponents()) {
 					XRControl control = component as XRControl;
-					SelectionItemBase item = control != null && (control is XRCrossBandControl || frame.GetViewInfoByBand(control.Band) != null) ? service.CreateSelectionItem(control) : null;
+					SelectionItemBase item = control != null && (control is XRCrossBandControl || frame.GetViewInfoByBand(control.Band) != null) ? service.CreateSelectionItem(control, items) : null;
 					if(item != null)
 						items.Add(item);
 				}

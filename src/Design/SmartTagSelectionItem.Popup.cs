@@ -1,20 +1,29 @@
 /*
  * The smart-tag button takes the mouse: it is hot-tracked under the pointer, and a left click
- * opens a popup listing the items of the designer's action lists (a method item runs its method
- * when clicked, a property item shows its value), when they have any; the button stays pressed
- * until the popup closes.
+ * opens a popup listing the items of the designer's action lists and its verbs, when they have any;
+ * the button stays pressed until the popup closes. A method item or verb runs when clicked; a
+ * property item shows its value and offers a list of its standard values, a text box for a value
+ * written as text, and its editor and additional editors, run as the property grid would (a
+ * drop-down editor's control drops down under the button). The smart-tag service re-shows an
+ * open popup when its values change.
  */
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Design;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using DevExpress.XtraReports.Design.View;
 
 namespace DevExpress.XtraReports.Design {
 	public abstract partial class SmartTagSelectionItem : IMouseTarget {
+		Control view;
 		public ContextMenuStrip Popup { get; private set; }
+		public ToolStripDropDown EditorDropDown { get; private set; }
+		internal XRControlDesignerBase Designer { get { return fDesigner; } }
 		public bool IsDisposed { get { return fControl.IsDisposed; } }
 		public bool ContainsPoint(Point pt, BandViewInfo viewInfo) {
 			return Bounds.Contains(pt);
@@ -42,12 +51,22 @@ namespace DevExpress.XtraReports.Design {
 			SmartTagState = state;
 			((Control)sender).Invalidate(Rectangle.Ceiling(RectangleF.Inflate(Bounds, 1, 1)));
 		}
+		internal void UpdatePopup(bool show) {
+			if(show || Popup != null && Popup.Visible)
+				ShowPopup(view);
+		}
 		void ShowPopup(Control view) {
+			this.view = view;
 			Popup?.Dispose();
 			ContextMenuStrip popup = Popup = new ContextMenuStrip();
 			foreach(DesignerActionList list in fDesigner.ActionLists)
 				foreach(DesignerActionItem item in list.GetSortedActionItems())
 					popup.Items.Add(CreatePopupItem(list, item));
+			foreach(DesignerVerb verb in fDesigner.Verbs)
+				popup.Items.Add(new ToolStripMenuItem(verb.Text, null, (sender, e) => verb.Invoke()));
+			XRSmartTagService smartTagService = fControl.Site?.GetService(typeof(XRSmartTagService)) as XRSmartTagService;
+			if(smartTagService != null)
+				smartTagService.Item = this;
 			if(popup.Items.Count == 0) {
 				popup.Dispose();
 				Popup = null;
@@ -58,17 +77,73 @@ namespace DevExpress.XtraReports.Design {
 			RectangleF bounds = Bounds;
 			popup.Show(view, Point.Round(new PointF(RightToLeft ? bounds.Right : bounds.Left, bounds.Bottom)));
 		}
-		static ToolStripItem CreatePopupItem(DesignerActionList list, DesignerActionItem item) {
+		ToolStripItem CreatePopupItem(DesignerActionList list, DesignerActionItem item) {
 			DesignerActionMethodItem methodItem = item as DesignerActionMethodItem;
 			if(methodItem != null)
 				return new ToolStripMenuItem(item.DisplayName, null, (sender, e) => list.GetType().GetMethod(methodItem.MemberName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(list, null));
 			DesignerActionPropertyItem propertyItem = item as DesignerActionPropertyItem;
-			if(propertyItem != null) {
-				PropertyDescriptor property = TypeDescriptor.GetProperties(list)[propertyItem.MemberName];
-				object value = property != null ? property.GetValue(list) : null;
-				return new ToolStripLabel(item.DisplayName + ": " + (property != null ? property.Converter.ConvertToString(value) : string.Empty));
+			PropertyDescriptor property = propertyItem != null ? TypeDescriptor.GetProperties(list)[propertyItem.MemberName] : null;
+			if(property == null)
+				return new ToolStripLabel(item.DisplayName);
+			EditorContext context = new EditorContext(this, property, list.Component);
+			object value = property.GetValue(list);
+			ToolStripMenuItem menuItem = new ToolStripMenuItem(item.DisplayName + ": " + property.Converter.ConvertToString(context, value));
+			if(property.Converter.GetStandardValuesSupported(context))
+				foreach(object standardValue in property.Converter.GetStandardValues(context))
+					menuItem.DropDownItems.Add(new ToolStripMenuItem(property.Converter.ConvertToString(context, standardValue), null, (sender, e) => property.SetValue(list, standardValue)) { Checked = Equals(standardValue, value) });
+			else if(!property.IsReadOnly && property.Converter.CanConvertFrom(context, typeof(string))) {
+				ToolStripTextBox textBox = new ToolStripTextBox() { Text = property.Converter.ConvertToString(context, value) };
+				textBox.KeyDown += (sender, e) => {
+					if(e.KeyCode != Keys.Enter)
+						return;
+					Popup.Close();
+					property.SetValue(list, property.Converter.ConvertFromString(context, textBox.Text));
+				};
+				menuItem.DropDownItems.Add(textBox);
 			}
-			return new ToolStripLabel(item.DisplayName);
+			foreach(UITypeEditor editor in new[] { property.GetEditor(typeof(UITypeEditor)) }.Concat(property.Attributes.OfType<AdditionalEditorAttribute>().Select(x => Activator.CreateInstance(x.EditorType))).OfType<UITypeEditor>())
+				menuItem.DropDownItems.Add(editor.GetEditStyle(context) == UITypeEditorEditStyle.DropDown ? "\u25BC" : "...", null, (sender, e) => {
+					object newValue = editor.EditValue(context, context, value);
+					if(!property.IsReadOnly && !Equals(newValue, value))
+						property.SetValue(list, newValue);
+				});
+			return menuItem;
+		}
+		sealed class EditorContext : ITypeDescriptorContext, IWindowsFormsEditorService {
+			readonly SmartTagSelectionItem owner;
+			public EditorContext(SmartTagSelectionItem owner, PropertyDescriptor property, IComponent component) {
+				this.owner = owner;
+				PropertyDescriptor = property;
+				Instance = component;
+			}
+			public PropertyDescriptor PropertyDescriptor { get; }
+			public object Instance { get; }
+			public IContainer Container { get { return ((IComponent)Instance).Site?.Container; } }
+			public bool OnComponentChanging() {
+				return true;
+			}
+			public void OnComponentChanged() {
+			}
+			public object GetService(Type serviceType) {
+				return serviceType == typeof(IWindowsFormsEditorService) ? this : ((IComponent)Instance).Site?.GetService(serviceType);
+			}
+			public void DropDownControl(Control control) {
+				ToolStripDropDown dropDown = owner.EditorDropDown = new ToolStripDropDown();
+				dropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
+				RectangleF bounds = owner.Bounds;
+				dropDown.Show(owner.view, Point.Round(new PointF(owner.RightToLeft ? bounds.Right : bounds.Left, bounds.Bottom)));
+				while(dropDown.Visible)
+					Application.DoEvents();
+				dropDown.Items.Clear();
+				dropDown.Dispose();
+				owner.EditorDropDown = null;
+			}
+			public void CloseDropDown() {
+				owner.EditorDropDown?.Close();
+			}
+			public DialogResult ShowDialog(Form dialog) {
+				return DialogRunner.ShowDialog(dialog, this);
+			}
 		}
 	}
 }

@@ -1,6 +1,7 @@
 /*
- * The designer's smart-tag service: after a smart-tag item changed what the other items of a
- * control's smart tag show, UpdateForm refreshes that smart tag (and shows it, when asked).
+ * The designer's smart-tag service: it knows the smart-tag button whose popup was shown last, and
+ * after a smart-tag item changed what the other items of a control's smart tag show, UpdateForm
+ * refreshes that popup when it is open (and shows it, when asked).
  */
 using System.ComponentModel.Design;
 
@@ -10,13 +11,10 @@ namespace DevExpress.XtraReports.Design {
 		public XRSmartTagService(IDesignerHost host) {
 			this.host = host;
 		}
+		internal SmartTagSelectionItem Item { get; set; }
 		public void UpdateForm(ComponentDesigner designer, bool show) {
-			DesignerActionUIService uiService = (DesignerActionUIService)host.GetService(typeof(DesignerActionUIService));
-			if(uiService == null)
-				return;
-			uiService.Refresh(designer.Component);
-			if(show)
-				uiService.ShowUI(designer.Component);
+			if(Item != null && Item.Designer == designer)
+				Item.UpdatePopup(show);
 		}
 	}
 }

@@ -1,0 +1,74 @@
+using System;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Localization;
+using DevExpress.XtraReports.UI;
+using Xunit;
+using static Tests.DesignerInput;
+
+namespace Tests {
+	public class SmartTagTests {
+		// Selects the control with a click and clicks its smart-tag button; the popup opens.
+		static SmartTagSelectionItem ClickSmartTag(OpenDesigner designer, XRControl control) {
+			IBandViewInfoService service = ViewService(designer);
+			RectangleF bounds = service.GetControlClientBounds(control);
+			Mouse(service.View, "OnMouseDown", MouseButtons.Left, new PointF(bounds.X + 5, bounds.Y + 5));
+			Mouse(service.View, "OnMouseUp", MouseButtons.Left, new PointF(bounds.X + 5, bounds.Y + 5));
+			SmartTagSelectionItem item = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
+			PointF center = new PointF(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
+			Mouse(service.View, "OnMouseDown", MouseButtons.Left, center);
+			Mouse(service.View, "OnMouseUp", MouseButtons.Left, center);
+			Assert.True(item.Popup.Visible);
+			return item;
+		}
+		static ToolStripMenuItem OpenItem(SmartTagSelectionItem item, string name) {
+			ToolStripMenuItem menuItem = item.Popup.Items.OfType<ToolStripMenuItem>().Single(x => x.Text.StartsWith(name + ":"));
+			menuItem.ShowDropDown();
+			Application.DoEvents();
+			return menuItem;
+		}
+		static void Type(OpenDesigner designer, XRControl control, string name, string text) {
+			ToolStripTextBox box = OpenItem(ClickSmartTag(designer, control), name).DropDownItems.OfType<ToolStripTextBox>().Single();
+			box.Text = text;
+			Send(box.TextBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+		}
+		static void Pick(OpenDesigner designer, XRControl control, string name, string value) {
+			OpenItem(ClickSmartTag(designer, control), name).DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == value).PerformClick();
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void ALabelsSmartTagSetsItsTextFormatAndGrowthAndItsRunningDropDownMakesARunningSummary() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				XRLabel label = designer.Label;
+				Type(designer, label, "Text", "Total");
+				Type(designer, label, ReportStringId.Designer_Action_TextExpression.GetString(), "[Price]");
+				Type(designer, label, ReportStringId.UD_SetFormatString.GetString(), "{0:c}");
+				Pick(designer, label, "CanGrow", "True");
+				Assert.Equal("Total", label.Text);
+				Assert.Equal("{0:c}", label.TextFormatString);
+				Assert.True(label.CanGrow);
+				SmartTagSelectionItem item = ClickSmartTag(designer, label);
+				AnswerDropDown(item, control => ((ListBox)control).SelectedItem = "Group");
+				OpenItem(item, "Summary").DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
+				Assert.Equal(SummaryRunning.Group, label.Summary.Running);
+				Assert.Equal("sumSum([Price])", label.ExpressionBindings["BeforePrint", "Text"].Expression);
+			}
+		}
+		// Works on the control of the smart tag's editor drop-down once it shows.
+		static void AnswerDropDown(SmartTagSelectionItem item, Action<Control> work) {
+			Timer timer = new Timer() { Interval = 50 };
+			timer.Tick += (sender, e) => {
+				if(item.EditorDropDown == null || !item.EditorDropDown.Visible)
+					return;
+				timer.Dispose();
+				work(((ToolStripControlHost)item.EditorDropDown.Items[0]).Control);
+			};
+			timer.Start();
+		}
+	}
+}
