@@ -7,17 +7,17 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
 using Xunit;
 using static Tests.DesignerInput;
 
 namespace Tests {
 	public class SmartTagTests {
-		// Selects the control with a click and clicks its smart-tag button; the popup opens.
+		// Selects the control and clicks its smart-tag button; the popup opens.
 		static SmartTagSelectionItem ClickSmartTag(OpenDesigner designer, XRControl control) {
+			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { control });
 			IBandViewInfoService service = ViewService(designer);
-			RectangleF bounds = service.GetControlClientBounds(control);
-			Mouse(service.View, "OnMouseDown", MouseButtons.Left, new PointF(bounds.X + 5, bounds.Y + 5));
-			Mouse(service.View, "OnMouseUp", MouseButtons.Left, new PointF(bounds.X + 5, bounds.Y + 5));
+			Mouse(service.View, "OnMouseMove", MouseButtons.None, PointF.Empty);
 			SmartTagSelectionItem item = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
 			PointF center = new PointF(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
 			Mouse(service.View, "OnMouseDown", MouseButtons.Left, center);
@@ -57,6 +57,27 @@ namespace Tests {
 				OpenItem(item, "Summary").DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
 				Assert.Equal(SummaryRunning.Group, label.Summary.Running);
 				Assert.Equal("sumSum([Price])", label.ExpressionBindings["BeforePrint", "Text"].Expression);
+			}
+		}
+		[Fact]
+		public void ACrossTabsSmartTagPicksItsDataSourceAndRowTotalsAndACellsSetsItsField() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(System.Data.DataSet dataSet = new System.Data.DataSet()) {
+				designer.Host.Container.Add(dataSet, "dataSet1");
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label.Band });
+				((ReportDesignerBase)designer.Host.GetDesigner(designer.Report)).ToolPicked(new System.Drawing.Design.ToolboxItem(typeof(XRCrossTab)));
+				XRCrossTab crossTab = designer.Host.Container.Components.OfType<XRCrossTab>().Single();
+				Type(designer, crossTab.Cells.First(x => x.Kind == CellKind.RowField), "FieldName", "Category");
+				Pick(designer, crossTab, "RowTotalsPosition", "BeforeData");
+				SmartTagSelectionItem item = ClickSmartTag(designer, crossTab);
+				AnswerDropDown(item, control => {
+					TreeView tree = ((DevExpress.Design.TypePickEditor.TypePickerPanel)control).Picker;
+					tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<TreeNode>()).Single(node => node.Text == "dataSet1");
+				});
+				OpenItem(item, "DataSource").DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
+				Assert.Equal("Category", crossTab.RowFields.Single().FieldName);
+				Assert.Equal(TotalsPosition.BeforeData, crossTab.LayoutOptions.RowTotalsPosition);
+				Assert.Same(dataSet, crossTab.DataSource);
 			}
 		}
 		// Works on the control of the smart tag's editor drop-down once it shows.

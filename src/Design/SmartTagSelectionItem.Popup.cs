@@ -57,7 +57,7 @@ namespace DevExpress.XtraReports.Design {
 		}
 		void ShowPopup(Control view) {
 			this.view = view;
-			Popup?.Dispose();
+			Popup?.Close();
 			ContextMenuStrip popup = Popup = new ContextMenuStrip();
 			foreach(DesignerActionList list in fDesigner.ActionLists)
 				foreach(DesignerActionItem item in list.GetSortedActionItems())
@@ -73,7 +73,14 @@ namespace DevExpress.XtraReports.Design {
 				return;
 			}
 			SetState(view, SmartTagState | SmartTagState.Pressed | SmartTagState.Popup);
-			popup.Closed += (sender, e) => SetState(view, SmartTagState & ~(SmartTagState.Pressed | SmartTagState.Popup));
+			popup.Closed += (sender, e) => {
+				SetState(view, SmartTagState & ~(SmartTagState.Pressed | SmartTagState.Popup));
+				view.BeginInvoke((Action)(() => {
+					foreach(ToolStripMenuItem menuItem in popup.Items.OfType<ToolStripMenuItem>())
+						menuItem.DropDown.Dispose();
+					popup.Dispose();
+				}));
+			};
 			RectangleF bounds = Bounds;
 			popup.Show(view, Point.Round(new PointF(RightToLeft ? bounds.Right : bounds.Left, bounds.Bottom)));
 		}
@@ -104,6 +111,7 @@ namespace DevExpress.XtraReports.Design {
 			foreach(UITypeEditor editor in new[] { property.GetEditor(typeof(UITypeEditor)) }.Concat(property.Attributes.OfType<AdditionalEditorAttribute>().Select(x => Activator.CreateInstance(x.EditorType))).OfType<UITypeEditor>())
 				menuItem.DropDownItems.Add(editor.GetEditStyle(context) == UITypeEditorEditStyle.DropDown ? "\u25BC" : "...", null, (sender, e) => {
 					object newValue = editor.EditValue(context, context, value);
+					EditorDropDown?.Dispose();
 					if(!property.IsReadOnly && !Equals(newValue, value))
 						property.SetValue(list, newValue);
 				});
@@ -128,15 +136,13 @@ namespace DevExpress.XtraReports.Design {
 				return serviceType == typeof(IWindowsFormsEditorService) ? this : ((IComponent)Instance).Site?.GetService(serviceType);
 			}
 			public void DropDownControl(Control control) {
+				owner.EditorDropDown?.Dispose();
 				ToolStripDropDown dropDown = owner.EditorDropDown = new ToolStripDropDown();
 				dropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
 				RectangleF bounds = owner.Bounds;
 				dropDown.Show(owner.view, Point.Round(new PointF(owner.RightToLeft ? bounds.Right : bounds.Left, bounds.Bottom)));
 				while(dropDown.Visible)
 					Application.DoEvents();
-				dropDown.Items.Clear();
-				dropDown.Dispose();
-				owner.EditorDropDown = null;
 			}
 			public void CloseDropDown() {
 				owner.EditorDropDown?.Close();
