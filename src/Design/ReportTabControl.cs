@@ -3,7 +3,8 @@
  * report's scripts; the tab commands select their page. SelectScript gives an event of a
  * component its script handler: a new one is named after the component and the event and added to
  * the scripts, otherwise the current one is kept; the scripts page then shows the handler. Text
- * typed on the scripts page is the report's scripts.
+ * typed on the scripts page is the report's scripts. Each page leaves enabled only the commands it
+ * takes.
  */
 using System;
 using System.ComponentModel;
@@ -43,8 +44,16 @@ namespace DevExpress.XtraReports.Design {
 			return page;
 		}
 		protected override void OnSelectedIndexChanged(EventArgs e) {
-			if(SelectedIndex == TabIndices.Scripts)
+			Commands.CommandAdjuster adjuster = new Commands.CommandAdjuster();
+			if(SelectedIndex == TabIndices.Preview)
+				adjuster.AdjustPreviewCommands(host);
+			else if(SelectedIndex == TabIndices.Html)
+				adjuster.AdjustWebBrowserCommands(host);
+			else if(SelectedIndex == TabIndices.Scripts) {
+				adjuster.AdjustScriptsCommands(host);
 				ShowScripts();
+			} else
+				adjuster.AdjustDesignerCommands(host);
 			base.OnSelectedIndexChanged(e);
 		}
 		public string SelectScript(ITypeDescriptorContext context, string eventName, bool isNew) {
