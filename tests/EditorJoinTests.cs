@@ -1,9 +1,94 @@
+using System;
 using System.ComponentModel.Design;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Design;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.UI;
 using Xunit;
 
 namespace Tests {
 	public class EditorJoinTests {
+		// Picks a value in a property's editor as the property grid would, and sets it.
+		static void Pick(GridEditorService grid) {
+			grid.PropertyDescriptor.SetValue(grid.Instance, grid.Edit());
+		}
+		static void PickFile(GridEditorService grid, string path) {
+			object dialog = Activator.CreateInstance(typeof(EditorTests2).GetNestedType("PickedFile", BindingFlags.NonPublic), path);
+			typeof(FileNameEditor).GetField("openFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid.Editor, dialog);
+			Pick(grid);
+		}
+		[Fact]
+		public void SummaryFieldGroupFieldsAndTableOfContentsLevelsAreEditedFromTheirProperties() {
+			using(var designer = new OpenDesigner()) {
+				DataSet dataSet = new DataSet();
+				dataSet.Tables.Add("Products").Columns.Add("Price", typeof(decimal));
+				designer.Report.DataSource = dataSet;
+				SummaryField summary = new SummaryField() { DataMember = "Products" };
+				designer.Report.CalculatedFields.Add(summary);
+				designer.Host.Container.Add(summary, "summaryField");
+				GridEditorService groupFields = new GridEditorService(designer, summary, "GroupFields");
+				groupFields.Dialog = form => {
+					GridEditorService.Click(form, "addButton");
+					GridEditorService fieldName = new GridEditorService(designer, ((PropertyGrid)form.Controls.Find("propertyGrid", true).Single()).SelectedObject, "FieldName");
+					Assert.IsType<DataContainerFieldNameEditor>(fieldName.Editor);
+					fieldName.DropDown = picker => {
+						using(Form host = new Form()) {
+							host.Controls.Add(picker);
+							host.Show();
+							TreeView tree = (TreeView)picker.Controls.Find("treeView", true).Single();
+							tree.SelectedNode = tree.Nodes.Find("Products.Price", true).Single();
+							host.Controls.Remove(picker);
+						}
+					};
+					Pick(fieldName);
+					return DialogResult.OK;
+				};
+				Pick(groupFields);
+				Assert.Equal(new[] { "Price" }, summary.GroupFields);
+
+				XRTableOfContents contents = new XRTableOfContents();
+				DesignerInput.Add(designer, designer.Label.Band, contents);
+				GridEditorService levels = new GridEditorService(designer, contents, "Levels");
+				levels.Dialog = form => {
+					Assert.IsType<TableOfContentsLevelCollectionEditorForm>(form);
+					GridEditorService.Click(form, "addButton");
+					GridEditorService.Click(form, "addButton");
+					return DialogResult.OK;
+				};
+				Pick(levels);
+				Assert.Equal(2, contents.Levels.Count);
+			}
+		}
+		[Fact]
+		public void APdfContentsFilePathAndAPictureBoxsImageArePickedFromFiles() {
+			string png = Path.Combine(Path.GetTempPath(), "editor-join.png");
+			using(Bitmap bitmap = new Bitmap(3, 2))
+				bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+			try {
+				using(var designer = new OpenDesigner()) {
+					XRPdfContent pdf = new XRPdfContent();
+					XRPictureBox picture = new XRPictureBox();
+					DesignerInput.Add(designer, designer.Label.Band, pdf);
+					DesignerInput.Add(designer, designer.Label.Band, picture);
+					GridEditorService sourceUrl = new GridEditorService(designer, pdf, "SourceUrl");
+					Assert.IsType<PdfFileNameEditor>(sourceUrl.Editor);
+					PickFile(sourceUrl, "/tmp/contract.pdf");
+					Assert.Equal("/tmp/contract.pdf", pdf.SourceUrl);
+					GridEditorService image = new GridEditorService(designer, picture, "Image");
+					Assert.IsType<ImageEditor>(image.Editor);
+					PickFile(image, png);
+					Assert.Equal(new Size(3, 2), picture.ImageSource.Image.Size);
+				}
+			} finally {
+				File.Delete(png);
+			}
+		}
 		[Fact]
 		public void ThePreviewPageDisablesTheDesignCommandsAndTheDesignerPageEnablesThemAgain() {
 			using(var designer = new OpenDesigner()) {
