@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
+using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 
 namespace Tests {
@@ -87,6 +89,30 @@ namespace Tests {
 				}
 			} finally {
 				File.Delete(png);
+			}
+		}
+		static string Grid(XRCrossTab crossTab) {
+			return string.Join("; ", crossTab.Cells.OrderBy(x => x.RowIndex).ThenBy(x => x.ColumnIndex).Select(x => string.Format("{0} {1} {2},{3} {4}x{5} {6}", x.Kind, x.Field?.FieldName, x.ColumnIndex, x.RowIndex, x.ColumnSpan, x.RowSpan, x.BoundsF)));
+		}
+		[Fact]
+		public void DeletingAColumnFieldHeaderCellTakesItsFieldOutOfTheCrossTabAndUndoBringsItBack() {
+			using(var designer = new OpenDesigner()) {
+				ISelectionService selection = designer.Panel.GetService<ISelectionService>();
+				selection.SetSelectedComponents(new object[] { designer.Label.Band }, SelectionTypes.Replace);
+				((ReportDesignerBase)designer.Host.GetDesigner(designer.Report)).ToolPicked(new ToolboxItem(typeof(XRCrossTab)));
+				XRCrossTab crossTab = designer.Label.Band.Controls.OfType<XRCrossTab>().Single();
+				crossTab.Modifier.InsertField(CollectionKind.Column, "Year", 0, null);
+				crossTab.Modifier.InsertField(CollectionKind.Column, "Month", 1, null);
+				string before = Grid(crossTab);
+				selection.SetSelectedComponents(new object[] { crossTab.Cells.Single(x => x.Field == crossTab.ColumnFields[0]) }, SelectionTypes.Replace);
+				DesignerInput.Invoke(designer, StandardCommands.Delete);
+				Assert.Equal("Month", crossTab.ColumnFields.Single().FieldName);
+				Assert.Equal(new[] { crossTab.ColumnFields[0] }, crossTab.Cells.Where(x => x.Kind == CellKind.ColumnField).Select(x => x.Field));
+				Assert.Equal(9, crossTab.Cells.Count);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(new[] { "Year", "Month" }, crossTab.ColumnFields.Select(x => x.FieldName));
+				Assert.Equal(before, Grid(crossTab));
+				Assert.All(crossTab.Cells, x => Assert.Same(designer.Host.Container, x.Site?.Container));
 			}
 		}
 		[Fact]

@@ -2,7 +2,8 @@
  * Deletes the selected components that may be deleted, with the controls they hold, as one
  * undoable change: each leaves its parent's collection and the designer's container. The parent
  * of the first deleted control is selected afterwards, or the report. A chart's series or
- * annotation, selected as a stand-in component, leaves its chart.
+ * annotation, selected as a stand-in component, leaves its chart. Cells of one field kind of a
+ * cross tab take their fields out of it, and it lays out its cells again.
  */
 using System;
 using System.Collections.Generic;
@@ -12,6 +13,7 @@ using System.Linq;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Design;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
 
 namespace DevExpress.XtraReports.Design.Commands {
 	public class DeleteCommandExecutor : CommandExecutorBase {
@@ -33,9 +35,13 @@ namespace DevExpress.XtraReports.Design.Commands {
 			if(components.Length == 0)
 				return;
 			object nextSelection = components.OfType<XRControl>().Select(control => control.Parent).FirstOrDefault(parent => parent != null && !components.Contains(parent)) ?? designerHost.RootComponent;
+			CrossTabCommandHelper crossTabHelper = new CrossTabCommandHelper(components[0] as XRCrossTabCell);
 			new TransactionHelper(designerHost).PerformInTransaction(string.Format("Delete {0} components", components.Length), () => {
-				foreach(IComponent component in components)
-					Delete(component);
+				if(crossTabHelper.CanDeleteCells(components))
+					crossTabHelper.DeleteCells(components);
+				else
+					foreach(IComponent component in components)
+						Delete(component);
 			});
 			selectionServ.SetSelectedComponents(new object[] { nextSelection }, SelectionTypes.Replace);
 		}

@@ -86,13 +86,17 @@ namespace DevExpress.XtraReports.Design.CrossTab {
 		}
 		public override void UpdateFields(CollectionKind collectionKind, IList<CrossTabFieldBase> newList) {
 			string collectionName = GetCollectionName(collectionKind);
-			string[] props = new string[] { collectionName, "Cells", "ColumnDefinitions", "RowDefinitions", "SizeF" };
+			string[] props = new string[] { collectionName, "Cells", "Controls", "ColumnDefinitions", "RowDefinitions", "SizeF" };
+			string[] cellProps = new string[] { "Kind", "Field", "ColumnIndex", "RowIndex", "ColumnSpan", "RowSpan", "BoundsF" };
 
 			transactionHelper.PerformInTransaction(string.Format("Update {0} fields", collectionKind.ToString()), () => {
 				RaiseChanging(CrossTab, props);
+				var cells = CrossTab.Cells;
+				cells.ForEach(x => RaiseChanging(x, cellProps));
 				CellsToHost.Clear();
 				base.UpdateFields(collectionKind, newList);
 				AddCellsToHost(CellsToHost);
+				cells.ForEach(x => RaiseChanged(x, cellProps));
 				RaiseChanged(CrossTab, props);
 			});
 		}
