@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;
 using System.Drawing;
@@ -113,6 +114,28 @@ namespace Tests {
 				Assert.Equal(new[] { "Year", "Month" }, crossTab.ColumnFields.Select(x => x.FieldName));
 				Assert.Equal(before, Grid(crossTab));
 				Assert.All(crossTab.Cells, x => Assert.Same(designer.Host.Container, x.Site?.Container));
+			}
+		}
+		[Fact]
+		public void ClearingTheOnlyColumnFieldOfACrossTabLeavesCellsThatMatchItsFieldsBeforeAndAfterUndo() {
+			using(var designer = new OpenDesigner()) {
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label.Band }, SelectionTypes.Replace);
+				((ReportDesignerBase)designer.Host.GetDesigner(designer.Report)).ToolPicked(new ToolboxItem(typeof(XRCrossTab)));
+				XRCrossTab crossTab = designer.Label.Band.Controls.OfType<XRCrossTab>().Single();
+				XRCrossTabCell header = crossTab.Cells.Single(x => x.Kind == CellKind.ColumnField);
+				var list = ((ComponentDesigner)designer.Host.GetDesigner(header)).ActionLists.Cast<DesignerActionList>().Single(x => x.GetType().Name == "XRCrossTabCellDesignerActionList");
+				TypeDescriptor.GetProperties(list)["FieldName"].SetValue(list, "Year");
+				string withField = Grid(crossTab);
+				TypeDescriptor.GetProperties(list)["FieldName"].SetValue(list, "");
+				Assert.Empty(crossTab.ColumnFields);
+				Assert.Equal(9, crossTab.Cells.Count);
+				Assert.Null(crossTab.Cells.Single(x => x.Kind == CellKind.ColumnField).Field);
+				IBandViewInfoService view = DesignerInput.ViewService(designer);
+				using(Bitmap bitmap = DesignerInput.Paint(view.View))
+					Assert.True(DesignerInput.DarkPixels(bitmap, view.GetControlClientBounds(crossTab)) > 0);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(withField, Grid(crossTab));
+				Assert.Same(crossTab.ColumnFields.Single(), crossTab.Cells.Single(x => x.Kind == CellKind.ColumnField).Field);
 			}
 		}
 		[Fact]

@@ -42,12 +42,8 @@ namespace DevExpress.XtraReports.Design.CrossTab {
 				});
 		}
 		public override void RemoveField(CrossTabFieldBase field) {
-			string[] affectedProperties = new string[] { field.CollectionKind.ToCollectionName(), cellsName, columnDefinitionsName, rowDefinitionsName, sizeName };
-			transactionHelper.PerformInTransaction(string.Format("Remove {0} cell", field.CollectionKind), () => {
-				RaiseChanging(CrossTab, affectedProperties);
-				base.RemoveField(field);
-				RaiseChanged(CrossTab, affectedProperties);
-			});
+			string[] affectedProperties = new string[] { field.CollectionKind.ToCollectionName(), cellsName, "Controls", columnDefinitionsName, rowDefinitionsName, sizeName };
+			PerformWithCells(string.Format("Remove {0} cell", field.CollectionKind), affectedProperties, () => base.RemoveField(field));
 		}
 		public override void SetFieldName(CrossTabFieldBase field, string name) {
 			string collectionName = field.CollectionKind.ToCollectionName();
@@ -87,14 +83,16 @@ namespace DevExpress.XtraReports.Design.CrossTab {
 		public override void UpdateFields(CollectionKind collectionKind, IList<CrossTabFieldBase> newList) {
 			string collectionName = GetCollectionName(collectionKind);
 			string[] props = new string[] { collectionName, "Cells", "Controls", "ColumnDefinitions", "RowDefinitions", "SizeF" };
+			PerformWithCells(string.Format("Update {0} fields", collectionKind.ToString()), props, () => base.UpdateFields(collectionKind, newList));
+		}
+		void PerformWithCells(string description, string[] props, Action action) {
 			string[] cellProps = new string[] { "Kind", "Field", "ColumnIndex", "RowIndex", "ColumnSpan", "RowSpan", "BoundsF" };
-
-			transactionHelper.PerformInTransaction(string.Format("Update {0} fields", collectionKind.ToString()), () => {
+			transactionHelper.PerformInTransaction(description, () => {
 				RaiseChanging(CrossTab, props);
 				var cells = CrossTab.Cells;
 				cells.ForEach(x => RaiseChanging(x, cellProps));
 				CellsToHost.Clear();
-				base.UpdateFields(collectionKind, newList);
+				action();
 				AddCellsToHost(CellsToHost);
 				cells.ForEach(x => RaiseChanged(x, cellProps));
 				RaiseChanged(CrossTab, props);
