@@ -15,7 +15,7 @@ namespace Tests {
 	public class EditorTests2 {
 		// Stands in for the file dialog the editor would show: the user picks the given path, or
 		// cancels when there is none.
-		sealed class PickedFile : DevExpress.Utils.CommonDialogs.IOpenFileDialog {
+		internal sealed class PickedFile : DevExpress.Utils.CommonDialogs.IOpenFileDialog {
 			readonly string path;
 			public PickedFile(string path) {
 				this.path = path;
