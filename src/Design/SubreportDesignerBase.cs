@@ -15,7 +15,7 @@ namespace DevExpress.XtraReports.Design {
 		}
 		protected override void Dispose(bool disposing) {
 			// The source is removed only on explicit disposal, before the base cleanup runs.
-			if(disposing && Subreport.ReportSource != null)
+			if(disposing && Subreport.ReportSource != null && Subreport.ReportSource.Site != null)
 				DesignerHost.Container.Remove(Subreport.ReportSource);
 			base.Dispose(disposing);
 		}
