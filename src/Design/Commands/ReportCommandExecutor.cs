@@ -202,7 +202,7 @@ namespace DevExpress.XtraReports.Design.Commands {
             EditCollection("Parameters");
         }
         void RemoveAllParameters() {
-            var componentsForClear = GetComponentsForClear(RootReport.Parameters.Cast<Parameter>());
+            var componentsForClear = GetComponentsForClear(RootReport.Parameters.Cast<Parameter>().SelectMany(p => p.AllParameters()));
             RemoveAllComponents(componentsForClear, "Parameters", ReportStringId.UD_ParametersDeleted, p => RootReport.Parameters.Remove(p));
         }
 
