@@ -4,12 +4,18 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Parameters;
+using DevExpress.DataAccess.UI.Wizard;
+using DevExpress.XtraReports.Wizards;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 
 namespace Tests {
 	public class DesignerFaultTests {
+		public class Order {
+			public int Id { get; set; }
+			public string Name { get; set; }
+		}
 		static void Select(OpenDesigner designer, object component) {
 			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { component }, SelectionTypes.Replace);
 		}
@@ -45,6 +51,33 @@ namespace Tests {
 				DesignerInput.Invoke(designer, ReportCommands.RemoveAllParameters);
 				Assert.Empty(designer.Report.Parameters);
 				Assert.Empty(designer.Host.Container.Components.OfType<Parameter>());
+			}
+		}
+		[Fact]
+		public void UndoAfterTheReportWizardBringsBackTheOldBandsAndRedoTheWizardsLayout() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(BindingSource orders = new BindingSource() { DataSource = typeof(Order) }) {
+				designer.Host.Container.Add(orders, "orders");
+				designer.Report.DataSource = orders;
+				Band detail = designer.Report.Bands[0];
+				DesignerInput.AnswerDialog(f => f is WizardView, form => {
+					((ListBox)form.Controls.Find("reportTypes", true)[0]).SelectedItem = ReportType.Standard;
+					((Button)form.Controls.Find("buttonNext", true)[0]).PerformClick();
+					CheckedListBox columns = (CheckedListBox)form.Controls.Find("columns", true)[0];
+					columns.SetItemChecked(0, true);
+					columns.SetItemChecked(1, true);
+					((Button)form.Controls.Find("buttonNext", true)[0]).PerformClick();
+				});
+				DesignerInput.Invoke(designer, VerbCommands.ReportWizard);
+				string[] built = designer.Report.AllControls<XRLabel>().Select(label => label.Text).ToArray();
+				Assert.Equal(new[] { "Id", "Name", "[Id]", "[Name]" }, built);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(new[] { detail }, designer.Report.Bands.Cast<Band>());
+				Assert.Equal(new XRControl[] { designer.Label }, detail.Controls.Cast<XRControl>());
+				Assert.Same(designer.Host.Container, designer.Label.Site.Container);
+				designer.Panel.ExecCommand(ReportCommand.Redo);
+				Assert.Equal(built, designer.Report.AllControls<XRLabel>().Select(label => label.Text));
+				Assert.Null(designer.Label.Site);
 			}
 		}
 	}

@@ -3,14 +3,18 @@
  * reverts the last unit and moves it to the redo list; redo applies it again. A new unit clears
  * the redo list; each change refreshes the designer's command status. The engine records changes
  * through the host's component serialization service, which it adds to the host when the host
- * has none. A transaction without a description gives a unit with an empty name; a change is
- * recorded for a member of a component, not for a whole component or an object that is none.
+ * has none. A transaction without a description gives a unit with an empty name; a change of
+ * an object that is no component is not recorded. A change without a member (a whole component,
+ * as when a wizard rebuilds the report) is recorded as the container's components, the items of
+ * the collections of the component and of the components in them, and the component's properties.
  */
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
+using System.Linq;
 using DevExpress.XtraReports.Design.Commands;
 
 namespace DevExpress.XtraReports.Design {
@@ -56,12 +60,67 @@ namespace DevExpress.XtraReports.Design {
 		class ReportUndoUnit : UndoUnit {
 			public ReportUndoUnit(UndoEngine engine, string name) : base(engine, name) { }
 			public override void ComponentChanging(ComponentChangingEventArgs e) {
-				if(e.Component is IComponent && e.Member != null)
-					base.ComponentChanging(e);
+				if(e.Component is IComponent)
+					base.ComponentChanging(new ComponentChangingEventArgs(e.Component, e.Member ?? WholeComponent.Instance));
 			}
 			public override void ComponentChanged(ComponentChangedEventArgs e) {
-				if(e.Component is IComponent && e.Member != null)
-					base.ComponentChanged(e);
+				if(e.Component is IComponent)
+					base.ComponentChanged(new ComponentChangedEventArgs(e.Component, e.Member ?? WholeComponent.Instance, e.OldValue, e.NewValue));
+			}
+		}
+		class WholeComponent : PropertyDescriptor {
+			public static readonly WholeComponent Instance = new WholeComponent();
+			WholeComponent() : base("(Component)", null) { }
+			public override Type ComponentType { get { return typeof(IComponent); } }
+			public override Type PropertyType { get { return typeof(object); } }
+			public override bool IsReadOnly { get { return false; } }
+			public override bool CanResetValue(object component) { return false; }
+			public override void ResetValue(object component) { }
+			public override bool ShouldSerializeValue(object component) { return true; }
+			public override object GetValue(object component) {
+				IContainer container = ((IComponent)component).Site.Container;
+				State state = new State();
+				foreach(IComponent item in container.Components)
+					state.Sited.Add(new KeyValuePair<IComponent, string>(item, item.Site.Name));
+				foreach(PropertyDescriptor property in TypeDescriptor.GetProperties(component))
+					if(!property.IsReadOnly)
+						state.Values.Add(new KeyValuePair<PropertyDescriptor, object>(property, property.GetValue(component)));
+				AddLists(state, component);
+				return state;
+			}
+			static void AddLists(State state, object owner) {
+				foreach(PropertyDescriptor property in TypeDescriptor.GetProperties(owner)) {
+					IList list = property.IsReadOnly ? property.GetValue(owner) as IList : null;
+					if(list == null || list.IsReadOnly || state.Lists.Exists(pair => pair.Key == list))
+						continue;
+					state.Lists.Add(new KeyValuePair<IList, object[]>(list, list.Cast<object>().ToArray()));
+					foreach(object item in list)
+						if(item is IComponent)
+							AddLists(state, item);
+				}
+			}
+			public override void SetValue(object component, object value) {
+				State state = (State)value;
+				IContainer container = ((IComponent)component).Site.Container;
+				foreach(IComponent item in container.Components.Cast<IComponent>().ToArray())
+					if(!state.Sited.Exists(pair => pair.Key == item))
+						container.Remove(item);
+				foreach(KeyValuePair<IComponent, string> pair in state.Sited)
+					if(pair.Key.Site == null)
+						container.Add(pair.Key, pair.Value);
+				foreach(KeyValuePair<IList, object[]> pair in state.Lists) {
+					pair.Key.Clear();
+					foreach(object item in pair.Value)
+						pair.Key.Add(item);
+				}
+				foreach(KeyValuePair<PropertyDescriptor, object> pair in state.Values)
+					if(!Equals(pair.Key.GetValue(component), pair.Value))
+						pair.Key.SetValue(component, pair.Value);
+			}
+			class State {
+				public readonly List<KeyValuePair<IComponent, string>> Sited = new List<KeyValuePair<IComponent, string>>();
+				public readonly List<KeyValuePair<IList, object[]>> Lists = new List<KeyValuePair<IList, object[]>>();
+				public readonly List<KeyValuePair<PropertyDescriptor, object>> Values = new List<KeyValuePair<PropertyDescriptor, object>>();
 			}
 		}
 	}
