@@ -7,7 +7,10 @@
 using System.ComponentModel.Design;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
+using DevExpress.LookAndFeel.DesignService;
 using DevExpress.Utils.CommonDialogs;
+using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
@@ -38,7 +41,12 @@ namespace DevExpress.XtraReports.UserDesigner {
 			using(Stream stream = File.OpenRead(fileName)) {
 				if(!new ReportLoadingController(panel.GetService<IDesignerHost>()).CanLoadReport(stream, fileName))
 					return;
-				report = new RepxConverter().Convert(stream);
+				try {
+					report = new RepxConverter().Convert(stream);
+				} catch(XmlException e) {
+					NotificationService.ShowException<XtraReport>(DesignLookAndFeelHelper.GetLookAndFeel(panel.GetService<IDesignerHost>()), panel, e);
+					return;
+				}
 			}
 			IDesignForm form = Form as IDesignForm;
 			if(form != null)
