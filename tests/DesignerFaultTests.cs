@@ -1,7 +1,10 @@
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.DataAccess.UI.Wizard;
@@ -78,6 +81,30 @@ namespace Tests {
 				designer.Panel.ExecCommand(ReportCommand.Redo);
 				Assert.Equal(built, designer.Report.AllControls<XRLabel>().Select(label => label.Text));
 				Assert.Null(designer.Label.Site);
+			}
+		}
+		[Fact]
+		public void InPlaceEditingOfAFieldOnABoundReportRebindsTheLabelAndUndoRestoresIt() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(DataSet data = new DataSet("data")) {
+				DataTable products = data.Tables.Add("Products");
+				products.Columns.Add("Name", typeof(string));
+				products.Columns.Add("Price", typeof(decimal));
+				designer.Report.DataSource = data;
+				designer.Report.DataMember = "Products";
+				designer.Label.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", "Text", "[Name]"));
+				IBandViewInfoService service = DesignerInput.ViewService(designer);
+				RectangleF bounds = service.GetControlClientBounds(designer.Label);
+				PointF point = new PointF(bounds.X + 20, bounds.Y + 10);
+				DesignerInput.MouseDrag(service.View, point, point);
+				DesignerInput.Send(service.View, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, (int)point.X, (int)point.Y, 0));
+				TextBox editor = service.View.Controls.OfType<TextBox>().Single();
+				Assert.Equal("[Name]", editor.Text);
+				editor.Text = "[Price]";
+				Select(designer, designer.Label.Band);
+				Assert.Equal("[Price]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal("[Name]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
 			}
 		}
 	}

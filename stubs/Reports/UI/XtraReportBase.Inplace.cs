@@ -19,7 +19,7 @@ namespace DevExpress.XtraReports.UI {
 			string[] parts = path.Split('.');
 			string realPath = DataMember ?? string.Empty;
 			for(int i = 0; i < parts.Length; i++) {
-				PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(DataSource, realPath, null);
+				PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(ListBindingHelper.GetList(DataSource, realPath));
 				PropertyDescriptor found = null;
 				foreach(PropertyDescriptor property in properties)
 					if((toDisplay ? property.Name : property.DisplayName) == parts[i]) {
