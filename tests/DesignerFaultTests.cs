@@ -107,5 +107,25 @@ namespace Tests {
 				Assert.Equal("[Name]", designer.Label.ExpressionBindings["BeforePrint", "Text"].Expression);
 			}
 		}
+		[Fact]
+		public void ClosingTheScriptDropDownWithoutAPickCreatesNoHandler() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				GridEditorService grid = new GridEditorService(designer, designer.Label.Scripts, "OnBeforePrint");
+				grid.DropDown = control => { };
+				grid.PropertyDescriptor.SetValue(grid.Instance, grid.Edit());
+				Assert.True(string.IsNullOrEmpty(designer.Label.Scripts.OnBeforePrint));
+				Assert.True(string.IsNullOrEmpty(designer.Report.ScriptsSource));
+				grid.DropDown = control => {
+					using(Form host = new Form()) {
+						host.Controls.Add(control);
+						host.Show();
+						((ListBox)control).SelectedItem = "(New)";
+						host.Controls.Remove(control);
+					}
+				};
+				grid.PropertyDescriptor.SetValue(grid.Instance, grid.Edit());
+				Assert.Equal("label_BeforePrint", designer.Label.Scripts.OnBeforePrint);
+			}
+		}
 	}
 }

@@ -1,7 +1,7 @@
 /*
  * Shows a drop-down list of script methods for an event property and returns the chosen handler
- * name. MethodPicker is started with the property's display name and preselects the current value,
- * or the first item if the value is not listed. It then blocks in DropDownControl until closed.
+ * name. MethodPicker is started with the property's display name and preselects the current value
+ * when it is listed. It then blocks in DropDownControl until closed.
  * When a different, listed item is picked, the scripts view is brought forward; the new or current
  * entry is turned into a handler name by ReportTabControl.SelectScript, and any other item is
  * returned as it stands. End always runs, even after an exception.
@@ -44,7 +44,7 @@ namespace DevExpress.XtraReports.Design {
 				try {
 					methodPicker.Start(context, edSvs, context.PropertyDescriptor.DisplayName);
 
-					methodPicker.SetSelected(Math.Max(methodPicker.Items.IndexOf(value), 0), true);
+					methodPicker.SelectedItem = value;
 
 					edSvs.DropDownControl(methodPicker);
 
