@@ -1,13 +1,14 @@
 /*
  * The report explorer: a tree of the report in the attached design panel (the report, its bands,
- * their controls). Choosing a node selects its component in the designer, and the node of the
- * designer's primary selection is chosen in turn; the tree follows components added, removed and
- * renamed.
+ * their controls, its styles and formatting rules). Choosing a node selects its component in the
+ * designer, and the node of the designer's primary selection is chosen in turn; a node's component
+ * is dragged to the design view; the tree follows components added, removed, renamed and moved.
  */
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 
@@ -58,6 +59,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 				changeService.ComponentAdded += OnComponentListChanged;
 				changeService.ComponentRemoved += OnComponentListChanged;
 				changeService.ComponentRename += OnComponentRename;
+				changeService.ComponentChanged += OnComponentChanged;
 			}
 			FillNodes();
 		}
@@ -68,6 +70,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 				changeService.ComponentAdded -= OnComponentListChanged;
 				changeService.ComponentRemoved -= OnComponentListChanged;
 				changeService.ComponentRename -= OnComponentRename;
+				changeService.ComponentChanged -= OnComponentChanged;
 			}
 			selectionService = null;
 			changeService = null;
@@ -75,6 +78,10 @@ namespace DevExpress.XtraReports.UserDesigner {
 		}
 		void OnComponentListChanged(object sender, ComponentEventArgs e) {
 			FillNodes();
+		}
+		void OnComponentChanged(object sender, ComponentChangedEventArgs e) {
+			if(e.Member == null || e.Member.Name == "Controls" || e.Member.Name == "Bands" || e.Member.Name == "StyleSheet" || e.Member.Name == "FormattingRuleSheet")
+				FillNodes();
 		}
 		void OnComponentRename(object sender, ComponentRenameEventArgs e) {
 			TreeNode node = FindNode(Nodes, e.Component);
@@ -98,6 +105,10 @@ namespace DevExpress.XtraReports.UserDesigner {
 			IEnumerable children = control is XtraReportBase report ? (IEnumerable)report.Bands : control.Controls;
 			foreach(XRControl child in children)
 				node.Nodes.Add(CreateNode(child));
+			if(control is XtraReport root) {
+				node.Nodes.Add(new TreeNode("Styles", root.StyleSheet.Select(x => new TreeNode(x.Name) { Tag = x }).ToArray()));
+				node.Nodes.Add(new TreeNode("Formatting Rules", root.FormattingRuleSheet.Select(x => new TreeNode(x.Name) { Tag = x }).ToArray()));
+			}
 			return node;
 		}
 		static TreeNode FindNode(TreeNodeCollection nodes, object component) {
@@ -133,6 +144,12 @@ namespace DevExpress.XtraReports.UserDesigner {
 			} finally {
 				updatingSelection = false;
 			}
+		}
+		protected override void OnItemDrag(ItemDragEventArgs e) {
+			base.OnItemDrag(e);
+			object component = ((TreeNode)e.Item).Tag;
+			if(component != null)
+				DoDragDrop(new DataObject("XR_ReportExplorerData", component), DragDropEffects.Copy | DragDropEffects.Move);
 		}
 		protected override void Dispose(bool disposing) {
 			if(disposing)

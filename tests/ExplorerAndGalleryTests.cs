@@ -1,0 +1,70 @@
+using System;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
+using Xunit;
+using static Tests.DesignerInput;
+
+namespace Tests {
+	public class ExplorerAndGalleryTests {
+		// Starts a drag of the node as the tree does when the mouse drags it, takes the data the drag
+		// carries from Mono's X11 drag state and cancels the drag, as Escape would.
+		static IDataObject DragFrom(XRDesignReportExplorer explorer, TreeNode node) {
+			object dnd = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Dnd", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+			IDataObject data = null;
+			EventHandler idle = null;
+			idle = (sender, e) => {
+				Application.Idle -= idle;
+				object dragData = dnd.GetType().GetField("drag_data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dnd);
+				data = dragData.GetType().GetField("Data").GetValue(dragData) as IDataObject;
+				dnd.GetType().GetMethod("QueryContinue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dnd, new object[] { true, DragAction.Cancel });
+			};
+			Application.Idle += idle;
+			Send(explorer, "OnItemDrag", new ItemDragEventArgs(MouseButtons.Left, node));
+			Application.Idle -= idle;
+			return data;
+		}
+		static TreeNode NodeOf(TreeNodeCollection nodes, object component) {
+			foreach(TreeNode node in nodes) {
+				TreeNode found = node.Tag == component ? node : NodeOf(node.Nodes, component);
+				if(found != null)
+					return found;
+			}
+			return null;
+		}
+		static Point ScreenPointIn(IBandViewInfoService service, XRControl control, float dx, float dy) {
+			RectangleF bounds = service.GetControlClientBounds(control);
+			return Point.Round(service.ClientToScreen(new PointF(bounds.X + dx, bounds.Y + dy)));
+		}
+		[Fact]
+		public void ExplorerItemsDragOntoTheViewAndTheTreeFollowsMovedAndCopiedControls() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ReportHeaderBand header = new ReportHeaderBand() { Name = "header", HeightF = 100 };
+				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 250, 100) };
+				Add(designer, designer.Report, header);
+				Add(designer, designer.Label.Band, panel);
+				Invoke(designer, ReportExplorerCommands.AddStyle);
+				XRControlStyle style = designer.Report.StyleSheet.Single();
+				XRDesignReportExplorer explorer = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<ReportExplorerDockPanel>().Single().Controls.OfType<XRDesignReportExplorer>().Single();
+				IBandViewInfoService service = ViewService(designer);
+				Drag(service.View, DragFrom(explorer, NodeOf(explorer.Nodes, style)), ScreenPointIn(service, designer.Label, 10, 10));
+				Assert.Equal(style.Name, designer.Label.StyleName);
+				Drag(service.View, DragFrom(explorer, NodeOf(explorer.Nodes, designer.Label)), ScreenPointIn(service, header, 20, 20));
+				Assert.Same(header, designer.Label.Parent);
+				Assert.Same(header, NodeOf(explorer.Nodes, designer.Label).Parent.Tag);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
+				Invoke(designer, StandardCommands.Copy);
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { panel });
+				Invoke(designer, StandardCommands.Paste);
+				XRControl copy = panel.Controls.Cast<XRControl>().Single();
+				Assert.Same(panel, NodeOf(explorer.Nodes, copy).Parent.Tag);
+			}
+		}
+	}
+}
