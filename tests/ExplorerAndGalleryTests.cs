@@ -1,11 +1,16 @@
 using System;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraBars.Docking;
 using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Design.ReportGallery;
+using DevExpress.XtraReports.Extensions;
+using DevExpress.XtraReports.ReportGallery;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using Xunit;
@@ -64,6 +69,37 @@ namespace Tests {
 				Invoke(designer, StandardCommands.Paste);
 				XRControl copy = panel.Controls.Cast<XRControl>().Single();
 				Assert.Same(panel, NodeOf(explorer.Nodes, copy).Parent.Tag);
+			}
+		}
+		[Fact]
+		public void AGalleryBandDroppedAtABandsBottomEdgeIsInsertedWithItsControls() {
+			string oldFolder = ReportGalleryExtension.Folder;
+			ReportGalleryExtension.Folder = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N"));
+			try {
+				using(OpenDesigner designer = new OpenDesigner()) {
+					designer.Panel.GetService<IServiceContainer>().RemoveService(typeof(IReportGalleryService));
+					using(ReportGalleryDockPanel gallery = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel }) {
+						TopMarginBand topMargin = new TopMarginBand() { Name = "topMargin" };
+						designer.Report.Bands.Insert(0, topMargin);
+						designer.Host.Container.Add(topMargin, topMargin.Name);
+						Add(designer, designer.Report, new BottomMarginBand() { Name = "bottomMargin" });
+						ReportFooterBand footer = new ReportFooterBand() { Name = "footer" };
+						Add(designer, designer.Report, footer);
+						Add(designer, footer, new XRLabel() { Name = "total", Text = "Total" });
+						designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { footer });
+						Invoke(designer, GalleryCommands.AddToGallery);
+						Invoke(designer, StandardCommands.Delete);
+						Assert.Null(designer.Report.Bands[BandKind.ReportFooter]);
+						IBandViewInfoService service = ViewService(designer);
+						Rectangle bounds = service.GetViewInfoByBand(designer.Label.Band).Bounds;
+						Drag(service.View, new DataObject(((IReportGalleryService)gallery).GetSelectedItem()), Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Bottom))));
+						Assert.Equal("Total", designer.Report.Bands[BandKind.ReportFooter].Controls.Cast<XRLabel>().Single().Text);
+					}
+				}
+			} finally {
+				if(Directory.Exists(ReportGalleryExtension.Folder))
+					Directory.Delete(ReportGalleryExtension.Folder, true);
+				ReportGalleryExtension.Folder = oldFolder;
 			}
 		}
 	}

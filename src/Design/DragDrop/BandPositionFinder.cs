@@ -40,7 +40,7 @@ namespace DevExpress.XtraReports.Design.DragDrop {
         void AddInsertBandInfo(XtraReportBase container, List<BandViewInfo> viewInfos, int index)
         {
             bool isLast = index == container.Bands.Count;
-            BandViewInfo viewInfo = isLast ? viewInfos.Last() : viewInfos[index];
+            BandViewInfo viewInfo = isLast ? viewInfos.Last() : viewInfos.First(x => x.Band == container.Bands[index]);
             if (BandKind.IsVerticalBand())
             {
                 if (!isLast && !viewInfo.Band.BandKind.IsVerticalBand())
