@@ -71,36 +71,58 @@ namespace Tests {
 				Assert.Same(panel, NodeOf(explorer.Nodes, copy).Parent.Tag);
 			}
 		}
-		[Fact]
-		public void AGalleryBandDroppedAtABandsBottomEdgeIsInsertedWithItsControls() {
+		// Runs the test with a gallery panel of its own, kept in a new folder that is removed after.
+		static void WithGallery(Action<OpenDesigner, ReportGalleryDockPanel> test) {
 			string oldFolder = ReportGalleryExtension.Folder;
 			ReportGalleryExtension.Folder = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N"));
 			try {
 				using(OpenDesigner designer = new OpenDesigner()) {
 					designer.Panel.GetService<IServiceContainer>().RemoveService(typeof(IReportGalleryService));
-					using(ReportGalleryDockPanel gallery = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel }) {
-						TopMarginBand topMargin = new TopMarginBand() { Name = "topMargin" };
-						designer.Report.Bands.Insert(0, topMargin);
-						designer.Host.Container.Add(topMargin, topMargin.Name);
-						Add(designer, designer.Report, new BottomMarginBand() { Name = "bottomMargin" });
-						ReportFooterBand footer = new ReportFooterBand() { Name = "footer" };
-						Add(designer, designer.Report, footer);
-						Add(designer, footer, new XRLabel() { Name = "total", Text = "Total" });
-						designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { footer });
-						Invoke(designer, GalleryCommands.AddToGallery);
-						Invoke(designer, StandardCommands.Delete);
-						Assert.Null(designer.Report.Bands[BandKind.ReportFooter]);
-						IBandViewInfoService service = ViewService(designer);
-						Rectangle bounds = service.GetViewInfoByBand(designer.Label.Band).Bounds;
-						Drag(service.View, new DataObject(((IReportGalleryService)gallery).GetSelectedItem()), Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Bottom))));
-						Assert.Equal("Total", designer.Report.Bands[BandKind.ReportFooter].Controls.Cast<XRLabel>().Single().Text);
-					}
+					using(ReportGalleryDockPanel gallery = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel })
+						test(designer, gallery);
 				}
 			} finally {
 				if(Directory.Exists(ReportGalleryExtension.Folder))
 					Directory.Delete(ReportGalleryExtension.Folder, true);
 				ReportGalleryExtension.Folder = oldFolder;
 			}
+		}
+		[Fact]
+		public void AGalleryBandDroppedAtABandsBottomEdgeIsInsertedWithItsControls() {
+			WithGallery((designer, gallery) => {
+				TopMarginBand topMargin = new TopMarginBand() { Name = "topMargin" };
+				designer.Report.Bands.Insert(0, topMargin);
+				designer.Host.Container.Add(topMargin, topMargin.Name);
+				Add(designer, designer.Report, new BottomMarginBand() { Name = "bottomMargin" });
+				ReportFooterBand footer = new ReportFooterBand() { Name = "footer" };
+				Add(designer, designer.Report, footer);
+				Add(designer, footer, new XRLabel() { Name = "total", Text = "Total" });
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { footer });
+				Invoke(designer, GalleryCommands.AddToGallery);
+				Invoke(designer, StandardCommands.Delete);
+				Assert.Null(designer.Report.Bands[BandKind.ReportFooter]);
+				IBandViewInfoService service = ViewService(designer);
+				Rectangle bounds = service.GetViewInfoByBand(designer.Label.Band).Bounds;
+				Drag(service.View, new DataObject(((IReportGalleryService)gallery).GetSelectedItem()), Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Bottom))));
+				Assert.Equal("Total", designer.Report.Bands[BandKind.ReportFooter].Controls.Cast<XRLabel>().Single().Text);
+			});
+		}
+		[Fact]
+		public void GalleryFoldersAndControlItemsShowTheImagesOfTheirKeys() {
+			WithGallery((designer, gallery) => {
+				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 250, 100) };
+				Add(designer, designer.Label.Band, panel);
+				ISelectionService selection = designer.Panel.GetService<ISelectionService>();
+				selection.SetSelectedComponents(new[] { designer.Label });
+				Invoke(designer, GalleryCommands.AddToGallery);
+				selection.SetSelectedComponents(new object[] { designer.Label, panel });
+				Invoke(designer, GalleryCommands.AddToGallery);
+				TreeView tree = ((XRDesignReportGallery)gallery.Controls[0]).ReportGalleryTreeList;
+				TreeNode controls = tree.Nodes.Cast<TreeNode>().Single(x => x.Text == "Controls");
+				Assert.Equal(5 + 2, tree.Nodes.Count + controls.Nodes.Count);
+				foreach(TreeNode node in tree.Nodes.Cast<TreeNode>().Concat(controls.Nodes.Cast<TreeNode>()))
+					Assert.InRange(node.StateImageIndex, 0, tree.StateImageList.Images.Count - 1);
+			});
 		}
 	}
 }

@@ -5,11 +5,14 @@
  * is locked. Nodes are renamed in
  * place through the validating and hidden editor events and dropped onto other nodes, which makes
  * the dragged record a child of the target's. Nodes are not rebuilt while it is being initialized.
+ * The state image event picks each node's image from the state image collection, which the tree
+ * view shows (a vector image as a blank placeholder, since this stand-in draws none).
  */
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -124,10 +127,20 @@ namespace DevExpress.XtraTreeList {
 					if(expanded.Contains(node.Record))
 						node.Expand();
 				}
+				UpdateStateImages();
 				FocusedNode = AllNodes(Nodes).FirstOrDefault(x => x.Record == focused && focused != null);
 			} finally {
 				EndUpdate();
 			}
+		}
+		void UpdateStateImages() {
+			IList images = StateImageList is ImageCollection ? (IList)((ImageCollection)StateImageList).Images : StateImageList as IList;
+			if(images == null)
+				return;
+			if(base.StateImageList == null)
+				base.StateImageList = new ImageList();
+			for(int i = base.StateImageList.Images.Count; i < images.Count; i++)
+				base.StateImageList.Images.Add(images[i] as Image ?? new Bitmap(16, 16));
 		}
 		TreeListNode CreateNode(object record, int index) {
 			TreeListNode node = new TreeListNode(index) { Record = record };
