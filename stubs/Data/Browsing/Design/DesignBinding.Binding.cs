@@ -1,6 +1,6 @@
 /*
  * Stand-in for the data layer's design-time binding: equal when source and member are, and the
- * member as a field name relative to a list.
+ * member as a field name relative to a list and as its text.
  */
 namespace DevExpress.Data.Browsing.Design {
 	public partial class DesignBinding {
@@ -16,6 +16,9 @@ namespace DevExpress.Data.Browsing.Design {
 		}
 		public override int GetHashCode() {
 			return (DataSource?.GetHashCode() ?? 0) ^ (DataMember ?? string.Empty).GetHashCode();
+		}
+		public override string ToString() {
+			return string.IsNullOrEmpty(DataMember) ? "(none)" : DataMember;
 		}
 	}
 }
