@@ -91,5 +91,11 @@ namespace Tests {
 			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
 			state[(int)key] = (byte)(down ? 0x80 : 0);
 		}
+		internal static T Find<T>(Form form, string name) where T : Control {
+			return (T)form.Controls.Find(name, true).Single();
+		}
+		internal static void Click(Form form, string button) {
+			Find<Button>(form, button).PerformClick();
+		}
 	}
 }

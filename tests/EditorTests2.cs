@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class EditorTests2 {
@@ -316,9 +317,6 @@ namespace Tests {
 			products.Columns.Add("Price", typeof(decimal));
 			designer.Report.DataSource = dataSet;
 			designer.Report.DataMember = "Products";
-		}
-		static T Find<T>(Form form, string name) where T : Control {
-			return (T)form.Controls.Find(name, true).Single();
 		}
 		[Fact]
 		public void SummaryEditorWrapsTheExpressionInTheRunningFunctionOnOkAndKeepsItOnCancel() {

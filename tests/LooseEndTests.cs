@@ -20,12 +20,6 @@ using static Tests.DesignerInput;
 
 namespace Tests {
 	public class LooseEndTests {
-		static T Find<T>(Form form, string name) where T : Control {
-			return (T)form.Controls.Find(name, true).Single();
-		}
-		static void Click(Form form, string button) {
-			Find<Button>(form, button).PerformClick();
-		}
 
 		[Fact]
 		public void NewReportOpensTheDefaultReportOfTheUsersSettingsInANewPanel() {

@@ -44,12 +44,6 @@ namespace Tests {
 				return false;
 			}
 		}
-		static T Find<T>(Form form, string name) where T : Control {
-			return (T)form.Controls.Find(name, true).Single();
-		}
-		static void Click(Form form, string button) {
-			Find<Button>(form, button).PerformClick();
-		}
 		static void Check(Form form, params string[] fields) {
 			CheckedListBox columns = Find<CheckedListBox>(form, "columns");
 			foreach(string field in fields)

@@ -14,12 +14,6 @@ using static Tests.DesignerInput;
 
 namespace Tests {
 	public class WizardSourceTests {
-		static T Find<T>(Form form, string name) where T : Control {
-			return (T)form.Controls.Find(name, true).Single();
-		}
-		static void Click(Form form, string button) {
-			Find<Button>(form, button).PerformClick();
-		}
 		[Fact]
 		public void NewReportWizardOnANewJsonSourceOffersTheFieldsOfItsRecordsAndBindsTheReportToThem() {
 			using(OpenDesigner designer = new OpenDesigner()) {
