@@ -12,6 +12,7 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit.Commands;
 using DevExpress.XtraRichEdit.Model;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class InplaceEditTests {
@@ -163,27 +164,20 @@ namespace Tests {
 				Assert.NotNull(designer.Host.GetService(typeof(AdornerService)));
 			}
 		}
-		// Holds Ctrl down in Mono's X11 keyboard state, which Control.ModifierKeys reads.
-		static void SetControlKeyDown(bool down) {
-			Type driverType = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-			object keyboard = driverType.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
-			state[(int)Keys.ControlKey] = (byte)(down ? 0x80 : 0);
-		}
 		[Fact]
 		public void CtrlAndTheMouseWheelZoomTheDesignView() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Control view = View(designer);
 				ZoomService zoom = ZoomService.GetInstance(designer.Host);
 				Point point = ClientPoint(designer, designer.Label, 10, 10);
-				SetControlKeyDown(true);
+				SetKeyDown(Keys.ControlKey, true);
 				try {
 					Mouse(view, "OnMouseWheel", MouseButtons.None, point, 0, 240);
 					Assert.Equal(1.2f, zoom.ZoomFactor, 3);
 					Mouse(view, "OnMouseWheel", MouseButtons.None, point, 0, -120);
 					Assert.Equal(1.1f, zoom.ZoomFactor, 3);
 				} finally {
-					SetControlKeyDown(false);
+					SetKeyDown(Keys.ControlKey, false);
 				}
 				Mouse(view, "OnMouseWheel", MouseButtons.None, point, 0, -120);
 				Assert.Equal(1.1f, zoom.ZoomFactor, 3);

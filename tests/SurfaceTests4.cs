@@ -14,14 +14,6 @@ using static Tests.DesignerInput;
 
 namespace Tests {
 	public class SurfaceTests4 {
-		// Mono's Windows Forms reads Control.ModifierKeys from its X11 keyboard's key state table.
-		static void HoldShift(bool held) {
-			Type type = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-			object keyboard = type.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-			byte[] table = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
-			table[(int)Keys.ShiftKey] = (byte)(held ? 0x80 : 0);
-		}
-
 		[Fact]
 		public void AShiftDragOnAChartShowsItsZoomRectangleUntilTheButtonIsReleased() {
 			using(OpenDesigner designer = new OpenDesigner()) {
@@ -31,7 +23,7 @@ namespace Tests {
 				IBandViewInfoService service = ViewService(designer);
 				Control view = service.View;
 				RectangleF bounds = service.GetControlClientBounds(chart);
-				HoldShift(true);
+				SetKeyDown(Keys.ShiftKey, true);
 				try {
 					Mouse(view, "OnMouseMove", MouseButtons.None, new PointF(bounds.X + 10, bounds.Y + 20));
 					Mouse(view, "OnMouseDown", MouseButtons.Left, new PointF(bounds.X + 10, bounds.Y + 20));
@@ -42,7 +34,7 @@ namespace Tests {
 					}
 					Mouse(view, "OnMouseUp", MouseButtons.Left, new PointF(bounds.X + 70, bounds.Y + 50));
 				} finally {
-					HoldShift(false);
+					SetKeyDown(Keys.ShiftKey, false);
 				}
 				using(Bitmap bitmap = Paint(view))
 					Assert.Equal(0, DarkPixels(bitmap, new RectangleF(bounds.X + 10, bounds.Y + 20, 61, 1)));

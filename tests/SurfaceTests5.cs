@@ -15,13 +15,6 @@ using static Tests.DesignerInput;
 
 namespace Tests {
 	public class SurfaceTests5 {
-		// Holds a modifier key down in Mono's X11 keyboard state, which Control.ModifierKeys reads.
-		static void SetKeyDown(Keys key, bool down) {
-			Type driverType = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-			object keyboard = driverType.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
-			state[(int)key] = (byte)(down ? 0x80 : 0);
-		}
 		static XRTable AddTable(OpenDesigner designer, int rows) {
 			XRTable table = new XRTable() { Name = "table", BoundsF = new RectangleF(0, 50, 300, 25 * rows) };
 			Add(designer, designer.Label.Band, table);
