@@ -27,16 +27,10 @@ using static Tests.DesignerInput;
 
 namespace Tests {
 	public class CommandTests {
-		static MenuCommand FindCommand(OpenDesigner designer, CommandID id) {
-			return designer.Panel.GetService<IMenuCommandService>().FindCommand(id);
-		}
 		static T AddControl<T>(OpenDesigner designer, T control) where T : XRControl {
 			designer.Label.Parent.Controls.Add(control);
 			designer.Host.Container.Add(control);
 			return control;
-		}
-		static void Select(OpenDesigner designer, params object[] components) {
-			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
 		}
 		static XRTable AddTable(OpenDesigner designer, int rows, int columns) {
 			XRTable table = AddControl(designer, new XRTable() { BoundsF = new RectangleF(0, 50, 300, 90) });

@@ -22,12 +22,6 @@ using static Tests.DesignerInput;
 
 namespace Tests {
 	public class CommandTests2 {
-		static MenuCommand FindCommand(OpenDesigner designer, CommandID id) {
-			return designer.Panel.GetService<IMenuCommandService>().FindCommand(id);
-		}
-		static void Select(OpenDesigner designer, params object[] components) {
-			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
-		}
 		// Answers the first modal dialog that matches once it shows, after letting the test work on it.
 		static void AnswerDialog(Func<Form, bool> match, Action<Form> work, DialogResult result) {
 			Timer timer = new Timer() { Interval = 50 };

@@ -26,20 +26,12 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.Wizards;
 using Xunit;
+using static Tests.DesignerInput;
 
 namespace Tests {
 	public class CoverageTests {
-		static MenuCommand FindCommand(OpenDesigner designer, CommandID id) {
-			return designer.Panel.GetService<IMenuCommandService>().FindCommand(id);
-		}
-		static void Select(OpenDesigner designer, params object[] components) {
-			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
-		}
 		static object[] Selection(OpenDesigner designer) {
 			return designer.Panel.GetService<ISelectionService>().GetSelectedComponents().Cast<object>().ToArray();
-		}
-		static bool Invoke(OpenDesigner designer, CommandID id, params object[] args) {
-			return ((IMenuCommandServiceEx)designer.Panel.GetService<IMenuCommandService>()).GlobalInvoke(id, args);
 		}
 		static T AddControl<T>(OpenDesigner designer, T control) where T : XRControl {
 			designer.Label.Parent.Controls.Add(control);

@@ -34,9 +34,6 @@ namespace Tests {
 		static IEnumerable<string> Items(DesignerActionList list) {
 			return list.GetSortedActionItems().Cast<DesignerActionPropertyItem>().Select(x => x.MemberName);
 		}
-		static object Get(DesignerActionList list, string property) {
-			return TypeDescriptor.GetProperties(list)[property].GetValue(list);
-		}
 		static void AnswerDialog(Func<Form, bool> match, DialogResult result) {
 			Timer timer = new Timer() { Interval = 50 };
 			timer.Tick += (sender, e) => {

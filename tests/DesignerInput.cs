@@ -97,5 +97,11 @@ namespace Tests {
 		internal static void Click(Form form, string button) {
 			Find<Button>(form, button).PerformClick();
 		}
+		internal static MenuCommand FindCommand(OpenDesigner designer, CommandID id) {
+			return designer.Panel.GetService<IMenuCommandService>().FindCommand(id);
+		}
+		internal static void Select(OpenDesigner designer, params object[] components) {
+			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
+		}
 	}
 }
