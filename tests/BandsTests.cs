@@ -5,6 +5,7 @@ using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
+using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Design.ReportGallery;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
@@ -108,6 +109,19 @@ namespace Tests {
 					dialog.Button("Remove").PerformClick();
 					Assert.Contains(detail, designer.Report.Bands);
 				}
+			}
+		}
+		[Fact]
+		public void InsertBandCommandsPutBandsInPrintOrderInTheReportAndTheViewAndUndoTakesTheLastOut() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				DesignerInput.Invoke(designer, BandCommands.InsertTopMarginBand);
+				DesignerInput.Invoke(designer, BandCommands.InsertReportHeaderBand);
+				DesignerInput.Invoke(designer, BandCommands.InsertBottomMarginBand);
+				BandKind[] order = { BandKind.TopMargin, BandKind.ReportHeader, BandKind.Detail, BandKind.BottomMargin };
+				Assert.Equal(order, designer.Report.Bands.Select(band => band.BandKind).ToArray());
+				Assert.Equal(order, DesignerInput.ViewService(designer).BandViewInfos.OrderBy(info => info.Bounds.Top).Select(info => info.Band.BandKind).ToArray());
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(order.Take(3).ToArray(), designer.Report.Bands.Select(band => band.BandKind).ToArray());
 			}
 		}
 	}

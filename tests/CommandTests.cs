@@ -357,8 +357,8 @@ namespace Tests {
 				Invoke(designer, BandCommands.InsertGroupHeaderBand);
 				GroupHeaderBand second = (GroupHeaderBand)Selection(designer).Single();
 				second.Level = 1;
-				Invoke(designer, ReorderBandsCommands.MoveUp);
-				Assert.Equal(new Band[] { designer.Label.Band, header, second, first }, designer.Report.Bands);
+				Invoke(designer, ReorderBandsCommands.MoveDown);
+				Assert.Equal(new Band[] { header, first, second, designer.Label.Band }, designer.Report.Bands);
 				Assert.Equal(new[] { 1, 0 }, new[] { first.Level, second.Level });
 				Select(designer, designer.Label.Band);
 				Invoke(designer, BandCommands.InsertSubBand);

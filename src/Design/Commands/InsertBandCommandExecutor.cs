@@ -48,7 +48,7 @@ namespace DevExpress.XtraReports.Design.Commands {
 					if(kind == BandKind.SubBand)
 						parent.Band.SubBands.Add((SubBand)band);
 					else
-						report.Bands.Add(band);
+						report.Bands.Insert(report.Bands.Count(item => item.GetWeightingFactor() <= band.GetWeightingFactor()), band);
 					designerHost.AddToContainer(band, true);
 					RaiseComponentChanged(parent, collectionName);
 				});
