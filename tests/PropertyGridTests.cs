@@ -321,5 +321,28 @@ namespace Tests {
 				Assert.Equal(ScrollBars.None, edit.Properties.ScrollBars);
 			}
 		}
+	
+
+		[Fact]
+		public void DoubleClickAfterTheViewChangedWhileThePanelWasClosedEditsTheRowDrawnUnderThePointer() {
+			using(var designer = new OpenDesigner()) {
+				XRPropertyGridUserControl grid = GridOf(designer);
+				PropertyGridControl control = grid.PropertyGridControl;
+				Button(grid, item => item.Caption == "Show Favorites").Down = true;
+				PropertyGridDockPanel panel = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<PropertyGridDockPanel>().Single();
+				panel.Visible = false;
+				control.ActiveViewType = PropertyGridView.Office;
+				panel.Visible = true;
+				System.Drawing.Rectangle cell = System.Drawing.Rectangle.Empty;
+				control.CustomDrawRowValueCell += (s, e) => cell = e.Bounds;
+				DesignerInput.Paint(control).Dispose();
+				DesignerInput.Mouse(control, "OnMouseDoubleClick", MouseButtons.Left, new System.Drawing.PointF(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+				grid.ShowFavorites = false;
+				TextBox box = control.Controls.OfType<TextBox>().Single();
+				box.Text = "Chapter 1";
+				DesignerInput.Send(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+				Assert.Equal("Chapter 1", designer.Label.Text);
+			}
+		}
 	}
 }

@@ -39,6 +39,7 @@ namespace DevExpress.XtraVerticalGrid {
 				Invalidate();
 			};
 			findPanel.FindTextChanged += (s, e) => RetrieveFields();
+			findPanel.VisibleChanged += (s, e) => UpdateViewInfo();
 			Controls.Add(findPanel);
 		}
 		public IServiceProvider ServiceProvider { get; set; }
