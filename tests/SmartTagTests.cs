@@ -8,6 +8,7 @@ using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.CrossTab;
+using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 using static Tests.DesignerInput;
 
@@ -90,6 +91,32 @@ namespace Tests {
 				work(((ToolStripControlHost)item.EditorDropDown.Items[0]).Control);
 			};
 			timer.Start();
+		}
+		[Fact]
+		public void ALabelsDataBindingDropDownBindsItToAPickedFieldAndUndoRevertsIt() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(System.Data.DataSet dataSet = new System.Data.DataSet()) {
+				System.Data.DataTable products = dataSet.Tables.Add("Products");
+				products.Columns.Add("Name", typeof(string));
+				products.Columns.Add("Price", typeof(decimal));
+				designer.Report.DataSource = dataSet;
+				designer.Report.DataMember = "Products";
+				designer.Label.DataBindings.Add(new XRBinding("Text", dataSet, "Products.Name"));
+				designer.Panel.GetService<IDataBindingService>().ResetMode(DataBindingMode.Bindings);
+				SmartTagSelectionItem item = ClickSmartTag(designer, designer.Label);
+				string selected = null;
+				AnswerDropDown(item, control => {
+					TreeView tree = (TreeView)control;
+					selected = tree.SelectedNode?.Name;
+					tree.SelectedNode = tree.Nodes.Find("Products.Price", true).Single();
+				});
+				OpenItem(item, ReportStringId.Designer_Action_TextBinding.GetString()).DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
+				Assert.Equal("Products.Name", selected);
+				Assert.Same(dataSet, designer.Label.DataBindings["Text"].DataSource);
+				Assert.Equal("Products.Price", designer.Label.DataBindings["Text"].DataMember);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal("Products.Name", designer.Label.DataBindings["Text"].DataMember);
+			}
 		}
 	}
 }

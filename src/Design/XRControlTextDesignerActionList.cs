@@ -33,7 +33,7 @@ namespace DevExpress.XtraReports.Design {
 					SetExpression("Text", value);
 			}
 		}
-		[RefreshProperties(RefreshProperties.All)]
+		[Editor(typeof(CustomDesignBindingEditor), typeof(UITypeEditor)), RefreshProperties(RefreshProperties.All)]
 		public DesignBinding TextBinding {
 			get { return ControlDesigner.GetDesignBinding("Text"); } 
 			set { ControlDesigner.SetBinding("Text", value); }
