@@ -4,9 +4,10 @@
  * the redo list; each change refreshes the designer's command status. The engine records changes
  * through the host's component serialization service, which it adds to the host when the host
  * has none. A transaction without a description gives a unit with an empty name; a change of
- * an object that is no component is not recorded. A change without a member (a whole component,
- * as when a wizard rebuilds the report) is recorded as the container's components, the items of
- * the collections of the component and of the components in them, and the component's properties.
+ * an object that is no component, or of another component than the report without a member, is
+ * not recorded. A change of the whole report (as when a wizard rebuilds it) is recorded as the
+ * container's components, the items of the collections of the report and of the components in
+ * them, and the report's properties.
  */
 using System;
 using System.Collections;
@@ -60,12 +61,17 @@ namespace DevExpress.XtraReports.Design {
 		class ReportUndoUnit : UndoUnit {
 			public ReportUndoUnit(UndoEngine engine, string name) : base(engine, name) { }
 			public override void ComponentChanging(ComponentChangingEventArgs e) {
-				if(e.Component is IComponent)
-					base.ComponentChanging(new ComponentChangingEventArgs(e.Component, e.Member ?? WholeComponent.Instance));
+				MemberDescriptor member = e.Member ?? WholeRoot(e.Component);
+				if(e.Component is IComponent && member != null)
+					base.ComponentChanging(new ComponentChangingEventArgs(e.Component, member));
 			}
 			public override void ComponentChanged(ComponentChangedEventArgs e) {
-				if(e.Component is IComponent)
-					base.ComponentChanged(new ComponentChangedEventArgs(e.Component, e.Member ?? WholeComponent.Instance, e.OldValue, e.NewValue));
+				MemberDescriptor member = e.Member ?? WholeRoot(e.Component);
+				if(e.Component is IComponent && member != null)
+					base.ComponentChanged(new ComponentChangedEventArgs(e.Component, member, e.OldValue, e.NewValue));
+			}
+			MemberDescriptor WholeRoot(object component) {
+				return component == ((IDesignerHost)GetService(typeof(IDesignerHost))).RootComponent ? WholeComponent.Instance : null;
 			}
 		}
 		class WholeComponent : PropertyDescriptor {

@@ -202,7 +202,7 @@ namespace DevExpress.XtraReports.Design.Commands {
             EditCollection("Parameters");
         }
         void RemoveAllParameters() {
-            var componentsForClear = GetComponentsForClear(RootReport.Parameters.Cast<Parameter>().SelectMany(p => p.AllParameters()));
+            var componentsForClear = GetComponentsForClear(RootReport.Parameters.Cast<Parameter>()).SelectMany(p => p.AllParameters()).ToList();
             RemoveAllComponents(componentsForClear, "Parameters", ReportStringId.UD_ParametersDeleted, p => RootReport.Parameters.Remove(p));
         }
 

@@ -1,7 +1,7 @@
 /*
  * Grid of a static list's look-up values: one row a value with its description. The list it edits
- * is any list of objects with Value and Description properties; the grid's rows, typed text converted
- * to each property's type, are written back into it as new items when the list is read.
+ * is any list of objects with Value and Description properties; reading it gives a new list of
+ * the same kind made from the grid's rows, typed text converted to each property's type.
  */
 using System;
 using System.Collections;
@@ -29,7 +29,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 					return null;
 				PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(lookUpValues);
 				Type itemType = ListBindingHelper.GetListItemType(lookUpValues);
-				lookUpValues.Clear();
+				IList values = (IList)Activator.CreateInstance(lookUpValues.GetType());
 				foreach(DataGridViewRow row in grid.Rows) {
 					if(row.IsNewRow)
 						continue;
@@ -39,9 +39,9 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 						if(row.Cells[column.Index].Value is string text)
 							property.SetValue(item, property.Converter.ConvertFromString(text));
 					}
-					lookUpValues.Add(item);
+					values.Add(item);
 				}
-				return lookUpValues;
+				return values;
 			}
 			set {
 				lookUpValues = value;
