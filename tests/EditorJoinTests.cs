@@ -147,6 +147,13 @@ namespace Tests {
 				DesignerInput.Invoke(designer, ReportTabControlCommands.ShowPreviewTab);
 				Assert.False(commands.FindCommand(LabelCommands.WordWrap).Enabled);
 				Assert.True(commands.FindCommand(ReportCommands.AddParameter).Enabled);
+				DevExpress.XtraVerticalGrid.PropertyGridControl grid = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<PropertyGridDockPanel>().Single().Controls.OfType<XRDesignPropertyGrid>().Single().PropertyGrid.PropertyGridControl;
+				grid.ActiveViewType = DevExpress.XtraVerticalGrid.PropertyGridView.Office;
+				Assert.True(grid.Controls.OfType<DevExpress.XtraVerticalGrid.FindPanel>().Single().Controls[0].Focus());
+				Application.RaiseIdle(EventArgs.Empty);
+				Assert.True(designer.Panel.GetService<ReportTabControl>().Focus());
+				Application.RaiseIdle(EventArgs.Empty);
+				Assert.False(commands.FindCommand(LabelCommands.WordWrap).Enabled);
 				DesignerInput.Invoke(designer, ReportTabControlCommands.ShowDesignerTab);
 				Assert.True(commands.FindCommand(LabelCommands.WordWrap).Enabled);
 			}

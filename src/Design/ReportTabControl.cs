@@ -35,6 +35,14 @@ namespace DevExpress.XtraReports.Design {
 				int index = i;
 				menuService.AddCommand(new MenuCommand((sender, e) => SelectedIndex = index, tabCommands[i]));
 			}
+			Commands.CommandAdjuster adjuster = new Commands.CommandAdjuster();
+			RegisterPage(TabPages[TabIndices.Preview], adjuster.AdjustPreviewCommands);
+			RegisterPage(TabPages[TabIndices.Html], adjuster.AdjustWebBrowserCommands);
+			RegisterPage(TabPages[TabIndices.Scripts], adjuster.AdjustScriptsCommands);
+		}
+		IFocusedControlService FocusedControlService { get { return host.GetService(typeof(IFocusedControlService)) as IFocusedControlService; } }
+		void RegisterPage(TabPage page, Action<IServiceProvider> adjust) {
+			FocusedControlService?.RegisterHandler(() => SelectedTab == page, adjust, page);
 		}
 		XtraReport Report { get { return host.RootComponent as XtraReport; } }
 		static TabPage CreatePage(string text, Control content) {
@@ -44,16 +52,9 @@ namespace DevExpress.XtraReports.Design {
 			return page;
 		}
 		protected override void OnSelectedIndexChanged(EventArgs e) {
-			Commands.CommandAdjuster adjuster = new Commands.CommandAdjuster();
-			if(SelectedIndex == TabIndices.Preview)
-				adjuster.AdjustPreviewCommands(host);
-			else if(SelectedIndex == TabIndices.Html)
-				adjuster.AdjustWebBrowserCommands(host);
-			else if(SelectedIndex == TabIndices.Scripts) {
-				adjuster.AdjustScriptsCommands(host);
+			FocusedControlService?.HandleFocusedControl(host);
+			if(SelectedIndex == TabIndices.Scripts)
 				ShowScripts();
-			} else
-				adjuster.AdjustDesignerCommands(host);
 			base.OnSelectedIndexChanged(e);
 		}
 		public string SelectScript(ITypeDescriptorContext context, string eventName, bool isNew) {
