@@ -1,13 +1,15 @@
 /*
  * Edits a property of a component with the property's own editor, as the property grid would:
  * the editor gets a context for the component and property that reaches the designer's
- * services, a modal editor's dialog is shown over the designer, and the value it returns is set
- * back on the property.
+ * services, a modal editor's dialog is shown over the designer, a drop-down editor's control drops
+ * down at a given place of a given control, and the value it returns is set back on the property.
  */
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing;
 using System.Drawing.Design;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
@@ -19,17 +21,27 @@ namespace DevExpress.XtraReports.Design {
 			IServiceProvider provider = designer != null && designer.Component != null && designer.Component.Site != null ? new EditorService(designer.Component.Site) : null;
 			if(editor == null || provider == null)
 				return null;
+			return EditValue(editor, new TypeDescriptorContext(provider, property, component), provider, property, component);
+		}
+		internal static object EditValue(UITypeEditor editor, ITypeDescriptorContext context, IServiceProvider provider, PropertyDescriptor property, object component) {
 			object oldValue = property.GetValue(component);
-			object newValue = editor.EditValue(new TypeDescriptorContext(provider, property, component), provider, oldValue);
+			object newValue = editor.EditValue(context, provider, oldValue);
 			if(!property.IsReadOnly && !Equals(newValue, oldValue))
 				property.SetValue(component, newValue);
 			return newValue;
 		}
-		sealed class EditorService : IServiceProvider, IWindowsFormsEditorService {
+		internal sealed class EditorService : IServiceProvider, IWindowsFormsEditorService {
 			readonly IServiceProvider provider;
+			readonly Control owner;
+			readonly Point location;
 			public EditorService(IServiceProvider provider) {
 				this.provider = provider;
 			}
+			public EditorService(IServiceProvider provider, Control owner, Point location) : this(provider) {
+				this.owner = owner;
+				this.location = location;
+			}
+			public ToolStripDropDown DropDown { get; private set; }
 			public object GetService(Type serviceType) {
 				return serviceType == typeof(IWindowsFormsEditorService) ? this : provider.GetService(serviceType);
 			}
@@ -37,8 +49,19 @@ namespace DevExpress.XtraReports.Design {
 				return DialogRunner.ShowDialog(dialog, provider);
 			}
 			public void DropDownControl(Control control) {
+				if(owner == null)
+					return;
+				DropDown?.Dispose();
+				DropDown = new ToolStripDropDown();
+				DropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
+				DropDown.Show(owner, location);
+				while(DropDown.Visible) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
 			}
 			public void CloseDropDown() {
+				DropDown?.Close();
 			}
 		}
 	}

@@ -5,7 +5,8 @@
  * events go to the mouse target of the control under the pointer (of a band near its bottom
  * edge); a drag from an empty band area selects the controls its rectangle touches; drags over the
  * panel go to the handler the IDragDropService gives; a band's height follows the pointer while it
- * is being sized.
+ * is being sized. A primary selected control whose designer has action lists gets a smart-tag
+ * button beside its mark.
  */
 using System;
 using System.Collections;
@@ -105,7 +106,9 @@ namespace DevExpress.XtraReports.Design {
 			if(service != null && selectionService != null)
 				foreach(object component in selectionService.GetSelectedComponents()) {
 					XRControl control = component as XRControl;
-					SelectionItemBase item = control != null && (control is XRCrossBandControl || frame.GetViewInfoByBand(control.Band) != null) ? service.CreateSelectionItem(control, items) : null;
+					SelectionItemBase item = control != null && (control is XRCrossBandControl || frame.GetViewInfoByBand(control.Band) != null) ? service.CreateSelectionItem(control) : null;
+					if(item is SelectionItem && selectionService.PrimarySelection == control && host.GetDesigner(control) is XRControlDesigner designer && designer.ActionLists.Count > 0)
+						items.Add(new ControlSmartTagSelectionItem(control, designer, control.RootReport != null && control.RootReport.RightToLeftLayoutActual));
 					if(item != null)
 						items.Add(item);
 				}

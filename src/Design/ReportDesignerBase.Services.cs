@@ -49,7 +49,7 @@ namespace DevExpress.XtraReports.Design {
 			idleService.Idle += OnIdle;
 			idleService.SetEnabled(true);
 			fDesignerHost.AddService(typeof(IIdleService), idleService);
-			fDesignerHost.AddService(typeof(XRSmartTagService), new XRSmartTagService(fDesignerHost));
+			fDesignerHost.AddService(typeof(XRSmartTagService), new XRSmartTagService());
 			IXRMenuCommandService xrMenuCommandService = fDesignerHost.GetService<IMenuCommandService>() as IXRMenuCommandService;
 			if(xrMenuCommandService != null && fDesignerHost.GetService<IXRMenuCommandService>() == null)
 				fDesignerHost.AddService(typeof(IXRMenuCommandService), xrMenuCommandService);

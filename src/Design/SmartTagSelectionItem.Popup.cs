@@ -15,14 +15,15 @@ using System.Drawing.Design;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Windows.Forms.Design;
+using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.Design.View;
 
 namespace DevExpress.XtraReports.Design {
 	public abstract partial class SmartTagSelectionItem : IMouseTarget {
 		Control view;
+		EditorContextHelper.EditorService editorService;
 		public ContextMenuStrip Popup { get; private set; }
-		public ToolStripDropDown EditorDropDown { get; private set; }
+		public ToolStripDropDown EditorDropDown { get { return editorService?.DropDown; } }
 		internal XRControlDesignerBase Designer { get { return fDesigner; } }
 		public bool IsDisposed { get { return fControl.IsDisposed; } }
 		public bool ContainsPoint(Point pt, BandViewInfo viewInfo) {
@@ -64,16 +65,18 @@ namespace DevExpress.XtraReports.Design {
 					popup.Items.Add(CreatePopupItem(list, item));
 			foreach(DesignerVerb verb in fDesigner.Verbs)
 				popup.Items.Add(new ToolStripMenuItem(verb.Text, null, (sender, e) => verb.Invoke()));
-			XRSmartTagService smartTagService = fControl.Site?.GetService(typeof(XRSmartTagService)) as XRSmartTagService;
-			if(smartTagService != null)
-				smartTagService.Item = this;
 			if(popup.Items.Count == 0) {
 				popup.Dispose();
 				Popup = null;
 				return;
 			}
+			XRSmartTagService smartTagService = fControl.Site?.GetService(typeof(XRSmartTagService)) as XRSmartTagService;
+			if(smartTagService != null)
+				smartTagService.Item = this;
 			SetState(view, SmartTagState | SmartTagState.Pressed | SmartTagState.Popup);
 			popup.Closed += (sender, e) => {
+				if(smartTagService != null && smartTagService.Item == this && Popup == popup)
+					smartTagService.Item = null;
 				SetState(view, SmartTagState & ~(SmartTagState.Pressed | SmartTagState.Popup));
 				view.BeginInvoke((Action)(() => {
 					foreach(ToolStripMenuItem menuItem in popup.Items.OfType<ToolStripMenuItem>())
@@ -81,9 +84,9 @@ namespace DevExpress.XtraReports.Design {
 					popup.Dispose();
 				}));
 			};
-			RectangleF bounds = Bounds;
-			popup.Show(view, Point.Round(new PointF(RightToLeft ? bounds.Right : bounds.Left, bounds.Bottom)));
+			popup.Show(view, PopupLocation);
 		}
+		Point PopupLocation { get { return Point.Round(new PointF(RightToLeft ? Bounds.Right : Bounds.Left, Bounds.Bottom)); } }
 		ToolStripItem CreatePopupItem(DesignerActionList list, DesignerActionItem item) {
 			DesignerActionMethodItem methodItem = item as DesignerActionMethodItem;
 			if(methodItem != null)
@@ -92,7 +95,7 @@ namespace DevExpress.XtraReports.Design {
 			PropertyDescriptor property = propertyItem != null ? TypeDescriptor.GetProperties(list)[propertyItem.MemberName] : null;
 			if(property == null)
 				return new ToolStripLabel(item.DisplayName);
-			EditorContext context = new EditorContext(this, property, list.Component);
+			EditorContext context = new EditorContext(list.Component.Site, property, list.Component);
 			object value = property.GetValue(list);
 			ToolStripMenuItem menuItem = new ToolStripMenuItem(item.DisplayName + ": " + property.Converter.ConvertToString(context, value));
 			if(property.Converter.GetStandardValuesSupported(context))
@@ -110,45 +113,20 @@ namespace DevExpress.XtraReports.Design {
 			}
 			foreach(UITypeEditor editor in new[] { property.GetEditor(typeof(UITypeEditor)) }.Concat(property.Attributes.OfType<AdditionalEditorAttribute>().Select(x => Activator.CreateInstance(x.EditorType))).OfType<UITypeEditor>())
 				menuItem.DropDownItems.Add(editor.GetEditStyle(context) == UITypeEditorEditStyle.DropDown ? "\u25BC" : "...", null, (sender, e) => {
-					object newValue = editor.EditValue(context, context, value);
+					editorService = new EditorContextHelper.EditorService(list.Component.Site, view, PopupLocation);
+					EditorContextHelper.EditValue(editor, new EditorContext(editorService, property, list.Component), editorService, property, list);
 					EditorDropDown?.Dispose();
-					if(!property.IsReadOnly && !Equals(newValue, value))
-						property.SetValue(list, newValue);
 				});
 			return menuItem;
 		}
-		sealed class EditorContext : ITypeDescriptorContext, IWindowsFormsEditorService {
-			readonly SmartTagSelectionItem owner;
-			public EditorContext(SmartTagSelectionItem owner, PropertyDescriptor property, IComponent component) {
-				this.owner = owner;
-				PropertyDescriptor = property;
-				Instance = component;
+		sealed class EditorContext : RuntimeTypeDescriptorContext {
+			readonly IServiceProvider provider;
+			public EditorContext(IServiceProvider provider, PropertyDescriptor property, IComponent component) : base(property, component) {
+				this.provider = provider;
 			}
-			public PropertyDescriptor PropertyDescriptor { get; }
-			public object Instance { get; }
-			public IContainer Container { get { return ((IComponent)Instance).Site?.Container; } }
-			public bool OnComponentChanging() {
-				return true;
-			}
-			public void OnComponentChanged() {
-			}
-			public object GetService(Type serviceType) {
-				return serviceType == typeof(IWindowsFormsEditorService) ? this : ((IComponent)Instance).Site?.GetService(serviceType);
-			}
-			public void DropDownControl(Control control) {
-				owner.EditorDropDown?.Dispose();
-				ToolStripDropDown dropDown = owner.EditorDropDown = new ToolStripDropDown();
-				dropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
-				RectangleF bounds = owner.Bounds;
-				dropDown.Show(owner.view, Point.Round(new PointF(owner.RightToLeft ? bounds.Right : bounds.Left, bounds.Bottom)));
-				while(dropDown.Visible)
-					Application.DoEvents();
-			}
-			public void CloseDropDown() {
-				owner.EditorDropDown?.Close();
-			}
-			public DialogResult ShowDialog(Form dialog) {
-				return DialogRunner.ShowDialog(dialog, this);
+			public override IContainer Container { get { return ((IComponent)Instance).Site?.Container; } }
+			public override object GetService(Type serviceType) {
+				return provider.GetService(serviceType);
 			}
 		}
 	}

@@ -1,5 +1,5 @@
 /*
- * The designer's smart-tag service: it knows the smart-tag button whose popup was shown last, and
+ * The designer's smart-tag service: it knows the smart-tag button whose popup is open, and
  * after a smart-tag item changed what the other items of a control's smart tag show, UpdateForm
  * refreshes that popup when it is open (and shows it, when asked).
  */
@@ -7,10 +7,6 @@ using System.ComponentModel.Design;
 
 namespace DevExpress.XtraReports.Design {
 	public class XRSmartTagService {
-		readonly IDesignerHost host;
-		public XRSmartTagService(IDesignerHost host) {
-			this.host = host;
-		}
 		internal SmartTagSelectionItem Item { get; set; }
 		public void UpdateForm(ComponentDesigner designer, bool show) {
 			if(Item != null && Item.Designer == designer)

@@ -1,6 +1,6 @@
 /*
  * Service that finds the mouse target for a report control or a designer, and creates a selection
- * item for a control (adding a smart-tag button beside it to the given items).
+ * item for a control.
  */
 using DevExpress.XtraReports.UI;
 
@@ -8,6 +8,6 @@ namespace DevExpress.XtraReports.Design.MouseTargets {
 	public interface IMouseTargetService {
 		IMouseTarget GetMouseTarget(XRControl control);
 		IMouseTarget GetMouseTarget(System.ComponentModel.Design.IDesigner designer);
-		SelectionItemBase CreateSelectionItem(XRControl control, System.Collections.Generic.List<SelectionItemBase> items = null);
+		SelectionItemBase CreateSelectionItem(XRControl control);
 	}
 }

@@ -1,8 +1,7 @@
 /*
  * Finds the mouse target of a report control: the class named by the MouseTarget attribute of the
  * control's designer, made once per control; and makes the selection mark of a selected control,
- * for a band its smart-tag button, for a primary selected control with smart-tag lists a smart-tag
- * button beside its mark.
+ * for a band its smart-tag button.
  */
 using System;
 using System.Collections.Generic;
@@ -35,17 +34,14 @@ namespace DevExpress.XtraReports.Design.MouseTargets {
 			targets[control] = target;
 			return target;
 		}
-		public SelectionItemBase CreateSelectionItem(XRControl control, List<SelectionItemBase> items = null) {
+		public SelectionItemBase CreateSelectionItem(XRControl control) {
 			XRControlDesigner designer = host.GetDesigner(control) as XRControlDesigner;
 			if(designer == null || control is XtraReport)
 				return null;
-			bool rightToLeft = control.RootReport != null && control.RootReport.RightToLeftLayoutActual;
 			if(control is Band)
-				return new BandSmartTagSelectionItem((Band)control, designer, rightToLeft);
+				return new BandSmartTagSelectionItem((Band)control, designer, control.RootReport != null && control.RootReport.RightToLeftLayoutActual);
 			ISelectionService selectionService = host.GetService(typeof(ISelectionService)) as ISelectionService;
 			bool primary = selectionService != null && selectionService.PrimarySelection == control;
-			if(items != null && primary && designer.ActionLists.Count > 0)
-				items.Add(new ControlSmartTagSelectionItem(control, designer, rightToLeft));
 			if(control is XRCrossBandControl)
 				return new CrossBandSelectionItem(control, designer, primary);
 			return new ControlSelectionItem(control, designer, primary);
