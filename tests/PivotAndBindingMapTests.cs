@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests {
 	public class PivotAndBindingMapTests {
 		[Fact]
-		public void ThePivotGridVerbOpensItsDesignerThatListsTheTableFieldsAddsAFieldAndSetsAPrintOption() {
+		public void ThePivotGridVerbOpensItsDesignerThatListsTheTableFieldsAddsAFieldAndSetsAPrintOptionThatUndoReverts() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				DataTable table = new DataTable("Sales");
 				table.Columns.Add("Product");
@@ -36,6 +36,12 @@ namespace Tests {
 				Assert.Equal(new[] { "Product", "Region", "Amount" }, listed);
 				Assert.Equal("Amount", pivotGrid.Fields.Single().FieldName);
 				Assert.Same(pivotGrid.Fields[0], designer.Host.Container.Components[pivotGrid.Fields[0].Site.Name]);
+				Assert.True(pivotGrid.OptionsPrint.PrintColumnHeaders);
+				DesignerInput.Invoke(designer, StandardCommands.Undo);
+				Assert.False(pivotGrid.OptionsPrint.PrintColumnHeaders);
+				DesignerInput.AnswerDialog(f => f is PivotGridDesignerForm, f => f.DialogResult = DialogResult.OK);
+				DesignerInput.Invoke(designer, VerbCommands.PivotGridDesigner);
+				DesignerInput.Invoke(designer, StandardCommands.Redo);
 				Assert.True(pivotGrid.OptionsPrint.PrintColumnHeaders);
 			}
 		}

@@ -72,7 +72,8 @@ namespace DevExpress.XtraReports.Design {
 			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
 			commandHandler.AddCommandExecutor(new ZoomCommandExecutor(fDesignerHost), null, true, ZoomCommands.ZoomIn, ZoomCommands.ZoomOut);
 			PivotGridCommandExecutor pivotGridExecutor = new PivotGridCommandExecutor(fDesignerHost);
-			commandHandler.AddCommandExecutor(pivotGridExecutor, pivotGridExecutor.OnCommandStatus, true, PivotGridCommands.AddField, VerbCommands.PivotGridDesigner);
+			commandHandler.AddCommandExecutor(pivotGridExecutor, pivotGridExecutor.OnCommandStatus, true, PivotGridCommands.AddField);
+			commandHandler.AddCommandExecutor(new PivotGridDesignerCommandExecutor(fDesignerHost), pivotGridExecutor.OnCommandStatus, true, VerbCommands.PivotGridDesigner);
 			AddFavoritePropertiesCommand();
 			AddReportCommands();
 			AddWizardCommands();

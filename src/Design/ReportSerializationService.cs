@@ -1,6 +1,7 @@
 /*
  * Component serialization for the designer's undo engine. A store keeps, in memory, the values of
- * the members it was given (the items of a read-only collection member) and the whole components
+ * the members it was given (the items of a read-only collection member, the properties of a
+ * read-only object serialized as content) and the whole components
  * it was given with their names. Deserializing a store into a container adds its components back
  * to the container when they are not in it and sets the members to the kept values.
  */
@@ -32,6 +33,11 @@ namespace DevExpress.XtraReports.Design {
 			if(property == null)
 				return;
 			object value = property.GetValue(owningObject);
+			if(property.IsReadOnly && !(value is IList) && value != null && property.SerializationVisibility == DesignerSerializationVisibility.Content) {
+				foreach(PropertyDescriptor nested in TypeDescriptor.GetProperties(value))
+					SerializeMember(store, value, nested);
+				return;
+			}
 			if(property.IsReadOnly && value is IList)
 				value = ((IList)value).Cast<object>().ToArray();
 			((Store)store).Members.Add(new MemberValue(owningObject, property, value));

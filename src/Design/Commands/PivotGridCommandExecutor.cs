@@ -1,12 +1,10 @@
 /*
  * Adds a new field, created through the designer host, in the area sent with the command to each
- * selected pivot grid, in one transaction; the designer command shows the pivot grid designer for
- * each selected pivot grid, in one transaction.
+ * selected pivot grid, in one transaction.
  */
 using System;
 using System.ComponentModel.Design;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraReports.Design.Frames;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.PivotGrid;
 
@@ -20,15 +18,13 @@ namespace DevExpress.XtraReports.Design.Commands {
 		}
 		protected override void ModifyControl(XRControl xrControl) {
 			XRPivotGrid pivotGrid = xrControl as XRPivotGrid;
-			if(pivotGrid == null)
-				return;
-			if(cmdID == VerbCommands.PivotGridDesigner) {
-				using(PivotGridDesignerForm form = new PivotGridDesignerForm(pivotGrid, designerHost))
-					DialogRunner.ShowDialog(form, designerHost);
-				return;
-			}
+			if(pivotGrid != null)
+				AddField(designerHost, pivotGrid, GetParameter(PivotArea.RowArea), null);
+		}
+		internal static void AddField(IDesignerHost designerHost, XRPivotGrid pivotGrid, PivotArea area, string fieldName) {
 			XRPivotGridField field = (XRPivotGridField)designerHost.CreateComponent(typeof(XRPivotGridField));
-			field.Area = GetParameter(PivotArea.RowArea);
+			field.Area = area;
+			field.FieldName = fieldName;
 			pivotGrid.Fields.Add(field);
 		}
 	}

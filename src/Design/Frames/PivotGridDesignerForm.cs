@@ -1,13 +1,14 @@
 /*
  * The pivot grid designer: pages for the pivot grid's fields, its printing options and its print
- * appearances. Add makes a pivot field, created through the designer host, of the data field
- * selected in the list; an option checked on the printing page is set on the pivot grid.
+ * appearances. Add makes a pivot field of the data field selected in the list, as the add-field
+ * command does; an option checked on the printing page is set on the pivot grid.
  */
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraPivotGrid;
+using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.UI.PivotGrid;
 
 namespace DevExpress.XtraReports.Design.Frames {
 	public class PivotGridDesignerForm : Form {
@@ -22,9 +23,7 @@ namespace DevExpress.XtraReports.Design.Frames {
 				string fieldName = Fields.GetSelectedFieldName();
 				if(fieldName == null)
 					return;
-				XRPivotGridField field = (XRPivotGridField)designerHost.CreateComponent(typeof(XRPivotGridField));
-				field.FieldName = fieldName;
-				pivotGrid.Fields.Add(field);
+				PivotGridCommandExecutor.AddField(designerHost, pivotGrid, PivotArea.RowArea, fieldName);
 			};
 			Pages = new TabControl() { Dock = DockStyle.Fill };
 			Pages.TabPages.Add(CreatePage("Fields", Fields, AddButton));

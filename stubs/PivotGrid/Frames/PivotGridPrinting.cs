@@ -1,10 +1,12 @@
 /*
  * Stand-in for the pivot grid designer's printing page: a checked list of the print options, by
  * the option's path; the list is made once the page loads, each checked as the pivot grid's option
- * is set, and checking one sets the option on the pivot grid.
+ * is set, and checking one sets the option on the pivot grid, announced as a change of the pivot
+ * grid's options in one transaction when the pivot grid is sited in a designer.
  */
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraPivotGrid.Frames {
@@ -14,7 +16,17 @@ namespace DevExpress.XtraPivotGrid.Frames {
 			Controls.Add(optionList);
 			optionList.ItemCheck += (sender, e) => {
 				object owner;
-				FindOption((string)optionList.Items[e.Index], out owner)?.SetValue(owner, e.NewValue == CheckState.Checked);
+				string path = (string)optionList.Items[e.Index];
+				PropertyDescriptor option = FindOption(path, out owner);
+				ISite site = (PivotGrid as IComponent)?.Site;
+				IComponentChangeService changeService = site?.GetService(typeof(IComponentChangeService)) as IComponentChangeService;
+				MemberDescriptor member = site != null ? TypeDescriptor.GetProperties(PivotGrid)[path.Split('.')[0]] : null;
+				using(DesignerTransaction transaction = (site?.GetService(typeof(IDesignerHost)) as IDesignerHost)?.CreateTransaction("Change " + path)) {
+					changeService?.OnComponentChanging(PivotGrid, member);
+					option?.SetValue(owner, e.NewValue == CheckState.Checked);
+					changeService?.OnComponentChanged(PivotGrid, member, null, null);
+					transaction?.Commit();
+				}
 			};
 		}
 		public object PivotGrid { get; set; }
