@@ -43,6 +43,9 @@ namespace Tests {
 				DesignerInput.Invoke(designer, VerbCommands.PivotGridDesigner);
 				DesignerInput.Invoke(designer, StandardCommands.Redo);
 				Assert.True(pivotGrid.OptionsPrint.PrintColumnHeaders);
+				DesignerInput.Invoke(designer, StandardCommands.Undo);
+				DesignerInput.Invoke(designer, StandardCommands.Undo);
+				Assert.Empty(pivotGrid.Fields);
 			}
 		}
 		[Fact]

@@ -1,7 +1,8 @@
 /*
  * The pivot grid designer: pages for the pivot grid's fields, its printing options and its print
  * appearances. Add makes a pivot field of the data field selected in the list, as the add-field
- * command does; an option checked on the printing page is set on the pivot grid.
+ * command does, in one undoable change of the fields; an option checked on the printing page is
+ * set on the pivot grid.
  */
 using System.ComponentModel.Design;
 using System.Drawing;
@@ -23,7 +24,11 @@ namespace DevExpress.XtraReports.Design.Frames {
 				string fieldName = Fields.GetSelectedFieldName();
 				if(fieldName == null)
 					return;
-				PivotGridCommandExecutor.AddField(designerHost, pivotGrid, PivotArea.RowArea, fieldName);
+				new TransactionHelper(designerHost).PerformInTransaction("Change Fields", changeService => {
+					XRControlDesignerBase.RaiseComponentChanging(changeService, pivotGrid, "Fields");
+					PivotGridCommandExecutor.AddField(designerHost, pivotGrid, PivotArea.RowArea, fieldName);
+					XRControlDesignerBase.RaiseComponentChanged(changeService, pivotGrid, "Fields", null, null);
+				});
 			};
 			Pages = new TabControl() { Dock = DockStyle.Fill };
 			Pages.TabPages.Add(CreatePage("Fields", Fields, AddButton));
