@@ -103,5 +103,9 @@ namespace Tests {
 		internal static void Select(OpenDesigner designer, params object[] components) {
 			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(components, SelectionTypes.Replace);
 		}
+		internal static Point ScreenPointIn(IBandViewInfoService service, XRControl control, float dx, float dy) {
+			RectangleF bounds = service.GetControlClientBounds(control);
+			return Point.Round(service.ClientToScreen(new PointF(bounds.X + dx, bounds.Y + dy)));
+		}
 	}
 }

@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel.Design;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
-using DevExpress.XtraBars.Docking;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Design.ReportGallery;
 using DevExpress.XtraReports.Extensions;
@@ -43,10 +41,6 @@ namespace Tests {
 			}
 			return null;
 		}
-		static Point ScreenPointIn(IBandViewInfoService service, XRControl control, float dx, float dy) {
-			RectangleF bounds = service.GetControlClientBounds(control);
-			return Point.Round(service.ClientToScreen(new PointF(bounds.X + dx, bounds.Y + dy)));
-		}
 		[Fact]
 		public void ExplorerItemsDragOntoTheViewAndTheTreeFollowsMovedAndCopiedControls() {
 			using(OpenDesigner designer = new OpenDesigner()) {
@@ -71,25 +65,11 @@ namespace Tests {
 				Assert.Same(panel, NodeOf(explorer.Nodes, copy).Parent.Tag);
 			}
 		}
-		// Runs the test with a gallery panel of its own, kept in a new folder that is removed after.
-		static void WithGallery(Action<OpenDesigner, ReportGalleryDockPanel> test) {
-			string oldFolder = ReportGalleryExtension.Folder;
-			ReportGalleryExtension.Folder = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N"));
-			try {
-				using(OpenDesigner designer = new OpenDesigner()) {
-					designer.Panel.GetService<IServiceContainer>().RemoveService(typeof(IReportGalleryService));
-					using(ReportGalleryDockPanel gallery = new ReportGalleryDockPanel(designer.Tool.DesignForm.DesignDockManager, DockingStyle.Right) { XRDesignPanel = designer.Panel })
-						test(designer, gallery);
-				}
-			} finally {
-				if(Directory.Exists(ReportGalleryExtension.Folder))
-					Directory.Delete(ReportGalleryExtension.Folder, true);
-				ReportGalleryExtension.Folder = oldFolder;
-			}
-		}
 		[Fact]
 		public void AGalleryBandDroppedAtABandsBottomEdgeIsInsertedWithItsControls() {
-			WithGallery((designer, gallery) => {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryDragTests.GalleryPanel galleryPanel = new GalleryDragTests.GalleryPanel(designer)) {
+				ReportGalleryDockPanel gallery = galleryPanel.Panel;
 				TopMarginBand topMargin = new TopMarginBand() { Name = "topMargin" };
 				designer.Report.Bands.Insert(0, topMargin);
 				designer.Host.Container.Add(topMargin, topMargin.Name);
@@ -105,11 +85,13 @@ namespace Tests {
 				Rectangle bounds = service.GetViewInfoByBand(designer.Label.Band).Bounds;
 				Drag(service.View, new DataObject(((IReportGalleryService)gallery).GetSelectedItem()), Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Bottom))));
 				Assert.Equal("Total", designer.Report.Bands[BandKind.ReportFooter].Controls.Cast<XRLabel>().Single().Text);
-			});
+			}
 		}
 		[Fact]
 		public void GalleryFoldersAndControlItemsShowTheImagesOfTheirKeys() {
-			WithGallery((designer, gallery) => {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(GalleryDragTests.GalleryPanel galleryPanel = new GalleryDragTests.GalleryPanel(designer)) {
+				ReportGalleryDockPanel gallery = galleryPanel.Panel;
 				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 250, 100) };
 				Add(designer, designer.Label.Band, panel);
 				ISelectionService selection = designer.Panel.GetService<ISelectionService>();
@@ -122,7 +104,7 @@ namespace Tests {
 				Assert.Equal(5 + 2, tree.Nodes.Count + controls.Nodes.Count);
 				foreach(TreeNode node in tree.Nodes.Cast<TreeNode>().Concat(controls.Nodes.Cast<TreeNode>()))
 					Assert.InRange(node.StateImageIndex, 0, tree.StateImageList.Images.Count - 1);
-			});
+			}
 		}
 	}
 }

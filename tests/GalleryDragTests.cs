@@ -18,7 +18,7 @@ using static Tests.DesignerInput;
 
 namespace Tests {
 	public class GalleryDragTests {
-		sealed class GalleryPanel : IDisposable {
+		internal sealed class GalleryPanel : IDisposable {
 			readonly string oldFolder = ReportGalleryExtension.Folder;
 			readonly string folder = Path.Combine(Path.GetTempPath(), "gallery-" + Guid.NewGuid().ToString("N"));
 			public readonly ReportGalleryDockPanel Panel;
@@ -88,10 +88,6 @@ namespace Tests {
 				Assert.DoesNotContain(designer.Label, designer.Report.Bands[BandKind.Detail].Controls);
 				Assert.Same(designer.Label, ((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).PrimarySelection);
 			}
-		}
-		static Point ScreenPointIn(IBandViewInfoService service, XRControl control, float dx, float dy) {
-			RectangleF bounds = service.GetControlClientBounds(control);
-			return Point.Round(service.ClientToScreen(new PointF(bounds.X + dx, bounds.Y + dy)));
 		}
 		[Fact]
 		public void AStyleDraggedFromTheExplorerOntoAControlBecomesItsStyle() {
