@@ -46,5 +46,29 @@ namespace Tests {
 				Assert.Equal("Hello", OpenEditor(view, inside).Text);
 			}
 		}
+		[Fact]
+		public void ARichTextIsEditedInPlaceWithItsOwnFormatting() {
+			using(OpenDesigner designer = new OpenDesigner())
+			using(RichTextBox box = new RichTextBox() { Text = "Bold text" }) {
+				box.Select(0, 4);
+				box.SelectionFont = new Font(FontFamily.GenericSansSerif, 20, FontStyle.Bold);
+				box.SelectionColor = Color.Blue;
+				XRRichText richText = new XRRichText() { Name = "richText", Rtf = box.Rtf, BoundsF = new RectangleF(0, 30, 200, 50) };
+				DesignerInput.Add(designer, designer.Label.Band, richText);
+				IBandViewInfoService viewService = DesignerInput.ViewService(designer);
+				RectangleF bounds = viewService.GetControlClientBounds(richText);
+				PointF inside = new PointF(bounds.X + 20, bounds.Y + 10);
+				InplaceEditControl editor = OpenEditor(viewService.View, inside);
+				editor.Select(editor.TextLength, 0);
+				editor.SelectedText = "\nSecond";
+				DesignerInput.MouseDrag(viewService.View, new PointF(bounds.Right + 20, inside.Y), new PointF(bounds.Right + 20, inside.Y));
+				editor = OpenEditor(viewService.View, inside);
+				Assert.Equal("Bold text\nSecond", editor.Text);
+				editor.Select(0, 4);
+				Assert.True(editor.SelectionFont.Bold);
+				Assert.Equal(20, editor.SelectionFont.Size, 1);
+				Assert.Equal(Color.Blue.ToArgb(), editor.SelectionColor.ToArgb());
+			}
+		}
 	}
 }

@@ -26,16 +26,17 @@ namespace DevExpress.XtraReports.Design {
 		protected override Control CreateTextEditor() {
 			InplaceEditControl editor = new InplaceEditControl() { BorderStyle = BorderStyle.None };
 			editor.ReplaceService<IRichEditCommandFactoryService>(new InplaceRichEditCommandFactoryService(RichText, editor, editor.GetService<IRichEditCommandFactoryService>()));
+			editor.CreateControl();
 			return editor;
 		}
 		protected override void InitTextControlText() {
+			UpdateProperties(null);
 			if(string.IsNullOrEmpty(RichText.Rtf))
 				base.InitTextControlText();
 			else
 				RichEdit.Rtf = RichText.Rtf;
 		}
 		protected override void InitTextControl(bool selectAll) {
-			base.InitTextControl(selectAll);
 			RichEdit.Select(selectAll ? 0 : RichEdit.TextLength, selectAll ? RichEdit.TextLength : 0);
 		}
 		public override void UpdateProperties(string propertyName) {
