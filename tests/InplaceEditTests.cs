@@ -250,6 +250,10 @@ namespace Tests {
 				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label.Band });
 				Assert.Equal("Upper([Name])", Assert.Single(designer.Label.ExpressionBindings).Expression);
 				Assert.Equal("Hello", designer.Label.Text);
+				designer.Panel.ExecCommand(DevExpress.XtraReports.UserDesigner.ReportCommand.Undo);
+				Assert.Equal("[Name]", Assert.Single(designer.Label.ExpressionBindings).Expression);
+				designer.Panel.ExecCommand(DevExpress.XtraReports.UserDesigner.ReportCommand.Redo);
+				Assert.Equal("Upper([Name])", Assert.Single(designer.Label.ExpressionBindings).Expression);
 				DoubleClick(view, ClientPoint(designer, designer.Label, 20, 10));
 				Editor(view).Text = string.Empty;
 				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label.Band });

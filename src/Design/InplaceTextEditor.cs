@@ -57,7 +57,7 @@ namespace DevExpress.XtraReports.Design {
 					if(!string.IsNullOrEmpty(expression)) {
 						XRControl.ExpressionBindings.Add(new XtraReports.UI.ExpressionBinding(XtraReports.UI.ExpressionBinding.DefaultEventName, XtraReports.UI.ExpressionBinding.DefaultPropertyName, expression));
 					}
-					RaiseComponentChanged(ComponentChangeService, XRControl);
+					XRControlDesignerBase.RaiseComponentChanged(ComponentChangeService, XRControl, "ExpressionBindings", null, null);
 				});
 			}
 			else
