@@ -14,6 +14,7 @@ using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Behaviours;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.CrossTab;
+using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 
 namespace Tests {
@@ -132,17 +133,19 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void DesignModifierSitesTheCellsOfAnInsertedFieldAndDestroysThoseOfARemovedOne() {
+		public void DesignModifierSitesTheCellsOfAnInsertedFieldDestroysThoseOfARemovedOneUndoLaysThemOutAgainAndDeleteLeavesCellsItCannotRemove() {
 			using(var designer = new OpenDesigner()) {
 				XRCrossTab crossTab = Pick<XRCrossTab>(designer);
 				var changed = new List<string>();
 				designer.Panel.GetService<IComponentChangeService>().ComponentChanged += (s, e) => { if(e.Component == crossTab) changed.Add(e.Member?.Name); };
 				int cells = crossTab.Cells.Count;
+				string empty = EditorJoinTests.Grid(crossTab);
 
 				var dataSet = new DataSet();
 				crossTab.Modifier.InsertField(CollectionKind.Row, "Category", 0, new DevExpress.Data.Browsing.DataInfo(dataSet, "Orders.Category", "Category"));
 				Assert.Same(dataSet, crossTab.DataSource);
 				Assert.Equal("Orders", crossTab.DataMember);
+				string one = EditorJoinTests.Grid(crossTab);
 				crossTab.Modifier.InsertField(CollectionKind.Row, "Product", 1, null);
 				Assert.Equal(cells + 1, crossTab.Cells.Count);
 				Assert.All(crossTab.Cells, cell => Assert.Same(designer.Host.Container, cell.Site?.Container));
@@ -154,6 +157,22 @@ namespace Tests {
 				Assert.Equal(cells, crossTab.Cells.Count);
 				Assert.Null(productCell.Site);
 				Assert.Equal("Category", crossTab.RowFields.Single().FieldName);
+
+				foreach(object[] selection in new[] { new object[] { crossTab.Cells.Single(x => x.Kind == CellKind.RowField), crossTab.Cells.Single(x => x.Kind == CellKind.ColumnField) }, new object[] { crossTab.Cells.Single(x => x.Kind == CellKind.DataField) } }) {
+					DesignerInput.Select(designer, selection);
+					Assert.False(DesignerInput.FindCommand(designer, StandardCommands.Delete).Enabled);
+					DesignerInput.Invoke(designer, StandardCommands.Delete);
+					Assert.Equal(one, EditorJoinTests.Grid(crossTab));
+				}
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(one, EditorJoinTests.Grid(crossTab));
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(empty, EditorJoinTests.Grid(crossTab));
+				Assert.Empty(crossTab.RowFields);
+				IBandViewInfoService view = DesignerInput.ViewService(designer);
+				using(Bitmap bitmap = DesignerInput.Paint(view.View))
+					Assert.True(DesignerInput.DarkPixels(bitmap, view.GetControlClientBounds(crossTab.Cells.Last())) > 0);
 			}
 		}
 		[Fact]

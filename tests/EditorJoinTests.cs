@@ -92,7 +92,7 @@ namespace Tests {
 				File.Delete(png);
 			}
 		}
-		static string Grid(XRCrossTab crossTab) {
+		internal static string Grid(XRCrossTab crossTab) {
 			return string.Join("; ", crossTab.Cells.OrderBy(x => x.RowIndex).ThenBy(x => x.ColumnIndex).Select(x => string.Format("{0} {1} {2},{3} {4}x{5} {6}", x.Kind, x.Field?.FieldName, x.ColumnIndex, x.RowIndex, x.ColumnSpan, x.RowSpan, x.BoundsF)));
 		}
 		[Fact]

@@ -3,7 +3,7 @@
  * undoable change: each leaves its parent's collection and the designer's container. The parent
  * of the first deleted control is selected afterwards, or the report. A chart's series or
  * annotation, selected as a stand-in component, leaves its chart. Cells of one field kind of a
- * cross tab take their fields out of it, and it lays out its cells again.
+ * cross tab take their fields out of it, and it lays out its cells again; other cross-tab cells stay.
  */
 using System;
 using System.Collections.Generic;
@@ -22,7 +22,8 @@ namespace DevExpress.XtraReports.Design.Commands {
 		IEnumerable<IComponent> DeletableComponents {
 			get {
 				LockService lockService = LockService.GetInstance(designerHost);
-				return selectionServ.GetSelectedComponents().OfType<IComponent>().Where(component => component != designerHost.RootComponent && lockService.CanDeleteComponent(component));
+				IComponent[] components = selectionServ.GetSelectedComponents().OfType<IComponent>().Where(component => component != designerHost.RootComponent && lockService.CanDeleteComponent(component)).ToArray();
+				return new CrossTabCommandHelper(components.FirstOrDefault() as XRCrossTabCell).CanDeleteCells(components) ? components : components.Where(component => !(component is XRCrossTabCell));
 			}
 		}
 		public void OnStatus(object sender, EventArgs e) {

@@ -27,18 +27,14 @@ namespace DevExpress.XtraReports.Design.CrossTab {
 			componentChangeService = (IComponentChangeService)designerHost.GetService(typeof(IComponentChangeService));
 		}
 		public override void InsertField(CrossTabFieldBase field, int position, DataInfo dataInfo = null) {
-			string[] affectedProperties = new string[] { field.CollectionKind.ToCollectionName(), cellsName, columnDefinitionsName, rowDefinitionsName,
+			string[] affectedProperties = new string[] { field.CollectionKind.ToCollectionName(), cellsName, "Controls", columnDefinitionsName, rowDefinitionsName,
 			dataSourceName, dataMemberName, sizeName };
-			transactionHelper.PerformInTransaction(string.Format("Add new {0} cell", field.CollectionKind.ToString()),
+			PerformWithCells(string.Format("Add new {0} cell", field.CollectionKind.ToString()), affectedProperties,
 				() => {
-					RaiseChanging(CrossTab, affectedProperties);
 					if(dataInfo != null) {
 						EnsureXRCrossTabDataSource(dataInfo, CrossTab);
 					}
-					CellsToHost.Clear();
 					base.InsertField(field, position, dataInfo);
-					AddCellsToHost(CellsToHost);
-					RaiseChanged(CrossTab, affectedProperties);
 				});
 		}
 		public override void RemoveField(CrossTabFieldBase field) {
