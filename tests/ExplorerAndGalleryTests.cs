@@ -48,9 +48,12 @@ namespace Tests {
 				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 250, 100) };
 				Add(designer, designer.Report, header);
 				Add(designer, designer.Label.Band, panel);
-				Invoke(designer, ReportExplorerCommands.AddStyle);
-				XRControlStyle style = designer.Report.StyleSheet.Single();
 				XRDesignReportExplorer explorer = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<ReportExplorerDockPanel>().Single().Controls.OfType<XRDesignReportExplorer>().Single();
+				Send(explorer, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(explorer.Nodes.Find("StyleSheet", true).Single(), MouseButtons.Right, 1, 0, 0));
+				ContextMenuStrip menu = ((ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>()).ContextMenu;
+				menu.Items.Cast<ToolStripItem>().Single(x => x.Text == "Add Style" && x.Enabled).PerformClick();
+				menu.Close();
+				XRControlStyle style = designer.Report.StyleSheet.Single();
 				IBandViewInfoService service = ViewService(designer);
 				Drag(service.View, DragFrom(explorer, NodeOf(explorer.Nodes, style)), ScreenPointIn(service, designer.Label, 10, 10));
 				Assert.Equal(style.Name, designer.Label.StyleName);

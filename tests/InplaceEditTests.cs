@@ -150,7 +150,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ArrowKeysOnTheDesignViewMoveAndResizeTheSelectedControls() {
+		public void KeysAndTheRightClickMenuOfTheDesignViewMoveResizeDeleteUndoCopyAndPasteTheSelectedControls() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Control view = View(designer);
 				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label });
@@ -162,6 +162,22 @@ namespace Tests {
 				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Up));
 				Assert.Equal(new RectangleF(grid, pixel, 100 + grid, 25 - pixel), designer.Label.BoundsF);
 				Assert.NotNull(designer.Host.GetService(typeof(AdornerService)));
+				Band band = designer.Label.Band;
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+				Assert.Empty(band.Controls);
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
+				Click(view, ClientPoint(designer, band.Controls[0], 5, 5));
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+				Assert.Equal(2, band.Controls.Count);
+				Click(view, ClientPoint(designer, band, 300, 40));
+				Mouse(view, "OnMouseDown", MouseButtons.Right, ClientPoint(designer, band.Controls[0], 5, 5));
+				Mouse(view, "OnMouseUp", MouseButtons.Right, ClientPoint(designer, band.Controls[0], 5, 5));
+				ContextMenuStrip menu = ((ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>()).ContextMenu;
+				menu.Items.Cast<ToolStripItem>().Single(x => x.Text == "Delete" && x.Enabled).PerformClick();
+				menu.Close();
+				Assert.Single(band.Controls);
+				Assert.Contains(band, designer.Report.Bands.Cast<Band>());
 			}
 		}
 		[Fact]

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests {
 	public class PivotAndBindingMapTests {
 		[Fact]
-		public void ThePivotGridVerbOpensItsDesignerThatListsTheTableFieldsAddsAFieldAndSetsAPrintOptionThatUndoReverts() {
+		public void ThePivotGridsSmartTagVerbOpensItsDesignerThatListsTheTableFieldsAddsAFieldAndSetsAPrintOptionThatUndoReverts() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				DataTable table = new DataTable("Sales");
 				table.Columns.Add("Product");
@@ -20,7 +20,6 @@ namespace Tests {
 				table.Columns.Add("Amount", typeof(decimal));
 				XRPivotGrid pivotGrid = new XRPivotGrid() { Name = "pivotGrid", DataSource = table };
 				DesignerInput.Add(designer, designer.Label.Parent, pivotGrid);
-				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { pivotGrid });
 				string[] listed = null;
 				DesignerInput.AnswerDialog(f => f is PivotGridDesignerForm, f => {
 					PivotGridDesignerForm form = (PivotGridDesignerForm)f;
@@ -32,7 +31,7 @@ namespace Tests {
 					form.Printing.OptionList.SetItemChecked(form.Printing.OptionList.Items.IndexOf("OptionsPrint.PrintColumnHeaders"), true);
 					form.Close();
 				});
-				designer.Host.GetDesigner(pivotGrid).Verbs.Cast<DesignerVerb>().Single().Invoke();
+				SmartTagTests.ClickSmartTag(designer, pivotGrid).Popup.Items.Cast<ToolStripItem>().Single(x => x.Text == "Run Designer...").PerformClick();
 				Assert.Equal(new[] { "Product", "Region", "Amount" }, listed);
 				Assert.Equal("Amount", pivotGrid.Fields.Single().FieldName);
 				Assert.Same(pivotGrid.Fields[0], designer.Host.Container.Components[pivotGrid.Fields[0].Site.Name]);

@@ -15,7 +15,7 @@ using static Tests.DesignerInput;
 namespace Tests {
 	public class SmartTagTests {
 		// Selects the control and clicks its smart-tag button; the popup opens.
-		static SmartTagSelectionItem ClickSmartTag(OpenDesigner designer, XRControl control) {
+		internal static SmartTagSelectionItem ClickSmartTag(OpenDesigner designer, XRControl control) {
 			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { control });
 			IBandViewInfoService service = ViewService(designer);
 			Mouse(service.View, "OnMouseMove", MouseButtons.None, PointF.Empty);

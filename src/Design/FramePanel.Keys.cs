@@ -1,6 +1,7 @@
 /*
  * The design view's keys: the arrow keys, alone or with Ctrl and Shift, run the standard
- * keyboard move, nudge and size commands through the menu command service.
+ * keyboard move, nudge and size commands, and Delete, Ctrl+X, C, V, Z and Y the standard delete,
+ * clipboard, undo and redo commands, through the menu command service.
  */
 using System.ComponentModel.Design;
 using System.Windows.Forms;
@@ -26,6 +27,12 @@ namespace DevExpress.XtraReports.Design {
 				case Keys.Control | Keys.Shift | Keys.Right: return MenuCommands.KeyNudgeWidthIncrease;
 				case Keys.Control | Keys.Shift | Keys.Up: return MenuCommands.KeyNudgeHeightDecrease;
 				case Keys.Control | Keys.Shift | Keys.Down: return MenuCommands.KeyNudgeHeightIncrease;
+				case Keys.Delete: return StandardCommands.Delete;
+				case Keys.Control | Keys.X: return StandardCommands.Cut;
+				case Keys.Control | Keys.C: return StandardCommands.Copy;
+				case Keys.Control | Keys.V: return StandardCommands.Paste;
+				case Keys.Control | Keys.Z: return StandardCommands.Undo;
+				case Keys.Control | Keys.Y: return StandardCommands.Redo;
 			}
 			return null;
 		}

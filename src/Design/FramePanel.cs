@@ -5,8 +5,8 @@
  * events go to the mouse target of the control under the pointer (of a band near its bottom
  * edge); a drag from an empty band area selects the controls its rectangle touches; drags over the
  * panel go to the handler the IDragDropService gives; a band's height follows the pointer while it
- * is being sized. A primary selected control whose designer has action lists gets a smart-tag
- * button beside its mark.
+ * is being sized; a right click shows the report designer's context menu. A primary selected
+ * control whose designer has action lists or verbs gets a smart-tag button beside its mark.
  */
 using System;
 using System.Collections;
@@ -107,7 +107,7 @@ namespace DevExpress.XtraReports.Design {
 				foreach(object component in selectionService.GetSelectedComponents()) {
 					XRControl control = component as XRControl;
 					SelectionItemBase item = control != null && (control is XRCrossBandControl || frame.GetViewInfoByBand(control.Band) != null) ? service.CreateSelectionItem(control) : null;
-					if(item is SelectionItem && selectionService.PrimarySelection == control && host.GetDesigner(control) is XRControlDesigner designer && designer.ActionLists.Count > 0)
+					if(item is SelectionItem && selectionService.PrimarySelection == control && host.GetDesigner(control) is XRControlDesigner designer && (designer.ActionLists.Count > 0 || designer.Verbs.Count > 0))
 						items.Add(new ControlSmartTagSelectionItem(control, designer, control.RootReport != null && control.RootReport.RightToLeftLayoutActual));
 					if(item != null)
 						items.Add(item);
@@ -173,6 +173,10 @@ namespace DevExpress.XtraReports.Design {
 			}
 			if(target != null)
 				target.HandleMouseUp(this, new BandMouseEventArgs(e.Button, e.Location, GetViewInfo(target, e.Location)));
+			if(e.Button == MouseButtons.Right) {
+				Point point = PointToScreen(e.Location);
+				(host.GetDesigner(host.RootComponent) as IReportDesigner)?.OnContextMenu(point.X, point.Y);
+			}
 		}
 		protected override void OnMouseDoubleClick(MouseEventArgs e) {
 			base.OnMouseDoubleClick(e);

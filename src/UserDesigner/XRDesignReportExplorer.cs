@@ -3,13 +3,16 @@
  * their controls, its styles and formatting rules). Choosing a node selects its component in the
  * designer, and the node of the designer's primary selection is chosen in turn; a node's component
  * is dragged to the design view; the tree follows components added, removed, renamed and moved.
+ * A right click on a node chooses it and shows the designer's report explorer menu for it.
  */
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.UserDesigner {
@@ -106,8 +109,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 			foreach(XRControl child in children)
 				node.Nodes.Add(CreateNode(child));
 			if(control is XtraReport root) {
-				node.Nodes.Add(new TreeNode("Styles", root.StyleSheet.Select(x => new TreeNode(x.Name) { Tag = x }).ToArray()));
-				node.Nodes.Add(new TreeNode("Formatting Rules", root.FormattingRuleSheet.Select(x => new TreeNode(x.Name) { Tag = x }).ToArray()));
+				node.Nodes.Add(new TreeNode("Styles", root.StyleSheet.Select(x => new TreeNode(x.Name) { Tag = x }).ToArray()) { Name = "StyleSheet" });
+				node.Nodes.Add(new TreeNode("Formatting Rules", root.FormattingRuleSheet.Select(x => new TreeNode(x.Name) { Tag = x }).ToArray()) { Name = "FormattingRuleSheet" });
 			}
 			return node;
 		}
@@ -144,6 +147,15 @@ namespace DevExpress.XtraReports.UserDesigner {
 			} finally {
 				updatingSelection = false;
 			}
+		}
+		protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e) {
+			base.OnNodeMouseClick(e);
+			if(e.Button != MouseButtons.Right || xrDesignPanel == null)
+				return;
+			SelectedNode = e.Node;
+			xrDesignPanel.GetService<IDictionaryService>()?.SetValue("ReportExplorerNode", e.Node.Tag ?? e.Node.Name);
+			Point point = PointToScreen(e.Location);
+			xrDesignPanel.GetService<IMenuCommandService>()?.ShowContextMenu(MenuCommandServiceCommands.ReportExplorerMenu, point.X, point.Y);
 		}
 		protected override void OnItemDrag(ItemDragEventArgs e) {
 			base.OnItemDrag(e);

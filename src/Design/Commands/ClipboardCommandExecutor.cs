@@ -1,8 +1,9 @@
 /*
  * Copies (or cuts: copies, then deletes) the selected report controls and pastes copies of them
- * into the selected control: a copy keeps the type, the browsable property values, the bounds and
- * the child controls of each control as they were when copied. Pasted controls join the designer's
- * container under new names, in one undoable change, and become the selection.
+ * into the selected control, or its nearest parent that can hold controls: a copy keeps the type,
+ * the browsable property values, the bounds and the child controls of each control as they were
+ * when copied. Pasted controls join the designer's container under new names, in one undoable
+ * change, and become the selection.
  */
 using System;
 using System.Collections.Generic;
@@ -31,6 +32,8 @@ namespace DevExpress.XtraReports.Design.Commands {
 				return;
 			}
 			XRControl parent = selectionServ.PrimarySelection as XRControl;
+			while(parent != null && !(designerHost.GetDesigner(parent) is XRControlDesignerBase designer && designer.CanHaveChildren))
+				parent = parent.Parent;
 			if(parent == null || copies.Count == 0)
 				return;
 			List<XRControl> pasted = new List<XRControl>();

@@ -1,6 +1,7 @@
 /*
  * Base of the mouse targets of report controls: the cursor over the control, selection on a
- * click (Ctrl toggles), and rubber-band selection of the controls a dragged rectangle touches.
+ * left or right click (Ctrl toggles), and rubber-band selection of the controls a dragged
+ * rectangle touches.
  */
 using System;
 using System.Collections.Generic;
@@ -28,7 +29,7 @@ namespace DevExpress.XtraReports.Design.MouseTargets {
 			Cursor.Current = cursor;
 		}
 		public virtual void HandleMouseDown(object sender, BandMouseEventArgs e) {
-			if(!e.Button.HasFlag(MouseButtons.Left))
+			if(!e.Button.HasFlag(MouseButtons.Left) && !e.Button.HasFlag(MouseButtons.Right))
 				return;
 			ISelectionService selectionService = SelectionService;
 			if(selectionService == null)
