@@ -49,7 +49,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void RebindingALabelInTheBindingMapChangesOnlyThatLabelAndUndoRevertsIt() {
+		public void TheBindingMapsCellOpensOnF4AndOnItsButtonAndRebindingALabelThereChangesOnlyThatLabelAndUndoRevertsIt() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				DataSet dataSet = new DataSet("Shop");
 				DataTable products = dataSet.Tables.Add("Products");
@@ -66,8 +66,14 @@ namespace Tests {
 					DevExpress.XtraTreeList.TreeList tree = ((BindingMapForm)f).TreeList;
 					tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(node => node.Text == "label").Nodes[0];
 					PopupContainerEdit edit = tree.Controls.OfType<PopupContainerEdit>().Single();
-					edit.ShowPopup();
+					TextBox text = edit.Controls.OfType<TextBox>().Single();
+					Message f4 = Message.Create(text.Handle, 0x100, (System.IntPtr)Keys.F4, System.IntPtr.Zero);
+					text.PreProcessMessage(ref f4);
+					Assert.True(edit.IsPopupOpen);
+					edit.ClosePopup();
+					edit.Controls.OfType<Button>().Single().PerformClick();
 					TreeView picker = (TreeView)edit.Properties.PopupControl.Controls.Find("treeView", true).Single();
+					Assert.True(picker.Width > 150 && picker.Height > 150);
 					picker.SelectedNode = picker.Nodes.Find("Products.Category", true).Single();
 					edit.ClosePopup();
 					f.DialogResult = DialogResult.OK;

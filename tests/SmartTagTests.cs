@@ -35,7 +35,9 @@ namespace Tests {
 		static void Type(OpenDesigner designer, XRControl control, string name, string text) {
 			ToolStripTextBox box = OpenItem(ClickSmartTag(designer, control), name).DropDownItems.OfType<ToolStripTextBox>().Single();
 			box.Text = text;
-			Send(box.TextBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+			box.Select();
+			Message enter = Message.Create(box.TextBox.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+			box.TextBox.PreProcessMessage(ref enter);
 		}
 		static void Pick(OpenDesigner designer, XRControl control, string name, string value) {
 			OpenItem(ClickSmartTag(designer, control), name).DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == value).PerformClick();
@@ -43,11 +45,16 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void ALabelsSmartTagSetsItsTextFormatAndGrowthAndItsRunningDropDownMakesARunningSummary() {
+		public void ALabelsSmartTagSetsItsTextFormatAndGrowthRefusesABadFormatWithAMessageAndItsRunningDropDownMakesARunningSummary() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				XRLabel label = designer.Label;
 				Type(designer, label, "Text", "Total");
 				Type(designer, label, ReportStringId.Designer_Action_TextExpression.GetString(), "[Price]");
+				bool shown = false;
+				AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), f => { shown = true; f.Close(); });
+				Type(designer, label, ReportStringId.UD_SetFormatString.GetString(), "{0:");
+				Assert.True(shown);
+				Assert.Equal("", label.TextFormatString);
 				Type(designer, label, ReportStringId.UD_SetFormatString.GetString(), "{0:c}");
 				Pick(designer, label, "CanGrow", "True");
 				Assert.Equal("Total", label.Text);

@@ -102,12 +102,16 @@ namespace DevExpress.XtraReports.Design {
 				foreach(object standardValue in property.Converter.GetStandardValues(context))
 					menuItem.DropDownItems.Add(new ToolStripMenuItem(property.Converter.ConvertToString(context, standardValue), null, (sender, e) => property.SetValue(list, standardValue)) { Checked = Equals(standardValue, value) });
 			else if(!property.IsReadOnly && property.Converter.CanConvertFrom(context, typeof(string))) {
-				ToolStripTextBox textBox = new ToolStripTextBox() { Text = property.Converter.ConvertToString(context, value) };
+				ToolStripTextBox textBox = new PopupTextBox() { Text = property.Converter.ConvertToString(context, value) };
 				textBox.KeyDown += (sender, e) => {
 					if(e.KeyCode != Keys.Enter)
 						return;
 					Popup.Close();
-					property.SetValue(list, property.Converter.ConvertFromString(context, textBox.Text));
+					try {
+						property.SetValue(list, property.Converter.ConvertFromString(context, textBox.Text));
+					} catch(Exception ex) {
+						MessageBox.Show(view, ex.Message);
+					}
 				};
 				menuItem.DropDownItems.Add(textBox);
 			}
@@ -118,6 +122,14 @@ namespace DevExpress.XtraReports.Design {
 					EditorDropDown?.Dispose();
 				});
 			return menuItem;
+		}
+		sealed class PopupTextBox : ToolStripTextBox {
+			protected override bool ProcessDialogKey(Keys keyData) {
+				if(keyData != Keys.Enter)
+					return base.ProcessDialogKey(keyData);
+				OnKeyDown(new KeyEventArgs(keyData));
+				return true;
+			}
 		}
 		sealed class EditorContext : RuntimeTypeDescriptorContext {
 			readonly IServiceProvider provider;

@@ -10,11 +10,9 @@ namespace DevExpress.XtraEditors {
 	public partial class ButtonEdit : TextEdit {
 		public event ButtonPressedEventHandler ButtonClick;
 		public ButtonEdit() {
-			var button = new Button { Dock = DockStyle.Right, Width = 22, Text = "..." };
-			button.Click += (s, e) => {
-				if(Properties.Buttons.Count > 0)
-					PerformClick(Properties.Buttons[0]);
-			};
+			var button = new Button { Dock = DockStyle.Right, Width = 22 };
+			button.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, "...", button.Font, button.ClientRectangle, button.ForeColor);
+			button.Click += (s, e) => PerformClick(Properties.Buttons.Count > 0 ? Properties.Buttons[0] : new EditorButton());
 			Controls.Add(button);
 		}
 		public override string EditorTypeName { get { return "ButtonEdit"; } }
