@@ -144,18 +144,20 @@ namespace Tests {
 					Assert.Same(panel, designer.Panel);
 					Assert.Same(designer.Report, panel.Report);
 
-					File.WriteAllText(path, "Plain text, no layout");
-					string error = null;
-					DesignerInput.AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), f => {
-						error = f.Text;
-						f.Close();
-					});
-					Pick(designer, "openFileDialog", path);
-					panel.ExecCommand(ReportCommand.OpenFile);
-					Assert.Equal(nameof(XtraReport), error);
-					Assert.Same(panel, designer.Panel);
-					Assert.Same(designer.Report, panel.Report);
-					Assert.Same(designer.Host.Container, designer.Label.Site.Container);
+					foreach(string content in new[] { "Plain text, no layout", "<Components />" }) {
+						File.WriteAllText(path, content);
+						string error = null;
+						DesignerInput.AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), f => {
+							error = f.Text;
+							f.Close();
+						});
+						Pick(designer, "openFileDialog", path);
+						panel.ExecCommand(ReportCommand.OpenFile);
+						Assert.Equal(nameof(XtraReport), error);
+						Assert.Same(panel, designer.Panel);
+						Assert.Same(designer.Report, panel.Report);
+						Assert.Same(designer.Host.Container, designer.Label.Site.Container);
+					}
 				}
 			} finally {
 				File.Delete(path);
