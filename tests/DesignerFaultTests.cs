@@ -40,20 +40,25 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void RemoveAllParametersTakesTheBoundariesOfARangeParameterOutOfTheContainer() {
-			using(OpenDesigner designer = new OpenDesigner()) {
-				foreach(string name in new[] { "plain", "period" }) {
-					Parameter parameter = new Parameter() { Name = name, Type = typeof(int) };
-					designer.Report.Parameters.Add(parameter);
-					designer.Host.Container.Add(parameter, name);
-				}
-				Parameter period = designer.Report.Parameters[1];
-				TypeDescriptor.GetProperties(period)["ValueSourceSettings"].SetValue(period, RangeParametersSettings.Create(period));
-				Assert.Equal(4, designer.Host.Container.Components.OfType<Parameter>().Count());
+		public void ParametersCalculatedFieldsStylesAndRulesOfAReportBuiltInCodeAreSitedSoRemoveAllParametersAndUndoReachThem() {
+			using(OpenDesigner designer = new OpenDesigner(report => {
+				report.Parameters.Add(new Parameter() { Name = "plain", Type = typeof(int) });
+				Parameter period = new Parameter() { Name = "period", Type = typeof(int) };
+				period.ValueSourceSettings = RangeParametersSettings.Create(period);
+				report.Parameters.Add(period);
+				report.CalculatedFields.Add(new CalculatedField() { Name = "calc" });
+				report.CalculatedFields.Add(new SummaryField() { Name = "sum" });
+				report.StyleSheet.Add(new XRControlStyle() { Name = "style" });
+				report.FormattingRuleSheet.Add(new FormattingRule() { Name = "rule" });
+			})) {
+				Assert.All(new[] { "plain", "period", "period_Start", "period_End", "calc", "sum", "style", "rule" }, name => Assert.NotNull(designer.Host.Container.Components[name]));
 				DesignerInput.AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = DialogResult.Yes);
 				DesignerInput.Invoke(designer, ReportCommands.RemoveAllParameters);
 				Assert.Empty(designer.Report.Parameters);
 				Assert.Empty(designer.Host.Container.Components.OfType<Parameter>());
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(new[] { "plain", "period" }, designer.Report.Parameters.Select(p => p.Name));
+				Assert.Equal(4, designer.Host.Container.Components.OfType<Parameter>().Count());
 			}
 		}
 		[Fact]

@@ -9,17 +9,19 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests {
-	// Opens the designer modeless on a small report, the way a program does, and closes it again.
+	// Opens the designer modeless on a small report, the way a program does (with what the given
+	// action adds to the report first), and closes it again.
 	sealed class OpenDesigner : IDisposable {
 		public readonly XtraReport Report;
 		public readonly XRLabel Label;
 		public readonly ReportDesignTool Tool;
-		public OpenDesigner() {
+		public OpenDesigner(Action<XtraReport> build = null) {
 			Report = new XtraReport() { Name = "report" };
 			DetailBand detail = new DetailBand() { Name = "detail" };
 			Label = new XRLabel() { Name = "label", Text = "Hello", BoundsF = new RectangleF(0, 0, 100, 25) };
 			detail.Controls.Add(Label);
 			Report.Bands.Add(detail);
+			build?.Invoke(Report);
 			Tool = new ReportDesignTool(Report);
 			Tool.ShowDesigner();
 		}

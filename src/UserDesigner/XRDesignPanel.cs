@@ -1,7 +1,8 @@
 /*
  * Panel that designs one report: it hosts a design surface, loads the report into it (the report
  * as the root component, then its bands and their controls, then the other components its class
- * declares), and shows the root designer's view.
+ * declares, then its parameters with their range boundaries, calculated fields, styles and
+ * formatting rules), and shows the root designer's view.
  * Services are looked up in the surface first and then in the provider the panel was given; below
  * that provider lies a UI service whose dialogs the panel owns, unless the provider has one.
  */
@@ -9,6 +10,7 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 
@@ -82,6 +84,8 @@ namespace DevExpress.XtraReports.UserDesigner {
 					AddControl(host.Container, band);
 				using(Design.InheritanceHelperService inheritanceHelper = new Design.InheritanceHelperService())
 					inheritanceHelper.AddInheritedComponents(report, host.Container);
+				foreach(IComponent component in report.Parameters.SelectMany(p => p.AllParameters()).Cast<IComponent>().Concat(report.CalculatedFields).Concat(report.StyleSheet).Concat(report.FormattingRuleSheet).Where(c => c.Site == null))
+					host.Container.Add(component, (string)TypeDescriptor.GetProperties(component)["Name"].GetValue(component));
 				host.EndLoad(report.GetType().FullName, true, null);
 			}
 			static void AddControl(IContainer container, XRControl control) {
