@@ -357,7 +357,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ParameterEditorKeepsStaticListValuesAndEditsTheListFilterInTheFilterEditor() {
+		public void ParameterEditorKeepsStaticListValuesRefusesOneThatDoesNotConvertAndEditsTheListFilterInTheFilterEditor() {
 			using(var designer = new OpenDesigner()) {
 				Parameter parameter = AddParameter(designer, "size");
 				var settings = new StaticListLookUpSettings();
@@ -370,6 +370,17 @@ namespace Tests {
 						return DialogResult.OK;
 					}
 					Assert.Equal(2, View(form).StaticListSettings.LookUpValues.Count);
+					var grid = DialogDriver.Find<DataGridView>(form.Controls.Find("staticLookUpValuesControl", true).Single());
+					grid.Rows.Add("abc", "Huge");
+					bool refused = false;
+					DesignerInput.AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), f => {
+						refused = true;
+						f.Close();
+					});
+					((Button)form.AcceptButton).PerformClick();
+					Assert.True(refused);
+					Assert.True(form.Visible);
+					grid.Rows[2].Cells[0].Value = "5";
 					var filterEdit = (ButtonEdit)form.Controls.Find("beFilterString", true).Single();
 					filterEdit.PerformClick(filterEdit.Properties.Buttons[0]);
 					Assert.Equal("[Size] > 1", View(form).StaticListSettings.FilterString);
@@ -377,8 +388,8 @@ namespace Tests {
 				}))
 					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
 				var saved = Assert.IsType<StaticListLookUpSettings>(parameter.ValueSourceSettings);
-				Assert.Equal(new object[] { 1, 3 }, saved.LookUpValues.Select(x => x.Value));
-				Assert.Equal(new[] { "Small", "Large" }, saved.LookUpValues.Select(x => x.Description));
+				Assert.Equal(new object[] { 1, 3, 5 }, saved.LookUpValues.Select(x => x.Value));
+				Assert.Equal(new[] { "Small", "Large", "Huge" }, saved.LookUpValues.Select(x => x.Description));
 				Assert.Equal("[Size] > 1", saved.FilterString);
 			}
 		}

@@ -20,7 +20,7 @@ using DevExpress.XtraBars.Navigation;
 namespace DevExpress.XtraReports.Design.ParameterEditor {
     [System.ComponentModel.ToolboxItem(false)]
     public partial class ParameterEditorContentControl : XtraUserControl, IParameterEditorView {
-        internal bool IsValid { get { return isValidParameterName && parameterEditorRangeSettingsControl.IsValid; } }
+        internal bool IsValid { get { return isValidParameterName && parameterEditorRangeSettingsControl.IsValid && (ValueSource != ValueSourceSettingsType.StaticList || parameterEditorStaticListSettingsControl.ValidateLookUpValues()); } }
         IDesignerHost designerHost = null;
         bool isValidParameterName = true;
         public event EventHandler ValidateName;

@@ -35,6 +35,10 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
             InitializeComponent();
         }
 
+        internal bool ValidateLookUpValues() {
+            return staticLookUpValuesControl.ValidateLookUpValues();
+        }
+
         IList IParameterEditorStaticLookUpValuesView.LookUpValues {
             get => staticLookUpValuesControl.LookUpValues;
             set => staticLookUpValuesControl.LookUpValues = value;

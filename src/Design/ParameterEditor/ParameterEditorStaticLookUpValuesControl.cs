@@ -1,12 +1,14 @@
 /*
  * Grid of a static list's look-up values: one row a value with its description. The list it edits
  * is any list of objects with Value and Description properties; reading it gives a new list of
- * the same kind made from the grid's rows, typed text converted to each property's type.
+ * the same kind made from the grid's rows, typed text converted to each property's type. Text that
+ * does not convert is shown in a message when the values are validated.
  */
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraReports.Design.ParameterEditor {
 	[ToolboxItem(false)]
@@ -21,6 +23,15 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 			grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Value", HeaderText = "Value", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
 			grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Description", HeaderText = "Description", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
 			Controls.Add(grid);
+		}
+		internal bool ValidateLookUpValues() {
+			try {
+				_ = LookUpValues;
+				return true;
+			} catch(Exception e) {
+				XtraMessageBox.Show(null, this, e.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
 		}
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public IList LookUpValues {
