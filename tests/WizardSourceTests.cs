@@ -15,14 +15,22 @@ using static Tests.DesignerInput;
 namespace Tests {
 	public class WizardSourceTests {
 		[Fact]
-		public void NewReportWizardOnANewJsonSourceOffersTheFieldsOfItsRecordsAndBindsTheReportToThem() {
+		public void NewReportWizardOnANewJsonSourceRefusesInvalidJsonThenOffersTheFieldsOfItsRecordsAndBindsTheReportToThem() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				string[] fields = null;
+				bool refused = false, stayed = false;
 				AnswerDialog(f => f is WizardView, form => {
 					Find<ListBox>(form, "reportTypes").SelectedItem = ReportType.Standard;
 					Click(form, "buttonNext");
 					Find<ListBox>(form, "dataSourceTypes").SelectedItem = DataSourceType.Json;
 					Click(form, "buttonNext");
+					Find<TextBox>(form, "json").Text = "[{\"Id\": 1,";
+					AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), f => {
+						refused = true;
+						f.Close();
+					});
+					Click(form, "buttonNext");
+					stayed = form.Controls.Find("json", true).Length == 1;
 					Find<TextBox>(form, "json").Text = "[{\"Id\": 1, \"Customer\": \"Ann\", \"Total\": 9.5}, {\"Id\": 2, \"Customer\": \"Bob\", \"Total\": 3}]";
 					Click(form, "buttonNext");
 					CheckedListBox columns = Find<CheckedListBox>(form, "columns");
@@ -32,6 +40,7 @@ namespace Tests {
 					Click(form, "buttonFinish");
 				});
 				Invoke(designer, UICommands.NewReportWizard);
+				Assert.True(refused && stayed);
 				Assert.Equal(new[] { "Id", "Customer", "Total" }, fields);
 				Assert.Equal(new[] { "Id", "Customer", "Total", "[Id]", "[Customer]", "[Total]" }, designer.Report.AllControls<XRLabel>().Select(label => label.Text));
 				Assert.IsType<JsonDataSource>(designer.Report.DataSource);

@@ -1,13 +1,14 @@
 /*
  * Stand-in part of the data layer's data source settings page: the data source's name and, for a
- * database, the stored connection it uses, for JSON the JSON text or the path of a JSON file, for
- * objects the name of their type; all go into the model.
+ * database, the stored connection it uses, for JSON the JSON text or the path of a JSON file (text
+ * that does not read as JSON is refused), for objects the name of their type; all go into the model.
  */
 using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data.WizardFramework;
+using DevExpress.DataAccess.Json;
 using DevExpress.DataAccess.Sql;
 using DevExpress.DataAccess.Wizard.Model;
 
@@ -42,8 +43,10 @@ namespace DevExpress.DataAccess.Wizard.Presenters {
 			Model.DataSourceName = name.Text;
 			if(Model.DataSourceType == DataSourceType.Sql)
 				Model.DataConnection = (SqlDataConnection)connections.SelectedItem;
-			if(Model.DataSourceType == DataSourceType.Json)
+			if(Model.DataSourceType == DataSourceType.Json) {
 				Model.Json = File.Exists(json.Text) ? File.ReadAllText(json.Text) : json.Text;
+				new JsonDataSource() { Json = Model.Json }.GetList();
+			}
 			if(Model.DataSourceType == DataSourceType.Object)
 				Model.ObjectType = string.IsNullOrEmpty(objectType.Text) ? null : AppDomain.CurrentDomain.GetAssemblies().Select(assembly => assembly.GetType(objectType.Text)).FirstOrDefault(type => type != null)
 					?? throw new InvalidOperationException("No type is named " + objectType.Text + ".");
