@@ -14,12 +14,13 @@ namespace Tests {
 		public readonly XtraReport Report;
 		public readonly XRLabel Label;
 		public readonly ReportDesignTool Tool;
-		public OpenDesigner() {
+		public OpenDesigner(params Band[] bands) {
 			Report = new XtraReport() { Name = "report" };
 			DetailBand detail = new DetailBand() { Name = "detail" };
 			Label = new XRLabel() { Name = "label", Text = "Hello", BoundsF = new RectangleF(0, 0, 100, 25) };
 			detail.Controls.Add(Label);
 			Report.Bands.Add(detail);
+			Report.Bands.AddRange(bands);
 			Tool = new ReportDesignTool(Report);
 			Tool.ShowDesigner();
 		}

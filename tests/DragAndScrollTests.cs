@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Internal;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UI.CrossTab;
 using Xunit;
 using static Tests.DesignerInput;
 
@@ -34,15 +35,27 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void AToolboxControlIsCreatedWithThePreviewsSizeCentredOnTheDropPoint() {
+		public void AToolboxControlIsCreatedWithThePreviewsSizeAndACrossTabWithItsCellsSizeCentredOnTheDropPoint() {
 			using(OpenDesigner designer = new OpenDesigner()) {
-				designer.Label.Band.HeightF = 200;
+				designer.Label.Band.HeightF = 300;
 				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(0, 100, 500, 100) };
 				Add(designer, designer.Label.Band, panel);
 				IBandViewInfoService service = ViewService(designer);
 				Control view = service.View;
 				CapturePaintService paint = designer.Panel.GetService<CapturePaintService>();
 				IToolboxService toolbox = designer.Panel.GetService<IToolboxService>();
+				Point drop = ScreenPointIn(service, designer.Label.Band, 300, 252);
+				Drag(view, (IDataObject)toolbox.SerializeToolboxItem(new ToolboxItem(typeof(XRCrossTab))), drop);
+				XRCrossTab crossTab = designer.Label.Band.Controls.OfType<XRCrossTab>().Single();
+				Assert.Equal(crossTab.Cells.Cast<XRControl>().Select(x => x.BoundsF).Aggregate(RectangleF.Union).Size, crossTab.SizeF);
+				RectangleF crossTabBounds = service.ClientToScreen(service.GetControlClientBounds(crossTab));
+				Assert.Equal(drop, Point.Round(new PointF(crossTabBounds.X + crossTabBounds.Width / 2, crossTabBounds.Y + crossTabBounds.Height / 2)));
+				XRCrossTabCell dataCell = crossTab.Cells.Cast<XRCrossTabCell>().Single(x => x.Kind == CellKind.DataField);
+				RectangleF cellBounds = service.GetControlClientBounds(dataCell);
+				PointF cellCentre = new PointF(cellBounds.X + cellBounds.Width / 2, cellBounds.Y + cellBounds.Height / 2);
+				Mouse(view, "OnMouseDown", MouseButtons.Left, cellCentre);
+				Mouse(view, "OnMouseUp", MouseButtons.Left, cellCentre);
+				Assert.Same(dataCell, designer.Panel.GetService<ISelectionService>().PrimarySelection);
 				foreach(Type type in new[] { typeof(XRLabel), typeof(XRTable) })
 					foreach(XRControl target in new XRControl[] { designer.Label.Band, panel }) {
 						RectangleF area = service.GetControlClientBounds(target);
@@ -62,10 +75,9 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ClicksAndAThumbDragOnTheVerticalBandsScrollBarShiftTheBandsByItsValue() {
-			using(OpenDesigner designer = new OpenDesigner()) {
-				VerticalDetailBand band = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 2000 };
-				Add(designer, designer.Report, band);
+		public void AReportWithVerticalBandsOpensAndClicksAndAThumbDragOnItsScrollBarShiftTheBandsByItsValue() {
+			VerticalDetailBand band = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 2000 };
+			using(OpenDesigner designer = new OpenDesigner(new VerticalHeaderBand() { Name = "vheader", HeightF = 100 }, band)) {
 				IBandViewInfoService service = ViewService(designer);
 				HFluentScrollbar scroll = service.View.Controls.OfType<HFluentScrollbar>().Single();
 				float left = service.GetViewInfoByBand(band).BandBounds.Left;

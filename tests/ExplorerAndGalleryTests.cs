@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -42,8 +43,9 @@ namespace Tests {
 			return null;
 		}
 		[Fact]
-		public void ExplorerItemsDragOntoTheViewAndTheTreeFollowsMovedAndCopiedControls() {
-			using(OpenDesigner designer = new OpenDesigner()) {
+		public void ExplorerItemsAndToolboxLabelsDropIntoTheBandUnderThePointerAndTheTreeFollowsMovedAndCopiedControls() {
+			VerticalDetailBand verticalDetail = new VerticalDetailBand() { Name = "verticalDetail", HeightF = 100, WidthF = 300 };
+			using(OpenDesigner designer = new OpenDesigner(new VerticalHeaderBand() { Name = "verticalHeader", HeightF = 100 }, verticalDetail)) {
 				ReportHeaderBand header = new ReportHeaderBand() { Name = "header", HeightF = 100 };
 				XRPanel panel = new XRPanel() { Name = "panel", BoundsF = new RectangleF(200, 0, 250, 100) };
 				Add(designer, designer.Report, header);
@@ -57,6 +59,10 @@ namespace Tests {
 				Drag(service.View, DragFrom(explorer, NodeOf(explorer.Nodes, designer.Label)), ScreenPointIn(service, header, 20, 20));
 				Assert.Same(header, designer.Label.Parent);
 				Assert.Same(header, NodeOf(explorer.Nodes, designer.Label).Parent.Tag);
+				Drag(service.View, DragFrom(explorer, NodeOf(explorer.Nodes, designer.Label)), ScreenPointIn(service, verticalDetail, 150, 50));
+				Assert.Same(verticalDetail, designer.Label.Parent);
+				Drag(service.View, (IDataObject)designer.Panel.GetService<IToolboxService>().SerializeToolboxItem(new ToolboxItem(typeof(XRLabel))), ScreenPointIn(service, verticalDetail, 150, 80));
+				Assert.Equal(2, verticalDetail.Controls.Count);
 				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
 				Invoke(designer, StandardCommands.Copy);
 				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { panel });
@@ -66,14 +72,15 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void AGalleryBandDroppedAtABandsBottomEdgeIsInsertedWithItsControls() {
+		public void AGalleryBandDroppedAtABandsBottomEdgeIsInsertedWithItsControlsInPrintOrderAndUndoRemovesIt() {
 			using(OpenDesigner designer = new OpenDesigner())
 			using(GalleryDragTests.GalleryPanel galleryPanel = new GalleryDragTests.GalleryPanel(designer)) {
 				ReportGalleryDockPanel gallery = galleryPanel.Panel;
 				TopMarginBand topMargin = new TopMarginBand() { Name = "topMargin" };
 				designer.Report.Bands.Insert(0, topMargin);
 				designer.Host.Container.Add(topMargin, topMargin.Name);
-				Add(designer, designer.Report, new BottomMarginBand() { Name = "bottomMargin" });
+				BottomMarginBand bottomMargin = new BottomMarginBand() { Name = "bottomMargin" };
+				Add(designer, designer.Report, bottomMargin);
 				ReportFooterBand footer = new ReportFooterBand() { Name = "footer" };
 				Add(designer, designer.Report, footer);
 				Add(designer, footer, new XRLabel() { Name = "total", Text = "Total" });
@@ -84,7 +91,12 @@ namespace Tests {
 				IBandViewInfoService service = ViewService(designer);
 				Rectangle bounds = service.GetViewInfoByBand(designer.Label.Band).Bounds;
 				Drag(service.View, new DataObject(((IReportGalleryService)gallery).GetSelectedItem()), Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Bottom))));
-				Assert.Equal("Total", designer.Report.Bands[BandKind.ReportFooter].Controls.Cast<XRLabel>().Single().Text);
+				Band dropped = designer.Report.Bands[BandKind.ReportFooter];
+				Assert.Equal("Total", dropped.Controls.Cast<XRLabel>().Single().Text);
+				Assert.Equal(new Band[] { topMargin, designer.Label.Band, dropped, bottomMargin }, designer.Report.Bands.Cast<Band>());
+				Assert.True(service.GetViewInfoByBand(dropped).Bounds.Bottom <= service.GetViewInfoByBand(bottomMargin).Bounds.Top);
+				Invoke(designer, StandardCommands.Undo);
+				Assert.Equal(new Band[] { topMargin, designer.Label.Band, bottomMargin }, designer.Report.Bands.Cast<Band>());
 			}
 		}
 		[Fact]

@@ -123,7 +123,7 @@ namespace DevExpress.XtraReports.Design {
         void AddTemplateBandCore(XtraReportBase parent, Band band) {
             DoWithCollectionChanged(parent, () => {
                 AddContentToHost(band);
-                parent.Bands.Add(band);
+                parent.Bands.Insert(parent.Bands.Count(item => item.GetWeightingFactor() <= band.GetWeightingFactor()), band);
                 host.AddToContainer(band, band.Name, false);
             });
         }

@@ -49,6 +49,7 @@ namespace DevExpress.XtraReports.Design {
 			ISelectionService selectionService = fDesignerHost.GetService<ISelectionService>();
 			if(selectionService != null)
 				selectionService.SelectionChanged += (s, e) => frame.InvalidateViewInfo();
+			view = frame;
 			frame.InvalidateViewInfo();
 			return frame;
 		}
@@ -67,8 +68,12 @@ namespace DevExpress.XtraReports.Design {
 						continue;
 					}
 					XRControl parent = ParentSearchHelper.FindParent(Report, control.GetType(), fDesignerHost);
-					if(dragBounds != RectangleF.Empty)
-						control.BoundsF = bandViewService.ScreenToControl(dragBounds, parent);
+					if(dragBounds != RectangleF.Empty) {
+						RectangleF bounds = bandViewService.ScreenToControl(dragBounds, parent);
+						if(control is XRCrossTab)
+							bounds.Inflate((control.WidthF - bounds.Width) / 2, (control.HeightF - bounds.Height) / 2);
+						control.BoundsF = bounds;
+					}
 					XRControlDesignerBase.RaiseComponentChanging(changeService, parent, nameof(XRControl.Controls));
 					parent.Controls.Add(control);
 					XRControlDesignerBase.RaiseComponentChanged(changeService, parent, TypeDescriptor.GetProperties(parent)[nameof(XRControl.Controls)], null, null);

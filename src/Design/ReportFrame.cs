@@ -130,12 +130,14 @@ namespace DevExpress.XtraReports.Design {
 		public BandViewInfo GetNearestViewInfoByScreenPoint(PointF screenPoint) {
 			PointF pt = ScreenToClient(screenPoint);
 			BandViewInfo nearest = null;
-			float minDistance = float.MaxValue;
+			float minDistance = float.MaxValue, minXDistance = float.MaxValue;
 			foreach(BandViewInfo viewInfo in BandViewInfos) {
 				RectangleF bounds = viewInfo.BoundsF;
 				float distance = pt.Y < bounds.Top ? bounds.Top - pt.Y : pt.Y >= bounds.Bottom ? pt.Y - bounds.Bottom + 1 : 0;
-				if(distance < minDistance) {
+				float xDistance = pt.X < bounds.Left ? bounds.Left - pt.X : pt.X >= bounds.Right ? pt.X - bounds.Right + 1 : 0;
+				if(distance < minDistance || distance == minDistance && xDistance < minXDistance) {
 					minDistance = distance;
+					minXDistance = xDistance;
 					nearest = viewInfo;
 				}
 			}
