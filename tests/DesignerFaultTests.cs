@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;
@@ -74,13 +75,18 @@ namespace Tests {
 				DesignerInput.Invoke(designer, VerbCommands.ReportWizard);
 				string[] built = designer.Report.AllControls<XRLabel>().Select(label => label.Text).ToArray();
 				Assert.Equal(new[] { "Id", "Name", "[Id]", "[Name]" }, built);
+				XRDesignReportExplorer explorer = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<ReportExplorerDockPanel>().Single().Controls.OfType<XRDesignReportExplorer>().Single();
+				System.Func<TreeNodeCollection, IEnumerable<object>> shown = null;
+				shown = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node.Tag }.Concat(shown(node.Nodes))).OfType<XRControl>();
 				designer.Panel.ExecCommand(ReportCommand.Undo);
 				Assert.Equal(new[] { detail }, designer.Report.Bands.Cast<Band>());
 				Assert.Equal(new XRControl[] { designer.Label }, detail.Controls.Cast<XRControl>());
 				Assert.Same(designer.Host.Container, designer.Label.Site.Container);
+				Assert.Equal(new XRControl[] { designer.Report, detail, designer.Label }, shown(explorer.Nodes));
 				designer.Panel.ExecCommand(ReportCommand.Redo);
 				Assert.Equal(built, designer.Report.AllControls<XRLabel>().Select(label => label.Text));
 				Assert.Null(designer.Label.Site);
+				Assert.Equal(new XRControl[] { designer.Report }.Concat(designer.Report.Bands.Cast<Band>().SelectMany(band => new XRControl[] { band }.Concat(band.AllControls<XRControl>()))), shown(explorer.Nodes));
 			}
 		}
 		[Fact]

@@ -54,17 +54,25 @@ namespace Tests {
 				};
 				Pick(groupFields);
 				Assert.Equal(new[] { "Price" }, summary.GroupFields);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Empty(summary.GroupFields);
+				designer.Panel.ExecCommand(ReportCommand.Redo);
+				Assert.Equal(new[] { "Price" }, summary.GroupFields);
 
 				XRTableOfContents contents = new XRTableOfContents();
 				DesignerInput.Add(designer, designer.Label.Band, contents);
-				GridEditorService levels = new GridEditorService(designer, contents, "Levels");
-				levels.Dialog = form => {
-					Assert.IsType<TableOfContentsLevelCollectionEditorForm>(form);
-					GridEditorService.Click(form, "addButton");
-					GridEditorService.Click(form, "addButton");
-					return DialogResult.OK;
-				};
-				Pick(levels);
+				DesignerInput.Select(designer, contents);
+				DesignerInput.AnswerDialog(form => form is TableOfContentsLevelCollectionEditorForm, form => {
+					DesignerInput.Click(form, "addButton");
+					DesignerInput.Click(form, "addButton");
+					DesignerInput.Click(form, "okButton");
+				});
+				DevExpress.XtraVerticalGrid.PropertyGridControl grid = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<PropertyGridDockPanel>().Single().Controls.OfType<XRDesignPropertyGrid>().Single().PropertyGrid.PropertyGridControl;
+				grid.ShowRowEditor(grid.RowObjects.Single(row => row.Properties.FieldName == "Levels"));
+				Assert.Equal(2, contents.Levels.Count);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Empty(contents.Levels);
+				designer.Panel.ExecCommand(ReportCommand.Redo);
 				Assert.Equal(2, contents.Levels.Count);
 			}
 		}

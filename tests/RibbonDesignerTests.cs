@@ -114,7 +114,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void StyleAddedInTheReportExplorerShowsInTheGalleryAtOnceAndApplies() {
+		public void StyleAddedOrDeletedInTheReportExplorerShowsInTheGalleryAtOnceAndUndoOfTheDeleteBringsItBack() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				ShowRibbonWithTwoLabelsSelected(designer);
 				((IMenuCommandServiceEx)Panel.GetService<IMenuCommandService>()).GlobalInvoke(ReportExplorerCommands.AddStyle);
@@ -123,6 +123,16 @@ namespace Tests {
 				Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label });
 				styles.PerformItemClick(style);
 				Assert.Equal("xrControlStyle1", designer.Label.StyleName);
+				XRControlStyle deleted = designer.Report.StyleSheet.Single();
+				Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { deleted });
+				((IMenuCommandServiceEx)Panel.GetService<IMenuCommandService>()).GlobalInvoke(ReportExplorerCommands.DeleteStyle);
+				Assert.Empty(styles.Groups[0].Items);
+				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
+				Assert.Same(deleted, designer.Report.StyleSheet.Single());
+				Assert.Equal("xrControlStyle1", designer.Label.StyleName);
+				Assert.Equal(deleted.Name, styles.Groups[0].Items.Single().Tag);
+				TreeView explorer = form.DesignDockManager.GetDesignDockPanels().OfType<ReportExplorerDockPanel>().Single().Controls.OfType<XRDesignReportExplorer>().Single();
+				Assert.Same(deleted, explorer.Nodes[0].Nodes.Cast<TreeNode>().Single(node => node.Text == "Styles").Nodes[0].Tag);
 			}
 		}
 	}

@@ -58,6 +58,12 @@ namespace Tests {
 				OpenItem(item, "Summary").DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
 				Assert.Equal(SummaryRunning.Group, label.Summary.Running);
 				Assert.Equal("sumSum([Price])", label.ExpressionBindings["BeforePrint", "Text"].Expression);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal(SummaryRunning.None, label.Summary.Running);
+				Assert.Equal("[Price]", label.ExpressionBindings["BeforePrint", "Text"].Expression);
+				designer.Panel.ExecCommand(ReportCommand.Redo);
+				Assert.Equal(SummaryRunning.Group, label.Summary.Running);
+				Assert.Equal("sumSum([Price])", label.ExpressionBindings["BeforePrint", "Text"].Expression);
 			}
 		}
 		[Fact]

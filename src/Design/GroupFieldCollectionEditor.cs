@@ -61,14 +61,17 @@ namespace DevExpress.XtraReports.Design {
 				base.InsertItem(index, item);
 			}
 		}
+		IList<string> groupFields;
 		public SummaryFieldGroupFieldCollectionEditor(Type type) : base(type) { }
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) {
 			IDataContainer dataContainer = (IDataContainer)context.Instance;
-			IList<string> groupFields = (IList<string>)value;
-			ICollection<SummaryGroupField> stubs = ConvertToStubs(groupFields, dataContainer);
-			stubs = (ICollection<SummaryGroupField>)base.EditValue(context, provider, stubs);
-			UpdateGroupFields(groupFields, stubs);
+			groupFields = (IList<string>)value;
+			base.EditValue(context, provider, ConvertToStubs(groupFields, dataContainer));
 			return groupFields;
+		}
+		protected override object ApplyNewEditValue(object oldValue, object formEditValue) {
+			UpdateGroupFields(groupFields, (ICollection<SummaryGroupField>)formEditValue);
+			return formEditValue;
 		}
 		ICollection<SummaryGroupField> ConvertToStubs(IList<string> groupFields, IDataContainer dataContainer) {
 			ICollection<SummaryGroupField> stubs = new GroupFieldCollection(dataContainer);

@@ -184,8 +184,11 @@ namespace DevExpress.XtraReports.Design {
                 XRControlDesignerBase.RaiseComponentsChanging(changeServ, styleNameDependedControls, new string[] { "StyleName" });
                 XRControlDesignerBase.RaiseComponentsChanging(changeServ, oddStyleNameDependedControls, new string[] { "OddStyleName" });
                 XRControlDesignerBase.RaiseComponentsChanging(changeServ, evenStyleNameDependedControls, new string[] { "EvenStyleName" });
+                PropertyDescriptor property = Accessor.GetPropertyDescriptor(Report, "StyleSheet");
+                changeServ.OnComponentChanging(Report, property);
                 IMenuCommandService menuCommandService = designerHost.GetService(typeof(IMenuCommandService)) as IMenuCommandService;
                 menuCommandService.GlobalInvoke(StandardCommands.Delete);
+                changeServ.OnComponentChanged(Report, property, null, null);
                 XRControlDesignerBase.RaiseComponentsChanged(changeServ, styleNameDependedControls, "StyleName");
                 XRControlDesignerBase.RaiseComponentsChanged(changeServ, oddStyleNameDependedControls, "OddStyleName");
                 XRControlDesignerBase.RaiseComponentsChanged(changeServ, evenStyleNameDependedControls, "EvenStyleName");

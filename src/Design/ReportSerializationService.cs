@@ -1,14 +1,17 @@
 /*
  * Component serialization for the designer's undo engine. A store keeps, in memory, the values of
- * the members it was given (the items of a read-only collection member, the properties of a
- * read-only object serialized as content) and the whole components
+ * the members it was given (the items of a read-only collection member with the properties of
+ * those that are no components, the properties of an object serialized as content, so changes
+ * made inside them are undone too) and the whole components
  * it was given with their names. Deserializing a store into a container adds its components back
- * to the container when they are not in it and sets the members to the kept values.
+ * to the container when they are not in it and sets the members to the kept values, announcing a
+ * collection it puts back as a change of its owner.
  */
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.IO;
 using System.Linq;
@@ -33,14 +36,22 @@ namespace DevExpress.XtraReports.Design {
 			if(property == null)
 				return;
 			object value = property.GetValue(owningObject);
-			if(property.IsReadOnly && !(value is IList) && value != null && property.SerializationVisibility == DesignerSerializationVisibility.Content) {
-				foreach(PropertyDescriptor nested in TypeDescriptor.GetProperties(value))
-					SerializeMember(store, value, nested);
-				return;
+			if(!(value is IList) && value != null && property.SerializationVisibility == DesignerSerializationVisibility.Content) {
+				SerializeContent(store, value);
+				if(property.IsReadOnly)
+					return;
 			}
-			if(property.IsReadOnly && value is IList)
+			if(property.IsReadOnly && value is IList) {
 				value = ((IList)value).Cast<object>().ToArray();
+				foreach(object item in (object[])value)
+					if(item != null && !(item is IComponent) && !(item is string) && !item.GetType().IsValueType)
+						SerializeContent(store, item);
+			}
 			((Store)store).Members.Add(new MemberValue(owningObject, property, value));
+		}
+		void SerializeContent(SerializationStore store, object value) {
+			foreach(PropertyDescriptor nested in TypeDescriptor.GetProperties(value))
+				SerializeMember(store, value, nested);
 		}
 		public override void SerializeMemberAbsolute(SerializationStore store, object owningObject, MemberDescriptor member) {
 			SerializeMember(store, owningObject, member);
@@ -71,6 +82,7 @@ namespace DevExpress.XtraReports.Design {
 					list.Clear();
 					foreach(object listItem in items)
 						list.Add(listItem);
+					((member.Owner as IComponent)?.Site?.GetService(typeof(IComponentChangeService)) as IComponentChangeService)?.OnComponentChanged(member.Owner, member.Property, null, null);
 				} else
 					member.Property.SetValue(member.Owner, member.Value);
 			}

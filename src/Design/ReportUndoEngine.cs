@@ -7,7 +7,8 @@
  * an object that is no component, or of another component than the report without a member, is
  * not recorded. A change of the whole report (as when a wizard rebuilds it) is recorded as the
  * container's components, the items of the collections of the report and of the components in
- * them, and the report's properties.
+ * them, and the report's properties; putting it back is announced as a change of the whole report,
+ * so the views refill.
  */
 using System;
 using System.Collections;
@@ -122,6 +123,7 @@ namespace DevExpress.XtraReports.Design {
 				foreach(KeyValuePair<PropertyDescriptor, object> pair in state.Values)
 					if(!Equals(pair.Key.GetValue(component), pair.Value))
 						pair.Key.SetValue(component, pair.Value);
+				(((IComponent)component).Site.GetService(typeof(IComponentChangeService)) as IComponentChangeService)?.OnComponentChanged(component, null, null, null);
 			}
 			class State {
 				public readonly List<KeyValuePair<IComponent, string>> Sited = new List<KeyValuePair<IComponent, string>>();

@@ -115,7 +115,6 @@ namespace DevExpress.XtraReports.Design {
 				menuItem.DropDownItems.Add(editor.GetEditStyle(context) == UITypeEditorEditStyle.DropDown ? "\u25BC" : "...", null, (sender, e) => {
 					editorService = new EditorContextHelper.EditorService(list.Component.Site, view, PopupLocation);
 					EditorContextHelper.EditValue(editor, new EditorContext(editorService, property, list.Component), editorService, property, list);
-					EditorDropDown?.Dispose();
 				});
 			return menuItem;
 		}

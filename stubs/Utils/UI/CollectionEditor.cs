@@ -1,7 +1,7 @@
 /*
  * Stand-in for the UI suite's collection editor: a modal property editor that edits a collection
- * in place in a CollectionEditorFormBase, inside a designer transaction, and puts the items back
- * as they were when the dialog is cancelled.
+ * in place in a CollectionEditorFormBase, inside a designer transaction announced to the designer's
+ * component change service, and puts the items back as they were when the dialog is cancelled.
  */
 using System;
 using System.Collections;
@@ -80,10 +80,10 @@ namespace DevExpress.Utils.UI {
 			object[] original = new object[list.Count];
 			list.CopyTo(original, 0);
 			IDesignerHost host = provider.GetService(typeof(IDesignerHost)) as IDesignerHost;
+			IComponentChangeService changeService = context != null && context.Instance != null ? provider.GetService(typeof(IComponentChangeService)) as IComponentChangeService : null;
 			DesignerTransaction transaction = host != null ? host.CreateTransaction("Edit " + (context != null && context.PropertyDescriptor != null ? context.PropertyDescriptor.Name : type.Name)) : null;
 			try {
-				if(context != null)
-					context.OnComponentChanging();
+				changeService?.OnComponentChanging(context.Instance, context.PropertyDescriptor);
 				using(CollectionEditorFormBase form = CreateCollectionForm(provider)) {
 					form.EditValue = value;
 					if(editorService.ShowDialog(form) == DialogResult.OK) {
@@ -91,8 +91,7 @@ namespace DevExpress.Utils.UI {
 							if(item is IComponent component && !list.Contains(item) && host != null && component.Site != null)
 								host.DestroyComponent(component);
 						value = ApplyNewEditValue(value, form.EditValue);
-						if(context != null)
-							context.OnComponentChanged();
+						changeService?.OnComponentChanged(context.Instance, context.PropertyDescriptor, null, null);
 						if(transaction != null)
 							transaction.Commit();
 						return value;
