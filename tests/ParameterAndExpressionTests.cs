@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.Design;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.ComponentModel;
@@ -357,20 +358,22 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ParameterEditorKeepsStaticListValuesRefusesOneThatDoesNotConvertAndEditsTheListFilterInTheFilterEditor() {
+		public void ParameterEditorPicksAStaticListFromItsDropDownRefusesAValueThatDoesNotConvertAndEditsTheListFilterInTheFilterEditor() {
 			using(var designer = new OpenDesigner()) {
 				Parameter parameter = AddParameter(designer, "size");
-				var settings = new StaticListLookUpSettings();
-				settings.LookUpValues.Add(new LookUpValue(1, "Small"));
-				settings.LookUpValues.Add(new LookUpValue(3, "Large"));
-				parameter.ValueSourceSettings = settings;
 				using(new DialogDriver(designer.Host, form => {
 					if(form is DevExpress.XtraReports.Design.FilterString.ReportFilterStringEditorForm filterForm) {
 						DialogDriver.Find<TextBox>(filterForm).Text = "[Size] > 1";
 						return DialogResult.OK;
 					}
-					Assert.Equal(2, View(form).StaticListSettings.LookUpValues.Count);
+					var valueSource = (ComboBoxEdit)form.Controls.Find("cbeValueSource", true).Single();
+					DialogDriver.Find<Button>(valueSource).PerformClick();
+					var list = (ListBox)((ToolStripControlHost)((ToolStripDropDown)typeof(ButtonEdit).GetField("dropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(valueSource)).Items[0]).Control;
+					list.SelectedIndex = list.Items.IndexOf("Static List");
+					DesignerInput.Send(list, "OnClick", EventArgs.Empty);
+					Assert.Equal(ValueSourceSettingsType.StaticList, View(form).ValueSource);
 					var grid = DialogDriver.Find<DataGridView>(form.Controls.Find("staticLookUpValuesControl", true).Single());
+					grid.Rows.Add("1", "Small");
 					grid.Rows.Add("abc", "Huge");
 					bool refused = false;
 					DesignerInput.AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), f => {
@@ -380,7 +383,7 @@ namespace Tests {
 					((Button)form.AcceptButton).PerformClick();
 					Assert.True(refused);
 					Assert.True(form.Visible);
-					grid.Rows[2].Cells[0].Value = "5";
+					grid.Rows[1].Cells[0].Value = "5";
 					var filterEdit = (ButtonEdit)form.Controls.Find("beFilterString", true).Single();
 					filterEdit.PerformClick(filterEdit.Properties.Buttons[0]);
 					Assert.Equal("[Size] > 1", View(form).StaticListSettings.FilterString);
@@ -388,8 +391,8 @@ namespace Tests {
 				}))
 					new ParameterEditorFormRunner(designer.Host).Run(parameter, false);
 				var saved = Assert.IsType<StaticListLookUpSettings>(parameter.ValueSourceSettings);
-				Assert.Equal(new object[] { 1, 3, 5 }, saved.LookUpValues.Select(x => x.Value));
-				Assert.Equal(new[] { "Small", "Large", "Huge" }, saved.LookUpValues.Select(x => x.Description));
+				Assert.Equal(new object[] { 1, 5 }, saved.LookUpValues.Select(x => x.Value));
+				Assert.Equal(new[] { "Small", "Huge" }, saved.LookUpValues.Select(x => x.Description));
 				Assert.Equal("[Size] > 1", saved.FilterString);
 			}
 		}

@@ -1,6 +1,8 @@
 /*
- * Stand-in for the editors' button editor: a text editor with buttons that raise ButtonClick.
+ * Stand-in for the editors' button editor: a text editor with buttons that raise ButtonClick, and
+ * the list that a drop-down editor's button drops down.
  */
+using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Drawing;
@@ -8,6 +10,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors {
 	public partial class ButtonEdit : TextEdit {
+		ToolStripDropDown dropDown;
 		public event ButtonPressedEventHandler ButtonClick;
 		public ButtonEdit() {
 			var button = new Button { Dock = DockStyle.Right, Width = 22 };
@@ -26,6 +29,22 @@ namespace DevExpress.XtraEditors {
 		protected virtual void OnPressButton(EditorButtonObjectInfoArgs buttonInfo) {
 			ButtonClick?.Invoke(this, new ButtonPressedEventArgs(buttonInfo.Button));
 			Properties.RaiseButtonClick(this, new ButtonPressedEventArgs(buttonInfo.Button));
+		}
+		protected void DropDownList(string[] texts, int selectedIndex, int rows, Action<int> pick) {
+			if(dropDown != null)
+				return;
+			ListBox list = new ListBox() { IntegralHeight = false, Width = Width };
+			list.Height = list.ItemHeight * Math.Min(texts.Length, rows) + 4;
+			list.Items.AddRange(texts);
+			list.SelectedIndex = selectedIndex;
+			list.Click += (s, e) => {
+				pick(list.SelectedIndex);
+				dropDown.Close();
+			};
+			dropDown = new ToolStripDropDown();
+			dropDown.Items.Add(new ToolStripControlHost(list));
+			dropDown.Closed += (s, e) => dropDown = null;
+			dropDown.Show(this, 0, Height);
 		}
 	}
 }

@@ -11,7 +11,6 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors {
 	public partial class LookUpEdit : ButtonEdit {
-		ToolStripDropDown dropDown;
 		public LookUpEdit() {
 			CustomDisplayText += (s, e) => {
 				int index = FindIndex(e.Value);
@@ -48,20 +47,12 @@ namespace DevExpress.XtraEditors {
 		protected override void OnPressButton(EditorButtonObjectInfoArgs buttonInfo) {
 			base.OnPressButton(buttonInfo);
 			IList rows = Rows;
-			if(rows == null || dropDown != null)
+			if(rows == null)
 				return;
-			ListBox list = new ListBox() { IntegralHeight = false, Width = Width, Height = 16 * System.Math.Min(rows.Count, Properties.DropDownRows) + 4 };
+			string[] texts = new string[rows.Count];
 			for(int i = 0; i < rows.Count; i++)
-				list.Items.Add(GetText(i, Properties.DisplayMember));
-			list.SelectedIndex = ItemIndex;
-			list.Click += (s, e) => {
-				ItemIndex = list.SelectedIndex;
-				dropDown.Close();
-			};
-			dropDown = new ToolStripDropDown();
-			dropDown.Items.Add(new ToolStripControlHost(list));
-			dropDown.Closed += (s, e) => dropDown = null;
-			dropDown.Show(this, 0, Height);
+				texts[i] = GetText(i, Properties.DisplayMember);
+			DropDownList(texts, ItemIndex, Properties.DropDownRows, index => ItemIndex = index);
 		}
 	}
 }
