@@ -344,5 +344,76 @@ namespace Tests {
 				Assert.Equal("Chapter 1", designer.Label.Text);
 			}
 		}
+
+		static void DoubleClickValue(PropertyGridControl control, string fieldName) {
+			System.Drawing.Rectangle cell = control.ViewInfo[control.RowObjects.Single(row => row.Properties.FieldName == fieldName)].ValueBounds;
+			DesignerInput.Mouse(control, "OnMouseDoubleClick", MouseButtons.Left, new System.Drawing.PointF(cell.X + 5, cell.Y + cell.Height / 2));
+		}
+		static void Filter(Control target, int msg, Keys key) {
+			Message message = Message.Create(target.Handle, msg, (IntPtr)key, IntPtr.Zero);
+			Application.FilterMessage(ref message);
+		}
+
+		[Fact]
+		public void ValueCellDropDownTakesAClickedPickAndClosesUnchangedOnEscapeOrAClickOutside() {
+			using(var designer = new OpenDesigner()) {
+				XRSubreport subreport = new XRSubreport() { Name = "subreport", BoundsF = new System.Drawing.RectangleF(0, 30, 100, 25) };
+				DesignerInput.Add(designer, designer.Report.Bands[0], subreport);
+				XRPropertyGridUserControl grid = GridOf(designer);
+				DesignerInput.Select(designer, subreport);
+				PropertyGridControl control = grid.PropertyGridControl;
+				Button(grid, item => item.Caption == "Show Favorites").Down = false;
+				bool captured = false;
+				Action<Action<ListBox>> dropDown = work => {
+					DesignerInput.AnswerDialog(form => form.Controls.OfType<TypePickerBase>().Any(), form => {
+						captured |= control.Capture;
+						work(form.Controls.OfType<TypePickerBase>().Single());
+					});
+					control.Capture = true;
+					DoubleClickValue(control, "ReportSource");
+				};
+				dropDown(list => Filter(list, 0x100, Keys.Escape));
+				Assert.Null(subreport.ReportSource);
+				dropDown(list => Filter(control, 0x201, Keys.LButton));
+				Assert.Null(subreport.ReportSource);
+				dropDown(list => list.SelectedIndex = list.Items.Cast<object>().Select(list.GetItemText).ToList().IndexOf(typeof(SourceReport).FullName));
+				Assert.IsType<SourceReport>(subreport.ReportSource);
+				Assert.False(captured);
+			}
+		}
+
+		[Fact]
+		public void GridWheelsToItsLastRowTheBarSearchBoxFillsTheBarAndExpandedScriptsPickANewHandler() {
+			using(var designer = new OpenDesigner()) {
+				XRPropertyGridUserControl grid = GridOf(designer);
+				PropertyGridControl control = grid.PropertyGridControl;
+				Button(grid, item => item.Caption == "Show Favorites").Down = false;
+				grid.Controls.OfType<BarDockControl>().Single().UpdateBars();
+				ToolStrip bar = (ToolStrip)grid.Controls.Find("PropertyGridBar", true).Single();
+				ToolStripTextBox search = bar.Items.OfType<ToolStripTextBox>().Single();
+				Assert.Equal(bar.DisplayRectangle.Right, search.TextBox.Right + search.Margin.Right);
+				search.Text = "Scripts";
+				Assert.Equal(new[] { "Scripts" }, RowNames(grid));
+				System.Drawing.Rectangle caption = control.ViewInfo[control.RowObjects.Single()].CaptionBounds;
+				DesignerInput.Mouse(control, "OnMouseUp", MouseButtons.Left, new System.Drawing.PointF(caption.X + 5, caption.Y + caption.Height / 2));
+				Assert.Equal(new[] { "Scripts", "OnBeforePrint" }, RowNames(grid));
+				DesignerInput.AnswerDialog(form => form.Controls.OfType<MethodPicker>().Any(), form => form.Controls.OfType<MethodPicker>().Single().SelectedIndex = 0);
+				DoubleClickValue(control, "Scripts.OnBeforePrint");
+				Assert.Equal("label_BeforePrint", designer.Label.Scripts.OnBeforePrint);
+				DesignerInput.Invoke(designer, StandardCommands.Undo);
+				Assert.Equal(string.Empty, designer.Label.Scripts.OnBeforePrint);
+
+				search.Text = string.Empty;
+				for(int i = 0; i < 20; i++)
+					DesignerInput.Send(control, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 5, 5, -120));
+				Assert.Equal("WordWrap", control.RowObjects.Last().Properties.FieldName);
+				Assert.True(control.ClientRectangle.Contains(control.ViewInfo[control.RowObjects.Last()].ValueBounds));
+				DoubleClickValue(control, "WordWrap");
+				TextBox box = control.Controls.OfType<TextBox>().Single();
+				box.Text = "False";
+				DesignerInput.Send(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+				Assert.False(designer.Label.WordWrap);
+			}
+		}
 	}
 }

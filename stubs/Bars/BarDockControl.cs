@@ -1,9 +1,11 @@
 /*
  * Stand-in for the bars library's dock area of a form: each visible bar of its manager as a tool
  * strip of the bar's visible items (check buttons follow Down, drop-down buttons list their menu,
- * edit items show a text box, a search box filtering its client), rebuilt when the bars or items change.
+ * edit items show a text box, a search box filtering its client, as wide as the bar leaves free when
+ * it fills the bar's width), rebuilt when the bars or items change.
  */
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -36,7 +38,13 @@ namespace DevExpress.XtraBars {
 				foreach(LinkPersistInfo link in bar.LinksPersistInfo.Where(link => link.Item.Visibility != BarItemVisibility.Never)) {
 					if(link.BeginGroup && strip.Items.Count > 0)
 						strip.Items.Add(new ToolStripSeparator());
-					strip.Items.Add(CreateItem(link.Item));
+					ToolStripItem toolItem = CreateItem(link.Item);
+					strip.Items.Add(toolItem);
+					if((link.Item as BarEditItem)?.AutoFillWidth == true)
+						strip.Resize += (s, e) => {
+							((ToolStripControlHost)toolItem).Control.MinimumSize = new Size(Math.Max(toolItem.Height, strip.DisplayRectangle.Width - toolItem.Margin.Horizontal - strip.Items.Cast<ToolStripItem>().Where(other => other != toolItem).Sum(other => other.Width + other.Margin.Horizontal)), 0);
+							strip.PerformLayout();
+						};
 				}
 				Controls.Add(strip);
 			}

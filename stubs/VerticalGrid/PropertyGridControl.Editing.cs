@@ -1,8 +1,9 @@
 /*
  * Stand-in for the vertical grid library's property grid editing: a double click on a value cell
- * opens the property's editor (a dialog or a drop-down, served by the grid) or a text box whose
- * text, on Enter or leaving it, is converted and set on every selected object, in one designer
- * transaction.
+ * opens the property's editor (a dialog, or a drop-down served by the grid that a pick, Escape or
+ * a click outside closes) or a text box whose text, on Enter or leaving it, is converted and set on
+ * every selected object (on its value that holds a sub-property, announced as a change of the
+ * object's property), in one designer transaction.
  */
 using System;
 using System.Linq;
@@ -27,13 +28,14 @@ namespace DevExpress.XtraVerticalGrid {
 			object component = SelectedObject;
 			if(component == null)
 				return;
+			component = GetRowOwner(row, component);
 			UITypeEditor editor = property.GetEditor(typeof(UITypeEditor)) as UITypeEditor;
 			RowEditorContext context = new RowEditorContext(this, property, component);
 			if(editor != null && editor.GetEditStyle(context) != UITypeEditorEditStyle.None) {
 				object oldValue = property.GetValue(component);
 				object newValue = editor.EditValue(context, context, oldValue);
 				if(!Equals(oldValue, newValue) && !property.IsReadOnly)
-					SetRowValue(property, newValue);
+					SetRowValue(row, newValue);
 				return;
 			}
 			if(property.IsReadOnly || property.Converter == null || !property.Converter.CanConvertFrom(context, typeof(string)))
@@ -42,21 +44,21 @@ namespace DevExpress.XtraVerticalGrid {
 			valueBox = new TextBox() { Bounds = ViewInfo[row].ValueBounds, Text = property.Converter.ConvertToString(context, property.GetValue(component)) };
 			valueBox.KeyDown += (s, e) => {
 				if(e.KeyCode == Keys.Enter)
-					CommitValueBox(property, context);
+					CommitValueBox(row, context);
 				else if(e.KeyCode == Keys.Escape)
 					HideValueBox();
 			};
-			valueBox.Leave += (s, e) => CommitValueBox(property, context);
+			valueBox.Leave += (s, e) => CommitValueBox(row, context);
 			Controls.Add(valueBox);
 			valueBox.Focus();
 		}
-		void CommitValueBox(PropertyDescriptor property, ITypeDescriptorContext context) {
+		void CommitValueBox(BaseRow row, ITypeDescriptorContext context) {
 			TextBox box = valueBox;
 			if(box == null)
 				return;
 			valueBox = null;
 			try {
-				SetRowValue(property, property.Converter.ConvertFromString(context, box.Text));
+				SetRowValue(row, row.Descriptor.Converter.ConvertFromString(context, box.Text));
 			} catch(Exception e) {
 				MessageBox.Show(this, e.Message);
 			} finally {
@@ -65,18 +67,26 @@ namespace DevExpress.XtraVerticalGrid {
 			}
 		}
 		void HideValueBox() {
-			if(valueBox == null)
+			TextBox box = valueBox;
+			if(box == null)
 				return;
-			Controls.Remove(valueBox);
-			valueBox.Dispose();
 			valueBox = null;
+			Controls.Remove(box);
+			box.Dispose();
 		}
-		void SetRowValue(PropertyDescriptor property, object value) {
+		void SetRowValue(BaseRow row, object value) {
 			IDesignerHost host = GetService(typeof(IDesignerHost)) as IDesignerHost;
-			DesignerTransaction transaction = host?.CreateTransaction(string.Format("Change {0}", property.Name));
+			IComponentChangeService changeService = row.ParentRow != null ? GetService(typeof(IComponentChangeService)) as IComponentChangeService : null;
+			BaseRow topRow = row;
+			while(topRow.ParentRow != null)
+				topRow = topRow.ParentRow;
+			DesignerTransaction transaction = host?.CreateTransaction(string.Format("Change {0}", row.Descriptor.Name));
 			try {
-				foreach(object selected in SelectedObjects)
-					property.SetValue(selected, value);
+				foreach(object selected in SelectedObjects) {
+					changeService?.OnComponentChanging(selected, topRow.Descriptor);
+					row.Descriptor.SetValue(GetRowOwner(row, selected), value);
+					changeService?.OnComponentChanged(selected, topRow.Descriptor, null, null);
+				}
 				transaction?.Commit();
 			} catch {
 				transaction?.Cancel();
@@ -84,9 +94,10 @@ namespace DevExpress.XtraVerticalGrid {
 			}
 			RetrieveFields();
 		}
-		class RowEditorContext : ITypeDescriptorContext, IWindowsFormsEditorService {
+		class RowEditorContext : ITypeDescriptorContext, IWindowsFormsEditorService, IMessageFilter {
 			readonly PropertyGridControl grid;
-			ToolStripDropDown dropDown;
+			const int WM_KEYDOWN = 0x100, WM_LBUTTONDOWN = 0x201, WM_RBUTTONDOWN = 0x204, WM_MBUTTONDOWN = 0x207;
+			Form dropDown;
 			public RowEditorContext(PropertyGridControl grid, PropertyDescriptor property, object instance) {
 				this.grid = grid;
 				PropertyDescriptor = property;
@@ -101,17 +112,32 @@ namespace DevExpress.XtraVerticalGrid {
 				return serviceType == typeof(IWindowsFormsEditorService) ? this : grid.GetService(serviceType);
 			}
 			public void DropDownControl(Control control) {
-				dropDown = new ToolStripDropDown() { AutoClose = true };
-				dropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
-				dropDown.Show(grid, grid.PointToClient(Cursor.Position));
-				while(dropDown != null && dropDown.Visible)
-					Application.DoEvents();
-				dropDown?.Items.Clear();
+				dropDown = new Form() { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = Cursor.Position, ClientSize = control.Size, Font = grid.Font };
+				dropDown.Controls.Add(control);
+				grid.Capture = false;
+				dropDown.Show(grid.FindForm());
+				control.Focus();
+				Application.AddMessageFilter(this);
+				try {
+					while(dropDown != null && dropDown.Visible)
+						Application.DoEvents();
+				} finally {
+					Application.RemoveMessageFilter(this);
+				}
+				dropDown?.Controls.Clear();
 				dropDown?.Dispose();
 				dropDown = null;
+				grid.Focus();
 			}
 			public void CloseDropDown() {
-				dropDown?.Close();
+				dropDown?.Hide();
+			}
+			public bool PreFilterMessage(ref Message m) {
+				Control target = Control.FromChildHandle(m.HWnd);
+				bool escape = m.Msg == WM_KEYDOWN && (Keys)(int)m.WParam == Keys.Escape;
+				if(escape || (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN || m.Msg == WM_MBUTTONDOWN) && (target == null || target != dropDown && !dropDown.Contains(target)))
+					CloseDropDown();
+				return escape;
 			}
 			public DialogResult ShowDialog(Form dialog) {
 				return dialog.ShowDialog(grid);

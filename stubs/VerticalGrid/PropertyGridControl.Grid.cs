@@ -1,7 +1,8 @@
 /*
  * Stand-in for the vertical grid library's property grid: classic or Office look, a handler that
  * may replace the rows' descriptors, tabs (Office look) that each show their field names, a find
- * panel or a search box filtering rows by caption, rows announced as added, a row menu with Reset raised on a
+ * panel or a search box filtering rows by caption, rows announced as added, rows of expandable
+ * properties whose expand button shows their sub-property rows, a row menu with Reset raised on a
  * right click of a row, custom drawing of row bricks and value cells, hit testing and tooltips,
  * and the services of its service provider.
  */
@@ -24,6 +25,8 @@ using DevExpress.XtraVerticalGrid.ViewInfo;
 namespace DevExpress.XtraVerticalGrid {
 	public partial class PropertyGridControl : IServiceProvider, ISearchControlClient {
 		const int TabHeight = 24;
+		const int LevelIndent = 12;
+		readonly HashSet<string> expandedFieldNames = new HashSet<string>();
 		readonly TabCollection tabs = new TabCollection();
 		readonly List<BaseRow> rowObjects = new List<BaseRow>();
 		readonly BaseViewInfo viewInfo;
@@ -92,18 +95,18 @@ namespace DevExpress.XtraVerticalGrid {
 		public PropertyDescriptor GetPropertyDescriptor(BaseRow row) {
 			return row?.Descriptor;
 		}
-		PropertyDescriptorCollection FilterRowProperties(object instance, PropertyDescriptorCollection properties) {
-			var args = new CustomPropertyDescriptorsEventArgs(new RowEditorContext(this, null, instance), instance, properties);
+		PropertyDescriptorCollection FilterRowProperties(object instance, object source, PropertyDescriptorCollection properties) {
+			var args = new CustomPropertyDescriptorsEventArgs(new RowEditorContext(this, null, instance), source, properties);
 			CustomPropertyDescriptors?.Invoke(this, args);
 			IEnumerable<PropertyDescriptor> result = (args.Properties ?? PropertyDescriptorCollection.Empty).Cast<PropertyDescriptor>();
 			if(OptionsBehavior.PropertySort != PropertySort.NoSort)
 				result = result.OrderBy(property => property.DisplayName, StringComparer.OrdinalIgnoreCase);
-			if(ShowTabs && selectedTab != null) {
+			if(ShowTabs && selectedTab != null && source == instance) {
 				FieldNameCollection fieldNames = selectedTab.FieldNames ?? new FieldNameCollection();
 				result = result.Where(property => fieldNames.Contains(property.Name) || fieldNames.Contains(property.Name + ".*"));
 			}
 			string findText = findPanel.Visible ? findPanel.FindText : searchText;
-			if(!string.IsNullOrEmpty(findText))
+			if(!string.IsNullOrEmpty(findText) && source == instance)
 				result = result.Where(property => property.DisplayName.IndexOf(findText, StringComparison.OrdinalIgnoreCase) >= 0);
 			return new PropertyDescriptorCollection(result.ToArray());
 		}
@@ -114,29 +117,50 @@ namespace DevExpress.XtraVerticalGrid {
 			try {
 				rowObjects.Clear();
 				base.RetrieveFields();
-				foreach(PropertyDescriptor property in Rows.ToArray()) {
-					BaseRow row = property.Converter != null && property.Converter.GetPropertiesSupported() ? (BaseRow)new PGridContainerEditorRow(property, property.Name) : new PGridEditorRow(property, property.Name);
-					RowChanged?.Invoke(this, new RowChangedEventArgs(row, RowChangeTypeEnum.Add));
-					if(!row.Visible) {
-						Rows.Remove(property);
-						continue;
-					}
-					var editArgs = new GetCustomRowCellEditEventArgs(row, null);
-					CustomRecordCellEdit?.Invoke(this, editArgs);
-					row.Properties.RowEdit = editArgs.RepositoryItem;
-					rowObjects.Add(row);
-				}
+				PropertyDescriptor[] properties = Rows.ToArray();
+				Rows.Clear();
+				AddRows(null, properties);
 				UpdateViewInfo();
 			} finally {
 				retrieving = false;
 			}
 		}
+		void AddRows(BaseRow parent, IEnumerable<PropertyDescriptor> properties) {
+			foreach(PropertyDescriptor property in properties) {
+				string fieldName = parent == null ? property.Name : parent.Properties.FieldName + "." + property.Name;
+				BaseRow row = property.Converter != null && property.Converter.GetPropertiesSupported() ? (BaseRow)new PGridContainerEditorRow(property, fieldName) : new PGridEditorRow(property, fieldName);
+				row.ParentRow = parent;
+				RowChanged?.Invoke(this, new RowChangedEventArgs(row, RowChangeTypeEnum.Add));
+				if(!row.Visible)
+					continue;
+				var editArgs = new GetCustomRowCellEditEventArgs(row, null);
+				CustomRecordCellEdit?.Invoke(this, editArgs);
+				row.Properties.RowEdit = editArgs.RepositoryItem;
+				Rows.Add(property);
+				rowObjects.Add(row);
+				object owner = GetRowOwner(row, SelectedObject);
+				object value = expandedFieldNames.Contains(fieldName) ? property.GetValue(owner) : null;
+				if(value != null)
+					AddRows(row, FilterRowProperties(SelectedObjects.Length == 1 ? SelectedObject : SelectedObjects, value, property.Converter.GetProperties(new RowEditorContext(this, property, owner), value)).Cast<PropertyDescriptor>().Where(child => child.IsBrowsable));
+			}
+		}
+		object GetRowOwner(BaseRow row, object selected) {
+			return row.ParentRow == null ? selected : row.ParentRow.Descriptor.GetValue(GetRowOwner(row.ParentRow, selected));
+		}
+		protected override int GetRowIndent(int index) {
+			return index < rowObjects.Count ? (rowObjects[index].Properties.FieldName.Count(c => c == '.') + 1) * LevelIndent : 0;
+		}
+		protected override void OnTopRowChanged() {
+			UpdateViewInfo();
+			base.OnTopRowChanged();
+		}
 		void UpdateViewInfo() {
 			viewInfo.RowInfos.Clear();
-			int captionWidth = Width / 2;
-			for(int i = 0; i < rowObjects.Count; i++) {
-				Rectangle caption = new Rectangle(0, RowsTop + i * RowPixels, captionWidth, RowPixels);
-				Rectangle value = new Rectangle(captionWidth, caption.Y, Width - captionWidth, RowPixels);
+			UpdateScrollBar();
+			int captionWidth = RowsWidth / 2;
+			for(int i = TopRowIndex; i < rowObjects.Count; i++) {
+				Rectangle caption = new Rectangle(0, RowsTop + (i - TopRowIndex) * RowPixels, captionWidth, RowPixels);
+				Rectangle value = new Rectangle(captionWidth, caption.Y, RowsWidth - captionWidth, RowPixels);
 				viewInfo.RowInfos[rowObjects[i]] = rowObjects[i] is PGridContainerEditorRow ? new PGridContainerEditorRowViewInfo(caption, value) : new BaseRowViewInfo(caption, value);
 			}
 			viewInfo.IsReady = true;
@@ -178,6 +202,11 @@ namespace DevExpress.XtraVerticalGrid {
 			VGridHitInfo hitInfo = CalcHitInfo(e.Location);
 			if(e.Button == MouseButtons.Left && hitInfo.HitInfoType == HitInfoTypeEnum.TabCaption && hitInfo.Tab.Enabled)
 				SelectedTab = hitInfo.Tab;
+			else if(e.Button == MouseButtons.Left && hitInfo.Row is PGridContainerEditorRow && e.X < GetRowIndent(rowObjects.IndexOf(hitInfo.Row))) {
+				if(!expandedFieldNames.Remove(hitInfo.Row.Properties.FieldName))
+					expandedFieldNames.Add(hitInfo.Row.Properties.FieldName);
+				RetrieveFields();
+			}
 			else if(e.Button == MouseButtons.Right && hitInfo.Row != null)
 				ShowRowBrickMenu(hitInfo.Row, e.Location);
 		}
@@ -205,6 +234,13 @@ namespace DevExpress.XtraVerticalGrid {
 				return;
 			BaseRow row = rowObjects[index];
 			using(GraphicsCache cache = new GraphicsCache(e.Graphics)) {
+				if(row is PGridContainerEditorRow) {
+					Rectangle button = new Rectangle(GetRowIndent(index) - LevelIndent + 2, captionBounds.Y + (captionBounds.Height - 9) / 2, 8, 8);
+					e.Graphics.DrawRectangle(SystemPens.ControlDark, button);
+					e.Graphics.DrawLine(SystemPens.ControlText, button.X + 2, button.Y + 4, button.Right - 2, button.Y + 4);
+					if(!expandedFieldNames.Contains(row.Properties.FieldName))
+						e.Graphics.DrawLine(SystemPens.ControlText, button.X + 4, button.Y + 2, button.X + 4, button.Bottom - 2);
+				}
 				if(OptionsView.ShowRowBrick == DefaultBoolean.True) {
 					Rectangle brick = new Rectangle(captionBounds.Right - 12, captionBounds.Y + (captionBounds.Height - 8) / 2, 8, 8);
 					Action defaultDraw = () => e.Graphics.DrawRectangle(SystemPens.ControlDark, brick);

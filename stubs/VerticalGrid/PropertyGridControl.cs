@@ -24,7 +24,8 @@ namespace DevExpress.XtraVerticalGrid {
 			if(selectedObjects.Length == 0)
 				return PropertyDescriptorCollection.Empty;
 			PropertyDescriptorCollection properties = selectedObjects.Length == 1 ? TypeDescriptor.GetProperties(selectedObjects[0]) : TypeDescriptor.GetProperties(selectedObjects[0].GetType());
-			return FilterRowProperties(selectedObjects.Length == 1 ? selectedObjects[0] : selectedObjects, properties);
+			object instance = selectedObjects.Length == 1 ? selectedObjects[0] : selectedObjects;
+			return FilterRowProperties(instance, instance, properties);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 /*
- * Stand-in for the vertical grid library's row of a property grid: the property it shows, its
- * settings, the settings of its sub-property rows and its visibility.
+ * Stand-in for the vertical grid library's row of a property grid: the property it shows, the row
+ * whose value holds that property, its settings, the settings of its sub-property rows and its
+ * visibility.
  */
 using System.ComponentModel;
 
@@ -11,6 +12,7 @@ namespace DevExpress.XtraVerticalGrid.Rows {
 			Properties = new RowProperties(fieldName, descriptor.DisplayName);
 		}
 		internal PropertyDescriptor Descriptor { get; private set; }
+		internal BaseRow ParentRow { get; set; }
 		public RowProperties Properties { get; private set; }
 		public bool Visible { get; set; } = true;
 		public RowProperties GetRowProperties(string fieldName) {
