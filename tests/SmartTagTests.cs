@@ -71,11 +71,14 @@ namespace Tests {
 		public void ACrossTabsSmartTagPicksItsDataSourceAndRowTotalsAndACellsSetsItsField() {
 			using(OpenDesigner designer = new OpenDesigner())
 			using(System.Data.DataSet dataSet = new System.Data.DataSet()) {
+				dataSet.Tables.Add("Orders").Columns.AddRange(new[] { new System.Data.DataColumn("Category"), new System.Data.DataColumn("Product") });
 				designer.Host.Container.Add(dataSet, "dataSet1");
 				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label.Band });
 				((ReportDesignerBase)designer.Host.GetDesigner(designer.Report)).ToolPicked(new System.Drawing.Design.ToolboxItem(typeof(XRCrossTab)));
 				XRCrossTab crossTab = designer.Host.Container.Components.OfType<XRCrossTab>().Single();
-				Type(designer, crossTab.Cells.First(x => x.Kind == CellKind.RowField), "FieldName", "Category");
+				XRCrossTabCell cell = crossTab.Cells.First(x => x.Kind == CellKind.RowField);
+				Type(designer, cell, "FieldName", "Category");
+				Assert.Equal("Category", crossTab.RowFields.Single().FieldName);
 				Pick(designer, crossTab, "RowTotalsPosition", "BeforeData");
 				SmartTagSelectionItem item = ClickSmartTag(designer, crossTab);
 				AnswerDropDown(item, control => {
@@ -83,11 +86,20 @@ namespace Tests {
 					tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(node => node.Nodes.Cast<TreeNode>()).Single(node => node.Text == "dataSet1");
 				});
 				OpenItem(item, "DataSource").DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
-				Assert.Equal("Category", crossTab.RowFields.Single().FieldName);
 				Assert.Equal(TotalsPosition.BeforeData, crossTab.LayoutOptions.RowTotalsPosition);
 				Assert.Same(dataSet, crossTab.DataSource);
+				item = ClickSmartTag(designer, cell);
+				AnswerDropDown(item, control => {
+					TreeView tree = (TreeView)control.Controls["treeView"];
+					tree.SelectedNode = tree.Nodes.Find("Orders.Product", true).Single();
+				});
+				OpenItem(item, "FieldName").DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
+				Assert.Null(KeyboardCapture);
+				Assert.Equal("FieldName: Product", ClickSmartTag(designer, cell).Popup.Items[0].Text);
 			}
 		}
+		// The tool strip that Mono's run loop reads at the next click or key.
+		static object KeyboardCapture { get { return typeof(Application).GetField("keyboard_capture", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null); } }
 		// Works on the control of the smart tag's editor drop-down once it shows.
 		static void AnswerDropDown(SmartTagSelectionItem item, Action<Control> work) {
 			Timer timer = new Timer() { Interval = 50 };

@@ -59,6 +59,8 @@ namespace DevExpress.XtraReports.Design {
 					Application.DoEvents();
 					Thread.Sleep(10);
 				}
+				Message escape = Message.Create(DropDown.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+				DropDown.PreProcessMessage(ref escape);
 			}
 			public void CloseDropDown() {
 				DropDown?.Close();

@@ -145,7 +145,7 @@ namespace DevExpress.XtraReports.Design {
 		}
 		void OnAfterSelect(object sender, TreeViewEventArgs e) {
 			FieldNode node = e.Node != null ? e.Node.Tag as FieldNode : null;
-			if(loading || node == null || node.IsDataSourceNode || node.IsList && (e.Node.Parent == null || node.ChildNodes.Count > 0))
+			if(loading || node == null || node.DataMember == currentDataMember || node.IsDataSourceNode || node.IsList && (e.Node.Parent == null || node.ChildNodes.Count > 0))
 				return;
 			pickedDataMember = node.DataMember;
 			FieldNameSelected = true;
