@@ -37,6 +37,11 @@ namespace Tests {
 			Send(view, "OnDragOver", over);
 			Send(view, "OnDragDrop", new DragEventArgs(data, 1, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, over.Effect));
 		}
+		// A key or mouse press as the application's message filters see it before it is dispatched.
+		internal static void Filter(Control target, int msg, Keys key) {
+			Message message = Message.Create(target.Handle, msg, (IntPtr)key, IntPtr.Zero);
+			Application.FilterMessage(ref message);
+		}
 		internal static IBandViewInfoService ViewService(OpenDesigner designer) {
 			((Form)designer.Tool.DesignForm).Size = new Size(1600, 1000);
 			Application.DoEvents();

@@ -349,11 +349,6 @@ namespace Tests {
 			System.Drawing.Rectangle cell = control.ViewInfo[control.RowObjects.Single(row => row.Properties.FieldName == fieldName)].ValueBounds;
 			DesignerInput.Mouse(control, "OnMouseDoubleClick", MouseButtons.Left, new System.Drawing.PointF(cell.X + 5, cell.Y + cell.Height / 2));
 		}
-		static void Filter(Control target, int msg, Keys key) {
-			Message message = Message.Create(target.Handle, msg, (IntPtr)key, IntPtr.Zero);
-			Application.FilterMessage(ref message);
-		}
-
 		[Fact]
 		public void ValueCellDropDownTakesAClickedPickAndClosesUnchangedOnEscapeOrAClickOutside() {
 			using(var designer = new OpenDesigner()) {
@@ -372,9 +367,9 @@ namespace Tests {
 					control.Capture = true;
 					DoubleClickValue(control, "ReportSource");
 				};
-				dropDown(list => Filter(list, 0x100, Keys.Escape));
+				dropDown(list => DesignerInput.Filter(list, 0x100, Keys.Escape));
 				Assert.Null(subreport.ReportSource);
-				dropDown(list => Filter(control, 0x201, Keys.LButton));
+				dropDown(list => DesignerInput.Filter(control, 0x201, Keys.LButton));
 				Assert.Null(subreport.ReportSource);
 				dropDown(list => list.SelectedIndex = list.Items.Cast<object>().Select(list.GetItemText).ToList().IndexOf(typeof(SourceReport).FullName));
 				Assert.IsType<SourceReport>(subreport.ReportSource);

@@ -74,7 +74,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ACrossTabsSmartTagPicksItsDataSourceAndRowTotalsAndACellsSetsItsField() {
+		public void ACrossTabsSmartTagPicksItsDataSourceAndRowTotalsAndACellsSetsItsFieldOrClosesUnchangedOnEscapeOrAClickOutside() {
 			using(OpenDesigner designer = new OpenDesigner())
 			using(System.Data.DataSet dataSet = new System.Data.DataSet()) {
 				dataSet.Tables.Add("Orders").Columns.AddRange(new[] { new System.Data.DataColumn("Category"), new System.Data.DataColumn("Product") });
@@ -94,6 +94,12 @@ namespace Tests {
 				OpenItem(item, "DataSource").DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
 				Assert.Equal(TotalsPosition.BeforeData, crossTab.LayoutOptions.RowTotalsPosition);
 				Assert.Same(dataSet, crossTab.DataSource);
+				foreach(Action<Control> close in new Action<Control>[] { control => DesignerInput.Filter(control, 0x100, Keys.Escape), control => DesignerInput.Filter(designer.Panel, 0x201, Keys.LButton) }) {
+					item = ClickSmartTag(designer, cell);
+					AnswerDropDown(item, close);
+					OpenItem(item, "FieldName").DropDownItems.Cast<ToolStripItem>().Single(x => x.Text == "\u25BC").PerformClick();
+					Assert.Equal("Category", crossTab.RowFields.Single().FieldName);
+				}
 				item = ClickSmartTag(designer, cell);
 				AnswerDropDown(item, control => {
 					TreeView tree = (TreeView)control.Controls["treeView"];

@@ -2,7 +2,8 @@
  * Edits a property of a component with the property's own editor, as the property grid would:
  * the editor gets a context for the component and property that reaches the designer's
  * services, a modal editor's dialog is shown over the designer, a drop-down editor's control drops
- * down at a given place of a given control, and the value it returns is set back on the property.
+ * down at a given place of a given control until a pick, Escape or a click outside closes it, and
+ * the value it returns is set back on the property.
  */
 using System;
 using System.ComponentModel;
@@ -30,7 +31,7 @@ namespace DevExpress.XtraReports.Design {
 				property.SetValue(component, newValue);
 			return newValue;
 		}
-		internal sealed class EditorService : IServiceProvider, IWindowsFormsEditorService {
+		internal sealed class EditorService : IServiceProvider, IWindowsFormsEditorService, IMessageFilter {
 			readonly IServiceProvider provider;
 			readonly Control owner;
 			readonly Point location;
@@ -55,15 +56,26 @@ namespace DevExpress.XtraReports.Design {
 				DropDown = new ToolStripDropDown();
 				DropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
 				DropDown.Show(owner, location);
-				while(DropDown.Visible) {
-					Application.DoEvents();
-					Thread.Sleep(10);
+				Application.AddMessageFilter(this);
+				try {
+					while(DropDown.Visible) {
+						Application.DoEvents();
+						Thread.Sleep(10);
+					}
+				} finally {
+					Application.RemoveMessageFilter(this);
 				}
 				Message escape = Message.Create(DropDown.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
 				DropDown.PreProcessMessage(ref escape);
 			}
 			public void CloseDropDown() {
 				DropDown?.Close();
+			}
+			bool IMessageFilter.PreFilterMessage(ref Message m) {
+				Control target = Control.FromChildHandle(m.HWnd);
+				if(m.Msg == 0x100 && (Keys)(int)m.WParam == Keys.Escape || (m.Msg == 0x201 || m.Msg == 0x204 || m.Msg == 0x207) && (target == null || target != DropDown && !DropDown.Contains(target)))
+					CloseDropDown();
+				return false;
 			}
 		}
 	}
