@@ -1,8 +1,10 @@
 using System.ComponentModel.Design;
 using System.Data;
+using System.Windows.Forms.Design;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.BindingMapper;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.Design.Frames;
@@ -48,7 +50,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void TheBindingMapsCellOpensOnF4AndOnItsButtonAndRebindingALabelThereChangesOnlyThatLabelAndUndoRevertsIt() {
+		public void TheReportsEditBindingsVerbOpensTheBindingMapWhoseCellOpensOnF4AndOnItsButtonAndRebindingALabelThereChangesOnlyThatLabelAndUndoRevertsIt() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				DataSet dataSet = new DataSet("Shop");
 				DataTable products = dataSet.Tables.Add("Products");
@@ -77,7 +79,11 @@ namespace Tests {
 					edit.ClosePopup();
 					f.DialogResult = DialogResult.OK;
 				});
-				DesignerInput.Invoke(designer, VerbCommands.EditBindings);
+				DesignerInput.Select(designer, designer.Report);
+				ReportMenuCommandService menuService = (ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>();
+				menuService.ShowContextMenu(MenuCommands.SelectionMenu, 0, 40);
+				menuService.ContextMenu.Items.Cast<ToolStripItem>().Single(item => item.Text == "Edit Bindings...").PerformClick();
+				menuService.ContextMenu.Close();
 				Assert.Equal("Products.Category", designer.Label.DataBindings["Text"].DataMember);
 				Assert.Same(priceBinding, price.DataBindings.Single());
 				Assert.Equal("Products.Price", priceBinding.DataMember);

@@ -4,7 +4,7 @@
  * the commands' status when the selection changes. Executors of commands that act on the selected
  * controls get a status that enables them while any control is selected and checks them by the
  * primary selection's state. The report's language, kept by this designer, shows on the report
- * as its XRLanguage property.
+ * as its XRLanguage property. The report's verbs run its wizard and its binding map.
  */
 using System;
 using System.Collections;
@@ -18,6 +18,15 @@ using DevExpress.XtraReports.UI;
 namespace DevExpress.XtraReports.Design {
 	public partial class ReportDesignerBase {
 		public virtual bool IsEUD { get { return false; } }
+		public override DesignerVerbCollection Verbs {
+			get {
+				IMenuCommandService menuService = (IMenuCommandService)GetService(typeof(IMenuCommandService));
+				return new DesignerVerbCollection(new[] {
+					new DesignerVerb("Design in Report Wizard...", (sender, e) => menuService.GlobalInvoke(VerbCommands.ReportWizard)),
+					new DesignerVerb("Edit Bindings...", (sender, e) => menuService.GlobalInvoke(VerbCommands.EditBindings))
+				});
+			}
+		}
 		protected virtual void ActivateMenuCommands() {
 			if(commandHandler == null)
 				return;
