@@ -41,7 +41,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ParametersCalculatedFieldsStylesAndRulesOfAReportBuiltInCodeAreSitedSoRemoveAllParametersAndUndoReachThem() {
+		public void ParametersCalculatedFieldsStylesAndRulesOfAReportBuiltInCodeAreSitedShownInTheTraySelectedThereAndReachedByRemoveAllParametersAndUndo() {
 			using(OpenDesigner designer = new OpenDesigner(report => {
 				report.Parameters.Add(new Parameter() { Name = "plain", Type = typeof(int) });
 				Parameter period = new Parameter() { Name = "period", Type = typeof(int) };
@@ -53,6 +53,10 @@ namespace Tests {
 				report.FormattingRuleSheet.Add(new FormattingRule() { Name = "rule" });
 			})) {
 				Assert.All(new[] { "plain", "period", "period_Start", "period_End", "calc", "sum", "style", "rule" }, name => Assert.NotNull(designer.Host.Container.Components[name]));
+				FramePanel view = (FramePanel)DesignerInput.ViewService(designer).View;
+				Rectangle tray = view.TrayBounds;
+				DesignerInput.Mouse(view, "OnMouseDown", MouseButtons.Left, new PointF(tray.X + 14, tray.Y + tray.Height / 2));
+				Assert.Same(designer.Report.Parameters[0], designer.Panel.GetService<ISelectionService>().PrimarySelection);
 				DesignerInput.AnswerDialog(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = DialogResult.Yes);
 				DesignerInput.Invoke(designer, ReportCommands.RemoveAllParameters);
 				Assert.Empty(designer.Report.Parameters);

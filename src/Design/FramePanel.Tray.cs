@@ -1,12 +1,13 @@
 /*
  * The page's edit panel framed under the bands, and the component tray under them: a strip that
  * names the report's non-visual components (those that are no report controls and are visible at
- * design time), painted by the flat painters.
+ * design time), painted by the flat painters; a click on a name selects its component.
  */
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraReports.Design.View;
@@ -50,13 +51,26 @@ namespace DevExpress.XtraReports.Design {
 				return;
 			using(GraphicsCache cache = new GraphicsCache(graphics))
 				trayPainter.DrawObject(cache, bounds);
+			foreach(KeyValuePair<Rectangle, IComponent> item in GetTrayItems(graphics))
+				TextRenderer.DrawText(graphics, GetTrayName(item.Value), Font, item.Key, trayPainter.GetForeColor(), TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+		}
+		static string GetTrayName(IComponent component) {
+			return component.Site != null ? component.Site.Name : component.GetType().Name;
+		}
+		IEnumerable<KeyValuePair<Rectangle, IComponent>> GetTrayItems(Graphics graphics) {
+			Rectangle bounds = TrayBounds;
 			int left = bounds.Left + TrayItemSpacing;
 			foreach(IComponent component in GetTrayComponents()) {
-				string name = component.Site != null ? component.Site.Name : component.GetType().Name;
-				Size size = TextRenderer.MeasureText(graphics, name, Font);
-				TextRenderer.DrawText(graphics, name, Font, new Rectangle(left, bounds.Top, size.Width, bounds.Height), trayPainter.GetForeColor(), TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				Size size = TextRenderer.MeasureText(graphics, GetTrayName(component), Font);
+				yield return new KeyValuePair<Rectangle, IComponent>(new Rectangle(left, bounds.Top, size.Width, bounds.Height), component);
 				left += size.Width + TrayItemSpacing;
 			}
+		}
+		IComponent GetTrayComponent(Point point) {
+			if(!TrayBounds.Contains(point))
+				return null;
+			using(Graphics graphics = CreateGraphics())
+				return GetTrayItems(graphics).FirstOrDefault(item => item.Key.Contains(point)).Value;
 		}
 	}
 }

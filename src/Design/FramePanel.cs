@@ -124,7 +124,7 @@ namespace DevExpress.XtraReports.Design {
 			mouseDownTarget = GetMouseTarget(e.Location, out viewInfo);
 			if(mouseDownTarget == null) {
 				if(e.Button == MouseButtons.Left)
-					SelectionService?.SetSelectedComponents(new object[] { host.RootComponent }, SelectionTypes.Replace);
+					SelectionService?.SetSelectedComponents(new object[] { GetTrayComponent(e.Location) ?? host.RootComponent }, SelectionTypes.Replace);
 				return;
 			}
 			mouseDownTarget.HandleMouseDown(this, new BandMouseEventArgs(e.Button, e.Location, viewInfo));
