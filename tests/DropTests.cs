@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 using static Tests.DesignerInput;
 
@@ -14,7 +15,7 @@ namespace Tests {
 	public class DropTests {
 
 		[Fact]
-		public void DroppingAToolboxItemCreatesTheControlAtTheDropPointInTheBand() {
+		public void AToolboxItemPickedInTheToolboxIsCreatedWhereItIsDroppedOrWhereTheBandIsClickedNext() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Application.DoEvents();
 				IBandViewInfoService service = designer.Panel.GetService<IBandViewInfoService>();
@@ -22,11 +23,21 @@ namespace Tests {
 				Band detail = designer.Label.Band;
 				RectangleF bandBounds = service.GetControlClientBounds(detail);
 				Control view = service.View;
-				IDataObject data = (IDataObject)toolbox.SerializeToolboxItem(new ToolboxItem(typeof(XRLabel)));
+				ListBox list = designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().OfType<ToolBoxDockPanel>().Single().Controls.OfType<ListBox>().Single();
+				Point item = list.GetItemRectangle(list.FindStringExact("XRLabel")).Location;
+				Mouse(list, "OnMouseDown", MouseButtons.Left, new Point(item.X + 5, item.Y + 5));
+				Mouse(list, "OnMouseUp", MouseButtons.Left, new Point(item.X + 5, item.Y + 5));
+				IDataObject data = (IDataObject)toolbox.SerializeToolboxItem(toolbox.GetSelectedToolboxItem());
 				Drag(view, data, view.PointToScreen(Point.Round(new PointF(bandBounds.X + 300, bandBounds.Y + 75))));
 				XRLabel created = detail.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
 				Assert.Equal(new PointF(262.5f, 62.5f), created.BoundsF.Location);
 				Assert.Same(created, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+				Mouse(view, "OnMouseDown", MouseButtons.Left, new PointF(bandBounds.X + 550, bandBounds.Y + 75));
+				Mouse(view, "OnMouseUp", MouseButtons.Left, new PointF(bandBounds.X + 550, bandBounds.Y + 75));
+				XRLabel clicked = detail.Controls.OfType<XRLabel>().Single(x => x != designer.Label && x != created);
+				Assert.Equal(new PointF(525, 62.5f), clicked.BoundsF.Location);
+				Assert.Null(toolbox.GetSelectedToolboxItem());
+				Assert.Equal(-1, list.SelectedIndex);
 			}
 		}
 		[Fact]

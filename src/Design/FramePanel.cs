@@ -4,9 +4,11 @@
  * own painter), the cross-band lines and boxes, the selection and the drag feedback. Mouse
  * events go to the mouse target of the control under the pointer (of a band near its bottom
  * edge); a drag from an empty band area selects the controls its rectangle touches; drags over the
- * panel go to the handler the IDragDropService gives; a band's height follows the pointer while it
- * is being sized; a right click shows the report designer's context menu. A primary selected
- * control whose designer has action lists or verbs gets a smart-tag button beside its mark.
+ * panel go to the handler the IDragDropService gives, and a drop focuses the panel; a left click
+ * on a band or control while the toolbox service has a selected item drops that item there and
+ * resets the toolbox selection; a band's height follows the pointer while it is being sized; a
+ * right click shows the report designer's context menu. A primary selected control whose designer
+ * has action lists or verbs gets a smart-tag button beside its mark.
  */
 using System;
 using System.Collections;
@@ -14,6 +16,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DevExpress.Utils.Drawing;
@@ -122,6 +125,18 @@ namespace DevExpress.XtraReports.Design {
 			Focus();
 			BandViewInfo viewInfo;
 			mouseDownTarget = GetMouseTarget(e.Location, out viewInfo);
+			IToolboxService toolbox = host.GetService(typeof(IToolboxService)) as IToolboxService;
+			ToolboxItem tool = e.Button == MouseButtons.Left && mouseDownTarget != null ? toolbox?.GetSelectedToolboxItem(host) : null;
+			if(tool != null) {
+				mouseDownTarget = null;
+				toolbox.SelectedToolboxItemUsed();
+				Point screen = PointToScreen(e.Location);
+				DragEventArgs args = new DragEventArgs((IDataObject)toolbox.SerializeToolboxItem(tool), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.None);
+				OnDragEnter(args);
+				OnDragOver(args);
+				OnDragDrop(args);
+				return;
+			}
 			if(mouseDownTarget == null) {
 				if(e.Button == MouseButtons.Left)
 					SelectionService?.SetSelectedComponents(new object[] { GetTrayComponent(e.Location) ?? host.RootComponent }, SelectionTypes.Replace);
@@ -263,6 +278,7 @@ namespace DevExpress.XtraReports.Design {
 			dragHandler = null;
 			handler?.HandleDragDrop(this, drgevent);
 			frame.InvalidateViewInfo();
+			Focus();
 		}
 		protected override void OnDragLeave(EventArgs e) {
 			base.OnDragLeave(e);

@@ -21,6 +21,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			new ReportGalleryDockPanel(this, DockingStyle.Right);
 			new GroupAndSortDockPanel(this, DockingStyle.Bottom);
 			new ErrorListDockPanel(this, DockingStyle.Bottom);
+			new ToolBoxDockPanel(this, DockingStyle.Left);
 			foreach(TypedDesignDockPanel panel in GetDesignDockPanels())
 				panel.XRDesignPanel = xrDesignPanel;
 		}

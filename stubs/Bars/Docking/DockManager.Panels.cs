@@ -2,9 +2,10 @@
  * Stand-in for the docking library's dock manager: adding a panel docks it on the manager's form.
  * The panels docked at one side share one strip at that edge of the form: stacked top to bottom
  * in a left or right strip, side by side in a top or bottom strip, each shown panel taking an equal
- * share. A strip has one plain width (left, right) or height (top, bottom) and takes no room while
- * none of its panels is shown. The strips and the other panels keep the form's edges when other
- * controls fill the rest, inside the bars docked at the form's top and bottom.
+ * share. A strip has one plain width (left, right) or height (top, bottom), or the one last given
+ * to one of its panels, and takes no room while none of its panels is shown. The strips and the
+ * other panels keep the form's edges when other controls fill the rest, inside the bars docked at
+ * the form's top and bottom.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +17,8 @@ namespace DevExpress.XtraBars.Docking {
 		const int StripHeight = 160;
 		ContainerControl hookedForm;
 		readonly Dictionary<DockingStyle, Panel> strips = new Dictionary<DockingStyle, Panel>();
+		readonly Dictionary<Control, int> stripSizes = new Dictionary<Control, int>();
+		bool arranging;
 		public void AddPanel(DockPanel panel) {
 			if(panels.Contains(panel))
 				return;
@@ -61,14 +64,21 @@ namespace DevExpress.XtraBars.Docking {
 		internal void UpdateStrip(Control strip) {
 			if(strip == null || strip.IsDisposed || strip.Disposing || !strips.ContainsValue(strip as Panel))
 				return;
-			int size = ShownPanels(strip).Count == 0 ? 0 : strip.Dock == DockStyle.Left || strip.Dock == DockStyle.Right ? StripWidth : StripHeight;
+			int size = ShownPanels(strip).Count == 0 ? 0 : stripSizes.ContainsKey(strip) ? stripSizes[strip] : strip.Dock == DockStyle.Left || strip.Dock == DockStyle.Right ? StripWidth : StripHeight;
 			if(strip.Dock == DockStyle.Left || strip.Dock == DockStyle.Right)
 				strip.Width = size;
 			else
 				strip.Height = size;
 			strip.PerformLayout();
 		}
-		static void ArrangeStrip(Control strip) {
+		internal void ResizeStrip(DockPanel panel) {
+			if(arranging || panel.Parent == null || !strips.ContainsValue(panel.Parent as Panel))
+				return;
+			stripSizes[panel.Parent] = panel.Parent.Dock == DockStyle.Left || panel.Parent.Dock == DockStyle.Right ? panel.Width : panel.Height;
+			UpdateStrip(panel.Parent);
+		}
+		void ArrangeStrip(Control strip) {
+			arranging = true;
 			List<DockPanel> shown = ShownPanels(strip);
 			bool stacked = strip.Dock == DockStyle.Left || strip.Dock == DockStyle.Right;
 			int length = stacked ? strip.ClientSize.Height : strip.ClientSize.Width;
@@ -80,6 +90,7 @@ namespace DevExpress.XtraBars.Docking {
 				else
 					shown[i].SetBounds(start, 0, end - start, strip.ClientSize.Height);
 			}
+			arranging = false;
 		}
 		void KeepPanelsAtEdges() {
 			foreach(Control panel in panels)

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the docking library's dock panel: a captioned panel that a dock manager holds and
  * docks on the manager's form at the side its docking style names, with its text in a caption bar
- * above its content. Its dock manager lays it out again when its side or visibility changes.
+ * above its content. Its dock manager lays it out again when its side, size or visibility changes.
  */
 using System;
 using System.Drawing;
@@ -35,6 +35,10 @@ namespace DevExpress.XtraBars.Docking {
 			Shown = value;
 			if(DockManager != null)
 				DockManager.UpdateStrip(Parent);
+		}
+		protected override void OnSizeChanged(EventArgs e) {
+			base.OnSizeChanged(e);
+			DockManager?.ResizeStrip(this);
 		}
 		protected override void OnTextChanged(EventArgs e) {
 			base.OnTextChanged(e);

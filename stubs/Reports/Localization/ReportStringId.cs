@@ -97,6 +97,7 @@ namespace DevExpress.XtraReports.Localization {
 		UD_RibbonMenuItemCustomMargins,
 		UD_RibbonMenuItemMorePaperSizes,
 		UD_SetFormatString,
-		UD_StyleAppearance
+		UD_StyleAppearance,
+		UD_ToolBoxDockPanel
 	}
 }

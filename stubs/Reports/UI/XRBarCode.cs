@@ -6,6 +6,7 @@ using DevExpress.XtraPrinting.BarCode.Native;
 using DevExpress.XtraPrinting.BarCode;
 
 namespace DevExpress.XtraReports.UI {
+	[System.ComponentModel.ToolboxItem(true)]
 	public partial class XRBarCode : XRControl {
 		public bool AutoModule { get; set; }
 		public bool ShowText { get; set; } = true;

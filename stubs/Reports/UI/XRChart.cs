@@ -12,6 +12,7 @@ using DevExpress.XtraCharts;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRChartDesigner, Designer")]
+	[ToolboxItem(true)]
 	public partial class XRChart : XRControl {
 		readonly Chart chart = new Chart(null);
 		readonly SeriesCollection series = new SeriesCollection();

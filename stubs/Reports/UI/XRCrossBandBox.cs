@@ -6,6 +6,7 @@ using System.ComponentModel.Design;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRCrossBandControlDesigner, Designer", typeof(IDesigner))]
+	[ToolboxItem(true)]
 	public partial class XRCrossBandBox : XRCrossBandControl {
 	}
 }

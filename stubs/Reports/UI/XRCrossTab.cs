@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
+	[ToolboxItem(true)]
 	public partial class XRCrossTab : XRControl {
 		readonly XRControlParameterCollection parameters = new XRControlParameterCollection();
 		[Editor("DevExpress.XtraReports.Design.XRControlParameterCollectionEditor, Designer", typeof(UITypeEditor))]

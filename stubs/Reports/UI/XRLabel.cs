@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 namespace DevExpress.XtraReports.UI {
+	[ToolboxItem(true)]
 	public partial class XRLabel : XRFieldEmbeddableControl {
 	}
 }

@@ -8,6 +8,7 @@ using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRPdfContentDesigner, Designer")]
+	[ToolboxItem(true)]
 	public partial class XRPdfContent : XRControl {
 		[Editor("DevExpress.XtraReports.Design.PdfFileEditor, Designer", typeof(UITypeEditor))]
 		public byte[] Source { get; set; }

@@ -12,6 +12,7 @@ using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRPictureBoxDesigner, Designer")]
+	[ToolboxItem(true)]
 	public partial class XRPictureBox : XRControl {
 		ImageSizeMode sizing;
 		[Editor("DevExpress.XtraReports.Design.ImageSourceEditor, Designer", typeof(UITypeEditor))]

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using DevExpress.XtraReports.UI.PivotGrid;
 
 namespace DevExpress.XtraReports.UI {
+	[ToolboxItem(true)]
 	public partial class XRPivotGrid : XRControl {
 		readonly XRPivotGridFieldCollection fields;
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -6,6 +6,7 @@ using System.IO;
 using System;
 
 namespace DevExpress.XtraReports.UI {
+	[System.ComponentModel.ToolboxItem(true)]
 	public partial class XRRichText : XRFieldEmbeddableControl {
 		public string Rtf { get; set; }
 		public string Html { get; set; }

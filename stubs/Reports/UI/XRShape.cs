@@ -9,6 +9,7 @@ using DevExpress.XtraPrinting.Shape;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRShapeDesigner, Designer")]
+	[ToolboxItem(true)]
 	public partial class XRShape : XRControl {
 		[Editor("DevExpress.XtraReports.Design.RotatedShapeEditor, Designer", typeof(UITypeEditor))]
 		public ShapeBase Shape { get; set; } = ShapeFactory.Create(ShapeId.Ellipse);

@@ -4,6 +4,7 @@
 using DevExpress.Sparkline;
 
 namespace DevExpress.XtraReports.UI {
+	[System.ComponentModel.ToolboxItem(true)]
 	public partial class XRSparkline : XRControl {
 		public SparklineViewBase View { get; set; } = SparklineViewBase.CreateView(SparklineViewType.Line);
 		public object DataSource { get; set; }

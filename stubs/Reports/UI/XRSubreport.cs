@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
+	[ToolboxItem(true)]
 	public partial class XRSubreport : SubreportBase {
 		readonly ParameterBindingCollection parameterBindings = new ParameterBindingCollection();
 		[Editor("DevExpress.XtraReports.Design.ParameterBindingCollectionEditor, Designer", typeof(UITypeEditor))]

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 namespace DevExpress.XtraReports.UI {
+	[ToolboxItem(true)]
 	public partial class XRTable : XRControl {
 		XRTableRowCollection rows;
 		[Browsable(false)]

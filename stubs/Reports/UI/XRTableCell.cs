@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace DevExpress.XtraReports.UI {
 	[Designer("DevExpress.XtraReports.Design.XRTableCellDesigner, Designer")]
+	[ToolboxItem(false)]
 	public partial class XRTableCell : XRLabel {
 		[Browsable(false)]
 		public XRTableRow Row { get { return Parent as XRTableRow; } }

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 
 namespace DevExpress.XtraReports.UI {
+	[ToolboxItem(true)]
 	public partial class XRTableOfContents : XRControl {
 		readonly XRTableOfContentsLevelCollection levels = new XRTableOfContentsLevelCollection();
 		[Editor("DevExpress.XtraReports.Design.TableOfContentsLevelCollectionEditor, Designer", typeof(UITypeEditor))]

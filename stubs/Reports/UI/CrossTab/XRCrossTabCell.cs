@@ -5,6 +5,7 @@
 using System.ComponentModel;
 
 namespace DevExpress.XtraReports.UI.CrossTab {
+	[ToolboxItem(false)]
 	public partial class XRCrossTabCell : XRLabel {
 		[Browsable(false)]
 		public XRCrossTab CrossTab { get { return Parent as XRCrossTab; } }
