@@ -8,8 +8,10 @@ using System.Windows.Forms;
 using DevExpress.Data.Browsing;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
+using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UI.CrossTab;
+using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 using static Tests.DesignerInput;
 
@@ -35,11 +37,12 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void DroppingOneFieldOnABandCreatesALabelInThatBandBoundToTheField() {
-			using(OpenDesigner designer = new OpenDesigner()) {
+		public void DraggingAFieldFromTheFieldListOntoABandCreatesALabelInThatBandBoundToTheField() {
+			using(OpenDesigner designer = new OpenDesigner(report => report.DataSource = Products)) {
 				Application.DoEvents();
 				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
-				DragFields(view, BandPoint(designer, 300, 75), 1, "Name");
+				XRDesignFieldList fieldList = (XRDesignFieldList)designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().Single(x => x is FieldListDockPanel).Controls[0];
+				Drag(view, fieldList.CreateDragData(fieldList.Nodes.OfType<DataMemberListNode>().Single(x => x.Text == "Name")), BandPoint(designer, 300, 75));
 				XRLabel created = designer.Label.Band.Controls.OfType<XRLabel>().Single(x => x != designer.Label);
 				Assert.Equal("[Name]", Assert.Single(created.ExpressionBindings).Expression);
 				Assert.Same(created, designer.Panel.GetService<ISelectionService>().PrimarySelection);

@@ -40,8 +40,9 @@ namespace DevExpress.XtraReports.Design {
 			}
 		}
 		public override void HandleDragOver(object sender, DragEventArgs e) {
-			specialDrop = (e.KeyState & 2) != 0 || (e.KeyState & 4) != 0;
-			canAssignBinding = (e.KeyState & 8) == 0;
+			int keyState = GetKeyState(e);
+			specialDrop = (keyState & 2) != 0 || (keyState & 4) != 0;
+			canAssignBinding = (keyState & 8) == 0;
 			ControlPosition position = positionFinder.GetPositionByPoint(e.GetMousePosition(), canAssignBinding);
 			if(position == null) {
 				ResetUI(e);
@@ -69,6 +70,12 @@ namespace DevExpress.XtraReports.Design {
 				RectangleF boundsInBandView = ZoomService.GetInstance(Host).ToScaledPixels(control.BoundsF, control.Dpi);
 				HandleDragOverCore(e, position.TargetControl, control, new XRControl[] { control }, new RectangleF[] { boundsInBandView });
 			}
+		}
+		static int GetKeyState(DragEventArgs e) {
+			if(e.KeyState != 0)
+				return e.KeyState;
+			Keys keys = Control.ModifierKeys;
+			return (Control.MouseButtons.HasFlag(MouseButtons.Right) ? 2 : 0) | (keys.HasFlag(Keys.Shift) ? 4 : 0) | (keys.HasFlag(Keys.Control) ? 8 : 0);
 		}
 		bool IsCommonChangePosition(ControlPosition position) {
 			if(position == null || position.DragDropAction != DragDropAction.Change || position.ActionInfo.Kind == ActionKind.CancelDrop)

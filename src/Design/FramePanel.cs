@@ -6,7 +6,8 @@
  * edge); a drag from an empty band area selects the controls its rectangle touches; drags over the
  * panel go to the handler the IDragDropService gives; a band's height follows the pointer while it
  * is being sized; a right click shows the report designer's context menu. A primary selected
- * control whose designer has action lists or verbs gets a smart-tag button beside its mark.
+ * control whose designer has action lists or verbs gets a smart-tag button beside its mark. A
+ * control with no text shows the expression bound to its text.
  */
 using System;
 using System.Collections;
@@ -311,7 +312,7 @@ namespace DevExpress.XtraReports.Design {
 				RectangleF bounds = frame.GetControlClientBounds(control, viewInfo);
 				Rectangle rect = Rectangle.Round(bounds);
 				graphics.DrawRectangle(Pens.Gray, rect);
-				TextRenderer.DrawText(graphics, control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				TextRenderer.DrawText(graphics, string.IsNullOrEmpty(control.Text) ? control.ExpressionBindings["BeforePrint", "Text"]?.Expression : control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
 				DrawControls(graphics, control, viewInfo);
 				AdornControl(graphics, control, bounds);
 			}

@@ -4,8 +4,8 @@
  * drop menu offers the controls a dropped field can become; the fields and the target control
  * come from the dictionary service, and the menu's point is the drop point. Its selection menu
  * offers cut, copy, paste, delete and the primary selection's designer verbs; its report explorer
- * menu offers the explorer commands for the node the dictionary service names. An item is enabled
- * as its command is.
+ * menu offers the explorer commands for the node the dictionary service names, and the parameter
+ * commands for the field list's Parameters node. An item is enabled as its command is.
  */
 using System;
 using System.ComponentModel;
@@ -74,6 +74,10 @@ namespace DevExpress.XtraReports.Design {
 					AddItem("Edit Formatting Rules...", ReportExplorerCommands.EditFormattingRules);
 					AddItem("Purge Formatting Rules", ReportExplorerCommands.PurgeFormattingRules);
 					AddItem("Clear Formatting Rules", ReportExplorerCommands.ClearFormattingRules);
+				} else if(Equals(node, "Parameters")) {
+					AddItem("Add Parameter...", ReportCommands.AddParameter);
+					AddItem("Edit Parameters...", ReportCommands.EditParameters);
+					AddItem("Remove All Parameters", ReportCommands.RemoveAllParameters);
 				}
 				if(ContextMenu.Items.Count > 0)
 					ContextMenu.Show(new Point(x, y));

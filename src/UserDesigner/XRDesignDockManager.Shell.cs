@@ -18,6 +18,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 		public void CreateDesignDockPanels() {
 			new PropertyGridDockPanel(this, DockingStyle.Right);
 			new ReportExplorerDockPanel(this, DockingStyle.Right);
+			new FieldListDockPanel(this, DockingStyle.Right);
 			new ReportGalleryDockPanel(this, DockingStyle.Right);
 			new GroupAndSortDockPanel(this, DockingStyle.Bottom);
 			new ErrorListDockPanel(this, DockingStyle.Bottom);

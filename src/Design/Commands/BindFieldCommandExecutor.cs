@@ -1,7 +1,8 @@
 /*
  * Makes controls for fields dropped from the field list: a label, check box or picture box bound
  * to the field at the drop point in the target control, or a table with a cell per field, bound
- * to the fields or showing their names. Each drop is one undoable change, and the new control is
+ * to the fields or showing their names. A field's path is taken relative to the data member of
+ * the target's report; a parameter is bound by its name. Each drop is one undoable change, and the new control is
  * selected.
  */
 using System;
@@ -9,6 +10,8 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Linq;
 using DevExpress.Data.Browsing;
+using DevExpress.XtraReports.Expressions.Native;
+using DevExpress.XtraReports.Native.Parameters;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.Design.Commands {
@@ -26,13 +29,13 @@ namespace DevExpress.XtraReports.Design.Commands {
 				location = bandViewSvc.ScreenToControl(new RectangleF(location, SizeF.Empty), target).Location;
 			XRControl control;
 			if(cmdID == BandCommands.BindFieldsToXRTable)
-				control = CreateTable(data, GetParameter<bool>());
+				control = CreateTable(data, GetParameter<bool>(), target);
 			else if(cmdID == BandCommands.BindFieldToXRCheckBox)
-				control = Bind(new XRCheckBox() { Text = data[0].DisplayName }, "Checked", data[0]);
+				control = Bind(new XRCheckBox() { Text = data[0].DisplayName }, "Checked", data[0], target);
 			else if(cmdID == BandCommands.BindFieldToXRPictureBox)
-				control = Bind(new XRPictureBox(), "ImageSource", data[0]);
+				control = Bind(new XRPictureBox(), "ImageSource", data[0], target);
 			else
-				control = Bind(new XRLabel(), "Text", data[0]);
+				control = Bind(new XRLabel(), "Text", data[0], target);
 			control.LeftF = location.X;
 			control.TopF = location.Y;
 			new TransactionHelper(designerHost).PerformInTransaction("Drop " + control.GetType().Name, () => {
@@ -48,18 +51,19 @@ namespace DevExpress.XtraReports.Design.Commands {
 			foreach(XRControl child in control.Controls)
 				AddToContainer(child);
 		}
-		static XRControl Bind(XRControl control, string propertyName, DataInfo data) {
-			control.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", propertyName, "[" + data.Member + "]"));
+		static XRControl Bind(XRControl control, string propertyName, DataInfo data, XRControl target) {
+			string expression = data.Source is ParametersDataSource ? "?" + data.Member : "[" + ExpressionBindingHelper.NormalizeDataMemberCore(data.Member, target.Report?.DataMember) + "]";
+			control.ExpressionBindings.Add(new ExpressionBinding("BeforePrint", propertyName, expression));
 			return control;
 		}
-		static XRTable CreateTable(DataInfo[] data, bool bindCells) {
+		static XRTable CreateTable(DataInfo[] data, bool bindCells, XRControl target) {
 			XRTable table = new XRTable() { WidthF = 100 * data.Length, HeightF = 25 };
 			XRTableRow row = new XRTableRow();
 			table.Rows.Add(row);
 			foreach(DataInfo info in data) {
 				XRTableCell cell = new XRTableCell();
 				if(bindCells)
-					Bind(cell, "Text", info);
+					Bind(cell, "Text", info, target);
 				else
 					cell.Text = info.DisplayName;
 				row.Cells.Add(cell);

@@ -1,11 +1,10 @@
 /*
- * The commands of the field list's own menu. The field list of this designer adds none of its
- * own, so the list is empty.
+ * The commands of the field list's own menu: the parameter commands its Parameters node offers.
  */
 using System.ComponentModel.Design;
 
 namespace DevExpress.XtraReports.Design.Commands {
 	public static class FieldListCommands {
-		public static CommandID[] AllCommands { get { return new CommandID[0]; } }
+		public static CommandID[] AllCommands { get { return new CommandID[] { ReportCommands.AddParameter, ReportCommands.EditParameters, ReportCommands.RemoveAllParameters }; } }
 	}
 }

@@ -71,6 +71,7 @@ namespace DevExpress.XtraReports.Localization {
 		UD_EmptyIndicatorText,
 		UD_EmptyIndicatorTextForPrintableComponentContainer,
 		UD_ErrorListDockPanel,
+		UD_FieldListDockPanel,
 		UD_ExpressionEditorCategoryFields,
 		UD_ExpressionEditorCategoryReportItems,
 		UD_ExpressionEditorCategoryValues,
