@@ -35,7 +35,7 @@ namespace Tests {
 		public void DesignFormDocksToolWindowsThatFollowTheOpenReport() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				XRDesignDockManager dockManager = designer.Tool.DesignForm.DesignDockManager;
-				Assert.Equal(DesignDockPanelType.PropertyGrid | DesignDockPanelType.ReportExplorer | DesignDockPanelType.ReportGallery | DesignDockPanelType.GroupAndSort | DesignDockPanelType.ErrorList,
+				Assert.Equal(DesignDockPanelType.FieldList | DesignDockPanelType.PropertyGrid | DesignDockPanelType.ReportExplorer | DesignDockPanelType.ReportGallery | DesignDockPanelType.GroupAndSort | DesignDockPanelType.ErrorList,
 					dockManager.GetDesignDockPanels().Aggregate(DesignDockPanelType.None, (all, panel) => all | panel.PanelType));
 				Assert.All(dockManager.GetDesignDockPanels(), panel => {
 					Assert.Same(designer.Panel, panel.XRDesignPanel);
