@@ -10,6 +10,8 @@ using DevExpress.Utils.CommonDialogs;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.Gallery;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.Commands;
@@ -37,6 +39,14 @@ namespace Tests {
 		}
 		T Home<T>(XRDesignRibbonPageGroupKind kind, ReportCommand command) where T : BarItem {
 			return Linked<T>(form.RibbonControl.Pages.OfType<XRHomeRibbonPage>().Single(), kind, command);
+		}
+		// Clicks the ribbon where it shows the item, as a user would, and returns what it drops down.
+		ToolStripDropDown ClickInRibbon(BarItem item) {
+			RibbonControl ribbon = form.RibbonControl;
+			form.Width = 1600;
+			Point point = Enumerable.Range(0, ribbon.Height / 6).SelectMany(y => Enumerable.Range(0, ribbon.Width / 6).Select(x => new Point(x * 6, y * 6))).First(at => ribbon.CalcHitInfo(at) == item);
+			DesignerInput.Mouse(ribbon, "OnMouseClick", MouseButtons.Left, point);
+			return (ToolStripDropDown)typeof(RibbonControl).GetField("dropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ribbon);
 		}
 		static void Pick(CommandBarEditItem item, Func<object, bool> choice) {
 			item.EditValue = ((RepositoryItemComboBox)item.Edit).Items.First(choice);
@@ -105,7 +115,11 @@ namespace Tests {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				ShowRibbonWithTwoLabelsSelected(designer);
 				Tuple<Color, Color> colours = Tuple.Create(other.ForeColor, other.BackColor);
-				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.ForeColor), colour => Equals(colour, Color.Red));
+				ComboBoxEdit foreColor = (ComboBoxEdit)((ToolStripControlHost)ClickInRibbon(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.ForeColor)).Items[0]).Control;
+				foreColor.PerformClick(new EditorButton());
+				ListBox list = (ListBox)((ToolStripControlHost)((ToolStripDropDown)typeof(ButtonEdit).GetField("dropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(foreColor)).Items[0]).Control;
+				list.SelectedIndex = foreColor.Properties.Items.IndexOf(Color.Red);
+				DesignerInput.Send(list, "OnClick", EventArgs.Empty);
 				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.BackColor), colour => Equals(colour, Color.Yellow));
 				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(Color.Red, Color.Yellow), Tuple.Create(label.ForeColor, label.BackColor)));
 				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
@@ -118,10 +132,10 @@ namespace Tests {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				ShowRibbonWithTwoLabelsSelected(designer);
 				((IMenuCommandServiceEx)Panel.GetService<IMenuCommandService>()).GlobalInvoke(ReportExplorerCommands.AddStyle);
-				InRibbonGallery styles = Home<CommandGalleryBarItem>(XRDesignRibbonPageGroupKind.Styles, ReportCommand.StyleName).Gallery;
-				GalleryItem style = styles.Groups[0].Items.Single();
+				CommandGalleryBarItem styleItem = Home<CommandGalleryBarItem>(XRDesignRibbonPageGroupKind.Styles, ReportCommand.StyleName);
+				InRibbonGallery styles = styleItem.Gallery;
 				Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label });
-				styles.PerformItemClick(style);
+				ClickInRibbon(styleItem).Items[0].PerformClick();
 				Assert.Equal("xrControlStyle1", designer.Label.StyleName);
 				XRControlStyle deleted = designer.Report.StyleSheet.Single();
 				Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { deleted });

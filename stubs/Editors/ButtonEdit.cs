@@ -1,6 +1,7 @@
 /*
  * Stand-in for the editors' button editor: a text editor with buttons that raise ButtonClick, and
- * the list that a drop-down editor's button drops down.
+ * the list that a drop-down editor's button drops down, raising Closed (Normal after a pick) when it
+ * closes.
  */
 using System;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ namespace DevExpress.XtraEditors {
 	public partial class ButtonEdit : TextEdit {
 		ToolStripDropDown dropDown;
 		public event ButtonPressedEventHandler ButtonClick;
+		public event ClosedEventHandler Closed;
 		public ButtonEdit() {
 			var button = new Button { Dock = DockStyle.Right, Width = 22 };
 			button.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, "...", button.Font, button.ClientRectangle, button.ForeColor);
@@ -43,7 +45,10 @@ namespace DevExpress.XtraEditors {
 			};
 			dropDown = new ToolStripDropDown();
 			dropDown.Items.Add(new ToolStripControlHost(list));
-			dropDown.Closed += (s, e) => dropDown = null;
+			dropDown.Closed += (s, e) => {
+				dropDown = null;
+				Closed?.Invoke(this, new ClosedEventArgs(e.CloseReason == ToolStripDropDownCloseReason.CloseCalled ? PopupCloseMode.Normal : PopupCloseMode.Cancel));
+			};
 			dropDown.Show(this, 0, Height);
 		}
 	}

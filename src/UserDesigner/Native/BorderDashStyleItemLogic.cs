@@ -1,7 +1,10 @@
 /*
- * Ribbon editor of the border dash style: shows the dash style the selected controls share and
- * sets the one the user picks.
+ * Ribbon editor of the border dash style: lists the dash styles, shows the one the selected controls
+ * share and sets the one the user picks.
  */
+using System;
+using System.Linq;
+using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.UserDesigner.Native {
@@ -9,6 +12,7 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
 		public BorderDashStyleItemLogic(CommandBarEditItem barEditItem) : base(barEditItem) {
 		}
 		public override void Init() {
+			SetChoices(Enum.GetValues(typeof(BorderDashStyle)).Cast<object>());
 		}
 		protected override object GetValueFromComponent(object component) {
 			XRControl control = component as XRControl;

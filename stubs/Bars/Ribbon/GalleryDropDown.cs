@@ -1,10 +1,11 @@
 /*
  * Stand-in for the ribbon library's drop-down holding a gallery and item links under it; it raises
- * BeforePopup each time it opens.
+ * BeforePopup each time it opens and drops down from its ribbon.
  */
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using DevExpress.XtraBars.Ribbon.Gallery;
 
 namespace DevExpress.XtraBars.Ribbon {
@@ -17,6 +18,7 @@ namespace DevExpress.XtraBars.Ribbon {
 		public event EventHandler BeforePopup;
 		public void ShowPopup() {
 			BeforePopup?.Invoke(this, EventArgs.Empty);
+			Ribbon?.ShowGallery(gallery.Groups.SelectMany(group => group.Items), gallery.PerformItemClick, itemLinks);
 		}
 	}
 }

@@ -2,16 +2,23 @@
  * Stand-in for the ribbon library's ribbon: a strip across the top of a form with a tab for each
  * page (its own pages, then the pages of its visible categories), and under it the selected page's
  * groups with their items (a button group's items side by side), kept in the ribbon's bar manager.
- * Clicking a tab selects its page, clicking an item clicks it. A ribbon
- * merged into another names that one as its MergeOwner.
+ * Clicking a tab selects its page. Clicking an edit item drops its editor down under it: Enter or a
+ * pick from the editor's list makes the editor's value the item's, Escape or a press outside closes
+ * it. Clicking a gallery item, or a gallery drop-down opening, drops down the gallery's items and
+ * links, whose click clicks them. Clicking another item clicks it. A ribbon merged into another
+ * names that one as its MergeOwner.
  */
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon.Gallery;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars.Ribbon {
-	public partial class RibbonControl : Control {
+	public partial class RibbonControl : Control, IMessageFilter {
 		const int TabHeight = 22;
 		const int ItemHeight = 22;
 		const int GroupCaptionHeight = 18;
@@ -21,6 +28,9 @@ namespace DevExpress.XtraBars.Ribbon {
 		readonly RibbonPageCategoryCollection mergedCategories = new RibbonPageCategoryCollection();
 		readonly RibbonBarManager manager;
 		RibbonPage selectedPage;
+		ToolStripDropDown dropDown;
+		Point dropDownLocation;
+		Action commit;
 		public RibbonControl() {
 			Dock = DockStyle.Top;
 			Height = TabHeight + GroupCaptionHeight + 3 * ItemHeight + 8;
@@ -106,20 +116,74 @@ namespace DevExpress.XtraBars.Ribbon {
 				}
 			}
 		}
-		public object CalcHitInfo(Point point) {
+		KeyValuePair<Rectangle, object> HitTest(Point point) {
 			using(Graphics graphics = CreateGraphics())
-				foreach(KeyValuePair<Rectangle, object> part in GetLayout(graphics).ToList())
-					if(part.Key.Contains(point))
-						return part.Value;
-			return null;
+				return GetLayout(graphics).ToList().FirstOrDefault(part => part.Key.Contains(point));
+		}
+		public object CalcHitInfo(Point point) {
+			return HitTest(point).Value;
 		}
 		protected override void OnMouseClick(MouseEventArgs e) {
 			base.OnMouseClick(e);
-			object hit = CalcHitInfo(e.Location);
-			if(hit is RibbonPage page)
+			KeyValuePair<Rectangle, object> hit = HitTest(e.Location);
+			dropDownLocation = new Point(hit.Key.Left, hit.Key.Bottom);
+			if(hit.Value is RibbonPage page)
 				SelectedPage = page;
-			else if(hit is BarItem item)
+			else if(hit.Value is BarEditItem editItem && editItem.Enabled)
+				ShowEditor(editItem);
+			else if(hit.Value is RibbonGalleryBarItem galleryItem && galleryItem.Enabled)
+				ShowGallery(galleryItem.Gallery.Groups.SelectMany(group => group.Items), galleryItem.Gallery.PerformItemClick, new BarItem[0]);
+			else if(hit.Value is BarItem item)
 				item.PerformClick();
+		}
+		void ShowDropDown(ToolStripDropDown newDropDown) {
+			dropDown?.Dispose();
+			dropDown = newDropDown;
+			dropDown.Show(this, dropDownLocation);
+		}
+		internal void ShowGallery(IEnumerable<GalleryItem> items, Action<GalleryItem> click, IEnumerable<BarItem> links) {
+			if(!Created)
+				return;
+			ToolStripDropDownMenu menu = new ToolStripDropDownMenu();
+			menu.Items.AddRange(items.Select(item => new ToolStripMenuItem(item.Caption, null, (s, e) => click(item)) { Checked = item.Checked }).ToArray());
+			menu.Items.AddRange(links.Select(link => new ToolStripMenuItem(link.Caption, null, (s, e) => link.PerformClick())).ToArray());
+			ShowDropDown(menu);
+		}
+		void ShowEditor(BarEditItem item) {
+			BaseEdit editor = (item.Edit ?? new RepositoryItemTextEdit()).CreateEditor();
+			editor.Properties.Assign(item.Edit);
+			editor.EditValue = item.EditValue;
+			editor.Size = new Size(200, ItemHeight);
+			if(editor is ButtonEdit buttonEdit)
+				buttonEdit.Closed += (s, e) => {
+					if(e.CloseMode == PopupCloseMode.Normal)
+						CloseEditor(true);
+				};
+			commit = () => item.EditValue = editor.EditValue;
+			ShowDropDown(new ToolStripDropDown());
+			dropDown.Items.Add(new ToolStripControlHost(editor) { AutoSize = false, Size = editor.Size });
+			dropDown.Closed += (s, e) => Application.RemoveMessageFilter(this);
+			Application.AddMessageFilter(this);
+			editor.Controls.OfType<TextBox>().FirstOrDefault()?.Focus();
+		}
+		void CloseEditor(bool apply) {
+			if(apply)
+				commit();
+			dropDown.Close();
+			Message escape = Message.Create(dropDown.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+			dropDown.PreProcessMessage(ref escape);
+		}
+		bool IMessageFilter.PreFilterMessage(ref Message m) {
+			Control target = FromChildHandle(m.HWnd);
+			bool enter = m.Msg == 0x100 && (Keys)(int)m.WParam == Keys.Enter;
+			if(enter || m.Msg == 0x100 && (Keys)(int)m.WParam == Keys.Escape || (m.Msg == 0x201 || m.Msg == 0x204 || m.Msg == 0x207) && (target == null || target.FindForm() != null))
+				CloseEditor(enter);
+			return false;
+		}
+		protected override void Dispose(bool disposing) {
+			if(disposing)
+				dropDown?.Dispose();
+			base.Dispose(disposing);
 		}
 	}
 }
