@@ -111,7 +111,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ColourEditorsSetThePickedColoursAndUndoRevertsThem() {
+		public void ColourEditorsSetThePickedColoursWhichTheViewPaintsAndUndoRevertsThem() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				ShowRibbonWithTwoLabelsSelected(designer);
 				Tuple<Color, Color> colours = Tuple.Create(other.ForeColor, other.BackColor);
@@ -122,6 +122,14 @@ namespace Tests {
 				DesignerInput.Send(list, "OnClick", EventArgs.Empty);
 				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.BackColor), colour => Equals(colour, Color.Yellow));
 				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(Color.Red, Color.Yellow), Tuple.Create(label.ForeColor, label.BackColor)));
+				IBandViewInfoService view = Panel.GetService<IBandViewInfoService>();
+				view.InvalidateViewInfo();
+				using(Bitmap bitmap = DesignerInput.Paint(view.View)) {
+					Rectangle bounds = Rectangle.Round(view.GetControlClientBounds(designer.Label));
+					List<Color> pixels = Enumerable.Range(bounds.Left + 2, bounds.Width - 4).SelectMany(x => Enumerable.Range(bounds.Top + 2, bounds.Height - 4).Select(y => bitmap.GetPixel(x, y))).ToList();
+					Assert.Contains(pixels, pixel => pixel.ToArgb() == Color.Yellow.ToArgb());
+					Assert.Contains(pixels, pixel => pixel.R > 150 && pixel.G < 100 && pixel.B < 100);
+				}
 				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
 				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
 				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(colours, Tuple.Create(label.ForeColor, label.BackColor)));

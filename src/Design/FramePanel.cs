@@ -8,8 +8,8 @@
  * on a band or control while the toolbox service has a selected item drops that item there and
  * resets the toolbox selection; a band's height follows the pointer while it is being sized; a
  * right click shows the report designer's context menu. A primary selected control whose designer
- * has action lists or verbs gets a smart-tag button beside its mark. A control with no text shows
- * the expression bound to its text.
+ * has action lists or verbs gets a smart-tag button beside its mark. A control shows its text, or
+ * else the expression bound to its text, in its font at the view's zoom and in its colours.
  */
 using System;
 using System.Collections;
@@ -327,8 +327,13 @@ namespace DevExpress.XtraReports.Design {
 			foreach(XRControl control in parent.Controls) {
 				RectangleF bounds = frame.GetControlClientBounds(control, viewInfo);
 				Rectangle rect = Rectangle.Round(bounds);
+				if(control.BackColor.A > 0)
+					using(Brush brush = new SolidBrush(control.BackColor))
+						graphics.FillRectangle(brush, rect);
 				graphics.DrawRectangle(Pens.Gray, rect);
-				TextRenderer.DrawText(graphics, string.IsNullOrEmpty(control.Text) ? control.ExpressionBindings["BeforePrint", "Text"]?.Expression : control.Text, Font, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				Font font = control.GetEffectiveFont() ?? Font;
+				using(Font zoomed = new Font(font.FontFamily, font.Size * frame.Zoom.ZoomFactor, font.Style, font.Unit))
+					TextRenderer.DrawText(graphics, string.IsNullOrEmpty(control.Text) ? control.ExpressionBindings["BeforePrint", "Text"]?.Expression : control.Text, zoomed, rect, control.GetEffectiveForeColor(), TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
 				DrawControls(graphics, control, viewInfo);
 				AdornControl(graphics, control, bounds);
 			}
