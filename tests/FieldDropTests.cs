@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -140,6 +141,36 @@ namespace Tests {
 				DragFields(service.View, service.View.PointToScreen(Point.Round(new PointF(cellBounds.Right, cellBounds.Y + 5))), 1, "Name");
 				Assert.Equal(new[] { "Price", "Name" }, crossTab.DataFields.Select(x => x.FieldName));
 				Assert.Equal(DataFieldLayout.Vertical, crossTab.LayoutOptions.DataFieldLayout);
+			}
+		}
+		[Fact]
+		public void AFieldDroppedOnACrossTabsRowHeaderEdgeIsNamedRelativeToItsDataMemberAlsoOnAnEmptyCrossTabAndUndoGivesTheCellsBack() {
+			DataSet dataSet = new DataSet();
+			dataSet.Tables.Add("Sales").Columns.Add("Quarter");
+			XRCrossTab bound = new XRCrossTab() { Name = "bound", DataSource = dataSet, DataMember = "Sales", BoundsF = new RectangleF(120, 0, 300, 75) };
+			bound.RowFields.Add(new CrossTabRowField() { FieldName = "Region" });
+			XRCrossTab empty = new XRCrossTab() { Name = "empty", BoundsF = new RectangleF(120, 100, 300, 75) };
+			using(OpenDesigner designer = new OpenDesigner(report => {
+				report.DataSource = dataSet;
+				report.DataMember = "Sales";
+				report.Bands[0].HeightF = 200;
+				foreach(XRCrossTab crossTab in new[] { bound, empty }) {
+					crossTab.GenerateLayout(false);
+					report.Bands[0].Controls.Add(crossTab);
+				}
+			})) {
+				IBandViewInfoService service = DesignerInput.ViewService(designer);
+				XRDesignFieldList fieldList = (XRDesignFieldList)designer.Tool.DesignForm.DesignDockManager.GetDesignDockPanels().Single(x => x is FieldListDockPanel).Controls[0];
+				foreach(XRCrossTab crossTab in new[] { bound, empty }) {
+					string grid = EditorJoinTests.Grid(crossTab);
+					XRCrossTabCell cell = crossTab.Cells.Single(x => x.Kind == CellKind.RowField);
+					Drag(service.View, fieldList.CreateDragData(fieldList.Nodes.OfType<DataMemberListNode>().Single(x => x.Text == "Quarter")), ScreenPointIn(service, cell, service.GetControlClientBounds(cell).Width - 1, 5));
+					Assert.Equal("Quarter", crossTab.RowFields.Last().FieldName);
+					Assert.Equal("Sales", crossTab.DataMember);
+					designer.Panel.ExecCommand(ReportCommand.Undo);
+					Assert.Equal(grid, EditorJoinTests.Grid(crossTab));
+				}
+				Assert.Null(empty.DataSource);
 			}
 		}
 	}

@@ -1,9 +1,10 @@
 /*
  * Stand-in for the reporting engine's cross-tab modifier: inserts a field (or a new one for a data
- * member) into one of the cross tab's field collections, laying out its cells again, and renames a
- * field.
+ * member) into one of the cross tab's field collections, its name made relative to the cross tab's
+ * data member, laying out its cells again, and renames a field.
  */
 using DevExpress.Data.Browsing;
+using DevExpress.XtraReports.Expressions.Native;
 
 namespace DevExpress.XtraReports.UI.CrossTab {
 	public partial class CrossTabModifier {
@@ -15,6 +16,7 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 		public virtual void InsertField(CrossTabFieldBase field, int index, DataInfo dataInfo = null) {
 			if(crossTab.DataSource == null && dataInfo != null)
 				crossTab.DataSource = dataInfo.Source;
+			field.FieldName = ExpressionBindingHelper.NormalizeDataMemberCore(field.FieldName, crossTab.DataMember);
 			switch(field.CollectionKind) {
 				case CollectionKind.Data:
 					crossTab.DataFields.Insert(index, (CrossTabDataField)field);

@@ -13,7 +13,7 @@ namespace DevExpress.XtraReports.UI.CrossTab {
 		[Browsable(false)]
 		public IEnumerable<CrossTabFieldBase> Fields { get { return Field != null ? new[] { Field } : new CrossTabFieldBase[0]; } }
 		public bool IsEmpty() {
-			return Kind == CellKind.None;
+			return Field == null;
 		}
 		public CrossTabFieldBase GetPrimaryField() {
 			return Fields.FirstOrDefault();
