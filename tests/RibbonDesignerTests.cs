@@ -40,12 +40,15 @@ namespace Tests {
 		T Home<T>(XRDesignRibbonPageGroupKind kind, ReportCommand command) where T : BarItem {
 			return Linked<T>(form.RibbonControl.Pages.OfType<XRHomeRibbonPage>().Single(), kind, command);
 		}
-		// Clicks the ribbon where it shows the item, as a user would, and returns what it drops down.
+		// Presses and releases the mouse on the ribbon where it shows the item, as a user would, and returns what it drops down.
 		ToolStripDropDown ClickInRibbon(BarItem item) {
 			RibbonControl ribbon = form.RibbonControl;
 			form.Width = 1600;
 			Point point = Enumerable.Range(0, ribbon.Height / 6).SelectMany(y => Enumerable.Range(0, ribbon.Width / 6).Select(x => new Point(x * 6, y * 6))).First(at => ribbon.CalcHitInfo(at) == item);
-			DesignerInput.Mouse(ribbon, "OnMouseClick", MouseButtons.Left, point);
+			foreach(int msg in new[] { 0x201, 0x202 }) {
+				Message message = Message.Create(ribbon.Handle, msg, (IntPtr)(0x202 - msg), (IntPtr)(point.Y << 16 | point.X));
+				typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ribbon, new object[] { message });
+			}
 			return (ToolStripDropDown)typeof(RibbonControl).GetField("dropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ribbon);
 		}
 		static void Pick(CommandBarEditItem item, Func<object, bool> choice) {
@@ -111,10 +114,12 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ColourEditorsSetThePickedColoursWhichTheViewPaintsAndUndoRevertsThem() {
+		public void ColourEditorsSetThePickedColoursWhichTheViewPaintsAndCtrlZInTheViewThatKeepsTheFocusRevertsThem() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				ShowRibbonWithTwoLabelsSelected(designer);
 				Tuple<Color, Color> colours = Tuple.Create(other.ForeColor, other.BackColor);
+				IBandViewInfoService view = Panel.GetService<IBandViewInfoService>();
+				view.View.Focus();
 				ComboBoxEdit foreColor = (ComboBoxEdit)((ToolStripControlHost)ClickInRibbon(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.ForeColor)).Items[0]).Control;
 				foreColor.PerformClick(new EditorButton());
 				ListBox list = (ListBox)((ToolStripControlHost)((ToolStripDropDown)typeof(ButtonEdit).GetField("dropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(foreColor)).Items[0]).Control;
@@ -122,7 +127,6 @@ namespace Tests {
 				DesignerInput.Send(list, "OnClick", EventArgs.Empty);
 				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.BackColor), colour => Equals(colour, Color.Yellow));
 				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(Color.Red, Color.Yellow), Tuple.Create(label.ForeColor, label.BackColor)));
-				IBandViewInfoService view = Panel.GetService<IBandViewInfoService>();
 				view.InvalidateViewInfo();
 				using(Bitmap bitmap = DesignerInput.Paint(view.View)) {
 					Rectangle bounds = Rectangle.Round(view.GetControlClientBounds(designer.Label));
@@ -130,8 +134,9 @@ namespace Tests {
 					Assert.Contains(pixels, pixel => pixel.ToArgb() == Color.Yellow.ToArgb());
 					Assert.Contains(pixels, pixel => pixel.R > 150 && pixel.G < 100 && pixel.B < 100);
 				}
-				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
-				Home<CommandBarItem>(XRDesignRibbonPageGroupKind.Edit, ReportCommand.Undo).PerformClick();
+				Assert.True(view.View.Focused);
+				DesignerInput.Send(view.View, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
+				DesignerInput.Send(view.View, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
 				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(colours, Tuple.Create(label.ForeColor, label.BackColor)));
 			}
 		}

@@ -40,8 +40,11 @@ namespace DevExpress.XtraEditors {
 			list.Items.AddRange(texts);
 			list.SelectedIndex = selectedIndex;
 			list.Click += (s, e) => {
+				ToolStripDropDown closing = dropDown;
 				pick(list.SelectedIndex);
-				dropDown.Close();
+				closing.Close();
+				Message escape = Message.Create(closing.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+				closing.PreProcessMessage(ref escape);
 			};
 			dropDown = new ToolStripDropDown();
 			dropDown.Items.Add(new ToolStripControlHost(list));

@@ -4,7 +4,8 @@
  * groups with their items (a button group's items side by side), kept in the ribbon's bar manager.
  * Clicking a tab selects its page. Clicking an edit item drops its editor down under it: Enter or a
  * pick from the editor's list makes the editor's value the item's, Escape or a press outside closes
- * it. Clicking a gallery item, or a gallery drop-down opening, drops down the gallery's items and
+ * it, and the focus goes back to the control that had it (the ribbon itself takes no focus).
+ * Clicking a gallery item, or a gallery drop-down opening, drops down the gallery's items and
  * links, whose click clicks them. Clicking another item clicks it. A ribbon merged into another
  * names that one as its MergeOwner.
  */
@@ -35,6 +36,7 @@ namespace DevExpress.XtraBars.Ribbon {
 			Dock = DockStyle.Top;
 			Height = TabHeight + GroupCaptionHeight + 3 * ItemHeight + 8;
 			DoubleBuffered = true;
+			SetStyle(ControlStyles.Selectable, false);
 			manager = new RibbonBarManager(this);
 		}
 		public RibbonPageCollection Pages { get { return pages; } }
@@ -160,9 +162,13 @@ namespace DevExpress.XtraBars.Ribbon {
 						CloseEditor(true);
 				};
 			commit = () => item.EditValue = editor.EditValue;
+			Control focused = FindForm()?.ActiveControl;
 			ShowDropDown(new ToolStripDropDown());
 			dropDown.Items.Add(new ToolStripControlHost(editor) { AutoSize = false, Size = editor.Size });
-			dropDown.Closed += (s, e) => Application.RemoveMessageFilter(this);
+			dropDown.Closed += (s, e) => {
+				Application.RemoveMessageFilter(this);
+				focused?.Focus();
+			};
 			Application.AddMessageFilter(this);
 			editor.Controls.OfType<TextBox>().FirstOrDefault()?.Focus();
 		}
