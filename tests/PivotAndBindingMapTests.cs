@@ -50,7 +50,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void TheReportsEditBindingsVerbOpensTheBindingMapWhoseCellOpensOnF4AndOnItsButtonAndRebindingALabelThereChangesOnlyThatLabelAndUndoRevertsIt() {
+		public void TheReportsEditBindingsVerbOpensTheBindingMapWhoseCellOpensOnF4AndOnItsButtonAndClosesOnAFieldClickThatRebindsOnlyThatLabelAndUndoRevertsIt() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				DataSet dataSet = new DataSet("Shop");
 				DataTable products = dataSet.Tables.Add("Products");
@@ -75,8 +75,14 @@ namespace Tests {
 					edit.Controls.OfType<Button>().Single().PerformClick();
 					TreeView picker = (TreeView)edit.Properties.PopupControl.Controls.Find("treeView", true).Single();
 					Assert.True(picker.Width > 150 && picker.Height > 150);
-					picker.SelectedNode = picker.Nodes.Find("Products.Category", true).Single();
+					TreeNode category = picker.Nodes.Find("Products.Category", true).Single();
+					DesignerInput.Send(picker, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(category, MouseButtons.Left, 1, category.Bounds.X + 4, category.Bounds.Y + 4));
+					Assert.False(edit.IsPopupOpen);
+					Assert.Equal("Text: Products.Category", tree.SelectedNode.Text);
+					edit.Controls.OfType<Button>().Single().PerformClick();
+					picker.SelectedNode = picker.Nodes.Find("Products.Name", true).Single();
 					edit.ClosePopup();
+					Assert.Equal("Text: Products.Category", tree.SelectedNode.Text);
 					f.DialogResult = DialogResult.OK;
 				});
 				DesignerInput.Select(designer, designer.Report);

@@ -294,8 +294,8 @@ namespace Tests {
 					edit.ShowPopup();
 					TreeView tree = (TreeView)picker.Controls.Find("treeView", true).Single();
 					Assert.Equal("Products.Name", tree.SelectedNode.Name);
-					tree.SelectedNode = tree.Nodes.Find("Products.Price", true).Single();
-					edit.ClosePopup();
+					TreeNode price = tree.Nodes.Find("Products.Price", true).Single();
+					DesignerInput.Send(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(price, MouseButtons.Left, 1, price.Bounds.X + 4, price.Bounds.Y + 4));
 					Assert.Equal(new DevExpress.Data.Browsing.Design.DesignBinding(dataSet, "Products.Price"), first.DesignBinding);
 					Assert.True(edit.IsModified);
 					Assert.Equal(1, changes);

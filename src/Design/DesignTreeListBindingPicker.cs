@@ -1,13 +1,14 @@
 /*
  * Drop-down picker of a design binding as a tree: each offered data source with its lists and
- * fields under the offered member; picking a node makes its source and member path the selected
- * binding, and the current binding starts selected.
+ * fields under the offered member; clicking a node makes its source and member path the selected
+ * binding and closes the popup it is in, and the current binding starts selected.
  */
 using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data.Browsing.Design;
+using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting.Native;
 
 namespace DevExpress.XtraReports.Design {
@@ -16,7 +17,12 @@ namespace DevExpress.XtraReports.Design {
 		readonly TreeView treeView = new TreeView() { Name = "treeView", Dock = DockStyle.Fill, HideSelection = false };
 		public DesignTreeListBindingPicker() {
 			Controls.Add(treeView);
-			treeView.AfterSelect += (s, e) => SelectedBinding = e.Node?.Tag as DesignBinding;
+			treeView.NodeMouseClick += (s, e) => {
+				if(treeView.HitTest(e.Location).Location == TreeViewHitTestLocations.PlusMinus)
+					return;
+				SelectedBinding = e.Node.Tag as DesignBinding;
+				(Parent as PopupContainerControl)?.OwnerEdit?.ClosePopup();
+			};
 		}
 		public DesignBinding SelectedBinding { get; private set; }
 		protected override void Fill(Pair<object, string>[] dataSources, IServiceProvider serviceProvider, DesignBinding designBinding) {
