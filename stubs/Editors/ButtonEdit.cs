@@ -1,7 +1,7 @@
 /*
  * Stand-in for the editors' button editor: a text editor with buttons that raise ButtonClick, and
  * the list that a drop-down editor's button drops down, raising Closed (Normal after a pick) when it
- * closes.
+ * closes. A drop-down closed from code is sent an Escape, as Mono keeps the keyboard on it otherwise.
  */
 using System;
 using System.Windows.Forms;
@@ -42,9 +42,7 @@ namespace DevExpress.XtraEditors {
 			list.Click += (s, e) => {
 				ToolStripDropDown closing = dropDown;
 				pick(list.SelectedIndex);
-				closing.Close();
-				Message escape = Message.Create(closing.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
-				closing.PreProcessMessage(ref escape);
+				CloseDropDown(closing);
 			};
 			dropDown = new ToolStripDropDown();
 			dropDown.Items.Add(new ToolStripControlHost(list));
@@ -53,6 +51,11 @@ namespace DevExpress.XtraEditors {
 				Closed?.Invoke(this, new ClosedEventArgs(e.CloseReason == ToolStripDropDownCloseReason.CloseCalled ? PopupCloseMode.Normal : PopupCloseMode.Cancel));
 			};
 			dropDown.Show(this, 0, Height);
+		}
+		internal static void CloseDropDown(ToolStripDropDown dropDown) {
+			dropDown.Close();
+			Message escape = Message.Create(dropDown.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+			dropDown.PreProcessMessage(ref escape);
 		}
 	}
 }

@@ -36,12 +36,8 @@ namespace DevExpress.XtraEditors {
 			dropDown.Show(this, 0, Height);
 		}
 		public void ClosePopup() {
-			ToolStripDropDown closing = dropDown;
-			if(closing == null)
-				return;
-			closing.Close();
-			Message escape = Message.Create(closing.Handle, 0x100, (System.IntPtr)Keys.Escape, System.IntPtr.Zero);
-			closing.PreProcessMessage(ref escape);
+			if(dropDown != null)
+				CloseDropDown(dropDown);
 		}
 		protected override void OnPressButton(EditorButtonObjectInfoArgs buttonInfo) {
 			ShowPopup();

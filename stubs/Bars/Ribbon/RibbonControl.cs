@@ -175,9 +175,7 @@ namespace DevExpress.XtraBars.Ribbon {
 		void CloseEditor(bool apply) {
 			if(apply)
 				commit();
-			dropDown.Close();
-			Message escape = Message.Create(dropDown.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
-			dropDown.PreProcessMessage(ref escape);
+			ButtonEdit.CloseDropDown(dropDown);
 		}
 		bool IMessageFilter.PreFilterMessage(ref Message m) {
 			Control target = FromChildHandle(m.HWnd);
