@@ -178,6 +178,13 @@ namespace Tests {
 				menu.Close();
 				Assert.Single(band.Controls);
 				Assert.Contains(band, designer.Report.Bands.Cast<Band>());
+				Click(view, ClientPoint(designer, band.Controls[0], 5, 5));
+				Mouse(view, "OnMouseDown", MouseButtons.Right, new Point(5, 5));
+				Mouse(view, "OnMouseUp", MouseButtons.Right, new Point(5, 5));
+				menu = ((ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>()).ContextMenu;
+				Assert.Same(designer.Report, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+				Assert.Subset(new HashSet<string>(menu.Items.Cast<ToolStripItem>().Select(x => x.Text)), new HashSet<string> { "Design in Report Wizard...", "Edit Bindings..." });
+				menu.Close();
 			}
 		}
 		[Fact]

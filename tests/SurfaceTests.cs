@@ -34,7 +34,13 @@ namespace Tests {
 				IBandViewInfoService service = ViewService(designer);
 				Band detail = designer.Label.Band;
 				RectangleF bandBounds = service.GetViewInfoByBand(detail).BandBounds;
-				MouseDrag(service.View, new PointF(bandBounds.X + 200, bandBounds.Bottom), new PointF(bandBounds.X + 200, bandBounds.Bottom + 48));
+				List<string> transactions = new List<string>();
+				designer.Host.TransactionOpened += (s, e) => transactions.Add(designer.Host.TransactionDescription);
+				PointF edge = new PointF(bandBounds.X + 200, bandBounds.Bottom + 1);
+				MouseDrag(service.View, edge, edge);
+				Assert.Equal(100, detail.HeightF);
+				Assert.Empty(transactions);
+				MouseDrag(service.View, edge, new PointF(edge.X, edge.Y + 48));
 				Assert.Equal(150, detail.HeightF, 3);
 				Assert.Equal(144, service.GetViewInfoByBand(detail).BandBounds.Height, 3);
 			}

@@ -198,7 +198,12 @@ namespace Tests {
 				VerticalDetailBand detail = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 400 };
 				Add(designer, designer.Report, header);
 				Add(designer, designer.Report, detail);
+				Add(designer, header, new XRLabel() { Name = "first", Text = "WWWW", BoundsF = new RectangleF(0, 10, 100, 25) });
+				Add(designer, detail, new XRLabel() { Name = "last", Text = "WWWW", BoundsF = new RectangleF(345, 10, 55, 25) });
 				IBandViewInfoService service = ViewService(designer);
+				RectangleF row = service.GetViewInfoByBand(header).BoundsF;
+				Func<float, int> painted = x => { using(Bitmap bitmap = Paint(service.View)) return DarkPixels(bitmap, new RectangleF(x, row.Y, 30, row.Height)); };
+				Assert.Equal(0, painted(row.X + 624 + 2));
 				HFluentScrollbar scroll = Assert.Single(service.View.Controls.OfType<HFluentScrollbar>());
 				Assert.True(scroll.Visible);
 				Assert.Equal(672, scroll.Maximum);
@@ -212,6 +217,7 @@ namespace Tests {
 				Assert.Equal(headerLeft - 40, service.GetViewInfoByBand(header).BandBounds.Left, 3);
 				Assert.Equal(rulerLeft - 40, ruler.Sections[0].MarkingBounds.Left);
 				Assert.Equal(detailLeft - 40, service.GetViewInfoByBand(detail).CaptionBounds.Left, 3);
+				Assert.Equal(0, painted(headerLeft - 32));
 				service.InvalidateViewInfo();
 				Assert.Equal(detailLeft - 40, service.GetViewInfoByBand(detail).BandBounds.Left, 3);
 				Assert.Single(service.View.Controls.OfType<HFluentScrollbar>());

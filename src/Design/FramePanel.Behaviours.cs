@@ -1,7 +1,8 @@
 /*
  * Hands each control painted in the view to its designer's behaviour, which adorns it: the control
  * is handed over as a brick holding a brick for each of its child controls. A vertical band is
- * painted by the vertical-band painter, with the cross-band lines and boxes over it.
+ * painted by the vertical-band painter, with the cross-band lines and boxes over it, clipped to the
+ * page between its margins.
  */
 using System.ComponentModel.Design;
 using System.Drawing;
@@ -28,6 +29,11 @@ namespace DevExpress.XtraReports.Design {
 			IReportDesigner designer = host.GetDesigner(host.RootComponent) as IReportDesigner;
 			using(GraphicsCache cache = new GraphicsCache(graphics))
 				new VerticalBandViewPainter(host, designer?.PrintingSystem).Draw(cache, band);
+		}
+		RectangleF GetVerticalBandClipBounds(BandViewInfo viewInfo) {
+			XtraReport report = frame.Report;
+			float left = ReportFrame.Indent + AutoScrollPosition.X;
+			return RectangleF.FromLTRB(left + frame.Zoom.ToScaledPixels(report.Margins.Left, report.Dpi), viewInfo.BoundsF.Top, left + frame.Zoom.ToScaledPixels(report.PageWidth - report.Margins.Right, report.Dpi), viewInfo.BoundsF.Bottom);
 		}
 	}
 }

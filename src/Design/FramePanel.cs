@@ -6,10 +6,11 @@
  * edge); a drag from an empty band area selects the controls its rectangle touches; drags over the
  * panel go to the handler the IDragDropService gives, and a drop focuses the panel; a left click
  * on a band or control while the toolbox service has a selected item drops that item there and
- * resets the toolbox selection; a band's height follows the pointer while it is being sized; a
- * right click shows the report designer's context menu. A primary selected control whose designer
- * has action lists or verbs gets a smart-tag button beside its mark. A control shows its text, or
- * else the expression bound to its text, in its font at the view's zoom and in its colours.
+ * resets the toolbox selection; a band's height changes by the distance its bottom edge is
+ * dragged; a left or right press on the empty area selects the report (or the tray component under
+ * it); a right click shows the report designer's context menu. A primary selected control whose
+ * designer has action lists or verbs gets a smart-tag button beside its mark. A control shows its
+ * text, or else the expression bound to its text, in its font at the view's zoom and in its colours.
  */
 using System;
 using System.Collections;
@@ -39,6 +40,7 @@ namespace DevExpress.XtraReports.Design {
 		readonly BandCaptionPainter captionPainter = new BandCaptionPainter();
 		BandViewInfo sizingViewInfo;
 		Point sizingPoint;
+		int sizingStartY;
 
 		public FramePanel(ReportFrame frame, IDesignerHost host) {
 			this.frame = frame;
@@ -139,10 +141,11 @@ namespace DevExpress.XtraReports.Design {
 				return;
 			}
 			if(mouseDownTarget == null) {
-				if(e.Button == MouseButtons.Left)
+				if(e.Button == MouseButtons.Left || e.Button == MouseButtons.Right)
 					SelectionService?.SetSelectedComponents(new object[] { GetTrayComponent(e.Location) ?? host.RootComponent }, SelectionTypes.Replace);
 				return;
 			}
+			sizingStartY = e.Y;
 			mouseDownTarget.HandleMouseDown(this, new BandMouseEventArgs(e.Button, e.Location, viewInfo));
 			if(sizingViewInfo == null && e.Button == MouseButtons.Left && mouseDownTarget is MouseTargetBase target && target.XRControl is Band && XRControlDesignerBase.CursorEquals(Cursors.Default) && !viewInfo.CaptionBounds.Contains(e.Location))
 				rubberBandStart = e.Location;
@@ -252,8 +255,10 @@ namespace DevExpress.XtraReports.Design {
 			BandViewInfo viewInfo = sizingViewInfo;
 			CancelSizing();
 			Capture = false;
+			if(pt.Y == sizingStartY)
+				return;
 			RectangleF bounds = viewInfo.BandBounds;
-			bounds.Height = Math.Max(0, pt.Y - bounds.Top);
+			bounds.Height = Math.Max(0, bounds.Height + pt.Y - sizingStartY);
 			BoundsAdapterService.GetAdapter(viewInfo.Band, host)?.SetScreenBounds(frame.ClientToScreen(bounds));
 			frame.InvalidateViewInfo();
 		}
@@ -300,14 +305,16 @@ namespace DevExpress.XtraReports.Design {
 				IDesignFrame designFrame = host.GetDesigner(viewInfo.Band) as IDesignFrame;
 				string text = designFrame != null ? designFrame.Text : viewInfo.Band.Name;
 				bool selected = selectionService != null && selectionService.GetComponentSelected(viewInfo.Band);
+				GraphicsState state = graphics.Save();
+				if(viewInfo is VerticalBandViewInfo)
+					graphics.IntersectClip(GetVerticalBandClipBounds(viewInfo));
 				using(GraphicsCache cache = new GraphicsCache(graphics))
 					captionPainter.Draw(new BandCaptionViewInfo(viewInfo, text, selected, viewInfo.Band.ActualLockedInUserDesigner), cache);
-				if(!viewInfo.Expanded)
-					continue;
-				if(viewInfo is VerticalBandViewInfo) {
+				if(viewInfo is VerticalBandViewInfo && viewInfo.Expanded)
 					DrawVerticalBand(graphics, viewInfo.Band);
+				graphics.Restore(state);
+				if(!viewInfo.Expanded || viewInfo is VerticalBandViewInfo)
 					continue;
-				}
 				Rectangle area = Rectangle.Round(viewInfo.BandBounds);
 				graphics.FillRectangle(Brushes.White, area);
 				graphics.DrawRectangle(SystemPens.ControlDark, area);
