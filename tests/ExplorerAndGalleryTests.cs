@@ -75,7 +75,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void AGalleryBandDroppedAtABandsBottomEdgeIsInsertedWithItsControlsInPrintOrderAndUndoRemovesIt() {
+		public void ABandAddedToTheGalleryFromItsMenuDropsBackAtABandsBottomEdgeWithItsControlsInPrintOrderAndUndoRemovesIt() {
 			using(OpenDesigner designer = new OpenDesigner())
 			using(GalleryDragTests.GalleryPanel galleryPanel = new GalleryDragTests.GalleryPanel(designer)) {
 				ReportGalleryDockPanel gallery = galleryPanel.Panel;
@@ -87,11 +87,16 @@ namespace Tests {
 				ReportFooterBand footer = new ReportFooterBand() { Name = "footer" };
 				Add(designer, designer.Report, footer);
 				Add(designer, footer, new XRLabel() { Name = "total", Text = "Total" });
-				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { footer });
-				Invoke(designer, GalleryCommands.AddToGallery);
+				IBandViewInfoService service = ViewService(designer);
+				PointF inFooter = service.View.PointToClient(ScreenPointIn(service, footer, 300, 10));
+				Mouse(service.View, "OnMouseDown", MouseButtons.Right, inFooter);
+				Mouse(service.View, "OnMouseUp", MouseButtons.Right, inFooter);
+				ContextMenuStrip menu = ((ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>()).ContextMenu;
+				menu.Items.Cast<ToolStripItem>().Single(x => x.Text == "Add To Gallery" && x.Enabled).PerformClick();
+				menu.Close();
 				Invoke(designer, StandardCommands.Delete);
 				Assert.Null(designer.Report.Bands[BandKind.ReportFooter]);
-				IBandViewInfoService service = ViewService(designer);
+				service = ViewService(designer);
 				Rectangle bounds = service.GetViewInfoByBand(designer.Label.Band).Bounds;
 				Drag(service.View, new DataObject(((IReportGalleryService)gallery).GetSelectedItem()), Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Bottom))));
 				Band dropped = designer.Report.Bands[BandKind.ReportFooter];

@@ -3,9 +3,9 @@
  * arguments given, as one array the command's executor reads by position or by type. Its field
  * drop menu offers the controls a dropped field can become; the fields and the target control
  * come from the dictionary service, and the menu's point is the drop point. Its selection menu
- * offers cut, copy, paste, delete and the primary selection's designer verbs; its report explorer
- * menu offers the explorer commands for the node the dictionary service names, and the parameter
- * commands for the field list's Parameters node. An item is enabled as its command is.
+ * offers cut, copy, paste, delete, add to gallery and the primary selection's designer verbs; its
+ * report explorer menu offers the explorer commands for the node the dictionary service names, and
+ * the parameter commands for the field list's Parameters node. An item is enabled as its command is.
  */
 using System;
 using System.ComponentModel;
@@ -43,6 +43,7 @@ namespace DevExpress.XtraReports.Design {
 				AddItem("Copy", StandardCommands.Copy);
 				AddItem("Paste", StandardCommands.Paste);
 				AddItem("Delete", StandardCommands.Delete);
+				AddItem("Add To Gallery", GalleryCommands.AddToGallery);
 				IDesignerHost host = (IDesignerHost)serviceProvider.GetService(typeof(IDesignerHost));
 				object primary = ((ISelectionService)serviceProvider.GetService(typeof(ISelectionService))).PrimarySelection;
 				IDesigner designer = primary is IComponent component ? host.GetDesigner(component) : null;
