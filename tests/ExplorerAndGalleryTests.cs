@@ -75,7 +75,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ABandAddedToTheGalleryFromItsMenuDropsBackAtABandsBottomEdgeWithItsControlsInPrintOrderAndUndoRemovesIt() {
+		public void ABandAddedToTheGalleryFromItsMenuDropsBackWhenPressedInTheGalleryAtABandsBottomEdgeWithItsControlsInPrintOrderAndUndoRemovesIt() {
 			using(OpenDesigner designer = new OpenDesigner())
 			using(GalleryDragTests.GalleryPanel galleryPanel = new GalleryDragTests.GalleryPanel(designer)) {
 				ReportGalleryDockPanel gallery = galleryPanel.Panel;
@@ -96,9 +96,15 @@ namespace Tests {
 				menu.Close();
 				Invoke(designer, StandardCommands.Delete);
 				Assert.Null(designer.Report.Bands[BandKind.ReportFooter]);
+				GalleryItem footerItem = ((IReportGalleryService)gallery).GetSelectedItem();
+				designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { designer.Label });
+				Invoke(designer, GalleryCommands.AddToGallery);
+				ReportGalleryTreeList tree = ((XRDesignReportGallery)gallery.Controls[0]).ReportGalleryTreeList;
+				TreeNode footerNode = tree.Nodes.Cast<TreeNode>().SelectMany(x => x.Nodes.Cast<TreeNode>()).Single(x => tree.GetDataRecordByNode((DevExpress.XtraTreeList.Nodes.TreeListNode)x) == footerItem);
+				Mouse(tree, "OnMouseDown", MouseButtons.Left, new PointF(footerNode.Bounds.X + 2, footerNode.Bounds.Y + 2));
 				service = ViewService(designer);
 				Rectangle bounds = service.GetViewInfoByBand(designer.Label.Band).Bounds;
-				Drag(service.View, new DataObject(((IReportGalleryService)gallery).GetSelectedItem()), Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Bottom))));
+				Drag(service.View, new DataObject(footerItem), Point.Round(service.ClientToScreen(new PointF(bounds.X + 50, bounds.Bottom))));
 				Band dropped = designer.Report.Bands[BandKind.ReportFooter];
 				Assert.Equal("Total", dropped.Controls.Cast<XRLabel>().Single().Text);
 				Assert.Equal(new Band[] { topMargin, designer.Label.Band, dropped, bottomMargin }, designer.Report.Bands.Cast<Band>());

@@ -4,7 +4,8 @@
  * by a column and filtered by the row filter event, rebuilt when the list changes unless reloading
  * is locked. Nodes are renamed in
  * place through the validating and hidden editor events and dropped onto other nodes, which makes
- * the dragged record a child of the target's. Nodes are not rebuilt while it is being initialized.
+ * the dragged record a child of the target's. A left press focuses the node under it, as does a
+ * right one where the selection options say so. Nodes are not rebuilt while it is being initialized.
  * The state image event picks each node's image from the state image collection, which the tree
  * view shows (a vector image as a blank placeholder, since this stand-in draws none).
  */
@@ -186,7 +187,7 @@ namespace DevExpress.XtraTreeList {
 		}
 		protected override void OnMouseDown(MouseEventArgs e) {
 			PressedNode = GetNodeAt(e.X, e.Y);
-			if(e.Button == MouseButtons.Right && OptionsSelection.SelectNodesOnRightClick && PressedNode != null)
+			if(PressedNode != null && (e.Button == MouseButtons.Left || e.Button == MouseButtons.Right && OptionsSelection.SelectNodesOnRightClick))
 				FocusedNode = PressedNode;
 			base.OnMouseDown(e);
 		}
