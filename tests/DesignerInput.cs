@@ -4,6 +4,7 @@
  * what the view painted.
  */
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Linq;
@@ -64,6 +65,12 @@ namespace Tests {
 			Bitmap bitmap = new Bitmap(view.Width, view.Height);
 			view.DrawToBitmap(bitmap, new Rectangle(0, 0, view.Width, view.Height));
 			return bitmap;
+		}
+		internal static List<Color> Pixels(Control view, RectangleF area) {
+			using(Bitmap bitmap = Paint(view)) {
+				Rectangle bounds = Rectangle.Round(area);
+				return Enumerable.Range(bounds.Left + 2, bounds.Width - 4).SelectMany(x => Enumerable.Range(bounds.Top + 2, bounds.Height - 4).Select(y => bitmap.GetPixel(x, y))).ToList();
+			}
 		}
 		internal static int DarkPixels(Bitmap bitmap, RectangleF area) {
 			int count = 0;

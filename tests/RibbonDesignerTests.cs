@@ -141,6 +141,32 @@ namespace Tests {
 			}
 		}
 		[Fact]
+		public void AStylePickedInTheGalleryPaintsTheLabelsInItsColoursAndFontWhereTheyHaveNoneOfTheirOwnAndCtrlZPaintsThemAsBefore() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				ShowRibbonWithTwoLabelsSelected(designer);
+				other.BackColor = Color.Lime;
+				((IMenuCommandServiceEx)Panel.GetService<IMenuCommandService>()).GlobalInvoke(ReportExplorerCommands.AddStyle);
+				XRControlStyle style = designer.Report.StyleSheet.Single();
+				style.BackColor = Color.Yellow;
+				style.ForeColor = Color.Red;
+				style.Font = new Font("Arial", 16, FontStyle.Bold);
+				Panel.GetService<ISelectionService>().SetSelectedComponents(new object[] { designer.Label, other });
+				IBandViewInfoService view = Panel.GetService<IBandViewInfoService>();
+				view.View.Focus();
+				ClickInRibbon(Home<CommandGalleryBarItem>(XRDesignRibbonPageGroupKind.Styles, ReportCommand.StyleName)).Items[0].PerformClick();
+				Func<XRLabel, List<Color>> pixels = label => DesignerInput.Pixels(view.View, view.GetControlClientBounds(label));
+				Func<Color, bool> red = pixel => pixel.R > 150 && pixel.G < 100 && pixel.B < 100;
+				int bold = pixels(designer.Label).Count(red);
+				Assert.Contains(pixels(designer.Label), pixel => pixel.ToArgb() == Color.Yellow.ToArgb());
+				Assert.Contains(pixels(other), pixel => pixel.ToArgb() == Color.Lime.ToArgb());
+				Assert.DoesNotContain(pixels(other), pixel => pixel.ToArgb() == Color.Yellow.ToArgb());
+				style.Font = new Font("Arial", 6);
+				Assert.InRange(pixels(designer.Label).Count(red), 1, bold / 2);
+				DesignerInput.Send(view.View, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
+				Assert.DoesNotContain(pixels(designer.Label), pixel => pixel.ToArgb() == Color.Yellow.ToArgb() || red(pixel));
+			}
+		}
+		[Fact]
 		public void StyleAddedOrDeletedInTheReportExplorerShowsInTheGalleryAtOnceAndUndoOfTheDeleteBringsItBack() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				ShowRibbonWithTwoLabelsSelected(designer);

@@ -165,7 +165,7 @@ namespace Tests {
 			}
 		}
 		[Fact]
-		public void ACrossBandLineIsPaintedAsWideAsItIsOverTheVerticalBandsItCrosses() {
+		public void ACrossBandLineIsPaintedAsWideAsItIsOverTheVerticalBandsItCrossesAndTheirLabelsInTheirColoursAndFont() {
 			using(OpenDesigner designer = new OpenDesigner()) {
 				Band detail = designer.Label.Band;
 				designer.Report.Bands.Remove(detail);
@@ -180,6 +180,8 @@ namespace Tests {
 				XRCrossBandLine line = new XRCrossBandLine() { Name = "line", WidthF = 10, StartBand = header, StartPointF = new PointF(100, 10), EndBand = footer, EndPointF = new PointF(100, 40) };
 				designer.Report.CrossBandControls.Add(line);
 				designer.Host.Container.Add(line, line.Name);
+				XRLabel label = new XRLabel() { Name = "styled", Text = "WWWW", BoundsF = new RectangleF(150, 20, 140, 60), BackColor = Color.Yellow, ForeColor = Color.Red, Font = new Font("Arial", 16, FontStyle.Bold) };
+				Add(designer, vertical, label);
 				IBandViewInfoService service = ViewService(designer);
 				RectangleF verticalBounds = service.GetViewInfoByBand(vertical).BandBounds;
 				RectangleF lineBounds = service.GetControlClientBounds(line);
@@ -189,6 +191,12 @@ namespace Tests {
 					Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel((int)lineBounds.X + 6, (int)verticalBounds.Y + 50).ToArgb());
 					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel((int)lineBounds.X + 6, (int)service.GetViewInfoByBand(header).BandBounds.Y + 30).ToArgb());
 				}
+				Func<List<Color>> pixels = () => Pixels(service.View, service.GetControlClientBounds(label));
+				Func<Color, bool> red = pixel => pixel.R > 150 && pixel.G < 100 && pixel.B < 100;
+				int bold = pixels().Count(red);
+				Assert.Contains(pixels(), pixel => pixel.ToArgb() == Color.Yellow.ToArgb());
+				label.Font = new Font("Arial", 6);
+				Assert.InRange(pixels().Count(red), 1, bold / 2);
 			}
 		}
 		[Fact]

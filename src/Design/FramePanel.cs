@@ -334,13 +334,7 @@ namespace DevExpress.XtraReports.Design {
 			foreach(XRControl control in parent.Controls) {
 				RectangleF bounds = frame.GetControlClientBounds(control, viewInfo);
 				Rectangle rect = Rectangle.Round(bounds);
-				if(control.BackColor.A > 0)
-					using(Brush brush = new SolidBrush(control.BackColor))
-						graphics.FillRectangle(brush, rect);
-				graphics.DrawRectangle(Pens.Gray, rect);
-				Font font = control.GetEffectiveFont() ?? Font;
-				using(Font zoomed = new Font(font.FontFamily, font.Size * frame.Zoom.ZoomFactor, font.Style, font.Unit))
-					TextRenderer.DrawText(graphics, string.IsNullOrEmpty(control.Text) ? control.ExpressionBindings["BeforePrint", "Text"]?.Expression : control.Text, zoomed, rect, control.GetEffectiveForeColor(), TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				BandViewPainter.DrawControl(graphics, control, rect, string.IsNullOrEmpty(control.Text) ? control.ExpressionBindings["BeforePrint", "Text"]?.Expression : control.Text, frame.Zoom.ZoomFactor);
 				DrawControls(graphics, control, viewInfo);
 				AdornControl(graphics, control, bounds);
 			}

@@ -1,6 +1,7 @@
 /*
  * Paints one band's area in the design view: the area filled in the band colour with a frame, and
- * the band's controls as framed rectangles with their text. Subclasses paint more over it.
+ * the band's controls as framed rectangles with their text, in their colours and font at the view's
+ * zoom. Subclasses paint more over it.
  */
 using System;
 using System.ComponentModel.Design;
@@ -35,11 +36,19 @@ namespace DevExpress.XtraReports.Design.View {
 		}
 		void DrawControls(IGraphicsCache cache, IBandViewInfoService service, XRControl parent, BandViewInfo viewInfo) {
 			foreach(XRControl control in parent.Controls) {
-				Rectangle rect = Rectangle.Round(service.GetControlClientBounds(control, viewInfo));
-				cache.Graphics.DrawRectangle(Pens.Gray, rect);
-				TextRenderer.DrawText(cache.Graphics, control.Text, Control.DefaultFont, rect, Color.Black, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+				DrawControl(cache.Graphics, control, Rectangle.Round(service.GetControlClientBounds(control, viewInfo)), control.Text, ZoomService.ZoomFactor);
 				DrawControls(cache, service, control, viewInfo);
 			}
+		}
+		internal static void DrawControl(Graphics graphics, XRControl control, Rectangle rect, string text, float zoomFactor) {
+			Color backColor = control.GetEffectiveBackColor();
+			if(backColor.A > 0)
+				using(Brush brush = new SolidBrush(backColor))
+					graphics.FillRectangle(brush, rect);
+			graphics.DrawRectangle(Pens.Gray, rect);
+			Font font = control.GetEffectiveFont();
+			using(Font zoomed = new Font(font.FontFamily, font.Size * zoomFactor, font.Style, font.Unit))
+				TextRenderer.DrawText(graphics, text, zoomed, rect, control.GetEffectiveForeColor(), TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
 		}
 	}
 }
