@@ -423,5 +423,23 @@ namespace Tests {
 				Assert.Equal(new object[] { detail }, Selection(designer));
 			}
 		}
+		[Fact]
+		public void CopyAndCutWithTheReportOrABandSelectedAreOffAndKeepWhatWasCopied() {
+			using(OpenDesigner designer = new OpenDesigner()) {
+				Control view = designer.Panel.GetService<IBandViewInfoService>().View;
+				ReportMenuCommandService menuService = (ReportMenuCommandService)designer.Panel.GetService<IMenuCommandService>();
+				Select(designer, designer.Label);
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+				Select(designer, designer.Report, designer.Label.Band);
+				menuService.ShowContextMenu(System.Windows.Forms.Design.MenuCommands.SelectionMenu, 0, 40);
+				Assert.Equal(new[] { "Cut:False", "Copy:False", "Paste:True" }, menuService.ContextMenu.Items.Cast<ToolStripItem>().Take(3).Select(x => x.Text + ":" + x.Enabled));
+				menuService.ContextMenu.Close();
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.X));
+				Select(designer, designer.Label.Band);
+				Send(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+				Assert.Equal(2, designer.Label.Band.Controls.Count);
+			}
+		}
 	}
 }

@@ -214,12 +214,16 @@ namespace Tests {
 				Assert.Equal("Region", field.FieldName);
 				Assert.Equal(XRColumnSortOrder.Descending, field.SortOrder);
 				Assert.Equal(GroupInterval.Alphabetical, field.GroupInterval);
+				Assert.Equal("Region", rowCell.Text);
 
 				XRCrossTabCell dataCell = crossTab.Cells.First(x => x.Kind == CellKind.DataField);
 				IDesigner dataDesigner = designer.Host.GetDesigner(dataCell);
 				var dataList = List(dataDesigner, "XRCrossTabCellDesignerActionList");
 				Set(dataList, "FieldName", "Amount");
 				Set(dataList, "SummaryType", SummaryType.Average);
+				IBandViewInfoService view = DesignerInput.ViewService(designer);
+				using(Bitmap bitmap = DesignerInput.Paint(view.View))
+					Assert.True(DesignerInput.DarkPixels(bitmap, view.GetControlClientBounds(dataCell)) > 0);
 				Set(dataList, "FormatString", "{0:n2}");
 				Assert.Equal(SummaryType.Average, crossTab.DataFields.Single().SummaryType);
 				Assert.Equal("{0:n2}", dataCell.TextFormatString);
@@ -244,6 +248,9 @@ namespace Tests {
 
 				Set(rowList, "FieldName", string.Empty);
 				Assert.Empty(crossTab.RowFields);
+				Assert.Empty(rowCell.Text);
+				designer.Panel.ExecCommand(ReportCommand.Undo);
+				Assert.Equal("Region", rowCell.Text);
 			}
 		}
 		[Fact]

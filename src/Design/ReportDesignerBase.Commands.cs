@@ -77,7 +77,8 @@ namespace DevExpress.XtraReports.Design {
 				BandCommands.BindFieldToXRPictureBox, BandCommands.BindFieldsToXRTable);
 			DeleteCommandExecutor deleteExecutor = new DeleteCommandExecutor(fDesignerHost);
 			commandHandler.AddCommandExecutor(deleteExecutor, deleteExecutor.OnStatus, true, StandardCommands.Delete);
-			commandHandler.AddCommandExecutor(new ClipboardCommandExecutor(fDesignerHost), null, true, StandardCommands.Copy, StandardCommands.Cut, StandardCommands.Paste);
+			ClipboardCommandExecutor clipboardExecutor = new ClipboardCommandExecutor(fDesignerHost);
+			commandHandler.AddCommandExecutor(clipboardExecutor, clipboardExecutor.OnStatus, true, StandardCommands.Copy, StandardCommands.Cut, StandardCommands.Paste);
 			AddControlCommandExecutor(new FormattingCommandExecutor(fDesignerHost), FormattingCommandExecutor.Commands);
 			commandHandler.AddCommandExecutor(new ZoomCommandExecutor(fDesignerHost), null, true, ZoomCommands.ZoomIn, ZoomCommands.ZoomOut);
 			PivotGridCommandExecutor pivotGridExecutor = new PivotGridCommandExecutor(fDesignerHost);

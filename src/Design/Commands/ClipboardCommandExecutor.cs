@@ -3,7 +3,8 @@
  * into the selected control, or its nearest parent that can hold controls: a copy keeps the type,
  * the browsable property values, the bounds and the child controls of each control as they were
  * when copied. Pasted controls join the designer's container under new names, in one undoable
- * change, and become the selection.
+ * change, and become the selection. Copy and cut are enabled only while a control other than the
+ * report or a band is selected.
  */
 using System;
 using System.Collections.Generic;
@@ -24,9 +25,17 @@ namespace DevExpress.XtraReports.Design.Commands {
 		List<ControlCopy> copies = new List<ControlCopy>();
 		public ClipboardCommandExecutor(IDesignerHost designerHost) : base(designerHost) {
 		}
+		IEnumerable<XRControl> CopyableControls {
+			get { return selectionServ.GetSelectedComponents().OfType<XRControl>().Where(control => !(control is Band) && control != designerHost.RootComponent); }
+		}
+		public void OnStatus(object sender, EventArgs e) {
+			MenuCommand command = (MenuCommand)sender;
+			command.Supported = true;
+			command.Enabled = command.CommandID.Equals(StandardCommands.Paste) || CopyableControls.Any();
+		}
 		public override void ExecCommand(CommandID cmdID) {
 			if(cmdID.Equals(StandardCommands.Copy) || cmdID.Equals(StandardCommands.Cut)) {
-				copies = selectionServ.GetSelectedComponents().OfType<XRControl>().Where(control => !(control is Band) && control != designerHost.RootComponent).Select(Copy).ToList();
+				copies = CopyableControls.Select(Copy).ToList();
 				if(cmdID.Equals(StandardCommands.Cut) && copies.Count > 0)
 					((IMenuCommandService)designerHost.GetService(typeof(IMenuCommandService))).GlobalInvoke(StandardCommands.Delete);
 				return;
