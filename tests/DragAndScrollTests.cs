@@ -77,9 +77,24 @@ namespace Tests {
 		[Fact]
 		public void AReportWithVerticalBandsOpensAndClicksAndAThumbDragOnItsScrollBarShiftTheBandsByItsValue() {
 			VerticalDetailBand band = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 2000 };
+			XRLabel label = new XRLabel() { Name = "vlabel", BoundsF = new RectangleF(500, 10, 200, 25) };
+			band.Controls.Add(label);
 			using(OpenDesigner designer = new OpenDesigner(report => report.Bands.AddRange(new Band[] { new VerticalHeaderBand() { Name = "vheader", HeightF = 100 }, band }))) {
 				IBandViewInfoService service = ViewService(designer);
 				HFluentScrollbar scroll = service.View.Controls.OfType<HFluentScrollbar>().Single();
+				Rectangle page = service.GetViewInfoByBand(designer.Label.Band).Bounds;
+				RectangleF marks = RectangleF.Inflate(service.GetControlClientBounds(label), 3, 3);
+				foreach(int x in new[] { scroll.Right + 10, scroll.Right - 10 }) {
+					Mouse(service.View, "OnMouseDown", MouseButtons.Left, new PointF(x, marks.Top + 10));
+					Mouse(service.View, "OnMouseUp", MouseButtons.Left, new PointF(x, marks.Top + 10));
+					Assert.Same(x > scroll.Right ? designer.Report : (object)label, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+				}
+				marks.Width = scroll.Right - marks.Left;
+				using(Bitmap bitmap = Paint(service.View)) {
+					Assert.NotEqual(0, DarkPixels(bitmap, marks));
+					Assert.Equal(0, DarkPixels(bitmap, RectangleF.FromLTRB(scroll.Right + 2, marks.Top, page.Right - 2, marks.Bottom)));
+					Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(page.Right + 5, (int)marks.Bottom + 20).ToArgb());
+				}
 				float left = service.GetViewInfoByBand(band).BandBounds.Left;
 				Func<float> shift = () => left - service.GetViewInfoByBand(band).BandBounds.Left;
 				Point end = new Point(scroll.Width - 30, scroll.Height / 2);
@@ -89,6 +104,10 @@ namespace Tests {
 				}
 				Assert.Equal(2 * scroll.LargeChange, scroll.Value);
 				Assert.Equal(scroll.Value, shift());
+				using(Bitmap bitmap = Paint(service.View)) {
+					Assert.Equal(0, DarkPixels(bitmap, marks));
+					Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(page.Left - 5, (int)marks.Bottom + 20).ToArgb());
+				}
 				Point thumb = new Point(19 + (scroll.Width - 38) * scroll.Value / (scroll.Maximum + 1) + 5, scroll.Height / 2);
 				Mouse(scroll, "OnMouseDown", MouseButtons.Left, thumb);
 				Mouse(scroll, "OnMouseMove", MouseButtons.Left, new Point(thumb.X + 20, thumb.Y));

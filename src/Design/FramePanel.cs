@@ -55,8 +55,13 @@ namespace DevExpress.XtraReports.Design {
 				BandViewInfo[] viewInfos = frame.BandViewInfos;
 				if(viewInfos.Length == 0)
 					return Rectangle.Empty;
-				return Rectangle.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds);
+				Rectangle bounds = Rectangle.Union(viewInfos[0].Bounds, viewInfos[viewInfos.Length - 1].Bounds);
+				XtraReport report = frame.Report;
+				return new Rectangle(ReportFrame.Indent + AutoScrollPosition.X, bounds.Y, (int)Math.Round(frame.Zoom.ToScaledPixels(report.PageWidth, report.Dpi)), bounds.Height);
 			}
+		}
+		internal RectangleF GetHitBounds(BandViewInfo viewInfo) {
+			return viewInfo is VerticalBandViewInfo ? RectangleF.Intersect(viewInfo.BoundsF, GetVerticalBandClipBounds(viewInfo)) : viewInfo.BoundsF;
 		}
 		public RectangleF ClientToScreen(RectangleF rect) {
 			return frame.ClientToScreen(rect);
@@ -321,8 +326,17 @@ namespace DevExpress.XtraReports.Design {
 				DrawControls(graphics, viewInfo.Band, viewInfo);
 			}
 			DrawComponentTray(graphics);
+			GraphicsState itemsState = graphics.Save();
+			foreach(BandViewInfo viewInfo in frame.BandViewInfos)
+				if(viewInfo is VerticalBandViewInfo)
+					using(Region shown = new Region()) {
+						shown.Exclude(viewInfo.BoundsF);
+						shown.Union(GetVerticalBandClipBounds(viewInfo));
+						graphics.IntersectClip(shown);
+					}
 			foreach(SelectionItemBase item in GetSelectionItems())
 				item.Draw(graphics);
+			graphics.Restore(itemsState);
 			DrawCrossBandControls(graphics);
 			DrawCapture(graphics);
 			if(sizingViewInfo != null) {

@@ -123,7 +123,7 @@ namespace DevExpress.XtraReports.Design {
 		public BandViewInfo GetViewInfoByScreenPoint(PointF screenPoint) {
 			PointF pt = ScreenToClient(screenPoint);
 			foreach(BandViewInfo viewInfo in BandViewInfos)
-				if(viewInfo.BoundsF.Contains(pt))
+				if(framePanel.GetHitBounds(viewInfo).Contains(pt))
 					return viewInfo;
 			return null;
 		}

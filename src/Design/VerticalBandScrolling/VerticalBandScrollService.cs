@@ -116,6 +116,7 @@ namespace DevExpress.XtraReports.Design.VerticalBandScrolling {
 			viewInfos.ForEach(x => x.ApplyLocationOffset(offsetX, 0));
 			RectangleF lastViewInfoBounds = RectangleF.Union(viewInfos.First().BoundsF, viewInfos.Last().BoundsF);
 			var frame = ((ReportDesignerBase)(object)designer).ReportFrame;
+			frame.FramePanel.ResetSelectionItems();
 			frame.FramePanel.Invalidate(RectangleF.Inflate(RectangleF.Union(firstViewInfoBounds, lastViewInfoBounds), 10, 10));
 			frame.UpdateRulers();
 		}
