@@ -128,12 +128,9 @@ namespace Tests {
 				Pick(Home<CommandBarEditItem>(XRDesignRibbonPageGroupKind.Font, ReportCommand.BackColor), colour => Equals(colour, Color.Yellow));
 				Assert.All(new[] { designer.Label, other }, label => Assert.Equal(Tuple.Create(Color.Red, Color.Yellow), Tuple.Create(label.ForeColor, label.BackColor)));
 				view.InvalidateViewInfo();
-				using(Bitmap bitmap = DesignerInput.Paint(view.View)) {
-					Rectangle bounds = Rectangle.Round(view.GetControlClientBounds(designer.Label));
-					List<Color> pixels = Enumerable.Range(bounds.Left + 2, bounds.Width - 4).SelectMany(x => Enumerable.Range(bounds.Top + 2, bounds.Height - 4).Select(y => bitmap.GetPixel(x, y))).ToList();
-					Assert.Contains(pixels, pixel => pixel.ToArgb() == Color.Yellow.ToArgb());
-					Assert.Contains(pixels, pixel => pixel.R > 150 && pixel.G < 100 && pixel.B < 100);
-				}
+				List<Color> pixels = DesignerInput.Pixels(view.View, view.GetControlClientBounds(designer.Label));
+				Assert.Contains(pixels, pixel => pixel.ToArgb() == Color.Yellow.ToArgb());
+				Assert.Contains(pixels, pixel => pixel.R > 150 && pixel.G < 100 && pixel.B < 100);
 				Assert.True(view.View.Focused);
 				DesignerInput.Send(view.View, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
 				DesignerInput.Send(view.View, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
