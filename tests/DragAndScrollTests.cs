@@ -3,6 +3,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Internal;
 using DevExpress.XtraReports.Design;
@@ -78,17 +79,27 @@ namespace Tests {
 		public void AReportWithVerticalBandsOpensAndClicksAndAThumbDragOnItsScrollBarShiftTheBandsByItsValue() {
 			VerticalDetailBand band = new VerticalDetailBand() { Name = "vdetail", HeightF = 100, WidthF = 2000 };
 			XRLabel label = new XRLabel() { Name = "vlabel", BoundsF = new RectangleF(500, 10, 200, 25) };
-			band.Controls.Add(label);
+			XRLabel edge = new XRLabel() { Name = "vedge", BoundsF = new RectangleF(1790, 10, 200, 25) };
+			band.Controls.AddRange(new XRControl[] { label, edge });
 			using(OpenDesigner designer = new OpenDesigner(report => report.Bands.AddRange(new Band[] { new VerticalHeaderBand() { Name = "vheader", HeightF = 100 }, band }))) {
+				ISelectionService selection = designer.Panel.GetService<ISelectionService>();
 				IBandViewInfoService service = ViewService(designer);
 				HFluentScrollbar scroll = service.View.Controls.OfType<HFluentScrollbar>().Single();
 				Rectangle page = service.GetViewInfoByBand(designer.Label.Band).Bounds;
-				RectangleF marks = RectangleF.Inflate(service.GetControlClientBounds(label), 3, 3);
+				RectangleF bounds = service.GetControlClientBounds(label);
+				RectangleF marks = RectangleF.Inflate(bounds, 3, 3);
 				foreach(int x in new[] { scroll.Right + 10, scroll.Right - 10 }) {
 					Mouse(service.View, "OnMouseDown", MouseButtons.Left, new PointF(x, marks.Top + 10));
 					Mouse(service.View, "OnMouseUp", MouseButtons.Left, new PointF(x, marks.Top + 10));
-					Assert.Same(x > scroll.Right ? designer.Report : (object)label, designer.Panel.GetService<ISelectionService>().PrimarySelection);
+					Assert.Same(x > scroll.Right ? designer.Report : (object)label, selection.PrimarySelection);
 				}
+				PointF grip = new PointF(bounds.Right, bounds.Top + bounds.Height / 2);
+				Mouse(service.View, "OnMouseMove", MouseButtons.None, grip);
+				Assert.Equal(Cursors.Default, service.View.Cursor);
+				MouseDrag(service.View, grip, new PointF(grip.X + 20, grip.Y));
+				Assert.Equal(200, label.WidthF);
+				Assert.Same(designer.Report, selection.PrimarySelection);
+				selection.SetSelectedComponents(new[] { label });
 				marks.Width = scroll.Right - marks.Left;
 				using(Bitmap bitmap = Paint(service.View)) {
 					Assert.NotEqual(0, DarkPixels(bitmap, marks));
@@ -116,6 +127,22 @@ namespace Tests {
 				Assert.Equal(scroll.Value, shift());
 				service.InvalidateViewInfo();
 				Assert.Equal(scroll.Value, shift());
+				thumb = new Point(19 + (scroll.Width - 38) * scroll.Value / (scroll.Maximum + 1) + 5, scroll.Height / 2);
+				MouseDrag(scroll, thumb, new Point(scroll.Width, thumb.Y));
+				Assert.Equal(scroll.Right, service.GetViewInfoByBand(band).BandBounds.Right, 0);
+				bounds = service.GetControlClientBounds(edge);
+				MouseDrag(service.View, new PointF(bounds.Left + 50, bounds.Top + 5), new PointF(bounds.Left + 50, bounds.Top + 5));
+				Assert.Same(edge, selection.PrimarySelection);
+				using(Bitmap bitmap = Paint(service.View))
+					Assert.Equal(0, DarkPixels(bitmap, RectangleF.FromLTRB(scroll.Right + 2, bounds.Top - 3, page.Right - 2, bounds.Bottom + 3)));
+				MouseDrag(service.View, new PointF(bounds.Left, bounds.Top + 10), new PointF(bounds.Left + 20, bounds.Top + 10));
+				Assert.True(edge.WidthF < 200);
+				bounds = service.GetControlClientBounds(edge);
+				Mouse(service.View, "OnMouseMove", MouseButtons.None, new PointF(bounds.Right + 6, bounds.Top + 5));
+				Mouse(service.View, "OnMouseDown", MouseButtons.Left, new PointF(bounds.Right + 6, bounds.Top + 5));
+				SmartTagSelectionItem tag = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
+				Assert.True(tag.Popup.Visible);
+				tag.Popup.Close();
 			}
 		}
 	}

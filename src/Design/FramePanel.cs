@@ -37,6 +37,7 @@ namespace DevExpress.XtraReports.Design {
 		IMouseTarget hoverTarget;
 		Point? rubberBandStart;
 		SelectionItemBase[] selectionItems;
+		readonly Dictionary<SelectionItemBase, RectangleF> itemClips = new Dictionary<SelectionItemBase, RectangleF>();
 		readonly BandCaptionPainter captionPainter = new BandCaptionPainter();
 		BandViewInfo sizingViewInfo;
 		Point sizingPoint;
@@ -86,7 +87,7 @@ namespace DevExpress.XtraReports.Design {
 			BandViewInfo nearest = frame.GetNearestViewInfoByScreenPoint(PointToScreen(pt));
 			foreach(SelectionItemBase item in GetSelectionItems()) {
 				IMouseTarget itemTarget = item as IMouseTarget;
-				if(itemTarget != null && itemTarget.ContainsPoint(pt, nearest)) {
+				if(itemTarget != null && itemTarget.ContainsPoint(pt, nearest) && (!itemClips.TryGetValue(item, out RectangleF clip) || pt.X >= clip.Left && pt.X < clip.Right)) {
 					viewInfo = nearest;
 					return itemTarget;
 				}
@@ -112,16 +113,21 @@ namespace DevExpress.XtraReports.Design {
 			if(selectionItems != null)
 				return selectionItems;
 			List<SelectionItemBase> items = new List<SelectionItemBase>();
+			itemClips.Clear();
 			IMouseTargetService service = host.GetService(typeof(IMouseTargetService)) as IMouseTargetService;
 			ISelectionService selectionService = SelectionService;
 			if(service != null && selectionService != null)
 				foreach(object component in selectionService.GetSelectedComponents()) {
 					XRControl control = component as XRControl;
+					int first = items.Count;
 					SelectionItemBase item = control != null && (control is XRCrossBandControl || frame.GetViewInfoByBand(control.Band) != null) ? service.CreateSelectionItem(control) : null;
 					if(item is SelectionItem && selectionService.PrimarySelection == control && host.GetDesigner(control) is XRControlDesigner designer && (designer.ActionLists.Count > 0 || designer.Verbs.Count > 0))
 						items.Add(new ControlSmartTagSelectionItem(control, designer, control.RootReport != null && control.RootReport.RightToLeftLayoutActual));
 					if(item != null)
 						items.Add(item);
+					if(!(control is Band) && control != null && frame.GetViewInfoByBand(control.Band) is VerticalBandViewInfo vertical)
+						for(int i = first; i < items.Count; i++)
+							itemClips[items[i]] = GetVerticalBandClipBounds(vertical);
 				}
 			return selectionItems = items.ToArray();
 		}
@@ -326,17 +332,13 @@ namespace DevExpress.XtraReports.Design {
 				DrawControls(graphics, viewInfo.Band, viewInfo);
 			}
 			DrawComponentTray(graphics);
-			GraphicsState itemsState = graphics.Save();
-			foreach(BandViewInfo viewInfo in frame.BandViewInfos)
-				if(viewInfo is VerticalBandViewInfo)
-					using(Region shown = new Region()) {
-						shown.Exclude(viewInfo.BoundsF);
-						shown.Union(GetVerticalBandClipBounds(viewInfo));
-						graphics.IntersectClip(shown);
-					}
-			foreach(SelectionItemBase item in GetSelectionItems())
+			foreach(SelectionItemBase item in GetSelectionItems()) {
+				GraphicsState itemState = graphics.Save();
+				if(itemClips.TryGetValue(item, out RectangleF clip))
+					graphics.IntersectClip(new RectangleF(clip.X, graphics.ClipBounds.Y, clip.Width, graphics.ClipBounds.Height));
 				item.Draw(graphics);
-			graphics.Restore(itemsState);
+				graphics.Restore(itemState);
+			}
 			DrawCrossBandControls(graphics);
 			DrawCapture(graphics);
 			if(sizingViewInfo != null) {
