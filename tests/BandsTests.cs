@@ -68,6 +68,14 @@ namespace Tests {
 					Assert.DoesNotContain(header, designer.Report.Bands);
 					Assert.Equal(new[] { "Detail [detail]" }, dialog.Texts(dialog.Tree.Nodes));
 				}
+				SubBand subBand = new SubBand();
+				designer.Report.Bands.OfType<DetailBand>().Single().SubBands.Add(subBand);
+				designer.Host.Container.Add(subBand, "sub");
+				using(BandsDialog dialog = new BandsDialog(designer)) {
+					dialog.Select(subBand);
+					dialog.Button("Remove").PerformClick();
+					Assert.Empty(dialog.Texts(dialog.Tree.Nodes[0].Nodes));
+				}
 			}
 		}
 		[Fact]

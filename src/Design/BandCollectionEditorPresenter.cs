@@ -126,6 +126,11 @@ namespace DevExpress.XtraReports.Design {
 			XtraReportBase root = GetRootReport(view.EditValue);
 			rootReport = root;
 			currentNodeId = 0;
+			lockSelection = true;
+			nodes.Clear();
+			lockSelection = false;
+			rootNode = null;
+			selectedNode = null;
 			UpdateCollection();
 			UpdateUpDownButtons();
 			UpdateRemoveButton();
@@ -243,9 +248,11 @@ namespace DevExpress.XtraReports.Design {
 			view.LockReloadNodes();
 			// The root node is rebuilt only when the edited root report changed; otherwise the
 			// existing tree is updated in place.
-			if(rootNode == null || rootNode.Band != rootReport)
-				rootNode = new WeightedNode(rootReport, GetNextNodeId());
-			UpdateCollection(rootNode, rootReport);
+			if(rootReport != null) {
+				if(rootNode == null || rootNode.Band != rootReport)
+					rootNode = new WeightedNode(rootReport, GetNextNodeId());
+				UpdateCollection(rootNode, rootReport);
+			}
 			// Reloading moves focus in the view; with the flag set those events are ignored, and
 			// the selection is restored explicitly below.
 			lockSelection = true;
@@ -320,9 +327,7 @@ namespace DevExpress.XtraReports.Design {
 			}
 		}
 		void RemoveUnnecessaryNodes(WeightedNode parentNode, Band band) {
-			// Children of a Detail node are left as they are; for other bands, only sub-band nodes
-			// whose sub-band is gone are removed.
-			if(parentNode.BandKind == BandKind.Detail) return;
+			// Only sub-band nodes whose sub-band is gone are removed.
 			for(int i = parentNode.Count - 1; i >= 0; i--) {
 				WeightedNode childNode = parentNode[i];
 				if(childNode.BandKind == BandKind.SubBand && !band.SubBands.Contains(childNode.Band)) {
