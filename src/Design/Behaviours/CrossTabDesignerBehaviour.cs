@@ -47,14 +47,17 @@ namespace DevExpress.XtraReports.Design.Behaviours {
 			Region region = new Region(Rectangle.Empty);
 			foreach(XRCrossTabCell xrCrossTabCell in xrCrossTab.Cells) {
 				if(CellIsFullyHidden(xrCrossTabCell))
-					region.Union(new Region(BandViewSvc.GetControlClientBounds(xrCrossTabCell)));
+					using(Region cellRegion = new Region(BandViewSvc.GetControlClientBounds(xrCrossTabCell)))
+						region.Union(cellRegion);
 			}
 			// The fill is skipped when no cell is fully hidden.
 			if(!region.IsEmpty(e.Graph)) {
 				DrawInClientBounds(e.Graph, true, _ => {
-					e.Graph.FillRegion(GetBrush(ZoomService.ZoomFactor), region);
+					using(System.Drawing.Brush brush = GetBrush(ZoomService.ZoomFactor))
+						e.Graph.FillRegion(brush, region);
 				});
 			}
+			region.Dispose();
 			base.AdornControl(e);
 		}
 		bool CellIsFullyHidden(XRCrossTabCell cell) {
