@@ -111,8 +111,8 @@ namespace DevExpress.XtraReports.Design.BindingMapper {
 			// chosen source and member.
 			if(string.IsNullOrEmpty(listPath)) {
 				IDataContextService dataContextService = ServiceProvider.GetService(typeof(IDataContextService)) as IDataContextService;
-				DataContext dataContext = dataContextService.CreateDataContext(new DataContextOptions(true, true));
-				listPath = dataContext.GetListPath(designBinding.DataSource, designBinding.DataMember);
+				using(DataContext dataContext = dataContextService.CreateDataContext(new DataContextOptions(true, true)))
+					listPath = dataContext.GetListPath(designBinding.DataSource, designBinding.DataMember);
 			}
 			return designBinding.GetFieldName(listPath);
 		}

@@ -9,7 +9,7 @@ using System.ComponentModel;
 using System.Linq;
 
 namespace DevExpress.Data.Browsing {
-	public partial class DataContext {
+	public partial class DataContext : IDisposable {
 		public DataContext(DataContextOptions options) {
 			Options = options;
 		}
@@ -52,6 +52,8 @@ namespace DevExpress.Data.Browsing {
 					return TypeDescriptor.GetProperties(itemType);
 			}
 			return TypeDescriptor.GetProperties(type);
+		}
+		public void Dispose() {
 		}
 	}
 }
