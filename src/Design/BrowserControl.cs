@@ -48,7 +48,7 @@ namespace DevExpress.XtraReports.Design {
 			object o = new object();
 			// The DOM document is queried for the command-target interface, and the enum's Find
 			// command is sent in the shell document view command group with no input.
-			IOleCommandTarget target = Document.DomDocument as IOleCommandTarget;
+			IOleCommandTarget target = Document?.DomDocument as IOleCommandTarget;
 			if(target != null)
 				target.Exec(ref CGID_ShellDocView, (int)MiscCommandTarget.Find, 0, null, o);
 		}
