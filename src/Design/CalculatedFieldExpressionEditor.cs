@@ -21,7 +21,7 @@ namespace DevExpress.XtraReports.Design {
         }
         static IDisposable CreateCalculatedFieldFilter(CalculatedField calculatedField, IServiceProvider provider) {
             if(GetUseLegacyExpressionEditorActual(provider))
-                CalculatedFieldFilter.Create(calculatedField, provider.GetService<IDataContextService>());
+                return CalculatedFieldFilter.Create(calculatedField, provider.GetService<IDataContextService>());
             return null;
         }
         protected override DevExpress.XtraEditors.Design.ExpressionEditorForm CreateForm(object instance, IDesignerHost designerHost, object value) {
