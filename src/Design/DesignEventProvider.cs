@@ -45,7 +45,7 @@ namespace DevExpress.XtraReports.Design {
         /// has no event property are skipped.
         /// </summary>
         public void ApplyEventBindings() {
-            if(handlerBindings == null)
+            if(handlerBindings == null || svc == null)
                 return;
             foreach(HandlerBinding handlerBinding in handlerBindings) {
                 EventDescriptorCollection events = TypeDescriptor.GetEvents(handlerBinding.Object);
