@@ -20,6 +20,7 @@ namespace DevExpress.XtraReports.Design.DragDrop {
 
         public void Init(IComponent dataComponent) {
             DataComponent = dataComponent;
+            reportPositions.Clear();
             if (IsValidDataObject) {
                 FillPositions();
                 SortPositions();
