@@ -151,6 +151,7 @@ namespace DevExpress.XtraReports.Design.DragDrop {
         }
         public void Init(DataInfo[] dataInfo) {
             DataInfo = dataInfo;
+            StartedWithInplaceEditor = false;
             ISelectionService selectionService = Host.GetService(typeof(ISelectionService)) as ISelectionService;
             if(selectionService == null)
                 return;
