@@ -42,6 +42,7 @@ namespace DevExpress.XtraReports.Design {
                     wfes.DropDownControl(nameEditor);
                     value = nameEditor.EditValue;                   
                     nameEditor.End();
+                    nameEditor.Dispose();
                 }
             }
             return value;
