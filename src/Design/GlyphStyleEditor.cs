@@ -93,17 +93,18 @@ namespace DevExpress.XtraReports.Design {
 				ImageCollection imageCollection = new ImageCollection() { ImageSize = new Size(size * 3 + blank * 6, size + blank * 2) };
 				// One printing system supplies the brick painter that draws every style's
 				// previews.
-				PrintingSystemBase ps = new PrintingSystemBase();
-				foreach(GlyphStyle glyphStyle in EnumExtensions.GetValues(typeof(GlyphStyle))) {
-					Bitmap image = new Bitmap(imageCollection.ImageSize.Width, imageCollection.ImageSize.Height);
-					using(ImageGraphics gr = new ImageGraphics(image, ps)) {
-						gr.PageUnit = GraphicsUnit.Pixel;
-						ps.BrickPainter.DrawGlyph(glyphStyle, CheckBoxState.Unchecked, null, gr, new Rectangle(blank, blank, size, size));
-						ps.BrickPainter.DrawGlyph(glyphStyle, CheckBoxState.Checked, null, gr, new Rectangle(blank * 3 + size, blank, size, size));
-						ps.BrickPainter.DrawGlyph(glyphStyle, CheckBoxState.Indeterminate, null, gr, new Rectangle(blank * 5 + size * 2, blank, size, size));
+				using(PrintingSystemBase ps = new PrintingSystemBase()) {
+					foreach(GlyphStyle glyphStyle in EnumExtensions.GetValues(typeof(GlyphStyle))) {
+						Bitmap image = new Bitmap(imageCollection.ImageSize.Width, imageCollection.ImageSize.Height);
+						using(ImageGraphics gr = new ImageGraphics(image, ps)) {
+							gr.PageUnit = GraphicsUnit.Pixel;
+							ps.BrickPainter.DrawGlyph(glyphStyle, CheckBoxState.Unchecked, null, gr, new Rectangle(blank, blank, size, size));
+							ps.BrickPainter.DrawGlyph(glyphStyle, CheckBoxState.Checked, null, gr, new Rectangle(blank * 3 + size, blank, size, size));
+							ps.BrickPainter.DrawGlyph(glyphStyle, CheckBoxState.Indeterminate, null, gr, new Rectangle(blank * 5 + size * 2, blank, size, size));
+						}
+						// Each image is keyed by the enum member's name.
+						imageCollection.AddImage(image, glyphStyle.ToString());
 					}
-					// Each image is keyed by the enum member's name.
-					imageCollection.AddImage(image, glyphStyle.ToString());
 				}
 				return imageCollection;
 			}
