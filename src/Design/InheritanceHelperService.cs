@@ -39,12 +39,14 @@ namespace DevExpress.XtraReports.Design {
                 return true;
             var memberType = GetMemberType(memberInfo);
             // For example, a field whose type implements IDataComponent yields true by default; a
-            // property has no member type here, matches nothing and yields null.
+            // member with no member type here matches nothing and yields null.
             return !XtraReportBase.XRComponentTypes.Concat(new[] { typeof(IDataComponent) }).Any(x => x.IsAssignableFrom(memberType)) ? (bool?)null : FilterXRComponents;
         }
         static Type GetMemberType(MemberInfo memberInfo) {
             if(memberInfo is FieldInfo)
                 return ((FieldInfo)memberInfo).FieldType;
+            if(memberInfo is PropertyInfo)
+                return ((PropertyInfo)memberInfo).PropertyType;
             return memberInfo is MethodInfo ? ((MethodInfo)memberInfo).ReturnType : null;
         }
 
