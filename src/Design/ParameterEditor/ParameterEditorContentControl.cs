@@ -98,6 +98,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
             defaultValueEditor.Margin = this.defaultValueEditor.Margin;
             defaultValueEditor.TabIndex = this.defaultValueEditor.TabIndex;
             defaultValueEditor.Enabled = this.defaultValueEditor.Enabled;
+            this.defaultValueEditor.Dispose();
             this.defaultValueEditor = defaultValueEditor;
             tablePanel1.Controls.Add(this.defaultValueEditor);
             tablePanel1.SetColumn(this.defaultValueEditor, column);
