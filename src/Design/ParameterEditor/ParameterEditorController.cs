@@ -291,7 +291,8 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
 
 		void View_ValidateName(object sender, EventArgs e) {
 			ValidateName?.Invoke(view.Name);
-			RenameParameter(parameter, view.Name);
+			if(parameter != null)
+				RenameParameter(parameter, view.Name);
 		}
 
 		void View_ValidateStartRangeParameterName(object sender, EventArgs e) {
