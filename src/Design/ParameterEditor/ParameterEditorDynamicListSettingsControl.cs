@@ -171,7 +171,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
         #region For Unit Tests
         internal IEnumerable<Tuple<TablePanelColumn, int>> GetCaptionColumnBestWidths() {
             var captions = new BaseControl[] { labelControl1, labelControl2, labelControl3,
-                                 labelControl4, labelControl5, labelControl6 };
+                                 labelControl4, labelControl5, labelControl6, labelControl7 };
             yield return Tuple.Create(tablePanel1.ColumnOf(labelControl1), TablePanelExtensions.GetColumnBestWidth(captions));
         }
         #endregion
