@@ -102,10 +102,12 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
                 callback();
 
                 changeService.OnComponentChanged(component, prop, null, null);
-            } finally {
-                // The commit sits in finally, so the transaction is closed even when the callback
-                // throws. In that case OnComponentChanged is never raised.
                 trans.Commit();
+            } catch {
+                // The transaction is cancelled when the callback throws. In that case
+                // OnComponentChanged is never raised.
+                trans.Cancel();
+                throw;
             }
         }
     }
