@@ -154,6 +154,7 @@ namespace DevExpress.XtraReports.Design.ParameterEditor {
             newEditor.Name = editor.Name;
             newEditor.Margin = editor.Margin;
             newEditor.TabIndex = editor.TabIndex;
+            editor.Dispose();
             editor = newEditor;
 
             tablePanel.Controls.Add(editor);
