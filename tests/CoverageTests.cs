@@ -357,6 +357,11 @@ namespace Tests {
 						AnswerFileDialog(file);
 						FindCommand(designer, GalleryCommands.SaveGalleryAs).Invoke(null);
 						Assert.True(File.Exists(file));
+						string error = null;
+						AnswerFileDialog("/proc/gallery.xml");
+						AnswerDialog(IsMessageBox, f => error = f.Text, DialogResult.OK);
+						FindCommand(designer, GalleryCommands.SaveGalleryAs).Invoke(null);
+						Assert.Equal(DevExpress.XtraReports.Localization.ReportStringIdExtensions.GetString(DevExpress.XtraReports.Localization.ReportStringId.CaptionGallery), error);
 						FindCommand(designer, GalleryCommands.DeleteGalleryItem).Invoke(item("label"));
 						Assert.Null(item("label"));
 						AnswerFileDialog(file);

@@ -54,7 +54,8 @@ namespace DevExpress.XtraReports.Design.ReportGallery {
 			if(cmdID == GalleryCommands.SaveGalleryAs) {
 				try {
 					SaveGalleryAs();
-				} catch(Exception) {
+				} catch(Exception ex) {
+					ShowErrorMessage(ex.Message, ReportStringId.CaptionGallery.GetString());
 				}
 				return;
 			}
