@@ -63,6 +63,7 @@ namespace DevExpress.XtraReports.Design.ReportGallery {
             this.treeListColumn1.Visible = true;
             this.treeListColumn1.VisibleIndex = 0;
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+            this.ResumeLayout(false);
         }
         TreeListNode SelectedNode {
             get { return Selection[0]; }
