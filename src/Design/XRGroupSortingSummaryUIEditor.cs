@@ -33,20 +33,21 @@ namespace DevExpress.XtraReports.Design {
 			IWindowsFormsEditorService edSvs = provider.GetService<IWindowsFormsEditorService>();
 			if(edSvs == null) return base.EditValue(context, provider, value);
 			IDesignerHost host = provider.GetService<IDesignerHost>();
-			GroupSortingSummaryEditorForm editorForm = new GroupSortingSummaryEditorForm(groupHeaderBand, host);
-			if(edSvs.ShowDialog(editorForm) == System.Windows.Forms.DialogResult.OK) {
-				// Changing and changed notifications around the copy let the designer record the
-				// edit as one step. If anything throws, the transaction is cancelled instead of
-				// committed.
-				DesignerTransaction transaction = host.CreateTransaction("Summary changed");
-				IComponentChangeService changeService = provider.GetService<IComponentChangeService>();
-				var sortingSummaryDescriptor = Accessor.GetPropertyDescriptor(groupHeaderBand, "SortingSummary");
-				try {
-					changeService.OnComponentChanging(groupHeaderBand, sortingSummaryDescriptor);
-					ModifySummary(groupHeaderBand.SortingSummary, editorForm);
-					changeService.OnComponentChanged(groupHeaderBand, sortingSummaryDescriptor, null, null);
-					transaction.Commit();
-				} catch { transaction.Cancel(); }
+			using(GroupSortingSummaryEditorForm editorForm = new GroupSortingSummaryEditorForm(groupHeaderBand, host)) {
+				if(edSvs.ShowDialog(editorForm) == System.Windows.Forms.DialogResult.OK) {
+					// Changing and changed notifications around the copy let the designer record the
+					// edit as one step. If anything throws, the transaction is cancelled instead of
+					// committed.
+					DesignerTransaction transaction = host.CreateTransaction("Summary changed");
+					IComponentChangeService changeService = provider.GetService<IComponentChangeService>();
+					var sortingSummaryDescriptor = Accessor.GetPropertyDescriptor(groupHeaderBand, "SortingSummary");
+					try {
+						changeService.OnComponentChanging(groupHeaderBand, sortingSummaryDescriptor);
+						ModifySummary(groupHeaderBand.SortingSummary, editorForm);
+						changeService.OnComponentChanged(groupHeaderBand, sortingSummaryDescriptor, null, null);
+						transaction.Commit();
+					} catch { transaction.Cancel(); }
+				}
 			}
 			return base.EditValue(context, provider, value);
 		}
