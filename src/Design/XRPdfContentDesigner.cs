@@ -66,7 +66,7 @@ namespace DevExpress.XtraReports.Design {
                 base.SetValue(component, value);
                 byte[] source = pdfContent.Source;
                 pdfContent.Source = null;
-                pdfContentDesigner.RaiseComponentChanged(pdfContent, "Source", source, string.Empty);
+                pdfContentDesigner.RaiseComponentChanged(pdfContent, "Source", source, null);
             }
         }
 
