@@ -44,14 +44,14 @@ namespace DevExpress.XtraReports.Design {
                 EditSummaryAndExpressions(provider, label);
         }
         void EditSummaryAndExpressions(IServiceProvider provider, XRLabel label) {
-            XRSummaryExpressionEditorForm form = new XRSummaryExpressionEditorForm(provider, label);
-
-            PerformAction(() => {
-                ModifySummary(label.Summary, form);
-                // Any Running value with a nonzero underlying number counts as active, and only
-                // then may ModifyExpression create a missing Text expression.
-                ModifyExpression(label, form.Func, (uint)form.Running != 0);
-            }, form, provider, label, "ExpressionBindings");
+            using(XRSummaryExpressionEditorForm form = new XRSummaryExpressionEditorForm(provider, label)) {
+                PerformAction(() => {
+                    ModifySummary(label.Summary, form);
+                    // Any Running value with a nonzero underlying number counts as active, and only
+                    // then may ModifyExpression create a missing Text expression.
+                    ModifyExpression(label, form.Func, (uint)form.Running != 0);
+                }, form, provider, label, "ExpressionBindings");
+            }
         }
 
         void EditSummaryAndDataBindings(IServiceProvider provider, XRLabel label, ITypeDescriptorContext context = null) {
@@ -62,12 +62,12 @@ namespace DevExpress.XtraReports.Design {
             XRBinding prevBinding = label.DataBindings["Text"];
             DesignBindingFieldNameEditor fieldNameEditor = new DesignBindingFieldNameEditor(host, DesignBindingHelper.CreateDesignBinding(prevBinding));
             
-            XRSummaryEditorForm form = new XRSummaryEditorForm(fieldNameEditor, summary, host, context);
-
-            PerformAction(() => {
-                ModifySummary(summary, form);
-                ModifyBindings(label.DataBindings, prevBinding, fieldNameEditor.DesignBinding);
-            }, form, provider, label, "DataBindings");
+            using(XRSummaryEditorForm form = new XRSummaryEditorForm(fieldNameEditor, summary, host, context)) {
+                PerformAction(() => {
+                    ModifySummary(summary, form);
+                    ModifyBindings(label.DataBindings, prevBinding, fieldNameEditor.DesignBinding);
+                }, form, provider, label, "DataBindings");
+            }
         }
 
         /// <summary>
