@@ -252,7 +252,7 @@ namespace DevExpress.XtraReports.UserDesigner {
                         },
                         parameter => {
                             var data = GetParameterData(parameter, propertyName);
-                            parameter.ExpressionBindings.RemoveExpression(data.Item2);
+                            data.Item1.ExpressionBindings.RemoveExpression(data.Item2);
                             if(!string.IsNullOrEmpty(value))
                                 data.Item1.ExpressionBindings.AddExpression(data.Item2, value);
                         });
