@@ -50,7 +50,7 @@ namespace DevExpress.XtraReports.UserDesigner.Native {
         int IComparable.CompareTo(object obj) {
             ComponentComboBoxItem comboBoxItem = obj as ComponentComboBoxItem;
             if (comboBoxItem == null)
-                return Comparer.Default.Compare(this, obj);
+                return obj == null ? 1 : Comparer.Default.Compare(Name, obj.ToString());
             // Orders by name using the default comparer, which follows the current culture.
             return Comparer.Default.Compare(Name, comboBoxItem.Name);
         }
