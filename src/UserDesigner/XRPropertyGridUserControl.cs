@@ -833,7 +833,7 @@ namespace DevExpress.XtraReports.UserDesigner {
 			if(ShowFavorites && FavoritesIsSupported(e.Context.Instance) && e.Context.Instance == e.Source) {
 				PropertyDescriptor[] filteredProperties = GetFavoriteProperties(e.Properties);
 				e.Properties = new PropertyDescriptorCollection(filteredProperties);
-				((CustomPropertyGridControl)PropertyGridControl).ShowEmptyTabText = filteredProperties.Length != 0;
+				((CustomPropertyGridControl)PropertyGridControl).ShowEmptyTabText = filteredProperties.Length == 0;
 				
 			} else {
 				((CustomPropertyGridControl)PropertyGridControl).ShowEmptyTabText = false;
