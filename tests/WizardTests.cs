@@ -158,6 +158,15 @@ namespace Tests {
 				Assert.Same(orders, designer.Host.Container.Components["orders"]);
 				Assert.All(crossTab.AllStyles, style => Assert.Same(designer.Host.Container, style.Site?.Container));
 			}
+			using(OpenDesigner designer = new OpenDesigner())
+			using(BindingSource orders = new BindingSource()) {
+				designer.Report.DataSource = orders;
+				designer.Report.DataMember = "Orders";
+				new XtraWizardReportBuilder(designer.Host, null, null).Build(designer.Report, new XtraReportModel() { ReportType = ReportType.Crosstab });
+				XRCrossTab crossTab = designer.Report.AllControls<XRCrossTab>().Single();
+				Assert.Same(orders, crossTab.DataSource);
+				Assert.Equal("Orders", crossTab.DataMember);
+			}
 		}
 		[Fact]
 		public void DataSourceFactoryTakesTheDataSourceTheHostsCustomizationServiceCreates() {

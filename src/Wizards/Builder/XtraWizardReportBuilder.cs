@@ -78,7 +78,7 @@ namespace DevExpress.XtraReports.Wizards.Builder {
 			if (report.DataSource == null)
 				return;
 			crossTab.DataSource = report.DataSource;
-			crossTab.DataMember = DataMember;
+			crossTab.DataMember = report.DataMember;
 			report.DataSource = null;
 			report.DataMember = string.Empty;
 		}
