@@ -22,7 +22,7 @@ namespace Tests {
 			grid.PropertyDescriptor.SetValue(grid.Instance, grid.Edit());
 		}
 		static void PickFile(GridEditorService grid, string path) {
-			object dialog = new EditorTests2.PickedFile(path);
+			object dialog = new FileFieldAndSummaryEditorTests.PickedFile(path);
 			typeof(FileNameEditor).GetField("openFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid.Editor, dialog);
 			Pick(grid);
 		}

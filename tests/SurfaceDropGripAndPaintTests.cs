@@ -19,7 +19,7 @@ using Xunit;
 using static Tests.DesignerInput;
 
 namespace Tests {
-	public class SurfaceTests3 {
+	public class SurfaceDropGripAndPaintTests {
 		static List<string> AnswerMessageBox(params DialogResult[] results) {
 			List<string> captions = new List<string>();
 			Timer timer = new Timer() { Interval = 50 };

@@ -18,7 +18,7 @@ using DevExpress.XtraReports.UserDesigner.Native;
 using Xunit;
 
 namespace Tests {
-	public class ShellTests2 {
+	public class RibbonItemAndGalleryTests {
 		static T AddControl<T>(OpenDesigner designer, T control, string name) where T : XRControl {
 			control.Name = name;
 			designer.Label.Parent.Controls.Add(control);

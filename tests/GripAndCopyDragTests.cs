@@ -14,7 +14,7 @@ using Xunit;
 using static Tests.DesignerInput;
 
 namespace Tests {
-	public class SurfaceTests5 {
+	public class GripAndCopyDragTests {
 		static XRTable AddTable(OpenDesigner designer, int rows) {
 			XRTable table = new XRTable() { Name = "table", BoundsF = new RectangleF(0, 50, 300, 25 * rows) };
 			Add(designer, designer.Label.Band, table);

@@ -4,7 +4,7 @@ using DevExpress.XtraReports.UserDesigner;
 using Xunit;
 
 namespace Tests {
-	public class ShellTests3 {
+	public class DockPanelStripTests {
 		[Fact]
 		public void PanelsOfOneSideShareAStripThatHiddenPanelsLeaveToTheDesignView() {
 			using(OpenDesigner designer = new OpenDesigner()) {

@@ -13,7 +13,7 @@ using Xunit;
 using static Tests.DesignerInput;
 
 namespace Tests {
-	public class SurfaceTests4 {
+	public class SurfacePickerAndPopupTests {
 		[Fact]
 		public void AShiftDragOnAChartShowsItsZoomRectangleUntilTheButtonIsReleased() {
 			using(OpenDesigner designer = new OpenDesigner()) {

@@ -13,7 +13,7 @@ using Xunit;
 using static Tests.DesignerInput;
 
 namespace Tests {
-	public class EditorTests2 {
+	public class FileFieldAndSummaryEditorTests {
 		// Stands in for the file dialog the editor would show: the user picks the given path, or
 		// cancels when there is none.
 		internal sealed class PickedFile : DevExpress.Utils.CommonDialogs.IOpenFileDialog {

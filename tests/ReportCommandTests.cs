@@ -21,7 +21,7 @@ using Xunit;
 using static Tests.DesignerInput;
 
 namespace Tests {
-	public class CommandTests2 {
+	public class ReportCommandTests {
 		// Answers the first modal dialog that matches once it shows, after letting the test work on it.
 		static void AnswerDialog(Func<Form, bool> match, Action<Form> work, DialogResult result) {
 			Timer timer = new Timer() { Interval = 50 };
