@@ -90,7 +90,7 @@ namespace DevExpress.XtraReports.Design
 	{
 		XRCrossTabCell Cell
 		{
-			get { return (XRCrossTabCell)(object)XRControl; }
+			get { return (XRCrossTabCell)XRControl; }
 		}
 		public InplaceCrossTabCellEditor(IDesignerHost designerHost, XRCrossTabCell control, string text, bool selectAll) : base(designerHost, control, text, selectAll)
 		{

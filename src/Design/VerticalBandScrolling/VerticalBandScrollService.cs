@@ -115,7 +115,7 @@ namespace DevExpress.XtraReports.Design.VerticalBandScrolling {
 			RectangleF firstViewInfoBounds = RectangleF.Union(viewInfos.First().BoundsF, viewInfos.Last().BoundsF);
 			viewInfos.ForEach(x => x.ApplyLocationOffset(offsetX, 0));
 			RectangleF lastViewInfoBounds = RectangleF.Union(viewInfos.First().BoundsF, viewInfos.Last().BoundsF);
-			var frame = ((ReportDesignerBase)(object)designer).ReportFrame;
+			var frame = ((ReportDesignerBase)designer).ReportFrame;
 			frame.FramePanel.ResetSelectionItems();
 			frame.FramePanel.Invalidate(RectangleF.Inflate(RectangleF.Union(firstViewInfoBounds, lastViewInfoBounds), 10, 10));
 			frame.UpdateRulers();
@@ -171,7 +171,7 @@ namespace DevExpress.XtraReports.Design.VerticalBandScrolling {
 				scroll.Visible = false;
 				return;
 			}
-			var fullPageIndent = ReportPaintStyles.GetFullPageIndent(((ReportDesignerBase)(object)designer).ReportFrame.LookAndFeel);
+			var fullPageIndent = ReportPaintStyles.GetFullPageIndent(((ReportDesignerBase)designer).ReportFrame.LookAndFeel);
 			unionBounds.X = fullPageIndent.Width + designer.LeftMargin;
 			frameBounds = unionBounds;
 			frameBounds.Width = designer.PageWidth - designer.RightMargin - designer.LeftMargin;
