@@ -43,6 +43,9 @@ namespace Tests {
 			Message message = Message.Create(target.Handle, msg, (IntPtr)key, IntPtr.Zero);
 			Application.FilterMessage(ref message);
 		}
+		internal static SmartTagSelectionItem SmartTagItem(Control view) {
+			return ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)).OfType<SmartTagSelectionItem>().Single();
+		}
 		internal static IBandViewInfoService ViewService(OpenDesigner designer) {
 			((Form)designer.Tool.DesignForm).Size = new Size(1600, 1000);
 			Application.DoEvents();

@@ -3,7 +3,6 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Internal;
 using DevExpress.XtraReports.Design;
@@ -119,7 +118,8 @@ namespace Tests {
 					Assert.Equal(0, DarkPixels(bitmap, marks));
 					Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(page.Left - 5, (int)marks.Bottom + 20).ToArgb());
 				}
-				Point thumb = new Point(19 + (scroll.Width - 38) * scroll.Value / (scroll.Maximum + 1) + 5, scroll.Height / 2);
+				Func<Point> pointOnThumb = () => new Point(19 + (scroll.Width - 38) * scroll.Value / (scroll.Maximum + 1) + 5, scroll.Height / 2);
+				Point thumb = pointOnThumb();
 				Mouse(scroll, "OnMouseDown", MouseButtons.Left, thumb);
 				Mouse(scroll, "OnMouseMove", MouseButtons.Left, new Point(thumb.X + 20, thumb.Y));
 				Mouse(scroll, "OnMouseUp", MouseButtons.Left, new Point(thumb.X + 20, thumb.Y));
@@ -127,7 +127,7 @@ namespace Tests {
 				Assert.Equal(scroll.Value, shift());
 				service.InvalidateViewInfo();
 				Assert.Equal(scroll.Value, shift());
-				thumb = new Point(19 + (scroll.Width - 38) * scroll.Value / (scroll.Maximum + 1) + 5, scroll.Height / 2);
+				thumb = pointOnThumb();
 				MouseDrag(scroll, thumb, new Point(scroll.Width, thumb.Y));
 				Assert.Equal(scroll.Right, service.GetViewInfoByBand(band).BandBounds.Right, 0);
 				bounds = service.GetControlClientBounds(edge);
@@ -140,7 +140,7 @@ namespace Tests {
 				bounds = service.GetControlClientBounds(edge);
 				Mouse(service.View, "OnMouseMove", MouseButtons.None, new PointF(bounds.Right + 6, bounds.Top + 5));
 				Mouse(service.View, "OnMouseDown", MouseButtons.Left, new PointF(bounds.Right + 6, bounds.Top + 5));
-				SmartTagSelectionItem tag = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
+				SmartTagSelectionItem tag = SmartTagItem(service.View);
 				Assert.True(tag.Popup.Visible);
 				tag.Popup.Close();
 			}

@@ -19,7 +19,7 @@ namespace Tests {
 			designer.Panel.GetService<ISelectionService>().SetSelectedComponents(new[] { control });
 			IBandViewInfoService service = ViewService(designer);
 			Mouse(service.View, "OnMouseMove", MouseButtons.None, PointF.Empty);
-			SmartTagSelectionItem item = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
+			SmartTagSelectionItem item = SmartTagItem(service.View);
 			PointF center = new PointF(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
 			Mouse(service.View, "OnMouseDown", MouseButtons.Left, center);
 			Mouse(service.View, "OnMouseUp", MouseButtons.Left, center);

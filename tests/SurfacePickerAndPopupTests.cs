@@ -4,7 +4,6 @@ using System.ComponentModel.Design;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Design;
 using DevExpress.XtraReports.Design.MouseTargets;
@@ -94,7 +93,7 @@ namespace Tests {
 				Mouse(service.View, "OnMouseMove", MouseButtons.None, center);
 				Mouse(service.View, "OnMouseDown", MouseButtons.Left, center);
 				Mouse(service.View, "OnMouseUp", MouseButtons.Left, center);
-				SmartTagSelectionItem clicked = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
+				SmartTagSelectionItem clicked = SmartTagItem(service.View);
 				ContextMenuStrip popup = clicked.Popup;
 				Assert.True(popup.Visible);
 				Assert.True(clicked.SmartTagState.HasFlag(SmartTagState.Popup));
@@ -123,7 +122,7 @@ namespace Tests {
 				PointF center = new PointF(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
 				Mouse(service.View, "OnMouseDown", MouseButtons.Left, center);
 				Mouse(service.View, "OnMouseUp", MouseButtons.Left, center);
-				SmartTagSelectionItem clicked = ((SelectionItemBase[])typeof(FramePanel).GetField("selectionItems", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service.View)).OfType<SmartTagSelectionItem>().Single();
+				SmartTagSelectionItem clicked = SmartTagItem(service.View);
 				Assert.False(clicked.SmartTagState.HasFlag(SmartTagState.Popup));
 				Assert.Null(clicked.Popup);
 			}
